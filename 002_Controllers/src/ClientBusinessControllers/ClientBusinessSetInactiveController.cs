@@ -1,0 +1,26 @@
+using Microsoft.AspNetCore.Mvc;
+using UseCases.ClientBusinessUseCases.Requests;
+using Presenters._CommonPresenters;
+
+using MediatR;
+
+
+namespace Controllers.ClientBusinessControllers {
+
+    [Route("api/[controller]")]
+    [ApiController]
+    public class ClientBusinessSetInactiveController:ControllerBase {
+        private readonly IMediator _mediator;
+
+        public ClientBusinessSetInactiveController(IMediator mediator) {
+                _mediator = mediator;
+        }
+
+        [HttpPatch("{clientBusinessId:int}")]
+        public async Task<string> SetInactive(int clientBusinessId, string notes, int loggedUserId) {
+            var request = new ClientBusinessSetInactiveInputPort(clientBusinessId, notes, loggedUserId);
+            await _mediator.Send(request);
+            return GenericMessagePresenter.UpdatedMessage;
+        }
+    }
+}

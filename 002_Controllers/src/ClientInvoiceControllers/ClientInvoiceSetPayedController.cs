@@ -1,0 +1,27 @@
+using System.Threading.Tasks;
+using MediatR;
+using Microsoft.AspNetCore.Mvc;
+using Presenters._CommonPresenters;
+using UseCases.ClientInvoiceUseCases.Requests;
+
+namespace Controllers.ClientInvoiceControllers
+{
+    [Route("api/[controller]")]
+    [ApiController]
+    public class ClientInvoiceSetPayedController : ControllerBase
+    {
+        private readonly IMediator _mediator;
+        public ClientInvoiceSetPayedController(IMediator mediator)
+        {
+            _mediator = mediator;
+        }
+
+        [HttpPatch("{invoiceId:int}")]
+        public async Task<string> Update(int invoiceId, int loggedUserId)
+        {
+            await _mediator.Send(new ClientInvoiceSetPayedInputPort(invoiceId, loggedUserId));
+
+            return GenericMessagePresenter.UpdatedMessage;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace BELROREN.Domain.POCOEntities.CatalogEntities
+{
+    /// <summary>
+    /// Catalog of client types.
+    /// </summary>
+    public class ClientType : BaseClass
+    {
+        public string Description { get; set; }
+    }
+}

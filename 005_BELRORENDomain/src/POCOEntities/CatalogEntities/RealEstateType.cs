@@ -1,0 +1,10 @@
+namespace BELROREN.Domain.POCOEntities.CatalogEntities
+{
+    /// <summary>
+    /// Catalog of real estate types.
+    /// </summary>
+    public class RealEstateType : BaseClass
+    {
+        public string Description { get; set; }
+    }
+}

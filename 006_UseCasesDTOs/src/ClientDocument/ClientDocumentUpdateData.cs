@@ -1,0 +1,7 @@
+namespace UseCasesDTOs.ClientDocument
+{
+    public class ClientDocumentUpdateData : ClientDocumentCommonEditableData
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UseCasesDTOs.ClientDocumentType
+{
+    /// <summary>
+    /// Empty subclass, so list rows match ClientDocumentTypeSelectData field for field.
+    /// </summary>
+    public class ClientDocumentTypeAdvancedListItem : ClientDocumentTypeSelectData
+    {
+    }
+}

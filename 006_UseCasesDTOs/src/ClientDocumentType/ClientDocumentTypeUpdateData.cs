@@ -1,0 +1,7 @@
+namespace UseCasesDTOs.ClientDocumentType
+{
+    public class ClientDocumentTypeUpdateData : ClientDocumentTypeCommonData
+    {
+        public int Id { get; set; }
+    }
+}

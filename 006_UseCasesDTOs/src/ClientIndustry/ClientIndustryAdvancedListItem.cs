@@ -1,0 +1,9 @@
+namespace UseCasesDTOs.ClientIndustry
+{
+    /// <summary>
+    /// Empty subclass, so list rows match ClientIndustrySelectData field for field.
+    /// </summary>
+    public class ClientIndustryAdvancedListItem : ClientIndustrySelectData
+    {
+    }
+}

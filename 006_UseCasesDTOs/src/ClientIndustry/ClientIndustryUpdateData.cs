@@ -1,0 +1,7 @@
+namespace UseCasesDTOs.ClientIndustry
+{
+    public class ClientIndustryUpdateData : ClientIndustryCommonData
+    {
+        public int Id { get; set; }
+    }
+}

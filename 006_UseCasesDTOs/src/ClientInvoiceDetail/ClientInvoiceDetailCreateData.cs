@@ -1,0 +1,7 @@
+namespace UseCasesDTOs.ClientInvoiceDetail
+{
+    public class ClientInvoiceDetailCreateData : ClientInvoiceDetailCommonEditableData
+    {
+        public int ClientInvoiceMasterId { get; set; }
+    }
+}

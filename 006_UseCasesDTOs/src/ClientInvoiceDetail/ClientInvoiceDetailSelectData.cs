@@ -1,0 +1,7 @@
+namespace UseCasesDTOs.ClientInvoiceDetail
+{
+    public class ClientInvoiceDetailSelectData : ClientInvoiceDetailCommonEditableData
+    {
+        public int Id { get; set; }
+    }
+}

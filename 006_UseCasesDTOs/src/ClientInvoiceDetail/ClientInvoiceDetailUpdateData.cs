@@ -1,0 +1,7 @@
+namespace UseCasesDTOs.ClientInvoiceDetail
+{
+    public class ClientInvoiceDetailUpdateData : ClientInvoiceDetailCommonEditableData
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UseCasesDTOs.ClientInvoiceMaster
+{
+    public class ClientInvoiceMasterUpdateData : ClientInvoiceMasterCommonEditableData
+    {
+        public int Id { get; set; }
+    }
+}

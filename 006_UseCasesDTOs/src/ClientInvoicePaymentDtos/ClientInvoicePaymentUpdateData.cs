@@ -1,0 +1,7 @@
+namespace UseCasesDTOs.ClientInvoicePaymentDtos
+{
+    public class ClientInvoicePaymentUpdateData : ClientInvoicePaymentCommonEditableData
+    {
+        public int Id { get; set; }
+    }
+}

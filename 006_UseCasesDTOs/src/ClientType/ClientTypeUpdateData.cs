@@ -1,0 +1,7 @@
+namespace UseCasesDTOs.ClientType
+{
+    public class ClientTypeUpdateData : ClientTypeCommonData
+    {
+        public int Id { get; set; }
+    }
+}

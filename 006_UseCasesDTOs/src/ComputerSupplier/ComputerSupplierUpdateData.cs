@@ -1,0 +1,7 @@
+namespace UseCasesDTOs.ComputerSupplier
+{
+    public class ComputerSupplierUpdateData : ComputerSupplierCommonData
+    {
+        public int Id { get; set; }
+    }
+}

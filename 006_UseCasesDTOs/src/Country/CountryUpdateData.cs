@@ -1,0 +1,7 @@
+namespace UseCasesDTOs.Country
+{
+    public class CountryUpdateData : CountryCommonData
+    {
+        public int Id { get; set; }
+    }
+}

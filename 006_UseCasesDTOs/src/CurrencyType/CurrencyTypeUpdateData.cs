@@ -1,0 +1,7 @@
+namespace UseCasesDTOs.CurrencyType
+{
+    public class CurrencyTypeUpdateData : CurrencyTypeCommonEditableData
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using UseCasesDTOs._Common;
+
+namespace UseCasesDTOs.EmployeeBenefit;
+
+/// <summary>
+/// Detail view with the status text and its code.
+/// </summary>
+public class EmployeeBenefitSelectData : EmployeeBenefitCommonEditableData
+{
+    public int Id { get; set; }
+    public string Status { get; set; } = null!;
+    public byte StatusId { get; set; }
+}

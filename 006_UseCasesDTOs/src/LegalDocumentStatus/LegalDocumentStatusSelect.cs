@@ -1,0 +1,8 @@
+namespace UseCasesDTOs.LegalDocumentStatus;
+/// <summary>
+/// Detail view; it is the same shape as the advanced list item.
+/// </summary>
+public class LegalDocumentStatusSelect : LegalDocumentStatusAdvancedListItem
+{
+
+}

@@ -1,0 +1,10 @@
+using UseCasesDTOs._Common;
+
+namespace UseCasesDTOs.ProjectAssignment;
+
+/// <summary>
+/// Assignment catalog entry with only the shared catalog fields.
+/// </summary>
+public class ProjectAssignmentSimpleItem : GenericCatalog
+{
+}

@@ -1,0 +1,9 @@
+namespace UseCasesDTOs.ProjectClientLegalDocument;
+
+/// <summary>
+/// Update payload: editable fields plus the Id.
+/// </summary>
+public class ProjectClientLegalDocumentUpdateData : ProjectClientLegalDocumentCommonEditableData
+{
+    public int Id { get; set; }
+}

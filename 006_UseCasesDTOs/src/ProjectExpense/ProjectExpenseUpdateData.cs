@@ -1,0 +1,9 @@
+namespace UseCasesDTOs.ProjectExpense;
+
+/// <summary>
+/// Update payload: create fields plus ProjectExpenseId.
+/// </summary>
+public class ProjectExpenseUpdateData : ProjectExpenseCreateData
+{
+    public int ProjectExpenseId { get; set; }
+}

@@ -1,0 +1,15 @@
+#nullable disable
+
+namespace Persistence.EFCore.Migrations
+{
+    using global::Persistence.EFCore.DataContext;
+    using Microsoft.EntityFrameworkCore;
+    using Microsoft.EntityFrameworkCore.Infrastructure;
+    using Microsoft.EntityFrameworkCore.Migrations;
+
+    [DbContext(typeof(TelnelorContext))]
+    [Migration("20230415042928_PartialUpdate202304150029")]
+    public partial class PartialUpdate202304150029 : Migration
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using Persistence.EFCore.DataContext;
+
+#nullable disable
+
+namespace Persistence.EFCore.Migrations
+{
+    [DbContext(typeof(TelnelorContext))]
+    [Migration("20240117042724_PartialUpdate202401162327")]
+    public partial class PartialUpdate202401162327 : Migration
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using Persistence.EFCore.DataContext;
+#nullable disable
+
+namespace Persistence.EFCore.Migrations
+{
+    [DbContext(typeof(TelnelorContext))]
+    [Migration("20240117044930_PartialUpdate202401162349")]
+    public partial class PartialUpdate202401162349 : Migration
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+namespace Persistence.EFCore.Migrations
+{
+    public partial class PartialUpdate202402292250 : Migration
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Pomelo.EntityFrameworkCore.MySql.Infrastructure;
+using Persistence.EFCore.DataContext;
+
+#nullable disable
+
+namespace Persistence.EFCore.Migrations
+{
+    [DbContext(typeof(TelnelorContext))]
+    [Migration("20240401032419_PartialUpdate202403312323")]
+    public partial class PartialUpdate202403312323 : Migration
+    {
+        /// <summary>
+        /// EF Core creates migrations through a public parameterless constructor, so keep this one
+        /// public and argument-free.
+        /// </summary>
+        public PartialUpdate202403312323()
+        {
+        }
+    }
+}

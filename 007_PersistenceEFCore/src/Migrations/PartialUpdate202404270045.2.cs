@@ -1,0 +1,13 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Persistence.EFCore.DataContext;
+
+#nullable disable
+
+namespace Persistence.EFCore.Migrations
+{
+    public partial class PartialUpdate202404270045 : Migration
+    {
+    }
+}

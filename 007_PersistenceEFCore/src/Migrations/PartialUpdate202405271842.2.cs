@@ -1,0 +1,13 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Persistence.EFCore.DataContext;
+
+#nullable disable
+
+namespace Persistence.EFCore.Migrations
+{
+    /// <inheritdoc />
+    public partial class PartialUpdate202405271842 : Migration
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Persistence.EFCore.DataContext;
+
+#nullable disable
+
+namespace Persistence.EFCore.Migrations
+{
+    [DbContext(typeof(TelnelorContext))]
+    [Migration("20241008033008_PartialUpdate2024072330")]
+    public partial class PartialUpdate2024072330 : Migration
+    {
+    }
+}

@@ -1,0 +1,75 @@
+using BELROREN.Domain._Common.Extensions;
+using BELROREN.Domain.Enums;
+using BELROREN.Domain.POCOEntities.Project;
+using UseCases._Common.Ports;
+using UseCasesDTOs.ClientDocument;
+using UseCasesDTOs.ProjectClientLegalDocument;
+using UseCasesDTOs.ProjectClientPayment;
+
+namespace Presenters.ProjectClientLegalDocumentPresenters
+{
+    /// <summary>
+    /// Maps one legal document into its detail view: attached files, related payments with computed
+    /// taxes and invoice status, and linked client documents.
+    /// </summary>
+    public class ProjectClientLegalDocumentSelectPresenter :
+        IPresenter<ProjectClientLegalDocument, ProjectClientLegalDocumentSelect>
+    {
+        public ProjectClientLegalDocumentSelect Content { get; private set; } = null!;
+
+        public void Handle(ProjectClientLegalDocument response)
+        {
+            // Content is replaced on each Handle call; it stays null until the first call.
+            Content = new ProjectClientLegalDocumentSelect
+            {
+                ClientLegalDocumentFiles = response.ClientLegalDocumentFiles
+                    .Select(f => new ClientLegalDocumentFileDto
+                    {
+                        Id = f.Id,
+                        FileName = f.FileName,
+                        FilePath = f.FilePath,
+                        Comments = f.Comments,
+                    })
+                    .ToList(),
+                ProjectClientPaymentList = response.ProjectClientPaymentForRelateToLegalDocument
+                    .Select(p => new ProjectClientPaymentAdvancedListItem
+                    {
+                        Id = p.Id,
+                        Month = $"{p.Month.Substring(0, 3).ToUpper()}. {p.Year}",
+                        Period = $"{p.Year}{p.Month.GetMonthInt().ToString().PadLeft(2, '0')}",
+                        Concept = p.Concept?.ToUpper(),
+                        Comments = p.Comments?.ToUpper(),
+                        Status = p.Status.GetDescription(),
+                        StatusId = (byte)p.Status,
+                        SubTotal = p.SubTotal,
+                        IVA = p.SubTotal * response.IVARate,
+                        OtherTaxes = p.SubTotal * response.OtherTaxesRate,
+                        InvoiceStatus = (response.IsRefundable == false
+                            ? p.FinancialReportSection1?.InvoiceMaster.Status != InvoiceStatusEnum.Delivered || 
+                              p.FinancialReportSection1?.InvoiceMaster.SentToClientDate == null 
+                                ? p.FinancialReportSection1?.InvoiceMaster.Status.GetDescriptionForPayment().ToUpper()
+                                : "ENTREGADA"
+                            : p.FinancialReportSection2?.InvoiceMaster.Status != InvoiceStatusEnum.Delivered ||
+                              p.FinancialReportSection2?.InvoiceMaster.SentToClientDate == null
+                                ? p.FinancialReportSection2?.InvoiceMaster.Status.GetDescriptionForPayment().ToUpper()
+                                : "ENTREGADA") ?? "SIN FACTURA",
+                    })
+                    .ToList(),
+                ClientDocuments = response.ClientLegalDocumentClientDocuments
+                    .Select(r => r.ClientDocument)
+                    .ToList()
+                    .Select(d => new ClientDocumentAdvancedListItem
+                    {
+                        Id = d.Id,
+                        FileName = d.FileName,
+                        FilePath = d.FilePath,
+                        DocumentType = d.DocumentType.Description?.ToUpper(),
+                        Description = d.Description?.ToUpper(),
+                        Status = d.Status.GetDescription(),
+                        StatusId = (byte)d.Status,
+                    })
+                    .ToList()
+            };
+        }
+    }
+}

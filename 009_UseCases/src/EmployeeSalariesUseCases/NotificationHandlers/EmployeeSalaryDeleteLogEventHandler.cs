@@ -1,0 +1,42 @@
+using BELROREN.Domain.Interfaces;
+using BELROREN.Domain.POCOEntities.HumanResources;
+using BELROREN.Domain.POCOEntities;
+using Domain.Services.Interfaces;
+using MediatR;
+using UseCases.EmployeeSalariesUseCases.Notifications;
+using BELROREN.Domain.Enums;
+using System.Text.Json;
+
+namespace UseCases.EmployeeSalariesUseCases.NotificationHandlers
+{
+    /// <summary>
+    /// Writes an audit log entry when a salary record is deleted; the entry keeps the whole deleted
+    /// model as JSON.
+    /// </summary>
+    public class EmployeeSalaryDeleteLogEventHandler : INotificationHandler<EmployeeSalaryDeleteEvent>
+    {
+        private readonly IEventLogService _logService;
+        private readonly ITelnelorReadRepository _repository;
+
+        public EmployeeSalaryDeleteLogEventHandler(IEventLogService logService, ITelnelorReadRepository repository) => (_logService, _repository) = (logService, repository);
+        
+        public async Task Handle(EmployeeSalaryDeleteEvent notification, CancellationToken cancellationToken)
+        {
+            // The employee may be missing; the summary then ends with an empty name instead of
+            // throwing.
+            var employeel = await _repository.SingleOrDefault<Employee>( u=> u.Id == notification.Model.EmployeeId );
+
+            LogEvent newLogEvent = new()
+            {
+                EntityId = notification.Model.Id,
+                EntityType = EntityTypeEnum.EmployeeSalary,
+                EventType = EventTypeEnum.Delete,
+                EventSummary = $"Se ha eliminado registro de salarios al colaborador {employeel?.FullName}",
+                PayloadJson = JsonSerializer.Serialize(notification.Model),
+                RegisteredBy = notification.RegisteredBy
+            };
+
+            await _logService.Save(newLogEvent);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using MediatR;
+using UseCases._Common.Ports;
+using BELROREN.Domain.POCOEntities.CatalogEntities;
+
+namespace UseCases.LegalDocumentStatusUseCases.Requests;
+
+/// <summary>
+/// Non-generic IRequest, so the handler's list reaches the caller only via OutputPort.
+/// </summary>
+public record LegalDocumentStatusSimpleListInputPort(IOutputPort<IEnumerable<LegalDocumentStatus>> OutputPort) : IRequest;

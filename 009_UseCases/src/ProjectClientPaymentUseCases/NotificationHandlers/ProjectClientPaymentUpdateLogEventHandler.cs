@@ -1,0 +1,44 @@
+using BELROREN.Domain.Enums;
+using BELROREN.Domain.POCOEntities;
+using Domain.Services.Interfaces;
+using MediatR;
+using System.Text.Json;
+using UseCases.ProjectClientPaymentUseCases.Notifications;
+
+
+namespace UseCases.ProjectClientPaymentUseCases.NotificationHandlers
+{
+    /// <summary>
+    /// MediatR calls this handler when a payment is updated. It records an Update entry that shares
+    /// its event type with cancellations.
+    /// </summary>
+    public class ProjectClientPaymentUpdateLogEventHandler : INotificationHandler<ProjectClientPaymentUpdatedEvent>
+    {
+
+        private readonly IEventLogService _logService;
+
+        public ProjectClientPaymentUpdateLogEventHandler(
+            IEventLogService logService)
+        {
+            _logService = logService;
+        }
+
+        public async Task Handle(ProjectClientPaymentUpdatedEvent notification, CancellationToken cancellationToken)
+        {
+
+            // RegisteredBy is not set here, so this entry holds whatever default LogEvent gives
+            // that property.
+            var log = new LogEvent
+            {
+                EntityType = EntityTypeEnum.OutputInvestmentPlan,
+                EntityId = notification.ClientPayment.Id,
+                EventSummary = $"Se ha actualizado un pago del cliente en el proyecto {notification.ClientPayment.LegalDocument.Project.ProjectName} y documento {notification.ClientPayment.LegalDocument.Folio}",
+                EventType = EventTypeEnum.Update,
+                PayloadJson = JsonSerializer.Serialize(notification.ClientPayment)
+            };
+
+            await _logService.Save(log);
+        }
+
+    }
+}

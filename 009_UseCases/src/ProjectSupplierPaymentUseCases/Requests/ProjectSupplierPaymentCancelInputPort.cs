@@ -1,0 +1,8 @@
+using MediatR;
+
+namespace UseCases.ProjectSupplierPaymentUseCases.Requests;
+
+/// <summary>
+/// No output port; LoggedUserId names the acting user and nothing is returned.
+/// </summary>
+public record ProjectSupplierPaymentCancelInputPort(int SupplierPaymentId , int LoggedUserId) : IRequest;

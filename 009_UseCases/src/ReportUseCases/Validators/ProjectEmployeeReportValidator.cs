@@ -1,0 +1,12 @@
+using FluentValidation;
+using UseCases.ReportUseCases.Requests;
+
+namespace UseCases.ReportUseCases.Validators;
+public class ProjectEmployeeReportValidator : AbstractValidator<ProjectEmployeeReportInputPort>
+{
+    public ProjectEmployeeReportValidator()
+    {
+        // GreaterThan(0) rejects zero and negative ids, so an unset id fails.
+        RuleFor(p => p.LoggedUserId).GreaterThan(0).WithMessage("Debe especificar el identificador del usuario autenticado");
+    }
+}
