@@ -23,7 +23,7 @@ namespace UseCases.ClientAcceptanceUseCases.RequestHandlers
         {
             try
             {
-                var products = await _repository.Search<ClientAcceptanceBy>(t => t.Status == Domain.Enums.Status.Active);
+                var products = await _repository.Search<ClientAcceptanceBy>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
 
                 request.OutputPort.Handle(products);
             }

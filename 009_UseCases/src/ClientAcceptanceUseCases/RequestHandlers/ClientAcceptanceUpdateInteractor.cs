@@ -29,7 +29,7 @@ namespace UseCases.ClientAcceptanceUseCases.RequestHandlers
             {
                 // Deleted entries count as missing, so an update cannot revive them; inactive ones
                 // can still be edited.
-                var clientAcceptance = await _repository.SingleOrDefault<ClientAcceptanceBy>(t => t.Id == request.ClientAcceptance.Id && t.Status != Domain.Enums.Status.Deleted);
+                var clientAcceptance = await _repository.SingleOrDefault<ClientAcceptanceBy>(t => t.Id == request.ClientAcceptance.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 if (clientAcceptance == null)
                 {
                     throw new GeneralException("El registro no existe");
@@ -37,7 +37,7 @@ namespace UseCases.ClientAcceptanceUseCases.RequestHandlers
 
                 // Employee is loaded with the user because its full name goes into the published
                 // event.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != Domain.Enums.Status.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
                 if (loggedUser == null)
                 {
                     throw new GeneralException("El usuario autenticado no es válido");

@@ -1,0 +1,6 @@
+using MediatR;
+using UseCasesDTOs.ClientAcceptance;
+
+namespace UseCases.ClientAcceptanceUseCases.Requests;
+
+public record ClientAcceptanceCreateInputPort(ClientAcceptanceCommonData ClientAcceptance, int LoggedUserId) : IRequest;

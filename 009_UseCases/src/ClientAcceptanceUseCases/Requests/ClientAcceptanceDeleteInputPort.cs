@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.ClientAcceptanceUseCases.Requests;
+
+public record ClientAcceptanceDeleteInputPort(int ClientAcceptanceId, int LoggedUserId) : IRequest;

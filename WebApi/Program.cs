@@ -1,0 +1,14 @@
+using InversionOfControl;
+using WebApi;
+
+var builder = WebApplication.CreateBuilder(args);
+
+builder.Services.AddServices(builder.Configuration);
+builder.Services.AddControllers(options => options.Filters.Add<UseCaseExceptionFilter>())
+    .AddApplicationPart(typeof(Controllers.EnumControllers.InvoiceStatusListController).Assembly);
+
+var app = builder.Build();
+app.MapControllers();
+app.Run();
+
+public partial class Program { }
