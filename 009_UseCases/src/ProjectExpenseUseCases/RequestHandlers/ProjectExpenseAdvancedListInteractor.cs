@@ -58,7 +58,7 @@ public class ProjectExpenseAdvancedListInteractor : AsyncRequestHandler<ProjectE
               }
             );
 
-      if (project.ProjectProcurementType == ProjectProcurementTypeEnum.Service)
+      if (project.ProjectProcurementType == ProjectProcurementTypeEnum.PM)
       {
         // Service projects drop expenses whose global expense is marked OnlyForPSPM; this assumes
         // GlobalExpense was loaded by the include above.

@@ -28,7 +28,7 @@ namespace UseCases.ProjectExpenseUseCases.RequestHandlers
             {
                 // The expense is always looked up by the fixed Id 1, whatever the request carries;
                 // a deleted record counts as missing.
-                var expense = await _repository.SingleOrDefault<Expense>(t => t.Id == 1 && t.Status != BELROREN.Domain.Enums.RegisterStatusEnum.Deleted);
+                var expense = await _repository.SingleOrDefault<Expense>(t => t.Id == 1 && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                 if (expense == null)
                 {
@@ -47,7 +47,7 @@ namespace UseCases.ProjectExpenseUseCases.RequestHandlers
                 // The Id match is applied in memory over all active currency types, so an inactive
                 // currency is rejected.
                 var currencyType = (await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyType>(
-                    t => t.Status == BELROREN.Domain.Enums.RegisterStatusEnum.Active)).FirstOrDefault(c => c.Id == request.CurrencyTypeId);
+                    t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active)).FirstOrDefault(c => c.Id == request.CurrencyTypeId);
 
                 if (currencyType == null)
                 {
@@ -61,13 +61,13 @@ namespace UseCases.ProjectExpenseUseCases.RequestHandlers
                     CurrencyType = currencyType,
                     RealSupplierPayment = request.Amount,
                     Notes = $"Gasto generado automático del módulo de HH. Periodo: {request.Period}",
-                    ExpenseType = BELROREN.Domain.Enums.ExpenseTypeEnum.EstimatedReal
+                    ExpenseType = BELROREN.Domain.Enums.ExpenseTypeEnum.Real
                 };
 
                 // This runs before Create, so the new entry is not in this list; it is added
                 // separately in the exceeded check.
                 var expenses = await _repository.Search<ProjectExpense>(t => t.ProjectId == request.ProjectId, new BELROREN.Domain.Specifications.IncludeSpecificationBase<ProjectExpense>(x => x.CurrencyType));
-                var currencyTypeHistory = await _repository.SearchNoTracking<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyTypeHistory>(x => x.Status != BELROREN.Domain.Enums.RegisterStatusEnum.Deleted);
+                var currencyTypeHistory = await _repository.SearchNoTracking<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyTypeHistory>(x => x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                 // Stored expenses are converted with the same rate history as the new entry, so
                 // the real and estimated USD sums below are in comparable units.
@@ -79,7 +79,7 @@ namespace UseCases.ProjectExpenseUseCases.RequestHandlers
                 data.SetExpenseExchange(currencyTypeHistory);
 
                 var realSum =
-                    expenses.Where(p => p.ExpenseId == expense.Id && p.ExpenseType == BELROREN.Domain.Enums.ExpenseTypeEnum.EstimatedReal).Sum(p => p.RealSupplierPaymentUsd);
+                    expenses.Where(p => p.ExpenseId == expense.Id && p.ExpenseType == BELROREN.Domain.Enums.ExpenseTypeEnum.Real).Sum(p => p.RealSupplierPaymentUsd);
 
                 var estimadeSum =
                     expenses.Where(p => p.ExpenseId == expense.Id && p.ExpenseType == BELROREN.Domain.Enums.ExpenseTypeEnum.Estimated).Sum(p => p.EstimatedSupplierPaymentUsd);

@@ -69,7 +69,7 @@ namespace UseCases.ProjectExpenseUseCases.RequestHandlers
                     throw new GeneralException("El registro no existe");
 
                 //Validar status del proyecto
-                if ((new List<ProjectStatusEnum>() { ProjectStatusEnum.OnHold, ProjectStatusEnum.EnPausa }
+                if ((new List<ProjectStatusEnum>() { ProjectStatusEnum.Hold, ProjectStatusEnum.Draft }
                         .Contains(projectExpense.Project.EntityStatus))
                     && request.Expense.RealSupplierPayment > 0)
                 {
@@ -80,7 +80,7 @@ namespace UseCases.ProjectExpenseUseCases.RequestHandlers
 
                 // Only these four statuses allow any change. Every other status is rejected here,
                 // whatever the amounts are.
-                if (!new List<ProjectStatusEnum>() { ProjectStatusEnum.OnHold, ProjectStatusEnum.Active, ProjectStatusEnum.OnHold_WithOutEffect, ProjectStatusEnum.EnPausa }
+                if (!new List<ProjectStatusEnum>() { ProjectStatusEnum.Hold, ProjectStatusEnum.Approved, ProjectStatusEnum.ApprovedWithException, ProjectStatusEnum.Draft }
                         .Contains(projectExpense.Project.EntityStatus))
                 {
                     throw new GeneralException($"El proyecto se encuentra en status {projectExpense.Project.EntityStatus.GetDescription()} y no se le puede actualizar información de costos/gastos");
@@ -89,7 +89,7 @@ namespace UseCases.ProjectExpenseUseCases.RequestHandlers
                 // Deleted users are not found. The Profile, EmployeeExtension and ExtraProfiles
                 // includes feed the role checks below.
                 var user = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId
-                                                                                      && p.Status != BELROREN.Domain.Enums.EntityStatusEnum.Eliminado,
+                                                                                      && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                                                                                       new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>()
                                                                                       {
                                                                                           Include = p => p.Employee,
@@ -184,7 +184,7 @@ namespace UseCases.ProjectExpenseUseCases.RequestHandlers
                                                                                                            new IncludeSpecificationBase<ProjectClientLegalDocument>(x => x.ClientPayments));
 
                     //Se traen los tipos de monedas
-                    var currencyTypeHistory = await _repository.SearchNoTracking<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyTypeHistory>(x => x.Status != BELROREN.Domain.Enums.EntityStatusEnum.Eliminado);
+                    var currencyTypeHistory = await _repository.SearchNoTracking<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyTypeHistory>(x => x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
 
                     //Estandarizar montos: Se setean los tipos de cambio de los montos del proyecto y costos
@@ -216,7 +216,7 @@ namespace UseCases.ProjectExpenseUseCases.RequestHandlers
                 // are not accepted.
                 if (projectExpense.ExpenseId != request.Expense.ExpenseId )
                 {
-                    var expense = await this._repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.Expense>(t => t.Id == request.Expense.ExpenseId && t.Status != BELROREN.Domain.Enums.EntityStatusEnum.Eliminado);
+                    var expense = await this._repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.Expense>(t => t.Id == request.Expense.ExpenseId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                     if (expense == null)
                         throw new GeneralException("El identificador del gasto no es válido");
 

@@ -19,6 +19,12 @@ namespace UseCases.ProjectUseCases.RequestHandlers
 {
     public partial class ForecastInteractor : AsyncRequestHandler<ForecastInputPort>
     {
+        private readonly ITelnelorReadRepository _repository;
+        public ForecastInteractor(ITelnelorReadRepository repository)
+        {
+            _repository = repository;
+        }
+
         /// <summary>
         /// Builds the five yearly forecast lists for the signed-in user and passes them to the
         /// output port in one dictionary. Each list is loaded first, converted with the exchange
@@ -32,7 +38,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // The user's primary profile and extra profiles are loaded here because the role
                 // list and the include choices below read them directly. A deleted or unknown user
                 // stops the forecast.
-                User loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != (int)Status.Deleted, new IncludeSpecificationBase<User>[]
+                User loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>[]
                     {
                         new IncludeSpecificationBase<User> {Include = p => p.Employee,
                             ThenIncludes = {e => (e as Employee).Profile }},
@@ -79,7 +85,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // be null on both the section 1 and the section 2 invoice, so a payment drops out
                 // of the plan once either section is billed. The legal document must also be in
                 // status 2 and not refundable.
-                List<ProjectClientPayment> planningList = await _repository.Search<ProjectClientPayment>(p => p.Year == request.Year && p.LegalDocument.Status == 2 && p.Status != (int)Status.Deleted
+                List<ProjectClientPayment> planningList = await _repository.Search<ProjectClientPayment>(p => p.Year == request.Year && (int)p.LegalDocument.Status == 2 && p.Status != PaymentStatusEnum.Canceled
                     && p.LegalDocument.IsRefundable == false
                     && p.FinancialReportSection1.InvoiceMaster.InvoiceXml == null
                     && p.FinancialReportSection2.InvoiceMaster.InvoiceXml == null, paymentIncludes.ToArray());
@@ -113,10 +119,10 @@ namespace UseCases.ProjectUseCases.RequestHandlers
 
                 // Exchange history is read once without tracking and reused for all five lists.
                 // Deleted rates are excluded, so they never take part in a conversion.
-                List<CurrencyTypeHistory> currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => (Status)x.Status != Status.Deleted);
+                List<CurrencyTypeHistory> currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
                 planningList.ForEach(payment =>
                 {
-                    payment.SetExchange(currencyTypeHistory);
+                    payment.SetClientPaymentsExchange(currencyTypeHistory);
                 });
 
                 var invoiceIncludes = new List<IncludeSpecificationBase<ClientInvoiceMaster>>
@@ -204,7 +210,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // their cancellation date, or, when that date is missing, toward the year of their
                 // set-requested date.
                 var canceledInvoiceList = await _repository.Search<ClientInvoiceMaster>(p =>
-                (p.Status == 8 || p.Status == 11)
+                ((int)p.Status == 8 || (int)p.Status == 11)
                 && (
                     (p.CanceledInfo.CanceledDate != null
                     && p.CanceledInfo.CanceledDate.Value.Year == request.Year)
@@ -282,7 +288,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // status 4 or 7.
                 var recognizanceList = await _repository.Search<Recognizance>(p =>
                     Convert.ToInt32(p.Period.Substring(0, 4)) == request.Year
-                    && (p.Status == 4 || p.Status == 7), recognizanceIncludes.ToArray());
+                    && ((int)p.Status == 4 || (int)p.Status == 7), recognizanceIncludes.ToArray());
                 recognizanceList.ForEach(r =>
                 {
                     r.SetExchange(currencyTypeHistory);
@@ -336,10 +342,10 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // invoice, not the year of the recognition. Only status 2 cancellations are
                 // included.
                 var recognizanceCancellationList = await _repository.Search<RecognizanceCancellation>(p => Convert.ToInt32(p.ClientInvoice.Period.Substring(0, 4)) == request.Year
-                    && p.Status == 2, recognizanceCancellationIncludes.ToArray());
+                    && (int)p.Status == 2, recognizanceCancellationIncludes.ToArray());
                 recognizanceCancellationList.ForEach(c =>
                 {
-                    c.SetExchange(currencyTypeHistory);
+                    c.ClientInvoice.SetExchange(currencyTypeHistory);
                 });
                 List<RecognizanceCancellation> recognizanceCancellationDetailList = new List<RecognizanceCancellation>();
                 if (roles.Any(p => p == "Admin" || p == "NORVATEC_Admin_Manager" || p == "NORVATEC_Financial_Controller"

@@ -1,13 +1,9 @@
 using MediatR;
 using BELROREN.Domain.Exceptions;
-using UseCases.ProjectUseCases.Responses;
-using BELROREN.Domain.Models;
 using System.Data;
-using BELROREN.Domain.Interfaces.Services;
 using BELROREN.Domain.POCOEntities.Project;
 using BELROREN.Domain.Specifications;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
-using UseCases.UserUseCases.Requests;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.Enums;
@@ -16,7 +12,6 @@ using System.Collections.Generic;
 using BELROREN.Domain.POCOEntities.HumanResources;
 using UseCases.ProjectUseCases.Requests;
 using System;
-using BELROREN.Domain.Models.Classes;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -38,7 +33,7 @@ public class ProjectAdvancedListInteractor: AsyncRequestHandler<ProjectAdvancedL
         try
         {
             //Obtengo el usuario loggueado
-            User? loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status!=EntityStatusEnum.Deleted,
+            User? loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status!=GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>[]
                 { 
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } }, 
@@ -79,10 +74,10 @@ public class ProjectAdvancedListInteractor: AsyncRequestHandler<ProjectAdvancedL
             // appears in both profile checks, but PMLeader only here, so a PMLeader without a
             // senior profile still sees only staffed or own-unit projects.
             if (userProfiles.All(r => r != "Admin" && r != "PMLeader"))
-                listItems = listItems.Where(p => p.EntityStatus!=ProjectStatusEnum.Deleted || p.TelnelorBusinessUnit.EmployeeAdminId==loggedUser.EmployeeId).ToList();
+                listItems = listItems.Where(p => p.EntityStatus!=ProjectStatusEnum.Canceled || p.TelnelorBusinessUnit.EmployeeAdminId==loggedUser.EmployeeId).ToList();
             // The whole non-deleted rate history is loaded once and shared by every project,
             // instead of querying it once per project.
-            List<CurrencyTypeHistory> currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != EntityStatusEnum.Deleted);
+            List<CurrencyTypeHistory> currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
             listItems.ForEach(x =>
             {
                 //Asigno ExchangeRateClientDoc y ExchangeRatePayment de historia

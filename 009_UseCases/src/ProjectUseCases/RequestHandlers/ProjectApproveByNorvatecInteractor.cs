@@ -41,7 +41,7 @@ public class ProjectApproveByNorvatecInteractor : AsyncRequestHandler<ProjectApp
 		try
 		{
 			// Obtenemos el usuario que registra la petición
-			var user = await _repository.SingleOrDefault(new IncludeSpecification<User>
+			var user = await _repository.SingleOrDefault<User>
 			(
 				p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Deleted,
 				new IncludeSpecificationBase<User>[]
@@ -49,7 +49,7 @@ public class ProjectApproveByNorvatecInteractor : AsyncRequestHandler<ProjectApp
 					new() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee)!.Profile } },
 					new() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee)!.ExtraProfiles, p => (p as EmployeeExtraProfile)!.Profile } },
 				}
-			));
+			);
 
 			if (user == null)
 				throw new GeneralException("El usuario registrado no existe");
@@ -66,7 +66,7 @@ public class ProjectApproveByNorvatecInteractor : AsyncRequestHandler<ProjectApp
 
 			// Suppliers are loaded together with their contracts so the tender checks and status
 			// updates run on tracked entities.
-			var register = await _repository.SingleOrDefault(new IncludeSpecification<Project>
+			var register = await _repository.SingleOrDefault<Project>
 			(
 				p => p.Id == request.ProjectId,
 				new IncludeSpecificationBase<Project>[]
@@ -78,17 +78,17 @@ public class ProjectApproveByNorvatecInteractor : AsyncRequestHandler<ProjectApp
 					new() { Include = p => p.Suppliers, ThenIncludes = { s => (s as ProjectSupplier)!.Supplier } },
 					new() { Include = p => p.Suppliers, ThenIncludes = { s => (s as ProjectSupplier)!.LegalDocuments } }
 				}
-			));
+			);
 
 			if (register == null)
 				throw new GeneralException("El registro no existe");
 
 			// Validamos que el proyecto se encuentre en estatus técnicamente aprobado
-			if (register.EntityStatus is not (ProjectStatusEnum.GerencyProjectApproved or ProjectStatusEnum.GerencyApprovalAfterTermination))
+			if (register.EntityStatus is not (ProjectStatusEnum.ApprovedByOp or ProjectStatusEnum.Exception))
 				throw new GeneralException("Operación no válida. El proyecto tiene un status que no permite la acción");
 
 			// Validamos que el cliente esté activo
-			if (register.Client.Status is not (GeneralStatusEnum.Working or GeneralStatusEnum.OnLine))
+			if (register.Client.Status is not (GeneralStatusEnum.Active or GeneralStatusEnum.Active))
 				throw new GeneralException("El cliente del proyecto no está activo");
 
 			// Validamos que exista documentos legales del cliente registrados
@@ -107,11 +107,11 @@ public class ProjectApproveByNorvatecInteractor : AsyncRequestHandler<ProjectApp
 				// Only Active or Vigent businesses pass, and each document is marked Technically
 				// as soon as it passes, so later failures leave earlier documents changed in
 				// memory only.
-				if (cld.ClientBusiness.EntityStatus is not (ClientStatusEnum.Active or ClientStatusEnum.Vigent))
+				if (cld.ClientBusiness.EntityStatus is not (ClientStatusEnum.Active or ClientStatusEnum.Active))
 					throw new GeneralException($"La razón social del cliente {cld.ClientBusiness.CommercialName} no está activa");
 
 				// Actualizamos el estatus de ClienLegalDocument a Aprobado
-				cld.Status = GenericFlowStatusEnum.Technically;
+				cld.Status = GenericFlowStatusEnum.Approved;
 			}
 
 			// Validamos que exista estimaciones registradas
@@ -119,7 +119,7 @@ public class ProjectApproveByNorvatecInteractor : AsyncRequestHandler<ProjectApp
 				throw new GeneralException("El proyecto no tiene registrado estimaciones de gastos");
 
 			// Si el tipo de adquisición del proyecto es Licitación validamos que exista provedores asignados
-			if (register.ProjectProcurementType == ProjectProcurementTypeEnum.Procurement)
+			if (register.ProjectProcurementType == ProjectProcurementTypeEnum.PSPM)
 			{
 				// Tendered projects need at least one supplier, and every supplier must have
 				// Working status.
@@ -130,7 +130,7 @@ public class ProjectApproveByNorvatecInteractor : AsyncRequestHandler<ProjectApp
 				foreach (var spl in register.Suppliers)
 				{
 					// Validamos que el proveedor esté activo
-					if (spl.Supplier.Status != GeneralStatusEnum.Working)
+					if (spl.Supplier.Status != GeneralStatusEnum.Active)
 						throw new GeneralException($"El proveedor asignado {spl.Supplier.Name} no está activo");
 
 					// Every tendered supplier needs at least one contract; an active supplier with
@@ -140,13 +140,13 @@ public class ProjectApproveByNorvatecInteractor : AsyncRequestHandler<ProjectApp
 
 					// Actualizamos el estatus de SupplierLegalDocument a Aprobado
 					foreach (var sld in spl.LegalDocuments)
-						sld.Status = GenericFlowStatusEnum.Technically;
+						sld.Status = GenericFlowStatusEnum.Approved;
 				}
 			}
 			else
 				register.Suppliers.Clear();
 
-			register.EntityStatus = register.EntityStatus == ProjectStatusEnum.GerencyProjectApproved ? ProjectStatusEnum.NorvatecApprovalAfterTermination : ProjectStatusEnum.NorvatecProjectApproved;
+			register.EntityStatus = register.EntityStatus == ProjectStatusEnum.ApprovedByOp ? ProjectStatusEnum.Approved : ProjectStatusEnum.ApprovedWithException;
 
 			// This single save persists the approved document statuses, the cleared supplier list
 			// for non-tendered projects and the new project status together, so none is stored if

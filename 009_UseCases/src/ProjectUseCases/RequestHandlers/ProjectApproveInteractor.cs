@@ -72,12 +72,12 @@ namespace UseCases.ProjectUseCases.RequestHandlers
 
                 // Only incomplete projects can be approved, so approving twice or approving from
                 // any other status is rejected.
-                if (project.EntityStatus != ProjectStatusEnum.Incomplete)
+                if (project.EntityStatus != ProjectStatusEnum.PendingForApproval)
                 {
                     throw new GeneralException("Operación inválida. El proyecto tiene un status que no permite la acción");
                 }
 
-                if (project.Client.Status != GeneralStatusEnum.Active && project.Client.Status != GeneralStatusEnum.Approved)
+                if (project.Client.Status != GeneralStatusEnum.Active && project.Client.Status != GeneralStatusEnum.Active)
                 {
                     throw new GeneralException("El cliente del proyecto no está activo");
                 }
@@ -96,7 +96,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                         throw new GeneralException("Existe un contrato sin especificar la razón social del cliente");
                     }
 
-                    if (contract.ClientBusiness.EntityStatus != ClientStatusEnum.Active && contract.ClientBusiness.EntityStatus != ClientStatusEnum.Approved)
+                    if (contract.ClientBusiness.EntityStatus != ClientStatusEnum.Active && contract.ClientBusiness.EntityStatus != ClientStatusEnum.Active)
                     {
                         throw new GeneralException($"La razón social del cliente {contract.ClientBusiness.CommercialName} no está activa");
                     }
@@ -110,7 +110,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     // payment subtotals not yet uploaded to SAP. Example: a contract subtotal of
                     // 1000 with unsent payments of 600 and 400 passes, but an extra payment of 300
                     // already uploaded is left out of the sum.
-                    if (contract.SubTotal != contract.ClientPayments.Where(x => x.Status != PaymentStatusEnum.UploadedToSap).Sum(p => p.SubTotal))
+                    if (contract.SubTotal != contract.ClientPayments.Where(x => x.Status != PaymentStatusEnum.Paid).Sum(p => p.SubTotal))
                     {
                         throw new GeneralException($"Existe un contrato del cliente con monto de {contract.DocumentAmount:C} con pendientes en la planificación de pagos");
                     }
@@ -121,7 +121,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     throw new GeneralException("El proyecto no tiene registrado estimaciones de gastos");
                 }
 
-                if (project.ProjectProcurementType == ProjectProcurementTypeEnum.OutSourced)
+                if (project.ProjectProcurementType == ProjectProcurementTypeEnum.PSPM)
                 {
                     if (!project.Suppliers.Any())
                     {
@@ -144,7 +144,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                         {
                             // Same plan rule as for client contracts: uploaded payments are
                             // excluded, and any difference from the subtotal blocks approval.
-                            if (contract.SubTotal != contract.SupplierPayments.Where(x => x.Status != PaymentStatusEnum.UploadedToSap).Sum(p => p.SubTotal))
+                            if (contract.SubTotal != contract.SupplierPayments.Where(x => x.Status != PaymentStatusEnum.Paid).Sum(p => p.SubTotal))
                             {
                                 throw new GeneralException($"Existe un contrato del proveedor {supplier.Supplier.Name} con monto de {contract.DocumentAmount:C} con pendientes en la planificación de pagos");
                             }
@@ -170,7 +170,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // The status is only changed after every check passes, and the event is published
                 // only after the save succeeds, so listeners see approved data that is already
                 // stored.
-                project.EntityStatus = ProjectStatusEnum.Approved;
+                project.EntityStatus = ProjectStatusEnum.ApprovedByOp;
                 await _unitOfWork.SaveChangesAsync();
                 await _mediator.Publish(new ProjectApprovedEvent(project, user), cancellationToken);
             }

@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using System.Linq.Expressions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.Specifications;
@@ -27,21 +28,21 @@ public class ProjectBalanceSimpleListInteractor : AsyncRequestHandler<ProjectBal
             Expression<Func<Project, bool>> predicate;
             if (request.IsPm)
             {
-                predicate = p => p.EntityStatus == ProjectStatus.NorravexInCharge ||
-                p.EntityStatus == ProjectStatus.NorravexAssignedPMs || p.EntityStatus == ProjectStatus.ProcurementManagerBalance ||
-                p.EntityStatus == ProjectStatus.ProcurementManagerSimpleBalance;
+                predicate = p => p.EntityStatus == ProjectStatusEnum.Approved ||
+                p.EntityStatus == ProjectStatusEnum.ApprovedWithException || p.EntityStatus == ProjectStatusEnum.Hold ||
+                p.EntityStatus == ProjectStatusEnum.PendingForClose;
             }
             else
             {
                 // A supplier only sees made-to-order projects where it has at least one accepted
                 // legal document; the status list must stay in step with the procurement manager
                 // branch.
-                predicate = p => p.ProjectProcurementType == ProjectProcurementType.MADE_TO_ORDER &&
+                predicate = p => p.ProjectProcurementType == ProjectProcurementTypeEnum.PSPM &&
                 p.Suppliers.Any(s => s.SupplierId == request.SupplierId && s.LegalDocuments.Any(d =>
-                d.Status == LegalDocumentStatus.Accepted)) &&
-                (p.EntityStatus == ProjectStatus.NorravexInCharge ||
-                p.EntityStatus == ProjectStatus.NorravexAssignedPMs || p.EntityStatus == ProjectStatus.ProcurementManagerBalance ||
-                p.EntityStatus == ProjectStatus.ProcurementManagerSimpleBalance);
+                d.Status == GenericFlowStatusEnum.Approved)) &&
+                (p.EntityStatus == ProjectStatusEnum.Approved ||
+                p.EntityStatus == ProjectStatusEnum.ApprovedWithException || p.EntityStatus == ProjectStatusEnum.Hold ||
+                p.EntityStatus == ProjectStatusEnum.PendingForClose);
             }
 
             // Client legal documents are included twice, once for currency types and once for
@@ -74,7 +75,7 @@ public class ProjectBalanceSimpleListInteractor : AsyncRequestHandler<ProjectBal
             // Soft-deleted history rows are left out so that deleted rates never feed the exchange
             // conversion below; the rows are read without tracking because they are only
             // consulted, not changed.
-            var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != Status.Delete);
+            var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
 
             // The conversion needs both the included currency types and the history, so it must
             // run after both queries.

@@ -503,7 +503,7 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
             // dereferenced directly.
             var newProject = new Project
             {
-                EntityStatus = ProjectStatusEnum.Initiated,
+                EntityStatus = ProjectStatusEnum.Draft,
                 Client = client,
                 ClientContact = new()
                 {

@@ -20,8 +20,8 @@ public class ProjectDeleteInteractor(ITelnelorRepository repository,
         try
         {
             var project = await _repository.SingleOrDefault(p => p.Id == request.ProjectId,
-                new IncludeSpecificationBase<Domain.POCOEntities.Project.Project>(p => p.StaffList),
-                new IncludeSpecificationBase<Domain.POCOEntities.Project.Project>(x => x.TelnelorBusinessUnit));
+                new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project>(p => p.StaffList),
+                new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project>(x => x.TelnelorBusinessUnit));
 
             if (project is null)
             {
@@ -30,9 +30,9 @@ public class ProjectDeleteInteractor(ITelnelorRepository repository,
 
             // Only New, Registered and Rejected projects can be deleted; any other status is
             // refused before the user is loaded.
-            if (project.EntityStatus is not (Domain.Enums.ProjectStatusEnum.New
-                or Domain.Enums.ProjectStatusEnum.Registered
-                or Domain.Enums.ProjectStatusEnum.Rejected))
+            if (project.EntityStatus is not (BELROREN.Domain.Enums.ProjectStatusEnum.Draft
+                or BELROREN.Domain.Enums.ProjectStatusEnum.PendingForApproval
+                or BELROREN.Domain.Enums.ProjectStatusEnum.Rejected))
             {
                 throw new GeneralException(Resources.Messages.Errors.ErrorStatusNotAllowed);
             }
@@ -40,30 +40,30 @@ public class ProjectDeleteInteractor(ITelnelorRepository repository,
             // Inactive users are filtered out, so they fail as an invalid authenticated user
             // rather than as a non-member.
             var loggedUser = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId
-                && p.Status != Domain.Enums.EntityStatusEnum.Inactive,
-            new IncludeSpecificationBase<Domain.POCOEntities.User>
+                && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Inactive,
+            new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
             {
                 Include = p => p.Employee,
                 ThenIncludes =
                 {
-                    e => (e as Domain.POCOEntities.HumanResources.Employee)!.Profile
+                    e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee)!.Profile
                 },
             },
-            new IncludeSpecificationBase<Domain.POCOEntities.User>
+            new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
             {
                 Include = p => p.Employee,
                 ThenIncludes =
                 {
-                    e => (e as Domain.POCOEntities.HumanResources.Employee)!.EmployeeExtension
+                    e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee)!.EmployeeExtension
                 },
             },
-            new IncludeSpecificationBase<Domain.POCOEntities.User>
+            new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
             {
                 Include = p => p.Employee,
                 ThenIncludes =
                 {
-                    e => (e as Domain.POCOEntities.HumanResources.Employee)!.ExtraProfiles,
-                    p => (p as Domain.POCOEntities.HumanResources.EmployeeExtraProfile)!.Profile
+                    e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee)!.ExtraProfiles,
+                    p => (p as BELROREN.Domain.POCOEntities.HumanResources.EmployeeExtraProfile)!.Profile
                 },
             });
 

@@ -37,7 +37,7 @@ public class ProjectExceptionInteractor : AsyncRequestHandler<ProjectExceptionIn
             }
             // Only projects awaiting exception review can be confirmed this way; any other status
             // is rejected.
-            if (projectSearch.EntityStatus != ProjectStatusEnum.ExceptionPendingReview) {
+            if (projectSearch.EntityStatus != ProjectStatusEnum.PendingForApproval) {
                 throw new GeneralException("Operación inválida. El proyecto tiene un status que no permite la acción");
             }
 
@@ -76,7 +76,7 @@ public class ProjectExceptionInteractor : AsyncRequestHandler<ProjectExceptionIn
                 throw new GeneralException("Debe especificar las observaciones de la revisión antes de pasar como excepción el alta de proyecto");
             }
 
-            projectSearch.EntityStatus = ProjectStatusEnum.Confirmed;
+            projectSearch.EntityStatus = ProjectStatusEnum.Exception;
             
             // Saving happens before publishing, so handlers of the event see the Confirmed status
             // already stored; if publishing fails, the status change stays saved.

@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -59,10 +60,10 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     // Only projects in one of these four closed or collecting states are returned;
                     // other statuses are never listed, even for privileged roles.
                     var projects = await _repository
-                                           .Search<Project.Project>(p => p.EntityStatus == Project.Status.ClosedButCollecting || 
-                                                                         p.EntityStatus == Project.Status.Closed || 
-                                                                         p.EntityStatus == Project.Status.CollectionComplete || 
-                                                                         p.EntityStatus == Project.Status.CollectedComplete);
+                                           .Search<Project.Project>(p => p.EntityStatus == ProjectStatusEnum.ClosedWithDebts || 
+                                                                         p.EntityStatus == ProjectStatusEnum.Closed || 
+                                                                         p.EntityStatus == ProjectStatusEnum.PendingForClose || 
+                                                                         p.EntityStatus == ProjectStatusEnum.UnderConstruction);
 
                     request.OutputPort.Handle(projects);
                 }

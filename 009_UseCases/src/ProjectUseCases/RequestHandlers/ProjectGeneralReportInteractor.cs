@@ -1,9 +1,9 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.POCOEntities.Client;
 using BELROREN.Domain.POCOEntities.Project;
-using BELROREN.Domain.POCOEntities._GlobalEntities;
 using BELROREN.Domain.Specifications;
 using MediatR;
 using UseCases.ProjectUseCases.Requests;
@@ -44,7 +44,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     new IncludeSpecificationBase<Project>(p => p.PrincipalOrAdvisoryAgency),
                     new IncludeSpecificationBase<Project>
                     {
-                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GlobalEntityStatus.Inactive || d.Status == GlobalEntityStatus.Active),
+                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GenericFlowStatusEnum.Pending || d.Status == GenericFlowStatusEnum.Approved),
                         ThenIncludes =
                         {
                             d => (d as ProjectClientLegalDocument)!.ClientBusiness,
@@ -53,7 +53,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     },
                     new IncludeSpecificationBase<Project>
                     {
-                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GlobalEntityStatus.Inactive || d.Status == GlobalEntityStatus.Active),
+                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GenericFlowStatusEnum.Pending || d.Status == GenericFlowStatusEnum.Approved),
                         ThenIncludes =
                         {
                             d => (d as ProjectClientLegalDocument)!.ClientBusiness,
@@ -62,7 +62,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     },
                     new IncludeSpecificationBase<Project>
                     {
-                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GlobalEntityStatus.Inactive || d.Status == GlobalEntityStatus.Active),
+                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GenericFlowStatusEnum.Pending || d.Status == GenericFlowStatusEnum.Approved),
                         ThenIncludes =
                         {
                             d => (d as ProjectClientLegalDocument)!.ClientBusiness,
@@ -71,17 +71,17 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     },
                     new IncludeSpecificationBase<Project>
                     {
-                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GlobalEntityStatus.Inactive || d.Status == GlobalEntityStatus.Active),
+                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GenericFlowStatusEnum.Pending || d.Status == GenericFlowStatusEnum.Approved),
                         ThenIncludes = { d => (d as ProjectClientLegalDocument)!.CurrencyType }
                     },
                     new IncludeSpecificationBase<Project>
                     {
-                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GlobalEntityStatus.Inactive || d.Status == GlobalEntityStatus.Active),
+                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GenericFlowStatusEnum.Pending || d.Status == GenericFlowStatusEnum.Approved),
                         ThenIncludes = { d => (d as ProjectClientLegalDocument)!.DocumentLegalStatus }
                     },
                     new IncludeSpecificationBase<Project>
                     {
-                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GlobalEntityStatus.Inactive || d.Status == GlobalEntityStatus.Active),
+                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GenericFlowStatusEnum.Pending || d.Status == GenericFlowStatusEnum.Approved),
                         ThenIncludes = { d => (d as ProjectClientLegalDocument)!.LegalDocumentType }
                     },
                     new IncludeSpecificationBase<Project>
@@ -91,13 +91,13 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     },
                     new IncludeSpecificationBase<Project>
                     {
-                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GlobalEntityStatus.Inactive || d.Status == GlobalEntityStatus.Active),
+                        Include = p => p.ClientLegalDocuments.Where(d => d.Status == GenericFlowStatusEnum.Pending || d.Status == GenericFlowStatusEnum.Approved),
                         ThenIncludes = { p => (p as ProjectClientLegalDocument)!.ClientPayments }
                     });
 
                 // Loads every currency history row not marked Deleted, for all currencies, with no
                 // tracking; the exchange setters below pick what they need from this full list.
-                var results = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GlobalEntityStatus.Deleted);
+                var results = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
 
                 // Client documents and their payments are converted first, then expenses, then the
                 // project itself; keep this order if a later step relies on amounts set by an

@@ -45,7 +45,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
             {
                 // The caller must be an existing, non-deleted user; this check runs before any
                 // catalog is loaded.
-                var userExists = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != EntityStatusEnum.Deleted);
+                var userExists = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted);
                 if (userExists == null)
                 {
                     throw new GeneralException("El usuario autenticado no existe");
@@ -53,19 +53,19 @@ namespace UseCases.ProjectUseCases.RequestHandlers
 
                 // Only active clients are listed, but their business units are included unless
                 // deleted, so inactive units still appear.
-                var clients = await _repository.Search<Client>(t => t.Status == EntityStatusEnum.Active, new IncludeSpecificationBase<Client>(c => c.ClientBusinesses.Where(cb => cb.EntityStatus != EntityStatusEnum.Deleted)));
-                var countries = await _repository.Search<Country>(t => t.Status == EntityStatusEnum.Active);
-                var projectTypes = await _repository.Search<ProjectType>(t => t.Status == EntityStatusEnum.Active);
-                var projectAssignments = await _repository.Search<ProjectAssignment>(t => t.Status == EntityStatusEnum.Active);
+                var clients = await _repository.Search<Client>(t => t.Status == GeneralStatusEnum.Active, new IncludeSpecificationBase<Client>(c => c.ClientBusinesses.Where(cb => cb.EntityStatus != ClientStatusEnum.Deleted)));
+                var countries = await _repository.Search<Country>(t => t.Status == GeneralStatusEnum.Active);
+                var projectTypes = await _repository.Search<ProjectType>(t => t.Status == GeneralStatusEnum.Active);
+                var projectAssignments = await _repository.Search<ProjectAssignment>(t => t.Status == GeneralStatusEnum.Active);
                 // Each role query matches the main profile or any extra profile, and also keeps
                 // deregistered and doubtful employees so projects that already name them still
                 // show a match in the lists.
-                var directors = await _repository.Search<Employee>(p => (p.ProfileId == 2 || p.ExtraProfiles.Any(ep => ep.ProfileId == 2)) && (p.Status == EntityStatusEnum.Active || p.Status == EntityStatusEnum.Deregistered || p.Status == EntityStatusEnum.Doubtfull));
-                var pmSupport = await _repository.Search<Employee>(p => (p.ProfileId == 5 || p.ExtraProfiles.Any(ep => ep.ProfileId == 5)) && (p.Status == EntityStatusEnum.Active || p.Status == EntityStatusEnum.Deregistered || p.Status == EntityStatusEnum.Doubtfull));
-                var subDirectors = await _repository.Search<Employee>(p => (p.ProfileId == 3 || p.ExtraProfiles.Any(ep => ep.ProfileId == 3)) && (p.Status == EntityStatusEnum.Active || p.Status == EntityStatusEnum.Deregistered || p.Status == EntityStatusEnum.Doubtfull));
-                var pmLeaders = await _repository.Search<Employee>(p => (p.ProfileId == 4 || p.ExtraProfiles.Any(ep => ep.ProfileId == 4)) && (p.Status == EntityStatusEnum.Active || p.Status == EntityStatusEnum.Deregistered || p.Status == EntityStatusEnum.Doubtfull));
-                var clientAcceptances = await _repository.Search<ClientAcceptanceBy>(t => t.Status == EntityStatusEnum.Active);
-                var omb = await _repository.Search<Region>(t => t.Status == EntityStatusEnum.Active);
+                var directors = await _repository.Search<Employee>(p => (p.ProfileId == 2 || p.ExtraProfiles.Any(ep => ep.ProfileId == 2)) && (p.Status == EmployeeStatusEnum.Active || p.Status == EmployeeStatusEnum.Deregistered || p.Status == EmployeeStatusEnum.TemporalActive));
+                var pmSupport = await _repository.Search<Employee>(p => (p.ProfileId == 5 || p.ExtraProfiles.Any(ep => ep.ProfileId == 5)) && (p.Status == EmployeeStatusEnum.Active || p.Status == EmployeeStatusEnum.Deregistered || p.Status == EmployeeStatusEnum.TemporalActive));
+                var subDirectors = await _repository.Search<Employee>(p => (p.ProfileId == 3 || p.ExtraProfiles.Any(ep => ep.ProfileId == 3)) && (p.Status == EmployeeStatusEnum.Active || p.Status == EmployeeStatusEnum.Deregistered || p.Status == EmployeeStatusEnum.TemporalActive));
+                var pmLeaders = await _repository.Search<Employee>(p => (p.ProfileId == 4 || p.ExtraProfiles.Any(ep => ep.ProfileId == 4)) && (p.Status == EmployeeStatusEnum.Active || p.Status == EmployeeStatusEnum.Deregistered || p.Status == EmployeeStatusEnum.TemporalActive));
+                var clientAcceptances = await _repository.Search<ClientAcceptanceBy>(t => t.Status == GeneralStatusEnum.Active);
+                var omb = await _repository.Search<Region>(t => t.Status == GeneralStatusEnum.Active);
 
                 //Estados de locación
                 var locationState = _repository.GetAllAsQueryable<Project>().Select(p => p.Location.State).Distinct().ToList();

@@ -95,7 +95,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers{
 
                 // Only projects in Borrador or BajaProvicional can be registered; any other status
                 // is rejected before anything is modified.
-                if (project.EntityStatus != ProjectStatusEnum.Borrador && project.EntityStatus != ProjectStatusEnum.BajaProvicional)
+                if (project.EntityStatus != ProjectStatusEnum.Draft && project.EntityStatus != ProjectStatusEnum.Rejected)
                 {
                     throw new GeneralException("El proyecto tiene un status que no permite la acción");
                 }
@@ -117,7 +117,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers{
 
                     // This is an ordering comparison on the enum, so any status declared after
                     // Activo is rejected.
-                    if (doc.ClientBusiness.EntityStatus > BELROREN.Domain.Enums.ClientStatusEnum.Activo)
+                    if (doc.ClientBusiness.EntityStatus > BELROREN.Domain.Enums.ClientStatusEnum.Active)
                     {
                         throw new GeneralException($"La razón social del cliente {doc.ClientBusiness.CommercialName} no está activa");
                     }
@@ -131,7 +131,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers{
                     // compared at two decimals. For example, a subtotal of 1000.00 against pending
                     // payments of 600.00 and 399.99 fails. The message shows DocumentAmount, not
                     // SubTotal.
-                    if (Math.Round(doc.SubTotal, 2) != Math.Round(doc.ClientPayments.Where(x => x.Status != PaymentStatusEnum.Pagado).Sum(p => p.SubTotal), 2))
+                    if (Math.Round(doc.SubTotal, 2) != Math.Round(doc.ClientPayments.Where(x => x.Status != PaymentStatusEnum.Paid).Sum(p => p.SubTotal), 2))
                     {
                         throw new GeneralException($"Existe un contrato del cliente con monto de {doc.DocumentAmount:C} con pendientes en la planificación de pagos");
                     }
@@ -143,7 +143,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers{
 
                 // The exchange rates must be applied before the cost check, because
                 // SubTotalMxn/Usd and ClientCostMxn/Usd are read only after these calls.
-                var exchangeCurrencyList = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Eliminado);
+                var exchangeCurrencyList = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
                 project.SetClientDocAndPaymentsExchange(exchangeCurrencyList);
                 project.SetExpensesExchange(exchangeCurrencyList);
 
@@ -164,7 +164,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers{
                 }
 
                 //The suppliers must have documents created
-                if (project.ProjectProcurementType == ProjectProcurementTypeEnum.ConCompras)
+                if (project.ProjectProcurementType == ProjectProcurementTypeEnum.PSPM)
                 {
                     if (!project.Suppliers.Any())
                     {
@@ -173,7 +173,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers{
 
                     foreach (var supplier in project.Suppliers)
                     {
-                        if (supplier.Supplier.Status != GeneralStatusEnum.Activo)
+                        if (supplier.Supplier.Status != GeneralStatusEnum.Active)
                         {
                             throw new GeneralException($"El proveedor asignado {supplier.Supplier.Name} no está activo");
                         }
@@ -206,7 +206,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers{
                 // Deleted users are excluded, so a deleted caller gets the same error as an
                 // unknown one.
                 var user = await _repository.SingleOrDefault<User>(
-                            p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Eliminado,
+                            p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                             new IncludeSpecificationBase<User>()
                             {
                                 Include = p => p.Employee,
@@ -274,7 +274,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers{
                 }
 
                 //Done!
-                project.EntityStatus = ProjectStatusEnum.BajaProcesoAprobacion;
+                project.EntityStatus = ProjectStatusEnum.PendingForApproval;
 
                 #endregion
                 //save

@@ -30,16 +30,16 @@ public class ProjectRejectInteractor : AsyncRequestHandler<ProjectRejectInputPor
             var p = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Project.Project>(p => p.Id == request.ProjectId, new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project>(x => x.ClientLegalDocuments), new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project>(x => x.Client), new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project>(x => x.TelnelorBusinessUnit), new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project> { Include = p => p.Suppliers, ThenIncludes = { s => (s as BELROREN.Domain.POCOEntities.Project.ProjectSupplier).LegalDocuments } });
             if (p == null) throw new GeneralException("El registro no existe");
 
-            if (p.EntityStatus != ProjectStatusEnum.Administrative_Documentation_In_Revision &&
-                p.EntityStatus != ProjectStatusEnum.Administrative_Documentation_In_Revision_NORVATEC &&
-                p.EntityStatus != ProjectStatusEnum.SAP_In_Process)
+            if (p.EntityStatus != ProjectStatusEnum.PendingForApproval &&
+                p.EntityStatus != ProjectStatusEnum.ApprovedByOp &&
+                p.EntityStatus != ProjectStatusEnum.Exception)
             {
                 throw new GeneralException("Operación inválida. El proyecto tiene un status que no permite la acción");
             }
 
             // An inactive user is treated as if the user did not exist.
             var u = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId
-                && (int)p.Status != (int)StatusFlow.Inactive,
+                && (int)p.Status != (int)GeneralStatusEnum.Inactive,
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User> { Include = p => p.Employee, ThenIncludes = { e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee).Profile } },
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User> { Include = p => p.Employee, ThenIncludes = { e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee).ExtraProfiles,
                 p => (p as BELROREN.Domain.POCOEntities.HumanResources.EmployeeExtraProfile).Profile } });
@@ -55,14 +55,14 @@ public class ProjectRejectInteractor : AsyncRequestHandler<ProjectRejectInputPor
             }
             // The general check above admits any of the three roles; each review state then
             // narrows it, and SAP_In_Process keeps all three.
-            if (p.EntityStatus == ProjectStatusEnum.Administrative_Documentation_In_Revision)
+            if (p.EntityStatus == ProjectStatusEnum.PendingForApproval)
             {
                 if (logged_user_roles.All(r => r != "Admin" && r != "Operational_Admin"))
                 {
                     throw new GeneralException("El usuario no tiene permiso para realizar la operación");
                 }
             }
-            if (p.EntityStatus == ProjectStatusEnum.Administrative_Documentation_In_Revision_NORVATEC)
+            if (p.EntityStatus == ProjectStatusEnum.ApprovedByOp)
             {
                 if (logged_user_roles.All(r => r != "Admin" && r != "NORVATEC_Admin_Manager"))
                 {

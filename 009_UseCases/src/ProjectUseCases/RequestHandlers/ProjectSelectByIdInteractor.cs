@@ -1,6 +1,4 @@
 using BELROREN.Domain.Exceptions;
-using BELROREN.Domain.Expressions;
-using BELROREN.Domain.Helpers;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities.HumanResources;
@@ -28,7 +26,7 @@ public class ProjectSelectByIdInteractor : AsyncRequestHandler<ProjectSelectById
             // EmployeeExtension and each extra profile's Profile are all loaded. Deleted users
             // count as not found.
             var loggedUser = await _repository.SingleOrDefault<User>(
-                p => p.Id == request.LoggedUserId && p.Status != GeneralStatus.Deleted,
+                p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>[]
                 {
                     new IncludeSpecificationBase<User>
@@ -134,7 +132,7 @@ public class ProjectSelectByIdInteractor : AsyncRequestHandler<ProjectSelectById
             if (loggedUserExtraProfiles.Any(r => r is ("Admin" or "Operational_Admin" or "NORVATEC_Admin_Manager" or "Contractual" or "Acc_Rec_Payable" or "NORVATEC_Financial_Controller" or "Consulting")) || project!.TelnelorBusinessUnitId == loggedUser!.Employee!.EmployeeExtension!.BusinessUnitId || project!.StaffList.Any(p => p.EmployeeId == loggedUser!.EmployeeId && (project!.StartDate.Date > DateTime.Today || (p.FromDate.Date <= DateTime.Today.Date && (p.ToDate.Date >= DateTime.Today || project!.EstimatedEndDate.Date < DateTime.Today)))))
             {
                 var lastCreatedProject = await _repository.SingleOrDefault<LogEvent>(
-                    p => p.EntityType == LogEventStatus.Project && p.EntityId == project.Id && p.EventType == LogEventType.Created,
+                    p => p.EntityType == BELROREN.Domain.Enums.EntityTypeEnum.Project && p.EntityId == project.Id && p.EventType == BELROREN.Domain.Enums.EventTypeEnum.Created,
                     Array.Empty<IncludeSpecificationBase<LogEvent>>()
                 );
 

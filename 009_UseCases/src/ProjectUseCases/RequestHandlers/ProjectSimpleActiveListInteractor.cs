@@ -26,11 +26,11 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // both lists. The cast assumes StaffList holds ProjectStaff, so each staff entry
                 // loads its Employee.
                 var projectList = await _repository.Search<Project>(
-                    p => p.EntityStatus == Domain.Enums.EntityConditionEnum.Programming ||
-                    p.EntityStatus == Domain.Enums.EntityConditionEnum.Paused ||
-                    p.EntityStatus == Domain.Enums.EntityConditionEnum.Active ||
-                    p.EntityStatus == Domain.Enums.EntityConditionEnum.WithDelay ||
-                    p.EntityStatus == Domain.Enums.EntityConditionEnum.Completed,
+                    p => p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Approved ||
+                    p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.ApprovedWithException ||
+                    p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Hold ||
+                    p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.UnderConstruction ||
+                    p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.PendingForClose,
                     new IncludeSpecificationBase<Project>
                     {
                         Include = x => x.StaffList,

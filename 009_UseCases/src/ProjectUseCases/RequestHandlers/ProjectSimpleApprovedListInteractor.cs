@@ -25,10 +25,10 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // overlap the active list. The includes match that handler, so both lists carry
                 // the same shape.
                 var projectList = await _repository.Search<Project>(
-                    p => p.EntityStatus == Domain.Enums.EntityConditionEnum.Programming ||
-                    p.EntityStatus == Domain.Enums.EntityConditionEnum.Paused ||
-                    p.EntityStatus == Domain.Enums.EntityConditionEnum.Waiting ||
-                    p.EntityStatus == Domain.Enums.EntityConditionEnum.ConditionalApprove,
+                    p => p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Approved ||
+                    p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.ApprovedWithException ||
+                    p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.ApprovedByOp ||
+                    p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Exception,
                     new IncludeSpecificationBase<Project>
                     {
                         Include = x => x.StaffList,

@@ -46,7 +46,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 ////  OBTENER EL PROYECTO  ////
 
                 Project? project = await _repository.SingleOrDefault<Project>(
-                    predicate: p => p.Id == request.ProjectData.Id,
+                    specification: p => p.Id == request.ProjectData.Id,
                     new IncludeSpecificationBase<Project>(x => x.Client),
                     new IncludeSpecificationBase<Project>(x => x.TelnelorBusinessUnit),
                     new IncludeSpecificationBase<Project>(p => p.ClientLegalDocuments),
@@ -74,7 +74,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 ////  OBTENER EL USUARIO AUTENTICADO  ////
 
                 User loggedUser = await _repository.SingleOrDefault<User>(
-                       predicate: p => p.Id == request.LoggedUserId && p.Status != 3,
+                       specification: p => p.Id == request.LoggedUserId && (int)p.Status != 3,
                        new IncludeSpecificationBase<User>
                        {
                            Include = p => p.Employee,
@@ -124,8 +124,8 @@ namespace UseCases.ProjectUseCases.RequestHandlers
 
                 ////  Vlalidar que el estatus del proyecto permita que se pueda modificar  ////
 
-                if (loggedUser.Employee.Profile.ShortName != "Admin" && project.EntityStatus != ProjectStatusEnum.Planning &&
-                    project.EntityStatus != ProjectStatusEnum.Open && project.EntityStatus != ProjectStatusEnum.Cancelled &&
+                if (loggedUser.Employee.Profile.ShortName != "Admin" && project.EntityStatus != ProjectStatusEnum.Draft &&
+                    project.EntityStatus != ProjectStatusEnum.Approved && project.EntityStatus != ProjectStatusEnum.Rejected &&
                     project.EntityStatus != ProjectStatusEnum.Closed)
                 {
                     // Non-admins may edit only Planning, Open, Cancelled or Closed projects. Admin
@@ -139,7 +139,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 {
                     // The duplicate check runs only when the trimmed name differs ignoring case. A
                     // change that only alters letter case is therefore neither checked nor saved.
-                    if (await _repository.SingleOrDefault<Project>(predicate: p => p.ProjectName.ToUpper() == request.ProjectData.ProjectName.Trim().ToUpper()) != null)
+                    if (await _repository.SingleOrDefault<Project>(p => p.ProjectName.ToUpper() == request.ProjectData.ProjectName.Trim().ToUpper()) != null)
                         throw new GeneralException("Existe un proyecto con el nombre especificado");
 
                     project.ProjectName = request.ProjectData.ProjectName.Trim();
@@ -147,12 +147,12 @@ namespace UseCases.ProjectUseCases.RequestHandlers
 
                 // The client can change only while the project is Planning or Cancelled. In other
                 // statuses a different ClientId in the request is ignored without error.
-                if (project.ClientId != request.ProjectData.ClientId && (project.EntityStatus == ProjectStatusEnum.Planning || project.EntityStatus == ProjectStatusEnum.Cancelled))
+                if (project.ClientId != request.ProjectData.ClientId && (project.EntityStatus == ProjectStatusEnum.Draft || project.EntityStatus == ProjectStatusEnum.Rejected))
                 {
                     ////  Si el cliente es diferente, actualizar y validar que el cliente exista ////
 
                     project.Client = await _repository.SingleOrDefault<Client>(
-                        predicate: t => t.Id == request.ProjectData.ClientId && t.Status != 3)
+                        specification: t => t.Id == request.ProjectData.ClientId && (int)t.Status != 3)
                         ?? throw new GeneralException("El identificador del cliente no es válido");
 
                     ////  Si el cliente es diferente la carga de asociar los documentos legales a algún cliente pierde relevancia  ////
@@ -168,7 +168,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // Outside Planning and Cancelled, staff may not be dropped from the project by
                 // other users, though their end dates may still be changed. Each position is
                 // checked against the matching list in the request.
-                if (project.EntityStatus != ProjectStatusEnum.Planning && project.EntityStatus != ProjectStatusEnum.Cancelled)
+                if (project.EntityStatus != ProjectStatusEnum.Draft && project.EntityStatus != ProjectStatusEnum.Rejected)
                 {
                     ////  Solo el administrativo puede eliminar colaboradores del staff ////
 
@@ -188,13 +188,13 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     if (operationalAdmin && atLeastOneSubDirectorRemoved)
                         throw new GeneralException("Solo el administrativo puede eliminar colaboradores del proyecto. Sin embargo puede cambiar la fecha fin del colaborador en el proyecto");
 
-                    bool atLeastOnePmLeaderRemoved = project.StaffList.Any(x => x.Position == ProjectPositionEnum.PMLeader &&
+                    bool atLeastOnePmLeaderRemoved = project.StaffList.Any(x => x.Position == ProjectPositionEnum.PmLeader &&
                         request.ProjectData.PmLeader.All(d => d.EmployeeId != x.EmployeeId));
 
                     if (operationalAdmin && atLeastOnePmLeaderRemoved)
                         throw new GeneralException("Solo el administrativo puede eliminar colaboradores del proyecto. Sin embargo puede cambiar la fecha fin del colaborador en el proyecto");
 
-                    bool atLeastOnePmSupportRemoved = project.StaffList.Any(x => x.Position == ProjectPositionEnum.PMSupport &&
+                    bool atLeastOnePmSupportRemoved = project.StaffList.Any(x => x.Position == ProjectPositionEnum.PmSupport &&
                         request.ProjectData.PmSupport.All(d => d.EmployeeId != x.EmployeeId));
 
                     if (operationalAdmin && atLeastOnePmSupportRemoved)
@@ -240,7 +240,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 {
                     // This read-only lookup exists only to put the employee's name in the error
                     // message.
-                    Employee director2 = await _repository.SingleOrDefaultNoTracking<Employee>(predicate: x => x.Id == outOfRangeDirector.EmployeeId);
+                    Employee director2 = await _repository.SingleOrDefaultNoTracking<Employee>(x => x.Id == outOfRangeDirector.EmployeeId);
                     throw new GeneralException($"El director {director2.FullName} está fuera del rango de fechas del proyecto");
                 }
 
@@ -283,7 +283,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
 
                     // Employees with status 4 are rejected. The extension and its business unit
                     // are loaded because both are required below.
-                    Employee? e = await _repository.SingleOrDefault<Employee>(predicate: x => x.Id == employee.EmployeeId && x.Status != 4,
+                    Employee? e = await _repository.SingleOrDefault<Employee>(x => x.Id == employee.EmployeeId && (int)x.Status != 4,
                         new IncludeSpecificationBase<Employee>
                         {
                             Include = x => x.EmployeeExtension,
@@ -350,7 +350,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
 
                 if (outOfRangeSubDirector != null)
                 {
-                    Employee subd = await _repository.SingleOrDefaultNoTracking<Employee>(predicate: x => x.Id == outOfRangeSubDirector.EmployeeId);
+                    Employee subd = await _repository.SingleOrDefaultNoTracking<Employee>(x => x.Id == outOfRangeSubDirector.EmployeeId);
                     throw new GeneralException($"El SubDirector {subd.FullName} está fuera del rango de fechas del proyecto");
                 }
 
@@ -392,7 +392,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
 
                     // Same employee checks as for Directors. Status 4 is excluded.
                     Employee? e = await _repository.SingleOrDefault<Employee>(
-                        predicate: x => x.Id == employee.EmployeeId && x.Status != 4,
+                        specification: x => x.Id == employee.EmployeeId && (int)x.Status != 4,
                         new IncludeSpecificationBase<Employee>
                         {
                             Include = x => x.EmployeeExtension,
@@ -454,7 +454,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
 
                 if (outOfRangePmLeader != null)
                 {
-                    Employee pml = await _repository.SingleOrDefaultNoTracking<Employee>(predicate: x => x.Id == outOfRangePmLeader.EmployeeId);
+                    Employee pml = await _repository.SingleOrDefaultNoTracking<Employee>(x => x.Id == outOfRangePmLeader.EmployeeId);
                     throw new GeneralException($"El PM Leader {pml.FullName} está fuera del rango de fechas del proyecto");
                 }
 
@@ -494,7 +494,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                         }
                     }
 
-                    Employee? e = await _repository.SingleOrDefault<Employee>(predicate: x => x.Id == employee.EmployeeId && x.Status != 4
+                    Employee? e = await _repository.SingleOrDefault<Employee>(x => x.Id == employee.EmployeeId && (int)x.Status != 4
                         , new IncludeSpecificationBase<Employee>
                         {
                             Include = x => x.EmployeeExtension,
@@ -526,7 +526,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     project.StaffList.Add(new ProjectStaff
                     {
                         Employee = e,
-                        Position = ProjectPositionEnum.PMLeader,
+                        Position = ProjectPositionEnum.PmLeader,
                         FromDate = employee.FromDate.Date,
                         ToDate = employee.ToDate.Date,
                         WorkingPct = employee.WorkingPct,
@@ -543,7 +543,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // is accepted. Only the date range is enforced.
                 if (outOfRangePmSupport != null)
                 {
-                    Employee pms = await _repository.SingleOrDefaultNoTracking<Employee>(predicate: x => x.Id == outOfRangePmSupport.EmployeeId);
+                    Employee pms = await _repository.SingleOrDefaultNoTracking<Employee>(x => x.Id == outOfRangePmSupport.EmployeeId);
                     throw new GeneralException($"El PM Support {pms.FullName} está fuera del rango de fechas del proyecto");
                 }
 
@@ -583,7 +583,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                         }
                     }
 
-                    Employee? e = await _repository.SingleOrDefault<Employee>(predicate: x => x.Id == employee.EmployeeId && x.Status != 4
+                    Employee? e = await _repository.SingleOrDefault<Employee>(x => x.Id == employee.EmployeeId && (int)x.Status != 4
                         , new IncludeSpecificationBase<Employee>
                         {
                             Include = x => x.EmployeeExtension,
@@ -615,7 +615,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     project.StaffList.Add(new ProjectStaff
                     {
                         Employee = e,
-                        Position = ProjectPositionEnum.PMSupport,
+                        Position = ProjectPositionEnum.PmSupport,
                         FromDate = employee.FromDate.Date,
                         ToDate = employee.ToDate.Date,
                         WorkingPct = employee.WorkingPct,
@@ -629,7 +629,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 if (project.ProjectTypeId != request.ProjectData.ProjectTypeId)
                 {
                     ProjectType? pt = await _repository.SingleOrDefault<ProjectType>(
-                        predicate: t => t.Id == request.ProjectData.ProjectTypeId && t.Status != 3)
+                        specification: t => t.Id == request.ProjectData.ProjectTypeId && (int)t.Status != 3)
                         ?? throw new GeneralException("El identificador del tipo de proyecto no es válido");
 
                     project.ProjectTypeId = pt.Id;
@@ -640,7 +640,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si la asignación es diferente, actualizar y validar que la asignación exista ////
 
                     ProjectAssignment? pa = await _repository.SingleOrDefault<ProjectAssignment>(
-                        predicate: t => t.Id == request.ProjectData.AssignmentId && t.Status != 3
+                        specification: t => t.Id == request.ProjectData.AssignmentId && (int)t.Status != 3
                     ) ?? throw new GeneralException("El identificador de la asignación del proyecto no es válido");
 
                     project.AssignmentId = pa.Id;
@@ -652,7 +652,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si el country es diferente, actualizar y validar que el country exista ////
 
                     Country? c = await _repository.SingleOrDefault<Country>(
-                        predicate: t => t.Id == (request.ProjectData.Location.CountryId ?? 0) && t.Status != 3
+                        specification: t => t.Id == (request.ProjectData.Location.CountryId ?? 0) && (int)t.Status != 3
                     ) ?? throw new GeneralException("El país de la ubicación del proyecto no es válido");
 
                     project.Location.CountryId = c.Id;
@@ -663,7 +663,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si la región es diferente, actualizar y validar que la región exista ////
 
                     Region? r = await _repository.SingleOrDefault<Region>(
-                        predicate: t => t.Id == request.ProjectData.RegionId && t.Status != 3
+                        specification: t => t.Id == request.ProjectData.RegionId && (int)t.Status != 3
                     ) ?? throw new GeneralException("El identificador de la región no es válido");
 
                     project.RegionId = r.Id;
@@ -674,7 +674,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si el moneda es diferente, actualizar y validar que la moneda exista  ////
 
                     CurrencyType? ct = await _repository.FirstOrDefault<CurrencyType>(
-                        predicate: c => c.Status == 1 && c.Id == request.ProjectData.CurrencyTypeId
+                        specification: c => (int)c.Status == 1 && c.Id == request.ProjectData.CurrencyTypeId
                     ) ?? throw new GeneralException("El tipo de moneda no es válido");
 
                     project.CurrencyTypeId = ct.Id;
@@ -683,7 +683,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // This looks up the project's creation event. If none exists, today's date is
                 // used, so the project counts as new and the required fields below apply.
                 LogEvent? le = await _repository.SingleOrDefault<LogEvent>(
-                    predicate: p => p.EntityType == 3 && p.EntityId == project.Id && p.EventType == 1);
+                    specification: p => (int)p.EntityType == 3 && p.EntityId == project.Id && (int)p.EventType == 1);
 
                 var createdDate = le?.CreatedDate ?? DateTime.Today;
 
@@ -701,7 +701,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si el project delivery es diferente, actualizar y validar que exista  ////
 
                     ProjectDelivery? p = await _repository.SingleOrDefault<ProjectDelivery>(
-                        predicate: t => t.Id == request.ProjectData.ProjectDeliveryId && t.Status != 3
+                        specification: t => t.Id == request.ProjectData.ProjectDeliveryId && (int)t.Status != 3
                     ) ?? throw new GeneralException("El dato de Project delivery no es válido");
 
                     project.ProjectDeliveryId = p.Id;
@@ -715,7 +715,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si el real estate type es diferente, actualizar y validar que exista  ////
 
                     RealEstateType? r = await _repository.SingleOrDefault<RealEstateType>(
-                        predicate: t => t.Id == request.ProjectData.RealEstateTypeId && t.Status != 3
+                        specification: t => t.Id == request.ProjectData.RealEstateTypeId && (int)t.Status != 3
                     ) ?? throw new GeneralException("El dato de real estate type no es válido");
 
                     project.RealEstateTypeId = r.Id;
@@ -729,7 +729,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si el principal/advisory agency es diferente, actualizar y validar que exista  ////
 
                     PrincipalOrAdvisoryAgency? p = await _repository.SingleOrDefault<PrincipalOrAdvisoryAgency>(
-                        predicate: t => t.Id == request.ProjectData.PrincipalOrAdvisoryAgencyId && t.Status != 3
+                        specification: t => t.Id == request.ProjectData.PrincipalOrAdvisoryAgencyId && (int)t.Status != 3
                     ) ?? throw new GeneralException("El dato de Principal/Advisory agency no es válido");
 
                     project.PrincipalOrAdvisoryAgencyId = p.Id;
@@ -756,7 +756,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
 
                     // This is true only when the procurement type actually changes on a project
                     // outside Planning and Cancelled. The flag is passed to the event.
-                    projectIsOpen = project.EntityStatus != ProjectStatusEnum.Planning && project.EntityStatus != ProjectStatusEnum.Cancelled;
+                    projectIsOpen = project.EntityStatus != ProjectStatusEnum.Draft && project.EntityStatus != ProjectStatusEnum.Rejected;
 
                     project.ProjectProcurementType = (ProjectProcurementTypeEnum)request.ProjectData.ProjectProcurementType;
                 }

@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
@@ -33,7 +34,7 @@ public class ReportClientPaymentInteractor : AsyncRequestHandler<ReportClientPay
             var projectEntity = await _repository.SingleOrDefault<Project>(p => p.Id == request.ProjectId,
                                             new IncludeSpecificationBase<Project>
                                             {
-                                                Include = p => p.ClientLegalDocuments.Where(d => d.Status == Status.Active || d.Status == Status.Completed),
+                                                Include = p => p.ClientLegalDocuments.Where(d => d.Status == GenericFlowStatusEnum.Approved || d.Status == GenericFlowStatusEnum.Pending),
                                                 ThenIncludes =
                                                 {
                                                     p => (p as ProjectClientLegalDocument).ClientPayments,
@@ -44,7 +45,7 @@ public class ReportClientPaymentInteractor : AsyncRequestHandler<ReportClientPay
                                             },
                                             new IncludeSpecificationBase<Project>
                                             {
-                                                Include = p => p.ClientLegalDocuments.Where(d => d.Status == Status.Active || d.Status == Status.Completed),
+                                                Include = p => p.ClientLegalDocuments.Where(d => d.Status == GenericFlowStatusEnum.Approved || d.Status == GenericFlowStatusEnum.Pending),
                                                 ThenIncludes =
                                                 {
                                                     p => (p as ProjectClientLegalDocument).ClientPayments,
@@ -55,7 +56,7 @@ public class ReportClientPaymentInteractor : AsyncRequestHandler<ReportClientPay
                                             },
                                             new IncludeSpecificationBase<Project>
                                             {
-                                                Include = p => p.ClientLegalDocuments.Where(d => d.Status == Status.Active || d.Status == Status.Completed),
+                                                Include = p => p.ClientLegalDocuments.Where(d => d.Status == GenericFlowStatusEnum.Approved || d.Status == GenericFlowStatusEnum.Pending),
                                                 ThenIncludes =
                                                 {
                                                     p => (p as ProjectClientLegalDocument).CurrencyType
@@ -71,8 +72,8 @@ public class ReportClientPaymentInteractor : AsyncRequestHandler<ReportClientPay
 
             // The history is read without tracking and limited to rows whose status is not
             // Inactive. Rates are applied in memory rather than per payment query.
-            IEnumerable<CurrencyTypeHistory> currencyTypesHistory =
-                await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != Status.Inactive);
+            List<CurrencyTypeHistory> currencyTypesHistory =
+                await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Inactive);
 
             // Must run after the includes above have loaded payments and currency types, since the
             // exchange is applied to those loaded collections.

@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.ProjectIssueUseCases.Requests;
+
+public record ProjectIssueSolveInputPort(int ProjectIssueId, int LoggedUserId) : IRequest;

@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.ProjectUseCases.Requests;
+
+public record ProjectRejectInputPort(int ProjectId, int LoggedUserId) : IRequest;
