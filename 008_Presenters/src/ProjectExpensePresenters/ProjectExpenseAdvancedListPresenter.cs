@@ -1,4 +1,3 @@
-using Presenters.Base;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 using UseCasesDTOs.ProjectExpense;
 using UseCases._Common.Ports;
@@ -9,7 +8,7 @@ namespace Presenters.ProjectExpensePresenters
     /// Presenter that totals each expense's project expenses per currency and phrases the budget
     /// balance as either available or exceeded.
     /// </summary>
-    public class ProjectExpenseAdvancedListPresenter : IPresenter<(IEnumerable<Expense> Expenses, decimal PendingAmount), ProjectExpenseForListDto>, IOutputPort<(IEnumerable<Expense>, decimal)>
+    public class ProjectExpenseAdvancedListPresenter : IPresenter<(IEnumerable<Expense> Expenses, decimal PendingAmount), ProjectExpenseForListDto>
     {
         public ProjectExpenseForListDto Content { get; private set; }
 

@@ -1,4 +1,3 @@
-using Presenters.Base;
 using BELROREN.Domain.POCOEntities.Project;
 using UseCasesDTOs.ProjectExpense;
 using UseCases._Common.Ports;

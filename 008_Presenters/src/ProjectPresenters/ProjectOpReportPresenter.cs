@@ -1,4 +1,3 @@
-using BELROREN.Domain._Common.DataSeeds;
 using BELROREN.Domain._Common.Extensions;
 using BELROREN.Domain.POCOEntities.Project;
 using System;

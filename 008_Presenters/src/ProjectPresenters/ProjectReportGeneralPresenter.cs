@@ -104,7 +104,7 @@ public class ProjectReportGeneralPresenter
         // MonthlyPaymentList ends up empty.
         foreach (var item in response.ClientLegalDocuments)
         {
-            list.AddRange(item.ClientPayments.Where(p => p.Status != PaymentStatusEnum.CHARGED));
+            list.AddRange(item.ClientPayments.Where(p => p.Status != PaymentStatusEnum.Paid));
         }
 
         // Uncharged payments are grouped by year, then each month is summed by matching the

@@ -2,7 +2,6 @@ using BELROREN.Domain._Common.Extensions;
 using BELROREN.Domain.POCOEntities.Project;
 using System.Globalization;
 using UseCases._Common.Ports;
-using Presenters.Base;
 using UseCasesDTOs._Common;
 using UseCasesDTOs.Project;
 

@@ -1,4 +1,3 @@
-using Presenters.Base;
 using UseCases._Common.Ports;
 using UseCasesDTOs.Project;
 using BELROREN.Domain.POCOEntities.Project;
