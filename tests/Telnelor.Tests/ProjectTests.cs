@@ -1,0 +1,241 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text.Json;
+using BELROREN.Domain.Enums;
+using BELROREN.Domain.POCOEntities;
+using BELROREN.Domain.POCOEntities.CatalogEntities;
+using BELROREN.Domain.POCOEntities.Client;
+using BELROREN.Domain.POCOEntities.HumanResources;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.EntityFrameworkCore;
+using Persistence.EFCore.DataContext;
+using UseCasesDTOs._Common;
+using UseCasesDTOs.Issue;
+using UseCasesDTOs.Project;
+using UseCasesDTOs.ProjectExpense;
+
+namespace Telnelor.Tests;
+
+/// <summary>
+/// Projects, project issues and project expenses through HTTP. The catalogs a project references
+/// (client, region, types, currency, business unit of the admin's employee, expense concept) are
+/// stored first through the program's own context.
+/// </summary>
+[Collection("api")]
+public class ProjectTests(ApiFixture api)
+{
+    private const int Admin = ApiFixture.AdminUserId;
+    private static readonly SemaphoreSlim SeedLock = new(1, 1);
+    private static Catalogs? _catalogs;
+
+    private record Catalogs(int ClientId, int RegionId, int ProjectTypeId, int AssignmentId, int CountryId,
+        int CurrencyTypeId, int DeliveryId, int RealEstateTypeId, int AgencyId, int EmployeeId, int ExpenseId);
+
+    private async Task<Catalogs> SeedAsync()
+    {
+        await SeedLock.WaitAsync();
+        try
+        {
+            if (_catalogs != null) return _catalogs;
+            var options = new DbContextOptionsBuilder<TelnelorContext>()
+                .UseMySql(ApiFixture.ConnectionString, ServerVersion.AutoDetect(ApiFixture.ConnectionString)).Options;
+            await using var db = new TelnelorContext(options);
+            var employee = (await db.Set<User>().Include(u => u.Employee).SingleAsync(u => u.Id == Admin)).Employee!;
+            T Add<T>(T entity) where T : class { db.Add(entity); return entity; }
+            var client = Add(new Client { Name = "Cliente de proyectos", Status = GeneralStatusEnum.Active });
+            var region = Add(new Region { Description = "Norte", Status = GeneralStatusEnum.Active });
+            var type = Add(new ProjectType { Description = "Oficinas", Status = GeneralStatusEnum.Active });
+            var assignment = Add(new ProjectAssignment { Description = "Directa", Status = GeneralStatusEnum.Active });
+            var country = Add(new Country { Description = "México", Abbrev = "MX", Status = GeneralStatusEnum.Active });
+            var currency = await db.Set<CurrencyType>().FirstOrDefaultAsync(c => c.Status == GeneralStatusEnum.Active)
+                           ?? Add(new CurrencyType { Description = "Pesos", ShortDescription = "MXN", Status = GeneralStatusEnum.Active });
+            var delivery = Add(new ProjectDelivery { Description = "Design build", Status = GeneralStatusEnum.Active });
+            var realEstate = Add(new RealEstateType { Description = "Industrial", Status = GeneralStatusEnum.Active });
+            var agency = Add(new PrincipalOrAdvisoryAgency { Description = "Principal", Status = GeneralStatusEnum.Active });
+            var unit = Add(new TelnelorUnit { CommercialName = "Terreno", ShortName = "TER", SimpleViewName = "Terreno", Status = GeneralStatusEnum.Active });
+            var businessUnit = Add(new TelnelorBusinessUnit { Description = "Unidad PM", EmployeeAdmin = employee, Leader = employee, Status = GeneralStatusEnum.Active });
+            var jobTitle = Add(new EmployeeJobTitle { Description = "Director", Status = GeneralStatusEnum.Active });
+            employee.EmployeeExtension ??= new EmployeeExtension
+            {
+                TelnelorUnit = unit, BusinessUnit = businessUnit, EmployeeJobTitle = jobTitle, CurrencyType = currency,
+                EntryDate = DateTime.Today.AddYears(-2), DateOfBirth = new DateTime(1980, 1, 1)
+            };
+            var global = Add(new GlobalExpense { Description = "Honorarios", Status = GeneralStatusEnum.Active });
+            var expense = Add(new Expense { Description = "Supervisión", GlobalExpense = global, Status = GeneralStatusEnum.Active });
+            await db.SaveChangesAsync();
+            return _catalogs = new Catalogs(client.Id, region.Id, type.Id, assignment.Id, country.Id, currency.Id,
+                delivery.Id, realEstate.Id, agency.Id, employee.Id, expense.Id);
+        }
+        finally { SeedLock.Release(); }
+    }
+
+    private static ProjectCreateData NewProject(Catalogs c, string name)
+    {
+        var start = DateTime.Today.AddDays(-10);
+        ProjectEmployeeEditableData Staff(byte position) => new()
+        {
+            EmployeeId = c.EmployeeId, ProjectWorkModalityId = 1, FromDate = start, ToDate = start.AddMonths(6),
+            WorkingPct = 100, ClientCostPct = 100, Position = position
+        };
+        var contact = new FullContact { Name = "Ana Pérez", Email = "ana@cliente.mx", CellPhone = "5512345678" };
+        return new ProjectCreateData
+        {
+            ClientId = c.ClientId, ProjectName = name, RegionId = c.RegionId, ProjectTypeId = c.ProjectTypeId,
+            AssignmentId = c.AssignmentId, ProjectProcurementType = (byte)ProjectProcurementTypeEnum.PM,
+            StartDate = start, EstimatedEndDate = start.AddMonths(6), SquareMeters = 1200, ClientAcceptanceBy = "Correo",
+            CurrencyTypeId = c.CurrencyTypeId, ProjectDeliveryId = c.DeliveryId, RealEstateTypeId = c.RealEstateTypeId,
+            PrincipalOrAdvisoryAgencyId = c.AgencyId, DateAwarded = start,
+            ClientContact = contact, InvoiceDeliveryContact = contact, ConfidentialContact = contact,
+            Location = new Address { Street = "Reforma", Ext = "10", City = "CDMX", State = "Ciudad de México", CountryId = c.CountryId, ZipCode = "06600" },
+            OperationalData = new ProjectOperationalDataDto { Phase = "Diseño" },
+            Director = { Staff(1) }, SubDirector = { Staff(2) }, PmLeader = { Staff(3) }
+        };
+    }
+
+    private async Task<int> CreateProject(Catalogs c, string name)
+    {
+        var response = await api.Client.PostAsJsonAsync($"api/ProjectCreate?loggedUserId={Admin}", NewProject(c, name));
+        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+        var body = await response.Content.ReadFromJsonAsync<Dictionary<string, JsonElement>>();
+        return body!["Id"].GetInt32();
+    }
+
+    private static async Task<ProblemDetails> Problem(HttpResponseMessage response)
+    {
+        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+        return (await response.Content.ReadFromJsonAsync<ProblemDetails>())!;
+    }
+
+    [Fact]
+    public async Task ProjectIsCreatedListedSelectedUpdatedAndDeleted()
+    {
+        var c = await SeedAsync();
+        var id = await CreateProject(c, "Torre Reforma");
+
+        var list = await api.Client.GetFromJsonAsync<List<ProjectAdvancedListItem>>($"api/ProjectAdvancedList/{Admin}");
+        Assert.Contains(list!, p => p.Id == id);
+
+        var selected = await api.Client.GetFromJsonAsync<ProjectSelectData>($"api/ProjectSelectById/{id}?loggedUserId={Admin}");
+        Assert.Equal("TORRE REFORMA", selected!.ProjectName.ToUpper());
+
+        var update = JsonSerializer.Deserialize<ProjectUpdateData>(JsonSerializer.Serialize(NewProject(c, "Torre Reforma II")))!;
+        update.Id = id;
+        var updated = await api.Client.PutAsJsonAsync($"api/ProjectUpdate?loggedUserId={Admin}", update);
+        Assert.Equal(HttpStatusCode.OK, updated.StatusCode);
+        selected = await api.Client.GetFromJsonAsync<ProjectSelectData>($"api/ProjectSelectById/{id}?loggedUserId={Admin}");
+        Assert.Equal("TORRE REFORMA II", selected!.ProjectName.ToUpper());
+
+        var deleted = await api.Client.DeleteAsync($"api/ProjectDelete/{id}?loggedUserId={Admin}");
+        Assert.Equal(HttpStatusCode.OK, deleted.StatusCode);
+        list = await api.Client.GetFromJsonAsync<List<ProjectAdvancedListItem>>($"api/ProjectAdvancedList/{Admin}");
+        Assert.DoesNotContain(list!, p => p.Id == id);
+    }
+
+    [Fact]
+    public async Task ProjectIssueIsCreatedListedUpdatedSolvedAndDeleted()
+    {
+        var c = await SeedAsync();
+        var projectId = await CreateProject(c, "Nave Querétaro");
+
+        var created = await api.Client.PostAsJsonAsync($"api/ProjectIssueCreate?projectId={projectId}&loggedUserId={Admin}",
+            new IssueCreateData { Description = "Falta contrato" });
+        Assert.Equal(HttpStatusCode.OK, created.StatusCode);
+        var issues = await api.Client.GetFromJsonAsync<List<IssueAdvancedListItem>>($"api/ProjectIssueAdvancedList?projectId={projectId}");
+        var issue = Assert.Single(issues!);
+        Assert.False(issue.Solved);
+
+        await api.Client.PutAsJsonAsync($"api/ProjectIssueUpdate?loggedUserId={Admin}", new IssueUpdateData { Id = issue.Id, Description = "Falta contrato firmado" });
+        await api.Client.PatchAsync($"api/ProjectIssueSolve/{issue.Id}?loggedUserId={Admin}", null);
+        var selected = await api.Client.GetFromJsonAsync<IssueAdvancedListItem>($"api/ProjectIssueById/{issue.Id}");
+        Assert.Equal("Falta contrato firmado", selected!.Description);
+        Assert.True(selected.Solved);
+
+        var deleted = await api.Client.DeleteAsync($"api/ProjectIssueDelete/{issue.Id}?loggedUserId={Admin}");
+        Assert.Equal(HttpStatusCode.OK, deleted.StatusCode);
+        issues = await api.Client.GetFromJsonAsync<List<IssueAdvancedListItem>>($"api/ProjectIssueAdvancedList?projectId={projectId}");
+        Assert.Empty(issues!);
+    }
+
+    [Fact]
+    public async Task ProjectExpenseIsCreatedListedSelectedUpdatedAndDeleted()
+    {
+        var c = await SeedAsync();
+        var projectId = await CreateProject(c, "Planta Monterrey");
+        var data = new ProjectExpenseUpdateData
+        {
+            ExpenseId = c.ExpenseId, CurrencyTypeId = c.CurrencyTypeId, EstimatedSupplierPayment = 300,
+            ExpenseTypeId = (byte)ExpenseTypeEnum.Estimated, RegisterDate = DateTime.Today, Notes = "Estimado"
+        };
+
+        var created = await api.Client.PostAsJsonAsync($"api/ProjectExpenseCreate?projectId={projectId}&loggedUserId={Admin}", data);
+        Assert.Equal(HttpStatusCode.OK, created.StatusCode);
+
+        var list = await api.Client.GetFromJsonAsync<ProjectExpenseForListDto>($"api/ProjectExpenseAdvancedList/{projectId}");
+        Assert.Equal(300, list!.Expenses.Single(e => e.Id == c.ExpenseId).EstimatedSupplierPaymentMXN);
+        var concept = await api.Client.GetFromJsonAsync<ProjectExpenseSelect>($"api/ProjectExpenseSelect?projectId={projectId}&expenseId={c.ExpenseId}");
+        var entry = Assert.Single(concept!.ExpenseDetails);
+        var details = await api.Client.GetFromJsonAsync<List<ProjectExpenseDetailAdvancedListItem>>($"api/ProjectExpenseDetailAdvancedList?projectId={projectId}&expenseId={c.ExpenseId}");
+        Assert.Equal(entry.Id, Assert.Single(details!).Id);
+
+        data.ProjectExpenseId = entry.Id;
+        data.EstimatedSupplierPayment = 450;
+        var updated = await api.Client.PutAsJsonAsync($"api/ProjectExpenseUpdate?loggedUserId={Admin}", data);
+        Assert.Equal(HttpStatusCode.OK, updated.StatusCode);
+        var detail = await api.Client.GetFromJsonAsync<ProjectExpenseDetailSelect>($"api/ProjectExpenseDetailById/{entry.Id}");
+        Assert.Equal(450, detail!.EstimatedSupplierPayment);
+
+        var deleted = await api.Client.DeleteAsync($"api/ProjectExpenseDelete?projectExpenseId={entry.Id}&loggedUserId={Admin}");
+        Assert.Equal(HttpStatusCode.OK, deleted.StatusCode);
+        details = await api.Client.GetFromJsonAsync<List<ProjectExpenseDetailAdvancedListItem>>($"api/ProjectExpenseDetailAdvancedList?projectId={projectId}&expenseId={c.ExpenseId}");
+        Assert.Empty(details!);
+    }
+
+    [Fact]
+    public async Task ReviewFlowRefusesWhatTheProjectStatusAndIssuesDoNotAllow()
+    {
+        var c = await SeedAsync();
+        var projectId = await CreateProject(c, "Centro Logístico");
+
+        // A draft project without client contracts cannot be registered.
+        var register = await Problem(await api.Client.PatchAsync($"api/ProjectRegister/{projectId}?userId={Admin}", null));
+        Assert.Equal("El proyecto no tiene registrado contrato con el cliente", register.Detail);
+
+        // Approving and rejecting need a project pending for approval.
+        var approve = await Problem(await api.Client.PatchAsync($"api/ProjectApprove/{projectId}?loggedUserId={Admin}", null));
+        Assert.Equal("Operación inválida. El proyecto tiene un status que no permite la acción", approve.Detail);
+        var reject = await Problem(await api.Client.PatchAsync($"api/ProjectReject/{projectId}?loggedUserId={Admin}", null));
+        Assert.Equal("Operación inválida. El proyecto tiene un status que no permite la acción", reject.Detail);
+    }
+
+    [Fact]
+    public async Task ListsAndReportsAnswer()
+    {
+        var c = await SeedAsync();
+        await CreateProject(c, "Bodega Toluca");
+
+        var states = await api.Client.GetFromJsonAsync<List<string>>("api/ProjectLocationStateList");
+        Assert.Contains("CIUDAD DE MÉXICO", states!);
+        var catalogs = await api.Client.GetFromJsonAsync<ProjectCatalogs>($"api/ProjectLoadCatalogs?loggedUserId={Admin}");
+        Assert.NotNull(catalogs);
+        var report = await api.Client.GetFromJsonAsync<List<ProjectOpReportDto>>($"api/ProjectOperationalReport?loggedUserId={Admin}");
+        Assert.Contains(report!, r => r.ProjectName == "BODEGA TOLUCA");
+        // Draft projects are neither active nor approved.
+        var active = await api.Client.GetFromJsonAsync<List<ProjectSimpleListItem>>("api/ProjectSimpleActiveList");
+        Assert.DoesNotContain(active!, p => p.Name == "BODEGA TOLUCA");
+        var forecast = await api.Client.GetAsync($"api/Forecast?year={DateTime.Today.Year}&loggedUserId={Admin}");
+        Assert.Equal(HttpStatusCode.OK, forecast.StatusCode);
+    }
+
+    [Fact]
+    public async Task UnknownUserAndEmptyDescriptionAreRefused()
+    {
+        var c = await SeedAsync();
+        var refused = await Problem(await api.Client.PostAsJsonAsync("api/ProjectCreate?loggedUserId=9999", NewProject(c, "Sin usuario")));
+        Assert.Equal("El usuario registrado no existe", refused.Detail);
+
+        var projectId = await CreateProject(c, "Parque Industrial");
+        var invalid = await Problem(await api.Client.PostAsJsonAsync($"api/ProjectIssueCreate?projectId={projectId}&loggedUserId={Admin}",
+            new IssueCreateData { Description = "" }));
+        Assert.Contains("Debe especificar la descripción de la observación", invalid.Detail);
+    }
+}
