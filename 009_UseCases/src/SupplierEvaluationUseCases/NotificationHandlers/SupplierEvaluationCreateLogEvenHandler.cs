@@ -27,7 +27,7 @@ namespace UseCases.SupplierEvaluationUseCases.NotificationHandlers
 			{
 				EntityId = notification.SupplierEvaluation.Id,
 				EntityType = EntityTypeEnum.SupplierEvaluation,
-				EventType = EventTypeEnum.entityCreate,
+				EventType = EventTypeEnum.Created,
 				EventSummary = "Se ha registrado una evaluación del proveedor " + notification.SupplierEvaluation.Supplier!.Name,
 				PayloadJson = JsonSerializer.Serialize(notification.SupplierEvaluation),
 				RegisteredBy = notification.CreatedBy

@@ -27,7 +27,7 @@ namespace UseCases.SupplierEvaluationUseCases.NotificationHandlers
 			{
 				EntityId = notification.SupplierEvaluation.Id,
 				EntityType = EntityTypeEnum.SupplierEvaluation,
-				EventType = EventTypeEnum.entityDelete,
+				EventType = EventTypeEnum.Deleted,
 				EventSummary = "Se ha eliminado la evaluación del proveedor " + notification.SupplierEvaluation.Supplier.Name,
 				PayloadJson = JsonSerializer.Serialize(notification.SupplierEvaluation),
 				RegisteredBy = notification.DeletedBy

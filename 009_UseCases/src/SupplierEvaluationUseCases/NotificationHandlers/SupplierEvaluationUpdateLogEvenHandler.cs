@@ -26,7 +26,7 @@ namespace UseCases.SupplierEvaluationUseCases.NotificationHandlers
 			{
 				EntityId = notification.SupplierEvaluation.Id,
 				EntityType = EntityTypeEnum.SupplierEvaluation,
-				EventType = EventTypeEnum.entityCreate,
+				EventType = EventTypeEnum.Updated,
 				EventSummary = "Se ha actualizado la evaluación del proveedor " + notification.SupplierEvaluation.Supplier.Name,
 				PayloadJson = JsonSerializer.Serialize(notification.SupplierEvaluation),
 				RegisteredBy = notification.UpdatedBy

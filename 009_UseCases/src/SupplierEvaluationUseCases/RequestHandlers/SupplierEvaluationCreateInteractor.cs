@@ -35,7 +35,7 @@ namespace UseCases.SupplierEvaluationUseCases.RequestHandlers
 				// Inactive users are treated as not found; Employee is included because its
 				// FullName is recorded as the author of the log entry.
 				var loggedUser = await _repository.SingleOrDefault<User>(
-					p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.StatusEnum.Inactive,
+					p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Inactive,
 					new IncludeSpecificationBase<User>(x => x.Employee)
 					);
 
@@ -44,7 +44,7 @@ namespace UseCases.SupplierEvaluationUseCases.RequestHandlers
 				// An inactive supplier is rejected just like a missing one, so new evaluations
 				// only go to active suppliers.
 				Supplier? supplier = await _repository.SingleOrDefault<Supplier>(
-					t => t.Id == request.SupplierEvaluation.SupplierId && t.Status != BELROREN.Domain.Enums.StatusEnum.Inactive); 
+					t => t.Id == request.SupplierEvaluation.SupplierId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Inactive); 
 
 				if (supplier == null) throw new GeneralException("El proveedor no es válido");
 

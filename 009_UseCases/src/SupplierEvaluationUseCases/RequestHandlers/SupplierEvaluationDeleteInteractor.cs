@@ -44,7 +44,7 @@ namespace UseCases.SupplierEvaluationUseCases.RequestHandlers
 				if (evaluation == null) throw new GeneralException("El registro no existe");
 
 				var loggedUser = await _repository.SingleOrDefault<User>(
-					p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.StatusEnum.Inactive,
+					p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Inactive,
 					new IncludeSpecificationBase<User>(x => x.Employee)
 					);
 

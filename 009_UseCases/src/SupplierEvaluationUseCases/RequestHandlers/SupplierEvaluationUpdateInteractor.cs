@@ -44,7 +44,7 @@ namespace UseCases.SupplierEvaluationUseCases.RequestHandlers
 				// Inactive users cannot update, and Employee.FullName becomes UpdatedBy in the
 				// event.
 				var loggedUser = await _repository.SingleOrDefault<User>(
-					p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.StatusEnum.Inactive,
+					p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Inactive,
 					new IncludeSpecificationBase<User>(x => x.Employee)
 					);
 

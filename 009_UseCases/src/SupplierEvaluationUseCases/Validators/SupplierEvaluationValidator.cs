@@ -33,24 +33,24 @@ public class SupplierEvaluationValidator : AbstractValidator<SupplierEvaluationC
         // Each rating score allows only 0, 1 or 2 inclusive; a change to the scale must be made in
         // all seven rules.
         RuleFor(e => e.Availability)
-            .InclusiveBetween(0, 2).WithMessage("El valor de la evaluación de la disponibilidad no es válido");
+            .InclusiveBetween((byte)0, (byte)2).WithMessage("El valor de la evaluación de la disponibilidad no es válido");
 
         RuleFor(e => e.Quality)
-            .InclusiveBetween(0, 2).WithMessage("El valor de la evaluación de la calidad no es válido");
+            .InclusiveBetween((byte)0, (byte)2).WithMessage("El valor de la evaluación de la calidad no es válido");
 
         RuleFor(e => e.DeliverTime)
-            .InclusiveBetween(0, 2).WithMessage("El valor de la evaluación del tiempo de entrega no es válido");
+            .InclusiveBetween((byte)0, (byte)2).WithMessage("El valor de la evaluación del tiempo de entrega no es válido");
 
         RuleFor(e => e.Price)
-            .InclusiveBetween(0, 2).WithMessage("El valor de la evaluación del precio no es válido");
+            .InclusiveBetween((byte)0, (byte)2).WithMessage("El valor de la evaluación del precio no es válido");
 
         RuleFor(e => e.Flexibility)
-            .InclusiveBetween(0, 2).WithMessage("El valor de la evaluación de la flexibilidad no es válido");
+            .InclusiveBetween((byte)0, (byte)2).WithMessage("El valor de la evaluación de la flexibilidad no es válido");
 
         RuleFor(e => e.PolicyCompliance)
-            .InclusiveBetween(0, 2).WithMessage("El valor de la evaluación del cumplimiento de políticas no es válido");
+            .InclusiveBetween((byte)0, (byte)2).WithMessage("El valor de la evaluación del cumplimiento de políticas no es válido");
 
         RuleFor(e => e.FinancialEvaluation)
-            .InclusiveBetween(0, 2).WithMessage("El valor de la evaluación financiera no es válido");
+            .InclusiveBetween((byte)0, (byte)2).WithMessage("El valor de la evaluación financiera no es válido");
     }
 }

@@ -35,7 +35,7 @@ public class SupplierLegalDocumentCreateInteractor : AsyncRequestHandler<Supplie
         {
             // Deleted users are rejected. The Employee include is needed because the event carries
             // the employee's full name.
-            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != Status.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
+            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
 
             if (loggedUser == null)
             {
@@ -43,7 +43,7 @@ public class SupplierLegalDocumentCreateInteractor : AsyncRequestHandler<Supplie
             }
 
             // Only a supplier that is not deleted may own a new document.
-            var supplier = await _repository.SingleOrDefault<Supplier>(t => t.Id == request.CreateData.SupplierId && t.Status != Status.Deleted);
+            var supplier = await _repository.SingleOrDefault<Supplier>(t => t.Id == request.CreateData.SupplierId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
             if (supplier == null)
             {

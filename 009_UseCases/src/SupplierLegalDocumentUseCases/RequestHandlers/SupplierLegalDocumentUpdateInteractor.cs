@@ -40,7 +40,7 @@ public class SupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<Supplie
                 throw new GeneralException("El registro no existe");
             }
             
-            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != Status.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
+            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
 
             if (loggedUser == null)
             {

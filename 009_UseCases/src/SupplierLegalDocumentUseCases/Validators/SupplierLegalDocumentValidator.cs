@@ -13,6 +13,6 @@ public class SupplierLegalDocumentValidator : AbstractValidator<SupplierLegalDoc
       RuleFor(p => p.FileName).NotEmpty().WithMessage("Debe especificar el nombre del archivo del contrato");
       RuleFor(p => p.FilePath).NotEmpty().WithMessage("Debe especificar la ruta del archivo del contrato");
       RuleFor(p => p.OrderId).NotEmpty().WithMessage("Debe especificar el No. de la rdeon de compra o folio del contrato");
-      RuleFor(p => p.PaymentDays).GreaterThan(0).WithMessage("Debe especificar el término de pago del proveedor");
+      RuleFor(p => p.PaymentDays).GreaterThan((short)0).WithMessage("Debe especificar el término de pago del proveedor");
     }
 }

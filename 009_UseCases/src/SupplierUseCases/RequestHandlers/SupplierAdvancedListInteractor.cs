@@ -1,8 +1,7 @@
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using UseCases.SupplierUseCases.Requests;
-using BELROREN.Domain.POCOEntities.Admin;
-using BELROREN.Domain.POCOEntities.Admin.Enums;
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.POCOEntities.Supplier;
 using BELROREN.Domain.Specifications;
 using MediatR;
@@ -26,7 +25,7 @@ public class SupplierAdvancedListInteractor(ITelnelorReadRepository repository) 
             // The status filter keeps every supplier that is not inactive, so any other status is
             // listed; only the category is loaded with each supplier.
             List<Supplier> active = await _repository.Search<Supplier>(
-                t => t.Status != SupplierStatus.Inactive,
+                t => t.Status != GeneralStatusEnum.Inactive,
                 new IncludeSpecificationBase<Supplier>[] { new IncludeSpecificationBase<Supplier>(x => x.SupplierCategory) });
             
             // The result goes to the output port rather than being returned; an empty list is

@@ -1,7 +1,7 @@
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using UseCases.SupplierUseCases.Requests;
-using BELROREN.Domain.POCOEntities.Admin.Enums;
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.POCOEntities.Supplier;
 using BELROREN.Domain.Specifications;
 using MediatR;
@@ -25,7 +25,7 @@ public class SupplierByIdInteractor(ITelnelorReadRepository repository) : AsyncR
             // The identifier and status are checked together, so an inactive supplier is treated
             // the same as a missing one.
             Supplier supplier = await _repository.SingleOrDefault<Supplier>(
-                t => t.Id == request.SupplierId && t.Status != SupplierStatus.Inactive,
+                t => t.Id == request.SupplierId && t.Status != GeneralStatusEnum.Inactive,
                 new IncludeSpecificationBase<Supplier>[]
                 {
                     new IncludeSpecificationBase<Supplier>(s => s.SupplierCategory),

@@ -101,7 +101,7 @@ public class SupplierCreateInteractor(ITelnelorRepository repository, IUnitOfWor
                 Repse = (BELROREN.Domain.Enums.RepseStatusEnum)request.Supplier.RepseId,
                 RegisteredInAccounting = request.Supplier.RegisteredInAccounting,
                 Comments = request.Supplier.Comments?.Trim(),
-                Status = BELROREN.Domain.Enums.GeneralStatusEnum.ACTIVE,
+                Status = BELROREN.Domain.Enums.GeneralStatusEnum.Active,
                 // asignar fechas a nill dependiendo de los radios
                 RepseExpiryDate = request.Supplier.RepseId == 1 ? request.Supplier.RepseExpiryDate : null,
                 DocumentsLastUpdated = request.Supplier.DocumentsId == 3 ? request.Supplier.DocumentsLastUpdated : null,

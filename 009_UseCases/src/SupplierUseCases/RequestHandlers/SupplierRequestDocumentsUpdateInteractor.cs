@@ -44,14 +44,14 @@ public class SupplierRequestDocumentsUpdateInteractor : AsyncRequestHandler<Supp
 
             // This search applies no status filter, so soft-deleted and inactive suppliers are
             // updated too.
-            var suppliers = await _repository.Search<BELROREN.Domain.POCOEntities.Supplier.Supplier>(s => s.Documents != SupplierDocumentsEnum.Completed);
+            var suppliers = await _repository.Search<BELROREN.Domain.POCOEntities.Supplier.Supplier>(s => s.Documents != SupplierDocumentsEnum.Yes);
 
             foreach (var supplier in suppliers)
             {
                 // Pending becomes Incomplete with a fresh note; an existing Incomplete note keeps
                 // its text and gets the line appended. Running this twice on one supplier appends
                 // the line again each time.
-                if (supplier.Documents == SupplierDocumentsEnum.Pending)
+                if (supplier.Documents == SupplierDocumentsEnum.No)
                 {
                     supplier.Documents = SupplierDocumentsEnum.Incomplete;
                     supplier.IncompleteDocumentsNotes = "Actualizar expediente con nuevos requerimientos";

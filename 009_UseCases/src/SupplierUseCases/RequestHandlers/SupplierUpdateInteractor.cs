@@ -46,7 +46,7 @@ namespace UseCases.SupplierUseCases.RequestHandlers
                 //Obtener el registro del proveedor a actualizar
                 var supplier = 
                     await _repository.SingleOrDefault<Supplier>(
-                        t => t.Id == request.Supplier.Id && t.Status != Statuses.Inactive);
+                        t => t.Id == request.Supplier.Id && t.Status != GeneralStatusEnum.Inactive);
                 
                 //Verificar que el proveedor exista
                 if(supplier == null)
@@ -57,7 +57,7 @@ namespace UseCases.SupplierUseCases.RequestHandlers
                 //Obtener el usuario logeado
                 var user = 
                     await _repository.SingleOrDefault<User>(
-                        p => p.Id == request.LoggedUserId && p.Status != Statuses.Inactive,
+                        p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Inactive,
                         new IncludeSpecificationBase<User>(x => x.Employee));
 
                 //Verificar que el usuario autenticado sea válido
@@ -75,7 +75,7 @@ namespace UseCases.SupplierUseCases.RequestHandlers
                     // untouched.
                     var supplierWithDuplicateInternalId = 
                         await _repository.SingleOrDefault<Supplier>(
-                            s => s.InternalId.ToUpper() == request.Supplier.InternalId.ToUpper() && s.Status != Statuses.Inactive);
+                            s => s.InternalId.ToUpper() == request.Supplier.InternalId.ToUpper() && s.Status != GeneralStatusEnum.Inactive);
 
                     // Any other supplier that is not inactive and holds this code counts as a
                     // conflict. Inactive suppliers do not block reuse of a code.
@@ -95,7 +95,7 @@ namespace UseCases.SupplierUseCases.RequestHandlers
                     // not saved, and only suppliers that are not inactive count as duplicates.
                     var supplierWithDuplicateRFC = 
                         await _repository.SingleOrDefault<Supplier>(
-                            s => s.RFC.ToUpper() == request.Supplier.RFC.ToUpper() && s.Status != Statuses.Inactive);
+                            s => s.RFC.ToUpper() == request.Supplier.RFC.ToUpper() && s.Status != GeneralStatusEnum.Inactive);
 
                     if(supplierWithDuplicateRFC != null)
                     {
@@ -112,7 +112,7 @@ namespace UseCases.SupplierUseCases.RequestHandlers
                     //Verificar que la categoría exista
                     var supplierCategory = 
                         await _repository.SingleOrDefault<SupplierCategory>(
-                            t => t.Id == request.Supplier.SupplierCategoryId && t.Status != Statuses.Inactive);
+                            t => t.Id == request.Supplier.SupplierCategoryId && t.Status != GeneralStatusEnum.Inactive);
 
                     //Verificar que la categoría del proveedor sea válida
                     if(supplierCategory == null)
@@ -134,7 +134,7 @@ namespace UseCases.SupplierUseCases.RequestHandlers
                     // later became inactive is kept as long as the request repeats it.
                     var country = 
                         await _repository.SingleOrDefault<Country>(
-                            t => t.Id == countryId && t.Status != Statuses.Inactive);
+                            t => t.Id == countryId && t.Status != GeneralStatusEnum.Inactive);
 
                     //Verificar que el país en la dirección sea válido
                     if(country == null)
@@ -199,15 +199,15 @@ namespace UseCases.SupplierUseCases.RequestHandlers
                 supplier.Documents = (SupplierDocumentsEnum)request.Supplier.DocumentsId;
                 // The notes are kept only while documents are marked Incompleto, and are cleared
                 // for any other status.
-                supplier.IncompleteDocumentsNotes = supplier.Documents == SupplierDocumentsEnum.Incompleto ? request.Supplier.DocumentsIncompleteNotes : null;
+                supplier.IncompleteDocumentsNotes = supplier.Documents == SupplierDocumentsEnum.Incomplete ? request.Supplier.DocumentsIncompleteNotes : null;
                 supplier.Repse = (RepseStatusEnum)request.Supplier.RepseId;
                 // The expiry date is stored only for a valid REPSE status. Any other status clears
                 // it.
-                supplier.RepseExpiryDate = request.Supplier.RepseId == (int)RepseStatusEnum.Valido ? request.Supplier.RepseExpiryDate : null;
+                supplier.RepseExpiryDate = request.Supplier.RepseId == (int)RepseStatusEnum.Si ? request.Supplier.RepseExpiryDate : null;
                 supplier.RegisteredInAccounting = request.Supplier.RegisteredInAccounting;
-                // The last-update date is kept only when documents are Parcial, and is null
+                // The last-update date is kept only when documents are Yes, and is null
                 // otherwise.
-                supplier.DocumentsLastUpdated = request.Supplier.DocumentsId == (int)SupplierDocumentsEnum.Parcial ? request.Supplier.DocumentsLastUpdated : null;
+                supplier.DocumentsLastUpdated = request.Supplier.DocumentsId == (int)SupplierDocumentsEnum.Yes ? request.Supplier.DocumentsLastUpdated : null;
                 supplier.Comments = request.Supplier.Comments?.Trim();
 
                 // Saving comes before publishing, so event handlers only run after the change is

@@ -109,14 +109,14 @@ namespace UseCases.SupplierUseCases.Validators
             // An explanation is required only when delivery is marked incomplete. Any other
             // DocumentsId leaves the notes unchecked.
             RuleFor(p => p.DocumentsIncompleteNotes).NotEmpty().WithMessage("Debe especificar información del por qué la entrega de documentos está incompleta").
-                When(p => p.DocumentsId == (int)BELROREN.Domain.Enums.DocumentationDeliveryEnum.Incompleto);
+                When(p => p.DocumentsId == (int)BELROREN.Domain.Enums.SupplierDocumentsEnum.Incomplete);
             // The update date becomes required only for the out-of-date fiscal information status.
             RuleFor(p => p.DocumentsLastUpdated).NotEmpty().WithMessage("Debe especificar fecha de actualización de los documentos")
-                .When(p => p.DocumentsId == (int)BELROREN.Domain.Enums.DocumentationDeliveryEnum.DesactualizadosInformacionFiscal);
+                .When(p => p.DocumentsId == (int)BELROREN.Domain.Enums.SupplierDocumentsEnum.Yes);
             // The expiry date is required only for the status whose name indicates expiry within
             // 30 days. Other REPSE statuses may leave it empty.
             RuleFor(p => p.RepseExpiryDate).NotEmpty().WithMessage("Debe especificar fecha de expiración de REPSE")
-                .When(p => p.RepseId == (int)BELROREN.Domain.Enums.RepseStatusEnum.VigentesMenor30Días);
+                .When(p => p.RepseId == (int)BELROREN.Domain.Enums.RepseStatusEnum.Si);
             // Values of zero or below are treated as "no category selected".
             RuleFor(p => p.SupplierCategoryId).GreaterThan(0).WithMessage("Debe especificar la categoría del proveedor");
             RuleFor(p => p.BusinessType).MaximumLength(255).WithMessage("El giro no puede exceder de 255 caracteres");

@@ -1,0 +1,5 @@
+namespace UseCasesDTOs.Supplier;
+
+public class SupplierCreateData : SupplierCommonEditableData
+{
+}

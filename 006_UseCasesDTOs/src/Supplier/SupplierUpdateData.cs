@@ -1,0 +1,6 @@
+namespace UseCasesDTOs.Supplier;
+
+public class SupplierUpdateData : SupplierCommonEditableData
+{
+    public int Id { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace UseCasesDTOs.SupplierEvaluation;
+
+public class SupplierEvaluationCreateData : SupplierEvaluationCommonEditableData
+{
+    public int SupplierId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace UseCasesDTOs.SupplierEvaluation;
+
+public class SupplierEvaluationUpdateData : SupplierEvaluationCommonEditableData
+{
+    public int Id { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace UseCasesDTOs.SupplierLegalDocument;
+
+public class SupplierLegalDocumentCreateData : SupplierLegalDocumentCommonEditData
+{
+    public int SupplierId { get; set; }
+}

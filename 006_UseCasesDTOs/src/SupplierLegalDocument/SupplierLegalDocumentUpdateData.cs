@@ -1,0 +1,6 @@
+namespace UseCasesDTOs.SupplierLegalDocument;
+
+public class SupplierLegalDocumentUpdateData : SupplierLegalDocumentCommonEditData
+{
+    public int Id { get; set; }
+}
