@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.ClientInvoice;
 using BELROREN.Domain.POCOEntities.HumanResources;
@@ -11,7 +12,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.Specifications;
-using BELROREN.Domain.POCOEntities.CablingRequirament;
 
 namespace App.Services
 {
@@ -185,7 +185,7 @@ namespace App.Services
         public async Task NotifyByClientInvoice(List<string>? profiles, IEnumerable<string> globalProfiles, int invoiceId, string body, string subject, bool notifyToOwner = true)
         {
             // Get invoices
-            ClientInvoiceMaster? invoice = await _repository.SingleOrDefault(x => x.Id == invoiceId,
+            ClientInvoiceMaster? invoice = await _repository.SingleOrDefault<ClientInvoiceMaster>(x => x.Id == invoiceId,
                                                                             new()
                                                                             {
                                                                                 Include = x => x.RequestedByEmployee,
@@ -299,7 +299,7 @@ namespace App.Services
         {
 
             // Get invoices
-            SupplierInvoice? invoice = await _repository.SingleOrDefault(x => x.Id == invoiceId,
+            SupplierInvoice? invoice = await _repository.SingleOrDefault<SupplierInvoice>(x => x.Id == invoiceId,
                                                                             new()
                                                                             {
                                                                                 Include = x => x.RequestedByEmployee,
@@ -450,8 +450,8 @@ namespace App.Services
 
             foreach (string profile in profiles)
             {
-                List<Employee> employees = await _repository.Search<Employee>(x => (x.Profile.ShortName == profile || x.ExtraProfiles.Any(p => p.Profile.ShortName == profile)) && (x.Status == ResourceStatus.Alocated || x.Status == ResourceStatus.NotAlocated),
-                                                                                                    new()
+                List<Employee> employees = await _repository.Search<Employee>(x => (x.Profile.ShortName == profile || x.ExtraProfiles.Any(p => p.Profile.ShortName == profile)) && (x.Status == EmployeeStatusEnum.Active || x.Status == EmployeeStatusEnum.TemporalActive),
+                                                                                                    new IncludeSpecificationBase<Employee>()
                                                                                                     {
                                                                                                         Include = x => x.EmployeeExtension,
                                                                                                     }

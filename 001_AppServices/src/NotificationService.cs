@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using System.Linq.Expressions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities;
@@ -426,8 +427,8 @@ public class NotificationService : INotificationService
                     x.ExtraProfiles.Any(p => p.Profile.ShortName == profile)
                 ) &&
                 (
-                    x.Status == EmployeeStatus.InProgramming ||
-                    x.Status == EmployeeStatus.InRoute
+                    x.Status == EmployeeStatusEnum.Active ||
+                    x.Status == EmployeeStatusEnum.TemporalActive
                 ),
                 new IncludeSpecificationBase<Employee>
                 {

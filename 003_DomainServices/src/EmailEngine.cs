@@ -19,7 +19,7 @@ public class EmailEngine : IEmailEngine
         _emailSettings = emailSettings.Value;
     }
 
-    public async Task<bool> SendEmailAsync(Email email)
+    public async Task<bool> SendEmailAsync(BELROREN.Domain.POCOEntities.Mail.Email email)
     {
         var message = new MimeMessage();
 

@@ -7,5 +7,5 @@ public interface IEmailEngine
     /// <summary>
     /// Returns false when nothing was sent or a send failed.
     /// </summary>
-    Task<bool> SendEmailAsync(Email email);
+    Task<bool> SendEmailAsync(BELROREN.Domain.POCOEntities.Mail.Email email);
 }

@@ -26,5 +26,5 @@ public class IncludeSpecificationBase<TEntity>
 
     public Expression<Func<TEntity, object>> Include { get; set; }
 
-    public List<Expression<Func<object, object>>> ThenIncludes { get; }
+    public List<Expression<Func<object, object>>> ThenIncludes { get; set; }
 }

@@ -115,19 +115,15 @@ public class ClientInvoiceMaster
         {
             switch (Status)
             {
-                case InvoiceStatusEnum.ReadyForApproval:
+                case InvoiceStatusEnum.Pending:
                     return true;
-                case InvoiceStatusEnum.ApprovalRejected:
+                case InvoiceStatusEnum.InvoiceRejected:
                     return true;
                 case InvoiceStatusEnum.Approved:
                     return true;
-                case InvoiceStatusEnum.Authorized:
-                    return true;
-                case InvoiceStatusEnum.AuthorizationRejected:
+                case InvoiceStatusEnum.Issued:
                     return true;
                 case InvoiceStatusEnum.RequestApproved:
-                    return true;
-                case InvoiceStatusEnum.RequestAuthorized:
                     return true;
                 default:
                     return false;
@@ -146,9 +142,7 @@ public class ClientInvoiceMaster
             {
                 case InvoiceStatusEnum.Approved:
                     return true;
-                case InvoiceStatusEnum.Authorized:
-                    return true;
-                case InvoiceStatusEnum.AuthorizationRejected:
+                case InvoiceStatusEnum.Issued:
                     return true;
                 case InvoiceStatusEnum.Delivered:
                     return true;
@@ -159,7 +153,7 @@ public class ClientInvoiceMaster
     }
 
     /// <summary>
-    /// Pending group; ReadyForApproval and ApprovalRejected are also approval statuses.
+    /// Pending group; Pending and InvoiceRejected are also approval statuses.
     /// </summary>
     public bool IsPendingStatus
     {
@@ -167,11 +161,11 @@ public class ClientInvoiceMaster
         {
             switch (Status)
             {
-                case InvoiceStatusEnum.Created:
+                case InvoiceStatusEnum.Draft:
                     return true;
-                case InvoiceStatusEnum.ReadyForApproval:
+                case InvoiceStatusEnum.Pending:
                     return true;
-                case InvoiceStatusEnum.ApprovalRejected:
+                case InvoiceStatusEnum.InvoiceRejected:
                     return true;
                 case InvoiceStatusEnum.RequestRejected:
                     return true;

@@ -1,5 +1,4 @@
 using BELROREN.Domain.POCOEntities.Project;
-using BELROREN.Domain.POCOEntities.ProjectExtension;
 using System.Globalization;
 using System.Text.Json.Serialization;
 

@@ -86,19 +86,15 @@ public class SupplierInvoice
     }
 
     /// <summary>
-    /// True for every status in the approval chain, including the failed steps, up to and including
-    /// PaymentPending.
+    /// True for every status in the approval chain, up to and including
+    /// PendingForPayment.
     /// </summary>
     public bool IsApprovalStatus => Status switch
     {
-        SupplierInvoiceStatusEnum.WaitingForApproval or
-            SupplierInvoiceStatusEnum.BusinessManagerApproved or
-            SupplierInvoiceStatusEnum.BusinessTeamManagerApprovalFailed or
-            SupplierInvoiceStatusEnum.OperationsApproved or
-            SupplierInvoiceStatusEnum.OperationsManagerApprovalFailed or
-            SupplierInvoiceStatusEnum.AccountingApproved or
-            SupplierInvoiceStatusEnum.AccountingManagerApprovalFailed or
-            SupplierInvoiceStatusEnum.PaymentPending => true,
+        SupplierInvoiceStatusEnum.Pending or
+            SupplierInvoiceStatusEnum.ApprovedByOp or
+            SupplierInvoiceStatusEnum.ApprovedByNorvatec or
+            SupplierInvoiceStatusEnum.PendingForPayment => true,
         _ => false
     };
 

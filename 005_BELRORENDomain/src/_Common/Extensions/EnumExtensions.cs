@@ -213,7 +213,7 @@ public static class EnumExtensions
             {
                 ResponsiveLetterEnum.NoAssigned => "Sin asignar",
                 ResponsiveLetterEnum.Initial => "Inicial",
-                ResponsiveLetterEnum.CW => "CW",
+                ResponsiveLetterEnum.BELROREN => "BELROREN",
                 _ => "Indefinido"
             };
 
