@@ -20,7 +20,7 @@ public class ClientBusinessConfiguration : IEntityTypeConfiguration<ClientBusine
             .IsRequired();
 
         builder.Property(p => p.EntityStatus)
-            .HasDefaultValue(ClientStatusEnum.Captured)
+            .HasDefaultValue(ClientStatusEnum.Draft)
             .IsRequired();
 
         builder.Property(p => p.Description)

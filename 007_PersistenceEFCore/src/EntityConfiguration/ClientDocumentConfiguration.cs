@@ -26,7 +26,7 @@ public class ClientDocumentConfiguration : IEntityTypeConfiguration<ClientDocume
 
         // Documents enter the review flow as PendindReview unless a status is given on insert.
         builder.Property(p => p.Status)
-            .HasDefaultValue(GenericFlowStatusEnum.PendindReview)
+            .HasDefaultValue(GenericFlowStatusEnum.Draft)
             .IsRequired();
 
         builder.Property(p => p.Description)

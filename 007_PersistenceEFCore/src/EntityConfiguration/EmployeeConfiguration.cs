@@ -35,7 +35,7 @@ namespace Persistence.EFCore.EntityConfiguration
 
             // New rows default to Created when Status is not supplied.
             builder.Property(p => p.Status)
-                .HasDefaultValue(EmployeeStatusEnum.Created);
+                .HasDefaultValue(EmployeeStatusEnum.Draft);
 
             // Each employee belongs to one Profile, which lists its employees.
             builder.HasOne(u => u.Profile)
@@ -71,7 +71,7 @@ namespace Persistence.EFCore.EntityConfiguration
                 FatherLastName = "Administrator",
                 ShortName = "Sys Admin",
                 Status = EmployeeStatusEnum.Active,
-                ProfileId = (int)ProfileEnum.Administrator,
+                ProfileId = 1,
             });
         }
     }

@@ -20,7 +20,7 @@ public class EmployeeDocumentTypeConfiguration : IEntityTypeConfiguration<Employ
         builder.Property(p => p.Required).IsRequired().HasDefaultValue(false);
         // AvailableIn decides which screen a type is offered in; a row inserted without a value
         // falls back to General.
-        builder.Property(p => p.AvailableIn).IsRequired().HasDefaultValue(EmployeeDocumentTypeEnum.General);
+        builder.Property(p => p.AvailableIn).IsRequired().HasDefaultValue(EmployeeDocumentTypeEnum.Register);
         // New catalog rows are active unless stated otherwise.
         builder.Property(p => p.Status).IsRequired().HasDefaultValue(GeneralStatusEnum.Active);
 
@@ -32,7 +32,7 @@ public class EmployeeDocumentTypeConfiguration : IEntityTypeConfiguration<Employ
             {
                 Id = 1,
                 Description = "Comprobante de domicilio",
-                AvailableIn = EmployeeDocumentTypeEnum.General,
+                AvailableIn = EmployeeDocumentTypeEnum.Register,
                 Required = false,
                 Status = GeneralStatusEnum.Active,
             },
@@ -40,7 +40,7 @@ public class EmployeeDocumentTypeConfiguration : IEntityTypeConfiguration<Employ
             {
                 Id = 2,
                 Description = "Registro RFC",
-                AvailableIn = EmployeeDocumentTypeEnum.General,
+                AvailableIn = EmployeeDocumentTypeEnum.Register,
                 Required = true,
                 Status = GeneralStatusEnum.Active,
             },
@@ -48,7 +48,7 @@ public class EmployeeDocumentTypeConfiguration : IEntityTypeConfiguration<Employ
             {
                 Id = 3,
                 Description = "CURP",
-                AvailableIn = EmployeeDocumentTypeEnum.General,
+                AvailableIn = EmployeeDocumentTypeEnum.Register,
                 Required = true,
                 Status = GeneralStatusEnum.Active
             },
@@ -56,7 +56,7 @@ public class EmployeeDocumentTypeConfiguration : IEntityTypeConfiguration<Employ
             {
                 Id = 4,
                 Description = "Acta de nacimiento",
-                AvailableIn = EmployeeDocumentTypeEnum.General,
+                AvailableIn = EmployeeDocumentTypeEnum.Register,
                 Status = GeneralStatusEnum.Active,
                 Required = false
             },
@@ -64,7 +64,7 @@ public class EmployeeDocumentTypeConfiguration : IEntityTypeConfiguration<Employ
             {
                 Id = 5,
                 Description = "Acta administrativa",
-                AvailableIn = EmployeeDocumentTypeEnum.AdministrativeMinute,
+                AvailableIn = EmployeeDocumentTypeEnum.Active,
                 Required = false,
                 Status = GeneralStatusEnum.Active,
             },
@@ -72,7 +72,7 @@ public class EmployeeDocumentTypeConfiguration : IEntityTypeConfiguration<Employ
             {
                 Id = 6,
                 Description = "Discapacidad",
-                AvailableIn = EmployeeDocumentTypeEnum.AdministrativeMinute,
+                AvailableIn = EmployeeDocumentTypeEnum.Active,
                 Required = false,
                 Status = GeneralStatusEnum.Active
             },
@@ -80,7 +80,7 @@ public class EmployeeDocumentTypeConfiguration : IEntityTypeConfiguration<Employ
             {
                 Id = 7,
                 Description = "Carta de finiquito",
-                AvailableIn = EmployeeDocumentTypeEnum.DeclarationVariable,
+                AvailableIn = EmployeeDocumentTypeEnum.Deregister,
                 Required = false,
                 Status = GeneralStatusEnum.Active
             },
@@ -88,7 +88,7 @@ public class EmployeeDocumentTypeConfiguration : IEntityTypeConfiguration<Employ
             {
                 Id = 8,
                 Description = "Carta de renuncia",
-                AvailableIn = EmployeeDocumentTypeEnum.DeclarationVariable,
+                AvailableIn = EmployeeDocumentTypeEnum.Deregister,
                 Required = false,
                 Status = GeneralStatusEnum.Active
             },
@@ -96,7 +96,7 @@ public class EmployeeDocumentTypeConfiguration : IEntityTypeConfiguration<Employ
             {
                 Id = 9,
                 Description = "Foto",
-                AvailableIn = EmployeeDocumentTypeEnum.General,
+                AvailableIn = EmployeeDocumentTypeEnum.Register,
                 Required = true,
                 Status = GeneralStatusEnum.Active
             },
@@ -104,7 +104,7 @@ public class EmployeeDocumentTypeConfiguration : IEntityTypeConfiguration<Employ
             {
                 Id = 10,
                 Description = "Carta de recomendación",
-                AvailableIn = EmployeeDocumentTypeEnum.General,
+                AvailableIn = EmployeeDocumentTypeEnum.Register,
                 Required = true,
                 Status = GeneralStatusEnum.Active
             },
@@ -112,7 +112,7 @@ public class EmployeeDocumentTypeConfiguration : IEntityTypeConfiguration<Employ
             {
                 Id = 11,
                 Description = "Otros",
-                AvailableIn = EmployeeDocumentTypeEnum.None,
+                AvailableIn = EmployeeDocumentTypeEnum.All,
                 Required = false,
                 Status = GeneralStatusEnum.Active
             }

@@ -68,9 +68,9 @@ public class EmployeeExtensionConfiguration : IEntityTypeConfiguration<EmployeeE
         builder.HasOne(p => p.ComputerSupplier).WithMany().HasForeignKey(p => p.ComputerSupplierId);
         // Equipment responsive letters start as None, so existing rows receive a value when these
         // columns are added.
-        builder.Property(p => p.ResponsiveComputer).IsRequired().HasDefaultValue(ResponsiveLetterEnum.None);
-        builder.Property(p => p.ResponsiveCel).IsRequired().HasDefaultValue(ResponsiveLetterEnum.None);
-        builder.Property(p => p.ResponsiveProtectionKit).IsRequired().HasDefaultValue(ResponsiveLetterEnum.None);
+        builder.Property(p => p.ResponsiveComputer).IsRequired().HasDefaultValue(ResponsiveLetterEnum.NoAssigned);
+        builder.Property(p => p.ResponsiveCel).IsRequired().HasDefaultValue(ResponsiveLetterEnum.NoAssigned);
+        builder.Property(p => p.ResponsiveProtectionKit).IsRequired().HasDefaultValue(ResponsiveLetterEnum.NoAssigned);
         builder.Property(p => p.IMEICel).HasMaxLength(50);
 
         builder.HasOne(p => p.ContractType).WithMany().HasForeignKey(p => p.ContractTypeId);

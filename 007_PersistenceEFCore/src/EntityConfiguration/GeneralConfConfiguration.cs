@@ -33,17 +33,17 @@ namespace Persistence.EFCore.EntityConfiguration
                     Description = "Cuenta de correo",
                     Value = "notifications@mailhost.example",
                     PropertyFormat = PropertyFormatEnum.Text,
-                    PropertyType = PropertyType.SMTPOwningMail,
-                    PropertyGroup = PropertyGroupEnum.SMTP
+                    PropertyType = PropertyType.EmailUser,
+                    PropertyGroup = PropertyGroupEnum.EmailNotification
                 },
                  new GeneralConfiguration
                  {
                      Id = 2,
                      Description = "Contraseña de correo",
                      Value = "<smtp-password>",
-                     PropertyFormat = PropertyFormatEnum.SecretText,
-                     PropertyType = PropertyType.SMTPOwningMailPassword,
-                     PropertyGroup = PropertyGroupEnum.SMTP
+                     PropertyFormat = PropertyFormatEnum.Password,
+                     PropertyType = PropertyType.EmailPassword,
+                     PropertyGroup = PropertyGroupEnum.EmailNotification
                  },
                  new GeneralConfiguration
                  {
@@ -51,35 +51,35 @@ namespace Persistence.EFCore.EntityConfiguration
                      Description = "Servidor de correo (SMTP)",
                      Value = "mailhost.example",
                      PropertyFormat = PropertyFormatEnum.Text,
-                     PropertyType = PropertyType.SMTPServerSettings,
-                     PropertyGroup = PropertyGroupEnum.SMTP
+                     PropertyType = PropertyType.EmailSmtpServer,
+                     PropertyGroup = PropertyGroupEnum.EmailNotification
                  },
                  new GeneralConfiguration
                  {
                      Id = 4,
                      Description = "Puerto del servidor de correo (SMTP)",
                      Value = "465",
-                     PropertyFormat = PropertyFormatEnum.Number,
-                     PropertyType = PropertyType.SMTPServerPort,
-                     PropertyGroup = PropertyGroupEnum.SMTP
+                     PropertyFormat = PropertyFormatEnum.Integer,
+                     PropertyType = PropertyType.EmailSmtpPort,
+                     PropertyGroup = PropertyGroupEnum.EmailNotification
                  },
                  new GeneralConfiguration
                  {
                      Id = 5,
                      Description = "Usar protocolo de seguridad SSL",
                      Value = "True",
-                     PropertyFormat = PropertyFormatEnum.True,
-                     PropertyType = PropertyType.SMTPIsSecureSettings,
-                     PropertyGroup = PropertyGroupEnum.SMTP
+                     PropertyFormat = PropertyFormatEnum.Boolean,
+                     PropertyType = PropertyType.EmailUseSsl,
+                     PropertyGroup = PropertyGroupEnum.EmailNotification
                  },
                  new GeneralConfiguration
                  {
                      Id = 6,
                      Description = "Requiere autenticación",
                      Value = "True",
-                     PropertyFormat = PropertyFormatEnum.True,
-                     PropertyType = PropertyType.SMTPClientAuthentication,
-                     PropertyGroup = PropertyGroupEnum.SMTP
+                     PropertyFormat = PropertyFormatEnum.Boolean,
+                     PropertyType = PropertyType.RequireAuthentication,
+                     PropertyGroup = PropertyGroupEnum.EmailNotification
                  });
         }
 

@@ -26,7 +26,7 @@ public class GlobalExpenseConfiguration : IEntityTypeConfiguration<GlobalExpense
 
         builder
             .Property(p => p.Status)
-            .HasDefaultValue(GeneralStatusEnum.ACTIVE)
+            .HasDefaultValue(GeneralStatusEnum.Active)
             .IsRequired();
 
         // Seed rows are keyed by Id, so changing or removing one makes the next migration update
@@ -38,28 +38,28 @@ public class GlobalExpenseConfiguration : IEntityTypeConfiguration<GlobalExpense
                 Id = 1,
                 Description = "Hospedaje",
                 OnlyForPSPM = false,
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new GlobalExpense
             {
                 Id = 2,
                 Description = "Viajes/Tickets de vuelo",
                 OnlyForPSPM = false,
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new GlobalExpense
             {
                 Id = 3,
                 Description = "Pago a proveedores",
                 OnlyForPSPM = true,
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new GlobalExpense
             {
                 Id = 4,
                 Description = "Otros",
                 OnlyForPSPM = false,
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             }
         );
     }

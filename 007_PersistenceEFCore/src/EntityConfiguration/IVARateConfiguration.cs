@@ -30,7 +30,7 @@ public class IVARateConfiguration : IEntityTypeConfiguration<IVARate>
 
         builder
             .Property(p => p.Status)
-            .HasDefaultValue(GeneralStatusEnum.ACTIVE)
+            .HasDefaultValue(GeneralStatusEnum.Active)
             .IsRequired();
 
         // RateName is display text and must stay within 10 characters; RateValue is what
@@ -42,28 +42,28 @@ public class IVARateConfiguration : IEntityTypeConfiguration<IVARate>
                 Id = 1,
                 RateName = "0%",
                 RateValue = 0,
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new IVARate
             {
                 Id = 2,
                 RateName = "8%",
                 RateValue = 0.08M,
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new IVARate
             {
                 Id = 3,
                 RateName = "13%",
                 RateValue = 0.13M,
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new IVARate
             {
                 Id = 4,
                 RateName = "16%",
                 RateValue = 0.16M,
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             }
         );
     }

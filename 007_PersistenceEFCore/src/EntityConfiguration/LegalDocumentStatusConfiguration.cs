@@ -24,7 +24,7 @@ public class LegalDocumentStatusConfiguration : IEntityTypeConfiguration<LegalDo
 
         builder
             .Property(p => p.Status)
-            .HasDefaultValue(GeneralStatusEnum.ACTIVE)
+            .HasDefaultValue(GeneralStatusEnum.Active)
             .IsRequired();
 
         // Several statuses share one report label: Ids 2 through 5 all report as "Out for
@@ -37,42 +37,42 @@ public class LegalDocumentStatusConfiguration : IEntityTypeConfiguration<LegalDo
                 Id = 1,
                 Description = "En elaboración",
                 ReportDescription = "Proposal signed",
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new LegalDocumentStatus
             {
                 Id = 2,
                 Description = "En revisión por cliente",
                 ReportDescription = "Out for signature",
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new LegalDocumentStatus
             {
                 Id = 3,
                 Description = "En revisión con BELROREN",
                 ReportDescription = "Out for signature",
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new LegalDocumentStatus
             {
                 Id = 4,
                 Description = "En firma con el cliente",
                 ReportDescription = "Out for signature",
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new LegalDocumentStatus
             {
                 Id = 5,
                 Description = "En firma con BELROREN",
                 ReportDescription = "Out for signature",
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new LegalDocumentStatus
             {
                 Id = 6,
                 Description = "Completo / Firmado por ambas partes",
                 ReportDescription= "Fully executed",
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             }
         );
     }

@@ -26,7 +26,7 @@ public class LegalDocumentTypeConfiguration : IEntityTypeConfiguration<LegalDocu
 
         builder
             .Property(p => p.Status)
-            .HasDefaultValue(GeneralStatusEnum.ACTIVE)
+            .HasDefaultValue(GeneralStatusEnum.Active)
             .IsRequired();
 
         // All seeded types are required; Ids must stay stable for the same reason as the other
@@ -38,21 +38,21 @@ public class LegalDocumentTypeConfiguration : IEntityTypeConfiguration<LegalDocu
                 Id = 1,
                 Description = "Contract / Contrato",
                 Required = true,
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new LegalDocumentType
             {
                 Id = 2,
                 Description = "PO / Orden de compra",
                 Required = true,
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             },
             new LegalDocumentType
             {
                 Id = 3,
                 Description = "Adenda",
                 Required = true,
-                Status = GeneralStatusEnum.ACTIVE,
+                Status = GeneralStatusEnum.Active,
             }
         );
     }

@@ -16,7 +16,7 @@ public class ProjectClientLegalDocumentConfiguration : IEntityTypeConfiguration<
         builder.Property(p => p.IVARate).HasPrecision(18, 4).IsRequired();
         // An explicit 0 is left out of the insert and the database default, also 0, applies.
         builder.Property(p => p.OtherTaxesRate).HasPrecision(18, 4).IsRequired().HasDefaultValue(0);
-        builder.Property(p => p.Status).HasDefaultValue(GenericFlowStatusEnum.InProcess).IsRequired();
+        builder.Property(p => p.Status).HasDefaultValue(GenericFlowStatusEnum.Draft).IsRequired();
         builder.Property(p => p.Notes).HasColumnType("text");
         builder.Property(p => p.IsRefundable).HasDefaultValue(false);
         builder.Property(p => p.ScopeStartDate).HasPrecision(0);

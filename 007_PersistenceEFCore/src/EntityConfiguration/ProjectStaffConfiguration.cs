@@ -22,7 +22,7 @@ public class ProjectStaffConfiguration : IEntityTypeConfiguration<ProjectStaff>
         // explicitly by the application is what gets stored.
         builder.Property(p => p.ProjectWorkModality)
             .IsRequired()
-            .HasDefaultValue(WorkModalityEnum.FullTime);
+            .HasDefaultValue(WorkModalityEnum.Local);
 
         // Precision 0 keeps whole seconds only, so fractional seconds are lost on save and
         // reloaded values may differ from what was written.

@@ -32,7 +32,7 @@ public class ProjectSupplierLegalDocumentConfiguration : IEntityTypeConfiguratio
         // The database defaults new rows to InFlow only when Status is not supplied. Because the
         // enum's zero member is unknown here, keep the CLR default in mind when relying on this.
         builder.Property(p => p.Status)
-            .HasDefaultValue(GenericFlowStatusEnum.InFlow)
+            .HasDefaultValue(GenericFlowStatusEnum.Draft)
             .IsRequired();
 
         // "text" is a MySQL column type with no length limit set here, unlike the bounded string

@@ -5,7 +5,6 @@ using BELROREN.Domain;
 using BELROREN.Domain.Enums;
 using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities._OwnedEntities;
-using BELROREN.Domain.POCOEntities.UserAdmin;
 using BELROREN.Domain.POCOEntities.Supplier;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 
@@ -175,11 +174,11 @@ namespace Persistence.EFCore.EntityConfiguration
 				.HasMaxLength(50);
 
 			builder.Property(p => p.Documents)
-				.HasDefaultValue(SupplierDocumentsEnum.Incompleto)
+				.HasDefaultValue(SupplierDocumentsEnum.No)
 				.IsRequired(true);
 
 			builder.Property(p => p.Repse)
-				.HasDefaultValue(RepseStatusEnum.Pending)
+				.HasDefaultValue(RepseStatusEnum.No)
 				.HasMaxLength(1);
 
 			builder.Property(p => p.States)

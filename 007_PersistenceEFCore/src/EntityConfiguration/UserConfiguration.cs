@@ -24,7 +24,7 @@ namespace Persistence.EFCore.EntityConfiguration
 
             builder.Property(p => p.Status)
                 .IsRequired()
-                .HasDefaultValue(GeneralStatusEnum.PENDING_APPROVAL);
+                .HasDefaultValue(GeneralStatusEnum.Pending);
 
             builder.HasMany(u => u.Notifications)
                 .WithOne(u => u.User)
@@ -35,7 +35,7 @@ namespace Persistence.EFCore.EntityConfiguration
                 .HasForeignKey<User>(u => u.EmployeeId);
 
 
-            builder.HasData(new User { Id = 1, EmployeeId = 1, Username = "admin", Password = "admin", Status = GeneralStatusEnum.ACTIVE });
+            builder.HasData(new User { Id = 1, EmployeeId = 1, Username = "admin", Password = "admin", Status = GeneralStatusEnum.Active });
 
         }
     }

@@ -6,6 +6,11 @@ namespace Persistence.EFCore.Migrations
 {
     public partial class InitialCreate : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
         /// <summary>
         /// Reverses the initial schema by dropping every table it created. The order matters: a
         /// table that another table references through a foreign key can only be dropped once that

@@ -16,8 +16,8 @@ namespace Persistence.EFCore.Migrations
         protected override void Up(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.AddColumn<string>(
-                name: "ClientInvoiceCancellations",
-                table: "ClientRequest",
+                name: "ClientRequest",
+                table: "ClientInvoiceCancellations",
                 type: "varchar(180)",
                 maxLength: 180,
                 nullable: true)
@@ -55,8 +55,8 @@ namespace Persistence.EFCore.Migrations
         protected override void Down(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropColumn(
-                name: "ClientInvoiceCancellations",
-                table: "ClientRequest");
+                name: "ClientRequest",
+                table: "ClientInvoiceCancellations");
 
             migrationBuilder.UpdateData(
                 table: "CurrencyTypes",

@@ -7,8 +7,6 @@ using Persistence.EFCore.DataContext;
 namespace Persistence.EFCore.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20221211140214_PartialUpdate202212110901")]
     public partial class PartialUpdate202212110901 : Migration
     {
     }

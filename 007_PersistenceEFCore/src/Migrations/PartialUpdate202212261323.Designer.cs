@@ -8,8 +8,6 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20221226182348_PartialUpdate202212261323")]
     public partial class PartialUpdate202212261323 : Migration
     {
     }

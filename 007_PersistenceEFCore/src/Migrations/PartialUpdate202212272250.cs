@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
 using System;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
@@ -7,8 +8,15 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Persistence.EFCore.Migrations
 {
+    [DbContext(typeof(TelnelorContext))]
+    [Migration("20221228035000_PartialUpdate202212272250")]
     public partial class PartialUpdate202212272250 : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
         /// <summary>
         /// Down reverses this migration's Up step, which is not part of this class, so its steps
         /// must mirror what Up created and changed, in reverse order.

@@ -16,7 +16,7 @@ namespace Persistence.EFCore.Migrations
     /// </summary>
     [DbContext(typeof(TelnelorContext))]
     [Migration("20221230084026_PartialUpdate202212300340")]
-    public class PartialUpdate202212300340 : Migration
+    public partial class PartialUpdate202212300340 : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

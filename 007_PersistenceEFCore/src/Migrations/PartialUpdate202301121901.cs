@@ -7,7 +7,7 @@ namespace Persistence.EFCore.Migrations;
 
 [DbContext(typeof(TelnelorContext))]
 [Migration("20230113000203_PartialUpdate202301121901")]
-public class PartialUpdate202301121901 : Migration
+public partial class PartialUpdate202301121901 : Migration
 {
     protected override void Up(MigrationBuilder migrationBuilder)
     {

@@ -7,8 +7,6 @@ using Persistence.EFCore.DataContext;
 namespace Persistence.EFCore.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20230115044135_PartialUpdate202301142341")]
     public partial class PartialUpdate202301142341 : Migration
     {
     }

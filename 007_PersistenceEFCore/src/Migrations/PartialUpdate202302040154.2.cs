@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(Persistence.EFCore.DataContext.TelnelorContext))]
-    [Migration("20230204065441_PartialUpdate202302040154")]
     public partial class PartialUpdate202302040154 : Migration
     {
     }

@@ -7,8 +7,6 @@ using Persistence.EFCore.DataContext;
 namespace Persistence.EFCore.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20230209070425_PartialUpdate202302090201")]
     public partial class PartialUpdate202302090201 : Migration
     {
     }

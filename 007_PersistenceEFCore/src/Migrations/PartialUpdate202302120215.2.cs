@@ -7,8 +7,6 @@ using Persistence.EFCore.DataContext;
 namespace Persistence.EFCore.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20230212071534_PartialUpdate202302120215")]
     public partial class PartialUpdate202302120215 : Migration
     {
     }

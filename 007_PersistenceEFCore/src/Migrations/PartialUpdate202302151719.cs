@@ -1,3 +1,5 @@
+using Persistence.EFCore.DataContext;
+using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using System;
 
@@ -6,8 +8,15 @@ using System;
 namespace Persistence.EFCore.Migrations
 {
     /// <inheritdoc />
+    [DbContext(typeof(TelnelorContext))]
+    [Migration("20230215221900_PartialUpdate202302151719")]
     public partial class PartialUpdate202302151719 : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {

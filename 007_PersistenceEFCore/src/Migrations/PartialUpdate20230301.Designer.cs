@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(Persistence.EFCore.DataContext.TelnelorContext))]
-    [Migration("20230301060632_PartialUpdate20230301")]
     public partial class PartialUpdate20230301 : Migration
     {
     }

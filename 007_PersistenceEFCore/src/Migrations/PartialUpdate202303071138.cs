@@ -7,8 +7,6 @@ using Persistence.EFCore.DataContext;
 namespace Persistence.EFCore.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20230307163825_PartialUpdate202303071138")]
     public partial class PartialUpdate202303071138 : Migration
     {
     }

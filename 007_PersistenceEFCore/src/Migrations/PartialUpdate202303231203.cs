@@ -9,6 +9,11 @@ namespace Persistence.EFCore.Migrations
     public partial class PartialUpdate202303231203 : Migration
     {
         /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
             // Down reverts this migration's Up: dropping SupplierInvoices discards every row

@@ -7,8 +7,20 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations
 {
+    [DbContext(typeof(TelnelorContext))]
+    [Migration("20230409053200_PartialUpdate202304090132")]
     public partial class PartialUpdate202304090132 : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
+
         /// <summary>
         /// EF Core creates migrations by reflection, so a public parameterless constructor must
         /// stay.

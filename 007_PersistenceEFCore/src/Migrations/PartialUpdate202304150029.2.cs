@@ -7,8 +7,6 @@ namespace Persistence.EFCore.Migrations
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using Microsoft.EntityFrameworkCore.Migrations;
 
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20230415042928_PartialUpdate202304150029")]
     public partial class PartialUpdate202304150029 : Migration
     {
     }

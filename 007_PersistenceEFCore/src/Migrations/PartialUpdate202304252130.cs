@@ -13,7 +13,19 @@ namespace Persistence.EFCore.Migrations
     using Pomelo.EntityFrameworkCore.MySql.Metadata;
 
     /// <inheritdoc />
+    [DbContext(typeof(TelnelorContext))]
+    [Migration("20230426013000_PartialUpdate202304252130")]
     public partial class PartialUpdate202304252130 : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
+
     }
 }

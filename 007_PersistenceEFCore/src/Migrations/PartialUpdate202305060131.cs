@@ -40,17 +40,36 @@ namespace Persistence.EFCore.Migrations
                 nullable: true)
                 .Annotation("MySql:CharSet", "utf8mb4");
 
-            // decimal(18,4) keeps 14 integer and 4 fractional digits, e.g. 12345678901234.5678
-            // USD. All three columns are required.
+            // decimal(18,4) keeps 14 integer and 4 fractional digits for the allocated Amount.
             migrationBuilder.CreateTable(
                 name: "SupplierInvoiceDetail_ClientInvoice",
                 columns: table => new
                 {
-                    NCMLNumber = table.Column<int>(type: "int", nullable: false),
-                    ClientInvoiceNo = table.Column<int>(type: "int", nullable: false),
-                    ClientInvoiceAmountUSD = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false)
+                    ClientInvoiceId = table.Column<int>(type: "int", nullable: false),
+                    SupplierInvoiceDetailId = table.Column<int>(type: "int", nullable: false),
+                    Amount = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false)
                 },
-                constraints: table => { })
+                constraints: table =>
+                {
+                    // The key is the pair of invoice ids, so inserting the same client
+                    // invoice and supplier line twice fails.
+                    table.PrimaryKey("PK_SupplierInvoiceDetail_ClientInvoice", x => new { x.ClientInvoiceId, x.SupplierInvoiceDetailId });
+                    // Deleting a client invoice removes its links. The name is cut to MySQL's
+                    // 64-character limit, so keep it as written for later steps that refer to it.
+                    table.ForeignKey(
+                        name: "FK_SupplierInvoiceDetail_ClientInvoice_ClientInvoiceMasters_Cli~",
+                        column: x => x.ClientInvoiceId,
+                        principalTable: "ClientInvoiceMasters",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    // Deleting a supplier invoice line removes its links.
+                    table.ForeignKey(
+                        name: "FK_SupplierInvoiceDetail_ClientInvoice_SupplierInvoiceDetails_S~",
+                        column: x => x.SupplierInvoiceDetailId,
+                        principalTable: "SupplierInvoiceDetails",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                })
                 .Annotation("MySql:CharSet", "utf8mb4");
 
             // The seed timestamps are fixed literals and are written as given, regardless of the

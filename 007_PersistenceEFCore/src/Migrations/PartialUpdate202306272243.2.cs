@@ -3,8 +3,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20230628024345_PartialUpdate202306272243")]
     public partial class PartialUpdate202306272243 : Migration {
         /// <summary>
         /// Parameterless constructor lets EF Core tooling instantiate this migration; schema

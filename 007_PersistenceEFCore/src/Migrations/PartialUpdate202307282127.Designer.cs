@@ -1,8 +1,6 @@
 using System;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
-using BELROREN.Domain.Constants;
-using BELROREN.Domain.Entities;
 
 #nullable disable
 

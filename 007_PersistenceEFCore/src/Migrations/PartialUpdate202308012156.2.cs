@@ -9,8 +9,6 @@ using Pomelo.EntityFrameworkCore.MySql.Metadata;
 namespace Persistence.EFCore.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20230802015829_PartialUpdate202308012156")]
     public partial class PartialUpdate202308012156 : Migration
     {
     }

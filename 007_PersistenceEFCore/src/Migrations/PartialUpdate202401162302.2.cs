@@ -6,7 +6,5 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations;
 
-[DbContext(typeof(TelnelorContext))]
-[Migration("20240117041614_PartialUpdate202401162302")]
 public partial class PartialUpdate202401162302 : Migration {
 }

@@ -9,8 +9,6 @@ using Persistence.EFCore.DataContext;
 namespace Persistence.EFCore.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240117042523_PartialUpdate202401162325")]
     public partial class PartialUpdate202401162325 : Migration
     { 
     }

@@ -8,8 +8,6 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240117042724_PartialUpdate202401162327")]
     public partial class PartialUpdate202401162327 : Migration
     {
     }

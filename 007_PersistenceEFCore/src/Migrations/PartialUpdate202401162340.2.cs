@@ -6,8 +6,6 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240117044058_PartialUpdate202401162340")]
     public partial class PartialUpdate202401162340 : Migration
     {
     }

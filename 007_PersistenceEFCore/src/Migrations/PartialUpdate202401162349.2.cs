@@ -6,8 +6,6 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240117044930_PartialUpdate202401162349")]
     public partial class PartialUpdate202401162349 : Migration
     {
     }

@@ -6,8 +6,6 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240325034354_PartialUpdate202403242343")]
     public partial class PartialUpdate202403242343 : Migration
     {
     }

@@ -13,7 +13,7 @@ namespace Persistence.EFCore.Migrations
     /// </summary>
     [DbContext(typeof(TelnelorContext))]
     [Migration("20240330194401_PartialUpdate202403301543")]
-    public class PartialUpdate202403301543 : Migration
+    public partial class PartialUpdate202403301543 : Migration
     {
         /// <summary>
         /// Widens Hours so that fractional hours can be stored. Every existing tinyint unsigned

@@ -9,8 +9,6 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240401032419_PartialUpdate202403312323")]
     public partial class PartialUpdate202403312323 : Migration
     {
         /// <summary>

@@ -12,5 +12,15 @@ namespace Persistence.EFCore.Migrations
     [Migration("20240423030817_PartialUpdate202404222307")]
     public partial class PartialUpdate202404222307 : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
+
     }
 }

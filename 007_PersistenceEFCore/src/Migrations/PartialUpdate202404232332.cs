@@ -7,8 +7,6 @@ using Persistence.EFCore.DataContext;
 namespace Persistence.EFCore.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240424033303_PartialUpdate202404232332")]
     public partial class PartialUpdate202404232332 : Migration
     {
     }

@@ -7,8 +7,6 @@ using Persistence.EFCore.DataContext;
 namespace Persistence.EFCore.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240427044845_PartialUpdate202404270048")]
     public partial class PartialUpdate202404270048 : Migration
     {
     }

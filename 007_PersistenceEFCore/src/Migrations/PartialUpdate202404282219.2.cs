@@ -8,8 +8,6 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240429022003_PartialUpdate202404282219")]
     public partial class PartialUpdate202404282219 : Migration
     {
     }

@@ -7,8 +7,6 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240509001149_PartialUpdate202405082011")]
     public partial class PartialUpdate202405082011 : Migration
     {
         /// <summary>

@@ -7,8 +7,6 @@ using Persistence.EFCore.DataContext;
 namespace Persistence.EFCore.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240509234454_PartialUpdate202405091944")]
     public partial class PartialUpdate202405091944 : Migration
     {
     }

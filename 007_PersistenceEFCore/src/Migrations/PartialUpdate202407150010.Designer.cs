@@ -8,8 +8,6 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240715041010_PartialUpdate202407150010")]
     partial class PartialUpdate202407150010
     {
     }

@@ -9,8 +9,6 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20240716025835_PartialUpdate202407152258")]
     public partial class PartialUpdate202407152258 : Migration
     {
     }

@@ -7,8 +7,6 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20241008033008_PartialUpdate2024072330")]
     public partial class PartialUpdate2024072330 : Migration
     {
     }

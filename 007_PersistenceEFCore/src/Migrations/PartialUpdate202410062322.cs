@@ -11,6 +11,11 @@ namespace Persistence.EFCore.Migrations
     public partial class PartialUpdate202410062322 : Migration
     {
         /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
             // Down reverses the Up step of this migration. Dropping ClientInvoicePayments removes

@@ -7,5 +7,15 @@ namespace Persistence.EFCore.Migrations {
     [Migration("20241214191640_PartialUpdate202412141416")]
     public partial class PartialUpdate202412141416 :
         Migration {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
+
     }
 }

@@ -7,8 +7,6 @@ using Persistence.EFCore.DataContext;
 namespace Persistence.EFCore.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20250425011239_PartialUpdate202504242112")]
     public partial class PartialUpdate202504242112 : Migration
     {
     }

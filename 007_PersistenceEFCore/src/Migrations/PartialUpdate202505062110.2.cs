@@ -7,8 +7,6 @@ using Persistence.EFCore.DataContext;
 
 namespace Persistence.EFCore.Migrations
 {
-    [DbContext(typeof(TelnelorContext))]
-    [Migration("20250507011033_PartialUpdate202505062110")]
     /// <inheritdoc />
     public partial class PartialUpdate202505062110 : Migration
     {

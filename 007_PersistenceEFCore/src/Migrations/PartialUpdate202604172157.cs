@@ -11,5 +11,15 @@ namespace Persistence.EFCore.Migrations
     [Migration("20260418015743_PartialUpdate202604172157")]
     public partial class PartialUpdate202604172157 : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
+
     }
 }

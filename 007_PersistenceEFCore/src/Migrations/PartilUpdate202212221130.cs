@@ -6,8 +6,20 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Persistence.EFCore.Migrations
 {
+    [DbContext(typeof(TelnelorContext))]
+    [Migration("20221222163000_PartilUpdate202212221130")]
     public partial class PartilUpdate202212221130 : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
+
         /// <summary>
         /// This method records the full model as it stands after this migration. The next migration
         /// is worked out by comparing the current model against this snapshot. Editing anything
