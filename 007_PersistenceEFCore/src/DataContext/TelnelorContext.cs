@@ -142,6 +142,16 @@ public class TelnelorContext : DbContext
     public DbSet<Email> Emails { get; set; }
 
     /// <summary>
+    /// The domain classes were written without nullable reference types: a plain string or
+    /// navigation is optional unless a configuration says IsRequired, as the migrations record.
+    /// </summary>
+    protected override void ConfigureConventions(ModelConfigurationBuilder configurationBuilder)
+    {
+        configurationBuilder.Conventions.Remove(typeof(Microsoft.EntityFrameworkCore.Metadata.Conventions.NonNullableReferencePropertyConvention));
+        configurationBuilder.Conventions.Remove(typeof(Microsoft.EntityFrameworkCore.Metadata.Conventions.NonNullableNavigationConvention));
+    }
+
+    /// <summary>
     /// Any model setup added here after the scan overrides what the configuration classes set for
     /// the same property.
     /// </summary>

@@ -44,7 +44,7 @@ public class ClientIndustryConfiguration : IEntityTypeConfiguration<ClientIndust
             new ClientIndustry { Id = 18, Description = "Retail", Status = GeneralStatusEnum.Active },
             new ClientIndustry { Id = 19, Description = "Sports", Status = GeneralStatusEnum.Active },
             new ClientIndustry { Id = 20, Description = "Technology", Status = GeneralStatusEnum.Active },
-            new ClientIndustry { Id = 21, Description = "- Por definir -", Status = GeneralStatusEnum.Pending }
+            new ClientIndustry { Id = 21, Description = "- Por definir -", Status = GeneralStatusEnum.Inactive }
         );
     }
 }

@@ -19,12 +19,12 @@ namespace Persistence.EFCore.EntityConfiguration
                 .HasDefaultValue(GeneralStatusEnum.Active)
                 .IsRequired();
 
-            // The seed objects are ClientAcceptanceBy instances inside the EmployeeBenefit
+            // The seed objects are instances of this entity inside the EmployeeBenefit
             // configuration; ids 1 to 3 are fixed and must stay stable for existing references.
             builder.HasData(
-               new ClientAcceptanceBy { Id = 1, Description = "Seguro de Vida y Gastos Médicos Mayores Básico", Status = GeneralStatusEnum.Active },
-               new ClientAcceptanceBy { Id = 2, Description = "Benefit Plan", Status = GeneralStatusEnum.Active },
-               new ClientAcceptanceBy { Id = 3, Description = "N/A", Status = GeneralStatusEnum.Active });
+               new EmployeeBenefit { Id = 1, Description = "Seguro de Vida y Gastos Médicos Mayores Básico", Status = GeneralStatusEnum.Active },
+               new EmployeeBenefit { Id = 2, Description = "Benefit Plan", Status = GeneralStatusEnum.Active },
+               new EmployeeBenefit { Id = 3, Description = "N/A", Status = GeneralStatusEnum.Active });
         }
     }
 

@@ -19,15 +19,15 @@ namespace Persistence.EFCore.EntityConfiguration
                 .HasDefaultValue(GeneralStatusEnum.Active)
                 .IsRequired();
 
-            // The seed objects are ClientAcceptanceBy instances inside the EmployeeContractType
+            // The seed objects are instances of this entity inside the EmployeeContractType
             // configuration; ids 1 to 5 are fixed, so renumbering changes what stored references
             // point to.
             builder.HasData(
-               new ClientAcceptanceBy { Id = 1, Description = "Obra determinada", Status = GeneralStatusEnum.Active },
-               new ClientAcceptanceBy { Id = 2, Description = "Tiempo Determinado", Status = GeneralStatusEnum.Active },
-               new ClientAcceptanceBy { Id = 3, Description = "Indeterminado", Status = GeneralStatusEnum.Active },
-               new ClientAcceptanceBy { Id = 4, Description = "Honorarios", Status = GeneralStatusEnum.Active },
-               new ClientAcceptanceBy { Id = 5, Description = "Temporal", Status = GeneralStatusEnum.Active });
+               new EmployeeContractType { Id = 1, Description = "Obra determinada", Status = GeneralStatusEnum.Active },
+               new EmployeeContractType { Id = 2, Description = "Tiempo Determinado", Status = GeneralStatusEnum.Active },
+               new EmployeeContractType { Id = 3, Description = "Indeterminado", Status = GeneralStatusEnum.Active },
+               new EmployeeContractType { Id = 4, Description = "Honorarios", Status = GeneralStatusEnum.Active },
+               new EmployeeContractType { Id = 5, Description = "Temporal", Status = GeneralStatusEnum.Active });
         }
     }
 

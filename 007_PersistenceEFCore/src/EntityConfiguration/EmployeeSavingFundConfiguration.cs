@@ -16,22 +16,22 @@ namespace Persistence.EFCore.EntityConfiguration
             builder.Property(p => p.Description).HasMaxLength(150).IsRequired();
             builder.Property(p => p.Status).HasDefaultValue(GeneralStatusEnum.Active).IsRequired();
 
-            // The seeded instances are ClientAcceptanceBy, so the rows go to that entity's table
+            // The seeded instances are EmployeeSavingFund, so the rows go to this entity's table
             // under these Ids.
             builder.HasData(
-                new ClientAcceptanceBy
+                new EmployeeSavingFund
                 {
                     Id = 1,
                     Description = "1%",
                     Status = GeneralStatusEnum.Active
                 },
-                new ClientAcceptanceBy
+                new EmployeeSavingFund
                 {
                     Id = 2,
                     Description = "3%",
                     Status = GeneralStatusEnum.Active
                 },
-                new ClientAcceptanceBy
+                new EmployeeSavingFund
                 {
                     Id = 3,
                     Description = "N/A",

@@ -47,8 +47,8 @@ namespace Persistence.EFCore.Migrations
             // EF Core reads each constructor argument as one key column, in the order given.
             NewExpression body = Expression.New(
                 constructor,
-                Expression.Property(x, first),
-                Expression.Property(x, second));
+                Expression.Convert(Expression.Property(x, first), typeof(object)),
+                Expression.Convert(Expression.Property(x, second), typeof(object)));
             return Expression.Lambda<Func<TColumns, object>>(body, x);
         }
     }

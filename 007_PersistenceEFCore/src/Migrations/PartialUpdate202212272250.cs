@@ -3,6 +3,7 @@ using System;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata;
 
 #nullable disable
 
@@ -15,6 +16,83 @@ namespace Persistence.EFCore.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // Status starts as int and ApprovedDate as required; PartialUpdate202212281431 and
+            // 202301142341 change them, and later steps add the remaining columns.
+            migrationBuilder.CreateTable(
+                name: "Recognizances",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
+                    ClientBusinessId = table.Column<int>(type: "int", nullable: false),
+                    ProjectId = table.Column<int>(type: "int", nullable: false),
+                    BusinessUnitId = table.Column<int>(type: "int", nullable: false),
+                    BusinessUnitName = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
+                        .Annotation("MySql:CharSet", "utf8mb4"),
+                    CurrencyTypeId = table.Column<int>(type: "int", nullable: false),
+                    Amount = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false),
+                    Period = table.Column<string>(type: "varchar(6)", maxLength: 6, nullable: false)
+                        .Annotation("MySql:CharSet", "utf8mb4"),
+                    Comments = table.Column<string>(type: "text", nullable: true)
+                        .Annotation("MySql:CharSet", "utf8mb4"),
+                    RequestedDate = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
+                    Status = table.Column<int>(type: "int", nullable: false, defaultValue: 0),
+                    ApprovedDate = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Recognizances", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Recognizances_ClientBusinesses_ClientBusinessId",
+                        column: x => x.ClientBusinessId,
+                        principalTable: "ClientBusinesses",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_Recognizances_CurrencyTypes_CurrencyTypeId",
+                        column: x => x.CurrencyTypeId,
+                        principalTable: "CurrencyTypes",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_Recognizances_Projects_ProjectId",
+                        column: x => x.ProjectId,
+                        principalTable: "Projects",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                })
+                .Annotation("MySql:CharSet", "utf8mb4");
+
+            migrationBuilder.CreateTable(
+                name: "RecognizanceCancellations",
+                columns: table => new
+                {
+                    ClientInvoiceId = table.Column<int>(type: "int", nullable: false),
+                    RecognizanceId = table.Column<int>(type: "int", nullable: false),
+                    Amount = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false)
+                },
+                constraints: ConfigureRecognizanceCancellations)
+                .Annotation("MySql:CharSet", "utf8mb4");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RecognizanceCancellations_RecognizanceId",
+                table: "RecognizanceCancellations",
+                column: "RecognizanceId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Recognizances_ClientBusinessId",
+                table: "Recognizances",
+                column: "ClientBusinessId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Recognizances_CurrencyTypeId",
+                table: "Recognizances",
+                column: "CurrencyTypeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Recognizances_ProjectId",
+                table: "Recognizances",
+                column: "ProjectId");
         }
 
         /// <summary>

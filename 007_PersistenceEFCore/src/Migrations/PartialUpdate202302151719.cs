@@ -2,6 +2,7 @@ using Persistence.EFCore.DataContext;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using System;
+using Microsoft.EntityFrameworkCore.Metadata;
 
 #nullable disable
 
@@ -15,6 +16,296 @@ namespace Persistence.EFCore.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // The reverse of Down: the five lookup tables with their rows, then the columns,
+            // indexes and foreign keys that point at them.
+            migrationBuilder.CreateTable(
+                name: "ClientIndustries",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
+                    Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
+                        .Annotation("MySql:CharSet", "utf8mb4"),
+                    Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ClientIndustries", x => x.Id);
+                })
+                .Annotation("MySql:CharSet", "utf8mb4");
+
+            migrationBuilder.CreateTable(
+                name: "ClientTypes",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
+                    Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
+                        .Annotation("MySql:CharSet", "utf8mb4"),
+                    Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ClientTypes", x => x.Id);
+                })
+                .Annotation("MySql:CharSet", "utf8mb4");
+
+            migrationBuilder.CreateTable(
+                name: "PrincipalOrAdvisoryAgencies",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
+                    Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
+                        .Annotation("MySql:CharSet", "utf8mb4"),
+                    Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PrincipalOrAdvisoryAgencies", x => x.Id);
+                })
+                .Annotation("MySql:CharSet", "utf8mb4");
+
+            migrationBuilder.CreateTable(
+                name: "ProjectDeliveries",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
+                    Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
+                        .Annotation("MySql:CharSet", "utf8mb4"),
+                    Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProjectDeliveries", x => x.Id);
+                })
+                .Annotation("MySql:CharSet", "utf8mb4");
+
+            migrationBuilder.CreateTable(
+                name: "RealEstateTypes",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
+                    Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
+                        .Annotation("MySql:CharSet", "utf8mb4"),
+                    Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_RealEstateTypes", x => x.Id);
+                })
+                .Annotation("MySql:CharSet", "utf8mb4");
+
+            migrationBuilder.InsertData(
+                table: "ClientIndustries",
+                columns: new[] { "Id", "Description", "Status" },
+                values: new object[,]
+                {
+                    { 1, "Automotive", (byte)1 },
+                    { 2, "Defense", (byte)1 },
+                    { 3, "eCommerce/Logistics", (byte)1 },
+                    { 4, "Education", (byte)1 },
+                    { 5, "Financial Services", (byte)1 },
+                    { 6, "Food & Beverage", (byte)1 },
+                    { 7, "Government", (byte)1 },
+                    { 8, "Healthcare", (byte)1 },
+                    { 9, "Hospitality", (byte)1 },
+                    { 10, "Industrial", (byte)1 },
+                    { 11, "Legal", (byte)1 },
+                    { 12, "Life Sciences", (byte)1 },
+                    { 13, "Mission Critical", (byte)1 },
+                    { 14, "Multi-Family", (byte)1 },
+                    { 15, "Not-For-Profit", (byte)1 },
+                    { 16, "Professional Services", (byte)1 },
+                    { 17, "Real Estate", (byte)1 },
+                    { 18, "Retail", (byte)1 },
+                    { 19, "Sports", (byte)1 },
+                    { 20, "Technology", (byte)1 }
+                });
+
+            migrationBuilder.InsertData(
+                table: "ClientIndustries",
+                columns: new[] { "Id", "Description" },
+                values: new object[] { 21, "- Por definir -" });
+
+            migrationBuilder.InsertData(
+                table: "ClientTypes",
+                columns: new[] { "Id", "Description", "Status" },
+                values: new object[,]
+                {
+                    { 1, "- Por definir -", (byte)2 },
+                    { 2, "Occupier", (byte)1 },
+                    { 3, "Investor", (byte)1 }
+                });
+
+            migrationBuilder.InsertData(
+                table: "PrincipalOrAdvisoryAgencies",
+                columns: new[] { "Id", "Description", "Status" },
+                values: new object[,]
+                {
+                    { 1, "- Por definir -", (byte)2 },
+                    { 2, "Principal", (byte)1 },
+                    { 3, "Advisory Agency", (byte)1 }
+                });
+
+            migrationBuilder.InsertData(
+                table: "ProjectDeliveries",
+                columns: new[] { "Id", "Description", "Status" },
+                values: new object[,]
+                {
+                    { 1, "- Por definir -", (byte)2 },
+                    { 2, "Capital Improvement", (byte)1 },
+                    { 3, "Consulting Services", (byte)1 },
+                    { 4, "Development Advisory", (byte)1 },
+                    { 5, "Development Management", (byte)1 },
+                    { 6, "Move Management", (byte)1 },
+                    { 7, "Program Management", (byte)1 },
+                    { 8, "Tenant Improvement Management", (byte)1 },
+                    { 9, "Tenant Improvement Oversight", (byte)1 }
+                });
+
+            migrationBuilder.InsertData(
+                table: "RealEstateTypes",
+                columns: new[] { "Id", "Description", "Status" },
+                values: new object[,]
+                {
+                    { 1, "Auto", (byte)1 },
+                    { 2, "Education", (byte)1 },
+                    { 3, "Entertainment", (byte)1 },
+                    { 4, "Government", (byte)1 },
+                    { 5, "Healthcare", (byte)1 },
+                    { 6, "Hospitality", (byte)1 },
+                    { 7, "Industrial", (byte)1 },
+                    { 8, "Life Sciences", (byte)1 },
+                    { 9, "Mission Critical", (byte)1 },
+                    { 10, "Multi Use", (byte)1 },
+                    { 11, "Multi-Family", (byte)1 },
+                    { 12, "Office", (byte)1 },
+                    { 13, "Religious", (byte)1 },
+                    { 14, "Residential", (byte)1 },
+                    { 15, "Retail", (byte)1 },
+                    { 16, "Sports", (byte)1 },
+                    { 17, "Transportation", (byte)1 },
+                    { 18, "- Por definir -", (byte)2 }
+                });
+
+            migrationBuilder.AddColumn<decimal>(
+                name: "BrokerPercentage",
+                table: "Projects",
+                type: "decimal(18,4)",
+                precision: 18,
+                scale: 4,
+                nullable: false,
+                defaultValue: 0m);
+
+            migrationBuilder.AddColumn<DateTime>(
+                name: "DateAwarded",
+                table: "Projects",
+                type: "datetime(0)",
+                precision: 0,
+                nullable: true);
+
+            migrationBuilder.AddColumn<int>(
+                name: "PrincipalOrAdvisoryAgencyId",
+                table: "Projects",
+                type: "int",
+                nullable: false,
+                defaultValue: 1);
+
+            migrationBuilder.AddColumn<int>(
+                name: "ProjectDeliveryId",
+                table: "Projects",
+                type: "int",
+                nullable: false,
+                defaultValue: 1);
+
+            migrationBuilder.AddColumn<int>(
+                name: "RealEstateTypeId",
+                table: "Projects",
+                type: "int",
+                nullable: false,
+                defaultValue: 18);
+
+            migrationBuilder.AddColumn<int>(
+                name: "ClientIndustryId",
+                table: "ClientBusinesses",
+                type: "int",
+                nullable: false,
+                defaultValue: 21);
+
+            migrationBuilder.AddColumn<int>(
+                name: "ClientTypeId",
+                table: "ClientBusinesses",
+                type: "int",
+                nullable: false,
+                defaultValue: 1);
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ClientBusinesses_ClientIndustryId",
+                table: "ClientBusinesses",
+                column: "ClientIndustryId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ClientBusinesses_ClientTypeId",
+                table: "ClientBusinesses",
+                column: "ClientTypeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Projects_PrincipalOrAdvisoryAgencyId",
+                table: "Projects",
+                column: "PrincipalOrAdvisoryAgencyId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Projects_ProjectDeliveryId",
+                table: "Projects",
+                column: "ProjectDeliveryId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Projects_RealEstateTypeId",
+                table: "Projects",
+                column: "RealEstateTypeId");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Projects_PrincipalOrAdvisoryAgencies_PrincipalOrAdvisoryAgen~",
+                table: "Projects",
+                column: "PrincipalOrAdvisoryAgencyId",
+                principalTable: "PrincipalOrAdvisoryAgencies",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Projects_ProjectDeliveries_ProjectDeliveryId",
+                table: "Projects",
+                column: "ProjectDeliveryId",
+                principalTable: "ProjectDeliveries",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Projects_RealEstateTypes_RealEstateTypeId",
+                table: "Projects",
+                column: "RealEstateTypeId",
+                principalTable: "RealEstateTypes",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_ClientBusinesses_ClientIndustries_ClientIndustryId",
+                table: "ClientBusinesses",
+                column: "ClientIndustryId",
+                principalTable: "ClientIndustries",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_ClientBusinesses_ClientTypes_ClientTypeId",
+                table: "ClientBusinesses",
+                column: "ClientTypeId",
+                principalTable: "ClientTypes",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
         }
 
         /// <inheritdoc />

@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore.Metadata;
 using System;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
@@ -13,6 +14,58 @@ namespace Persistence.EFCore.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // PartialUpdate2024072330 renames CurrencyTypeId, AmountNewCurrency and
+            // AmountCurrentCurrency; PartialUpdate202410110006 adds the remaining columns.
+            migrationBuilder.CreateTable(
+                name: "ClientInvoicePayments",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
+                    ClientInvoiceId = table.Column<int>(type: "int", nullable: false),
+                    PaymentDate = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
+                    PaymentComplementPdf = table.Column<string>(type: "varchar(180)", maxLength: 180, nullable: true)
+                        .Annotation("MySql:CharSet", "utf8mb4"),
+                    PaymentComplementPdfFilePath = table.Column<string>(type: "varchar(180)", maxLength: 180, nullable: true)
+                        .Annotation("MySql:CharSet", "utf8mb4"),
+                    PaymentComplementXml = table.Column<string>(type: "varchar(180)", maxLength: 180, nullable: true)
+                        .Annotation("MySql:CharSet", "utf8mb4"),
+                    PaymentComplementXmlFilePath = table.Column<string>(type: "varchar(180)", maxLength: 180, nullable: true)
+                        .Annotation("MySql:CharSet", "utf8mb4"),
+                    CurrencyTypeId = table.Column<int>(type: "int", nullable: false),
+                    AmountCurrentCurrency = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false),
+                    AmountNewCurrency = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false),
+                    ExchangeRate = table.Column<decimal>(type: "decimal(18,8)", precision: 18, scale: 8, nullable: false),
+                    RegisteredBy = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
+                        .Annotation("MySql:CharSet", "utf8mb4")
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ClientInvoicePayments", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ClientInvoicePayments_ClientInvoiceMasters_ClientInvoiceId",
+                        column: x => x.ClientInvoiceId,
+                        principalTable: "ClientInvoiceMasters",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_ClientInvoicePayments_CurrencyTypes_CurrencyTypeId",
+                        column: x => x.CurrencyTypeId,
+                        principalTable: "CurrencyTypes",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                })
+                .Annotation("MySql:CharSet", "utf8mb4");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ClientInvoicePayments_ClientInvoiceId",
+                table: "ClientInvoicePayments",
+                column: "ClientInvoiceId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ClientInvoicePayments_CurrencyTypeId",
+                table: "ClientInvoicePayments",
+                column: "CurrencyTypeId");
         }
 
         /// <inheritdoc />

@@ -13,11 +13,14 @@ namespace Persistence.EFCore.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // No schema change: this step only records the model below; InitialCreate and the
+            // three updates before this one already build it.
         }
 
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            // Up changes nothing, so there is nothing to undo.
         }
 
         /// <summary>
