@@ -142,6 +142,12 @@ public class TelnelorContext : DbContext
     public DbSet<Email> Emails { get; set; }
 
     /// <summary>
+    /// Data steps of migrations without a target model take their column types from this model.
+    /// </summary>
+    protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
+        => optionsBuilder.ReplaceService<Microsoft.EntityFrameworkCore.Migrations.IMigrationsSqlGenerator, TelnelorMigrationsSqlGenerator>();
+
+    /// <summary>
     /// The domain classes were written without nullable reference types: a plain string or
     /// navigation is optional unless a configuration says IsRequired, as the migrations record.
     /// </summary>

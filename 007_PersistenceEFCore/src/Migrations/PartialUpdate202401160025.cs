@@ -15,25 +15,37 @@ namespace Persistence.EFCore.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // Id carries no auto-increment annotation, so every insert must supply its own Id. No
-            // foreign keys are declared, so ProjectId and EmployeeId are not checked against other
-            // tables.
+            // One row per employee on a project: the key is (ProjectId, EmployeeId), and deleting
+            // the project or the employee deletes the row. PartialUpdate202401162329 to 202401162349
+            // later move the key to an Id column.
             migrationBuilder.CreateTable(
                 name: "ProjectStaff",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
                     ProjectId = table.Column<int>(type: "int", nullable: false),
                     EmployeeId = table.Column<int>(type: "int", nullable: false),
-                    Deleted = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1),
-                    DateModified = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
-                    DateCreated = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
-                    GrossCost = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false),
-                    TotalCost = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false)
+                    Position = table.Column<int>(type: "int", nullable: false),
+                    ProjectWorkModality = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1),
+                    FromDate = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
+                    ToDate = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
+                    WorkingPct = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false),
+                    ClientCostPct = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false)
                 },
                 constraints: table =>
                 {
-                    table.PrimaryKey("PK_ProjectStaff", x => x.Id);
+                    table.PrimaryKey("PK_ProjectStaff", x => new { x.ProjectId, x.EmployeeId });
+                    table.ForeignKey(
+                        name: "FK_ProjectStaff_Employees_EmployeeId",
+                        column: x => x.EmployeeId,
+                        principalTable: "Employees",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_ProjectStaff_Projects_ProjectId",
+                        column: x => x.ProjectId,
+                        principalTable: "Projects",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
                 })
                 .Annotation("MySql:CharSet", "utf8mb4");
 

@@ -24,8 +24,7 @@ namespace Persistence.EFCore.Migrations
                     table: "ProjectStaff",
                     type: "bigint",
                     nullable: false,
-                    defaultValue: 0L)
-                .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn);
+                    defaultValue: 0L);
 
             // The primary key is added after the column exists, because an identity column in
             // MySQL has to be a key.
@@ -33,6 +32,17 @@ namespace Persistence.EFCore.Migrations
                 name: "PK_ProjectStaff",
                 table: "ProjectStaff",
                 column: "Id");
+
+            // MySQL refuses AUTO_INCREMENT on a column that is not yet a key, so the identity is
+            // set only now.
+            migrationBuilder.AlterColumn<long>(
+                    name: "Id",
+                    table: "ProjectStaff",
+                    type: "bigint",
+                    nullable: false,
+                    oldClrType: typeof(long),
+                    oldType: "bigint")
+                .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn);
 
             // Seed timestamps are DateTimeKind.Local, so the stored value depends on the clock of
             // the machine that generated the migration.
