@@ -21,7 +21,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ClientAcceptanceBys",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
@@ -36,7 +37,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ClientDocumentTypes",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Required = table.Column<bool>(type: "tinyint(1)", nullable: false),
@@ -52,7 +54,8 @@ namespace Persistence.EFCore.Migrations
                 name: "Clients",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Name = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Notes = table.Column<string>(type: "text", nullable: true)
@@ -69,7 +72,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ComputerSupplier",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
@@ -84,7 +88,8 @@ namespace Persistence.EFCore.Migrations
                 name: "Countries",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Abbrev = table.Column<string>(type: "varchar(5)", maxLength: 5, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
@@ -101,7 +106,8 @@ namespace Persistence.EFCore.Migrations
                 name: "CurrencyTypes",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(50)", maxLength: 50, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     LastUpdate = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
@@ -120,7 +126,8 @@ namespace Persistence.EFCore.Migrations
                 name: "DeregisterTypes",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
@@ -135,7 +142,8 @@ namespace Persistence.EFCore.Migrations
                 name: "EmployeeBenefit",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
@@ -150,7 +158,8 @@ namespace Persistence.EFCore.Migrations
                 name: "EmployeeContractType",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
@@ -165,7 +174,8 @@ namespace Persistence.EFCore.Migrations
                 name: "EmployeeDocumentTypes",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     AvailableIn = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
@@ -182,7 +192,8 @@ namespace Persistence.EFCore.Migrations
                 name: "EmployeeJobLevels",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
@@ -197,7 +208,8 @@ namespace Persistence.EFCore.Migrations
                 name: "EmployeeJobTitles",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
@@ -212,7 +224,8 @@ namespace Persistence.EFCore.Migrations
                 name: "EmployeeSavingFund",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
@@ -227,7 +240,8 @@ namespace Persistence.EFCore.Migrations
                 name: "GeneralConfigurations",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     DefaultExchangeIVA = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false),
                     ExchangeRateUSD = table.Column<decimal>(type: "decimal(18,8)", precision: 18, scale: 8, nullable: false)
                 },
@@ -241,7 +255,8 @@ namespace Persistence.EFCore.Migrations
                 name: "GlobalExpenses",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     OnlyForPSPM = table.Column<bool>(type: "tinyint(1)", nullable: false, defaultValue: false),
@@ -257,7 +272,8 @@ namespace Persistence.EFCore.Migrations
                 name: "IVARates",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     RateName = table.Column<string>(type: "varchar(10)", maxLength: 10, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     RateValue = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false),
@@ -273,7 +289,8 @@ namespace Persistence.EFCore.Migrations
                 name: "LegalDocumentStatuses",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
@@ -288,7 +305,8 @@ namespace Persistence.EFCore.Migrations
                 name: "LegalDocumentTypes",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Required = table.Column<bool>(type: "tinyint(1)", nullable: false, defaultValue: true),
@@ -324,7 +342,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ManHoursPeriods",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Closed = table.Column<bool>(type: "tinyint(1)", nullable: false, defaultValue: false),
                     DueDate = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
                     Hours = table.Column<byte>(type: "tinyint unsigned", nullable: false),
@@ -343,7 +362,8 @@ namespace Persistence.EFCore.Migrations
                 name: "Notifications",
                 columns: table => new
                 {
-                    Id = table.Column<long>(type: "bigint", nullable: false),
+                    Id = table.Column<long>(type: "bigint", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     DateTime = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
                     Message = table.Column<string>(type: "text", nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
@@ -375,7 +395,8 @@ namespace Persistence.EFCore.Migrations
                 name: "Profiles",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     ShortName = table.Column<string>(type: "varchar(50)", maxLength: 50, nullable: false)
@@ -391,7 +412,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ProjectAssignments",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
@@ -406,7 +428,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ProjectTypes",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Status = table.Column<byte>(type: "tinyint unsigned", nullable: false, defaultValue: (byte)1)
@@ -421,7 +444,8 @@ namespace Persistence.EFCore.Migrations
                 name: "Regions",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     ShortDescription = table.Column<string>(type: "varchar(50)", maxLength: 50, nullable: false)
@@ -438,7 +462,8 @@ namespace Persistence.EFCore.Migrations
                 name: "SatCfdiUsages",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Key = table.Column<string>(type: "varchar(50)", maxLength: 50, nullable: false)
@@ -455,7 +480,8 @@ namespace Persistence.EFCore.Migrations
                 name: "SatPaymentMethods",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Key = table.Column<string>(type: "varchar(50)", maxLength: 50, nullable: false)
@@ -472,7 +498,8 @@ namespace Persistence.EFCore.Migrations
                 name: "SatPaymentTypes",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Key = table.Column<string>(type: "varchar(50)", maxLength: 50, nullable: false)
@@ -489,7 +516,8 @@ namespace Persistence.EFCore.Migrations
                 name: "SupplierCategories",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     Abbrev = table.Column<string>(type: "varchar(10)", maxLength: 10, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
@@ -523,7 +551,8 @@ namespace Persistence.EFCore.Migrations
                 name: "TelnelorUnits",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     CommercialName = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     ShortName = table.Column<string>(type: "varchar(50)", maxLength: 50, nullable: true)
@@ -540,7 +569,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ClientBusinesses",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ClientId = table.Column<int>(type: "int", nullable: false),
                     CommercialName = table.Column<string>(type: "varchar(255)", maxLength: 255, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
@@ -588,7 +618,8 @@ namespace Persistence.EFCore.Migrations
                 name: "Expenses",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     GlobalExpenseId = table.Column<int>(type: "int", nullable: false),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
@@ -610,7 +641,8 @@ namespace Persistence.EFCore.Migrations
                 name: "Employees",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ProfileId = table.Column<int>(type: "int", nullable: true),
                     FatherLastName = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
@@ -644,7 +676,8 @@ namespace Persistence.EFCore.Migrations
                 name: "Suppliers",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     SupplierCategoryId = table.Column<int>(type: "int", nullable: false),
                     AccountingId = table.Column<string>(type: "varchar(50)", maxLength: 50, nullable: true)
                         .Annotation("MySql:CharSet", "utf8mb4"),
@@ -744,7 +777,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ClientBusinessIssues",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ClientBusinessId = table.Column<int>(type: "int", nullable: false),
                     DateTime = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
                     Description = table.Column<string>(type: "text", nullable: false)
@@ -769,7 +803,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ClientDocuments",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ClientBusinessId = table.Column<int>(type: "int", nullable: false),
                     DocumentTypeId = table.Column<int>(type: "int", nullable: false),
                     Description = table.Column<string>(type: "text", nullable: true)
@@ -802,7 +837,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ClientInvoiceMasters",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ClientBusinessId = table.Column<int>(type: "int", nullable: false),
                     CurrencyTypeId = table.Column<int>(type: "int", nullable: false),
                     RequestedByEmployeeId = table.Column<int>(type: "int", nullable: false),
@@ -947,7 +983,8 @@ namespace Persistence.EFCore.Migrations
                 name: "EmployeeDocuments",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     DocumentTypeId = table.Column<int>(type: "int", nullable: false),
                     EmployeeId = table.Column<int>(type: "int", nullable: false),
                     Comments = table.Column<string>(type: "text", nullable: true)
@@ -1004,7 +1041,8 @@ namespace Persistence.EFCore.Migrations
                 name: "TelnelorBusinessUnits",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     EmployeeAdminId = table.Column<int>(type: "int", nullable: false, defaultValue: 1),
                     LeaderId = table.Column<int>(type: "int", nullable: false, defaultValue: 1),
                     Description = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
@@ -1033,7 +1071,8 @@ namespace Persistence.EFCore.Migrations
                 name: "Users",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     EmployeeId = table.Column<int>(type: "int", nullable: false),
                     Password = table.Column<string>(type: "varchar(50)", maxLength: 50, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
@@ -1057,7 +1096,8 @@ namespace Persistence.EFCore.Migrations
                 name: "SupplierEvaluations",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     SupplierId = table.Column<int>(type: "int", nullable: false),
                     Availability = table.Column<byte>(type: "tinyint unsigned", maxLength: 1, nullable: false),
                     DeliverTime = table.Column<byte>(type: "tinyint unsigned", maxLength: 1, nullable: false),
@@ -1089,7 +1129,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ClientDocumentIssues",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ClientDocumentId = table.Column<int>(type: "int", nullable: false),
                     DateTime = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
                     Description = table.Column<string>(type: "text", nullable: false)
@@ -1145,7 +1186,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ClientInvoiceDetails",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     InvoiceMasterId = table.Column<int>(type: "int", nullable: false),
                     Amount = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false),
                     Description = table.Column<string>(type: "text", nullable: false)
@@ -1167,7 +1209,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ClientInvoiceIssues",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ClientInvoiceId = table.Column<int>(type: "int", nullable: false),
                     DateTime = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
                     Description = table.Column<string>(type: "text", nullable: false)
@@ -1192,7 +1235,8 @@ namespace Persistence.EFCore.Migrations
                 name: "FinancialReportSection2Details",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     InvoiceMasterId = table.Column<int>(type: "int", nullable: false),
                     SupplierId = table.Column<int>(type: "int", nullable: false),
                     Amount = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false),
@@ -1389,7 +1433,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ManHoursEmployees",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     EmployeeBusinessUnitId = table.Column<int>(type: "int", nullable: false),
                     EmployeeId = table.Column<int>(type: "int", nullable: false),
                     ManHoursPeriodId = table.Column<int>(type: "int", nullable: false),
@@ -1437,7 +1482,8 @@ namespace Persistence.EFCore.Migrations
                 name: "Projects",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     AssignmentId = table.Column<int>(type: "int", nullable: false),
                     ClientId = table.Column<int>(type: "int", nullable: false),
                     DirectorId = table.Column<int>(type: "int", nullable: false),
@@ -1622,7 +1668,8 @@ namespace Persistence.EFCore.Migrations
                 name: "EmployeeComputerSupplyLog",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ComputerSupply = table.Column<string>(type: "varchar(150)", maxLength: 150, nullable: false)
                         .Annotation("MySql:CharSet", "utf8mb4"),
                     DateTime = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
@@ -1646,7 +1693,8 @@ namespace Persistence.EFCore.Migrations
                 name: "FinancialReportSection1Details",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     InvoiceMasterId = table.Column<int>(type: "int", nullable: false),
                     ProjectId = table.Column<int>(type: "int", nullable: false),
                     Amount = table.Column<decimal>(type: "decimal(18,4)", precision: 18, scale: 4, nullable: false),
@@ -1678,7 +1726,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ManHoursDetails",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ManHoursEmployeeId = table.Column<int>(type: "int", nullable: false),
                     ProjectId = table.Column<int>(type: "int", nullable: false),
                     Comments = table.Column<string>(type: "text", nullable: true)
@@ -1717,7 +1766,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ProjectClientLegalDocuments",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ClientBusinessId = table.Column<int>(type: "int", nullable: true),
                     CurrencyTypeId = table.Column<int>(type: "int", nullable: false),
                     DocumentLegalStatusId = table.Column<int>(type: "int", nullable: false),
@@ -1773,7 +1823,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ProjectExpenses",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     CurrencyTypeId = table.Column<int>(type: "int", nullable: false),
                     ExpenseId = table.Column<int>(type: "int", nullable: false),
                     ProjectId = table.Column<int>(type: "int", nullable: false),
@@ -1815,7 +1866,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ProjectIssues",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ProjectId = table.Column<int>(type: "int", nullable: false),
                     DateTime = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
                     Description = table.Column<string>(type: "text", nullable: false)
@@ -1866,7 +1918,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ProjectSuppliers",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ProjectId = table.Column<int>(type: "int", nullable: false),
                     SupplierId = table.Column<int>(type: "int", nullable: false),
                     PaymentDays = table.Column<short>(type: "smallint", nullable: false),
@@ -1895,7 +1948,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ManHoursIssues",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ManHoursId = table.Column<int>(type: "int", nullable: false),
                     DateTime = table.Column<DateTime>(type: "datetime(0)", precision: 0, nullable: false),
                     Description = table.Column<string>(type: "text", nullable: false)
@@ -1920,7 +1974,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ClientLegalDocumentFiles",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ClientLegalDocumentId = table.Column<int>(type: "int", nullable: false),
                     Comments = table.Column<string>(type: "text", nullable: true)
                         .Annotation("MySql:CharSet", "utf8mb4"),
@@ -1943,7 +1998,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ProjectClientPayments",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     ClientInvoiceId = table.Column<int>(type: "int", nullable: true),
                     LegalDocumentId = table.Column<int>(type: "int", nullable: false),
                     Comments = table.Column<string>(type: "text", nullable: true)
@@ -1979,7 +2035,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ProjectSupplierLegalDocuments",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     CurrencyTypeId = table.Column<int>(type: "int", nullable: false),
                     LegalDocumentStatusId = table.Column<int>(type: "int", nullable: false),
                     LegalDocumentTypeId = table.Column<int>(type: "int", nullable: false),
@@ -2032,7 +2089,8 @@ namespace Persistence.EFCore.Migrations
                 name: "ProjectSupplierPayments",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "int", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     InvoiceStatusId = table.Column<int>(type: "int", nullable: false),
                     LegalDocumentId = table.Column<int>(type: "int", nullable: false),
                     AdmonReceiptFolio = table.Column<string>(type: "varchar(50)", maxLength: 50, nullable: true)
