@@ -33,11 +33,37 @@ namespace Persistence.EFCore.Migrations {
                     table.PrimaryKey("PK_CurrencyTypeHistory", x => x.Id);
                 })
                 .Annotation("MySql:CharSet", "utf8mb4");
+
+            // History rows now live in CurrencyTypeHistory, so CurrencyTypes drops the
+            // discriminator that PartialUpdate202412141405 added and gains the MXN rate.
+            migrationBuilder.DropColumn(
+                name: "Discriminator",
+                table: "CurrencyTypes");
+
+            migrationBuilder.AddColumn<decimal>(
+                name: "MxnToUsdExchange",
+                table: "CurrencyTypes",
+                type: "decimal(18,8)",
+                precision: 18,
+                scale: 8,
+                nullable: false,
+                defaultValue: 0.05126943m);
         }
 
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DropColumn(
+                name: "MxnToUsdExchange",
+                table: "CurrencyTypes");
+
+            migrationBuilder.AddColumn<string>(
+                    name: "Discriminator",
+                    table: "CurrencyTypes",
+                    type: "longtext",
+                    nullable: false)
+                .Annotation("MySql:CharSet", "utf8mb4");
+
             migrationBuilder.DropTable(
                 name: "CurrencyTypeHistory");
         }
