@@ -127,8 +127,8 @@ namespace Persistence.EFCore.Migrations
 
             migrationBuilder.InsertData(
                 table: "ClientIndustries",
-                columns: new[] { "Id", "Description" },
-                values: new object[] { 21, "- Por definir -" });
+                columns: new[] { "Id", "Description", "Status" },
+                values: new object[] { 21, "- Por definir -", (byte)2 });
 
             migrationBuilder.InsertData(
                 table: "ClientTypes",

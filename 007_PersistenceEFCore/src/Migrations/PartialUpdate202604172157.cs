@@ -380,11 +380,292 @@ namespace Persistence.EFCore.Migrations
                 principalTable: "CurrencyTypes",
                 principalColumn: "Id",
                 onDelete: ReferentialAction.Cascade);
+
+            // Seed rows whose values the model has changed since they were inserted.
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 1,
+                column: "Description",
+                value: "Ana Lozano");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 2,
+                column: "Description",
+                value: "Bruno Castillo");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 3,
+                column: "Description",
+                value: "Carla Ibarra");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 4,
+                column: "Description",
+                value: "Diego Fuentes");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 5,
+                column: "Description",
+                value: "Elena Varela");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 6,
+                column: "Description",
+                value: "Felipe Ortega");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 7,
+                column: "Description",
+                value: "Gloria Medina");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 8,
+                column: "Description",
+                value: "Hugo Salinas");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 9,
+                column: "Description",
+                value: "Irene Vidal");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 10,
+                column: "Description",
+                value: "Julio Robles");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 11,
+                column: "Description",
+                value: "Karen Soto");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 12,
+                column: "Description",
+                value: "Lucas Herrera");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 13,
+                column: "Description",
+                value: "Marta Aguilar");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 14,
+                column: "Description",
+                value: "Nicolás Rivas");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 15,
+                column: "Description",
+                value: "Olga Cordero");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorUnits",
+                keyColumn: "Id",
+                keyValue: 2,
+                column: "CommercialName",
+                value: "ALTAVISTA GESTIÓN S DE RL DE CV");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorUnits",
+                keyColumn: "Id",
+                keyValue: 4,
+                column: "CommercialName",
+                value: "EI MONTEVERDE");
+
+            migrationBuilder.UpdateData(
+                table: "ComputerSupplier",
+                keyColumn: "Id",
+                keyValue: 1,
+                column: "Description",
+                value: "Oficial LORLERA");
+
+            migrationBuilder.UpdateData(
+                table: "GeneralConfigurations",
+                keyColumn: "Id",
+                keyValue: 3,
+                column: "Value",
+                value: "mailhost.example");
+
+            migrationBuilder.UpdateData(
+                table: "Users",
+                keyColumn: "Id",
+                keyValue: 1,
+                column: "Password",
+                value: "0DPiKuNIrrVmD8IUCuw1hQxNqZc=");
         }
 
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 1,
+                column: "Description",
+                value: "Laura Vidal");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 2,
+                column: "Description",
+                value: "Diego Ortega");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 3,
+                column: "Description",
+                value: "Tomás Rivera");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 4,
+                column: "Description",
+                value: "Irene Castillo");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 5,
+                column: "Description",
+                value: "Pablo Medina");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 6,
+                column: "Description",
+                value: "Sofía Herrera");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 7,
+                column: "Description",
+                value: "Nora Delgado");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 8,
+                column: "Description",
+                value: "Lucía Fuentes");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 9,
+                column: "Description",
+                value: "Marcos Ibarra");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 10,
+                column: "Description",
+                value: "Raúl Campos");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 11,
+                column: "Description",
+                value: "Elena Suárez");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 12,
+                column: "Description",
+                value: "Carmen Robles");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 13,
+                column: "Description",
+                value: "Hugo Salinas");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 14,
+                column: "Description",
+                value: "Víctor Quintero");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorBusinessUnits",
+                keyColumn: "Id",
+                keyValue: 15,
+                column: "Description",
+                value: "Iván Lozano");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorUnits",
+                keyColumn: "Id",
+                keyValue: 2,
+                column: "CommercialName",
+                value: "C&W ADMINISTRACIÓN S DE RL DE CV");
+
+            migrationBuilder.UpdateData(
+                table: "TelnelorUnits",
+                keyColumn: "Id",
+                keyValue: 4,
+                column: "CommercialName",
+                value: "EI PELNEVEL");
+
+            migrationBuilder.UpdateData(
+                table: "ComputerSupplier",
+                keyColumn: "Id",
+                keyValue: 1,
+                column: "Description",
+                value: "Oficial C&W");
+
+            migrationBuilder.UpdateData(
+                table: "GeneralConfigurations",
+                keyColumn: "Id",
+                keyValue: 3,
+                column: "Value",
+                value: "mail.mailhost.example");
+
+            migrationBuilder.UpdateData(
+                table: "Users",
+                keyColumn: "Id",
+                keyValue: 1,
+                column: "Password",
+                value: "ADMIN_PASSWORD_HASH_PLACEHOLDER");
+
             migrationBuilder.DropForeignKey(
                 name: "FK_Projects_CurrencyTypes_CurrencyTypeId",
                 table: "Projects");
