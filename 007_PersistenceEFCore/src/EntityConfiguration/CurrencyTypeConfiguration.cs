@@ -43,11 +43,13 @@ namespace Persistence.EFCore.EntityConfiguration
 				.HasPrecision(0);
 
 			// Seed rows set no MxnToUsdExchange, so the C# default of the property is what gets
-			// written for them.
+			// written for them. LastUpdate is fixed to the value the last migration wrote, as the
+			// property's own default (the current time) would change the model on every build.
 			builder.HasData(
 				new CurrencyType()
 				{
 					Id = 1,
+					LastUpdate = new DateTime(2026, 2, 1, 11, 31, 20, 464, DateTimeKind.Local).AddTicks(1713),
 					Description = "Peso Mexicano",
 					ShortDescription = "MXN",
 					UsdExchange = 0.047m,
@@ -56,6 +58,7 @@ namespace Persistence.EFCore.EntityConfiguration
 				new CurrencyType()
 				{
 					Id = 2,
+					LastUpdate = new DateTime(2026, 2, 1, 11, 31, 20, 464, DateTimeKind.Local).AddTicks(2193),
 					Description = "Dólar Americano",
 					ShortDescription = "USD",
 					UsdExchange = 1m,
@@ -64,6 +67,7 @@ namespace Persistence.EFCore.EntityConfiguration
 				new CurrencyType()
 				{
 					Id = 3,
+					LastUpdate = new DateTime(2026, 2, 1, 11, 31, 20, 464, DateTimeKind.Local).AddTicks(2198),
 					Description = "Colón Costarricense",
 					ShortDescription = "CRC",
 					UsdExchange = 0.0016M,
@@ -72,6 +76,7 @@ namespace Persistence.EFCore.EntityConfiguration
 				new CurrencyType()
 				{
 					Id = 4,
+					LastUpdate = new DateTime(2026, 2, 1, 11, 31, 20, 464, DateTimeKind.Local).AddTicks(2199),
 					Description = "Euro",
 					ShortDescription = "EUR",
 					UsdExchange = 1.09M,
