@@ -28,7 +28,7 @@ namespace Presenters.EmployeeDocumentTypePresenters
             // Historial and Ambas types.
             Content = _employeeStatusId switch
             {
-                (byte)EmployeeStatusEnum.Candidato => response.Where(d => d.AvailableIn == EmployeeDocumentTypeEnum.Candidato || d.AvailableIn == EmployeeDocumentTypeEnum.Ambas)
+                (byte)EmployeeStatusEnum.Draft => response.Where(d => d.AvailableIn == EmployeeDocumentTypeEnum.Register || d.AvailableIn == EmployeeDocumentTypeEnum.All)
                                                                .Select(p => new GenericCatalog
                                                                {
                                                                    Id = p.Id,
@@ -37,7 +37,7 @@ namespace Presenters.EmployeeDocumentTypePresenters
                                                                .OrderBy(d => d.Description)
                                                                .ToList(),
 
-                (byte)EmployeeStatusEnum.Vigente or (byte)EmployeeStatusEnum.Baja => response.Where(d => d.AvailableIn == EmployeeDocumentTypeEnum.Vigente || d.AvailableIn == EmployeeDocumentTypeEnum.Candidato || d.AvailableIn == EmployeeDocumentTypeEnum.Ambas)
+                (byte)EmployeeStatusEnum.Active or (byte)EmployeeStatusEnum.Deregistered => response.Where(d => d.AvailableIn == EmployeeDocumentTypeEnum.Active || d.AvailableIn == EmployeeDocumentTypeEnum.Register || d.AvailableIn == EmployeeDocumentTypeEnum.All)
                                                                                               .Select(p => new GenericCatalog
                                                                                               {
                                                                                                   Id = p.Id,
@@ -46,7 +46,7 @@ namespace Presenters.EmployeeDocumentTypePresenters
                                                                                               .OrderBy(d => d.Description)
                                                                                               .ToList(),
 
-                (byte)EmployeeStatusEnum.Historial => response.Where(d => d.AvailableIn == EmployeeDocumentTypeEnum.Historial || d.AvailableIn == EmployeeDocumentTypeEnum.Ambas)
+                (byte)EmployeeStatusEnum.Deleted => response.Where(d => d.AvailableIn == EmployeeDocumentTypeEnum.Deregister || d.AvailableIn == EmployeeDocumentTypeEnum.All)
                                                              .Select(p => new GenericCatalog
                                                              {
                                                                  Id = p.Id,

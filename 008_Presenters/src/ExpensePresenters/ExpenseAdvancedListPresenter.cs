@@ -16,7 +16,7 @@ public class ExpenseAdvancedListPresenter : IPresenter<IEnumerable<Expense>, Lis
         {
             Id = e.Id,
             Description = e.Description?.ToUpper(),
-            IsSupplierExpense = e.GlobalExpense.OnlyForTORRIRA,
+            IsSupplierExpense = e.GlobalExpense.OnlyForPSPM,
             GlobalExpenseName = e.GlobalExpense.Description?.ToUpper(),
             Status = e.Status.GetDescription()
         }).ToList();

@@ -16,7 +16,7 @@ public class ExpenseSelectPresenter : IPresenter<Expense, ExpenseSelect>
         {
             Id = response.Id,
             Description = response.Description?.ToUpper(),
-            IsSupplierExpense = response.GlobalExpense.OnlyForTORRIRA,
+            IsSupplierExpense = response.GlobalExpense.OnlyForPSPM,
             GlobalExpenseName = response.GlobalExpense.Description?.ToUpper(),
             GlobalExpense = response.GlobalExpenseId,
             Status = response.Status.GetDescription()

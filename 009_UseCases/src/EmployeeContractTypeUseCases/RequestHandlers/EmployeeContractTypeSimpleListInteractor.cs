@@ -31,7 +31,7 @@ namespace UseCases.EmployeeContractTypeUseCases.RequestHandlers
                 // Only enabled contract types are listed; an empty result is passed on just the
                 // same.
                 List<EmployeeContractType> results =
-                    await _repository.Search<EmployeeContractType>(t => t.Status == EntityStatus.Enabled);
+                    await _repository.Search<EmployeeContractType>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
 
                 request.OutputPort.Handle(results);
             }

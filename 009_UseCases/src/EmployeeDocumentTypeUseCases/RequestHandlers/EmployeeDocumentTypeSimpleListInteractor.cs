@@ -31,7 +31,7 @@ namespace UseCases.EmployeeDocumentTypeUseCases.RequestHandlers
                 // Only enabled types are listed, so disabled ones never reach the caller; an empty
                 // list is still passed on.
                 List<EmployeeDocumentType> results =
-                    await _repository.Search<EmployeeDocumentType>(t => t.Status == EntityStatus.Enabled);
+                    await _repository.Search<EmployeeDocumentType>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
 
                 request.OutputPort.Handle(results);
             }

@@ -21,7 +21,7 @@ namespace UseCases.EmployeeJobLevelUseCases.RequestHandlers
             {
                 // Only active levels are listed; an empty result is still passed on to the output
                 // port.
-                var employeeJobLevelList = await _repository.Search<EmployeeJobLevel>(t => t.Status == BELROREN.Domain.Enums.StatusEnum.Active);
+                var employeeJobLevelList = await _repository.Search<EmployeeJobLevel>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
                 request.OutputPort.Handle(employeeJobLevelList);
             }
             catch (Exception ex)

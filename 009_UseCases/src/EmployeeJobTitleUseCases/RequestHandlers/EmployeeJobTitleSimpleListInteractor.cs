@@ -21,7 +21,7 @@ namespace UseCases.EmployeeJobTitleUseCases.RequestHandlers
             {
                 // Only active titles are listed; an empty result is still passed on to the output
                 // port.
-                var employeeJobTitleList = await _repository.Search<EmployeeJobTitle>(t => t.Status == BELROREN.Domain.Enums.StatusEnum.Active);
+                var employeeJobTitleList = await _repository.Search<EmployeeJobTitle>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
                 request.OutputPort.Handle(employeeJobTitleList);
             }
             catch (Exception ex)

@@ -22,7 +22,7 @@ namespace UseCases.EmployeeSavingFundUseCases.RequestHandlers
         {
             try
             {
-                var savingFunds = await _repository.Search<EmployeeSavingFund>(t => t.Status == CommonStatusEnum.Active);
+                var savingFunds = await _repository.Search<EmployeeSavingFund>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
 
                 request.OutputPort.Handle(savingFunds);
 

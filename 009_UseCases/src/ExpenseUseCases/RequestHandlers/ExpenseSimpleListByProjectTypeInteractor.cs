@@ -26,7 +26,7 @@ public class ExpenseSimpleListByProjectTypeInteractor : AsyncRequestHandler<Expe
         {
             // For a manager (IsPm true) only expenses without OnlyForPSPM are returned, and
             // otherwise only those with it, so the two sets never overlap.
-            var result = await _repository.Search<Expense>(p => p.Status == EntityStatusEnum.Active && p.GlobalExpense.OnlyForPSPM == !request.IsPm);
+            var result = await _repository.Search<Expense>(p => p.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active && p.GlobalExpense.OnlyForPSPM == !request.IsPm);
 
             request.OutputPort.Handle(result);
         }

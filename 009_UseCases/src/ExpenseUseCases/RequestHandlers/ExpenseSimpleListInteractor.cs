@@ -33,14 +33,14 @@ public class ExpenseSimpleListInteractor : AsyncRequestHandler<ExpenseSimpleList
         {
             // GlobalExpense is included because the on-site filter below reads OnlyForPSPM from
             // it.
-            var result = await _repository.Search<Expense>(t => t.Status == EntityStatusEnum.Active,
+            var result = await _repository.Search<Expense>(t => t.Status == GeneralStatusEnum.Active,
                 new IncludeSpecificationBase<Expense>(x => x.GlobalExpense));
 
             // An unknown project id yields null, and the full active list is returned unfiltered.
             var project = await _repository.SingleOrDefault<Project>(p => p.Id == request.ProjectId);
             // Only on-site projects hide the expenses reserved for managers; any other procurement
             // type gets them all.
-            if (project?.ProjectProcurementType == ProjectProcurementTypeEnum.JobSite)
+            if (project?.ProjectProcurementType == ProjectProcurementTypeEnum.PM)
             {
                 // Filtering happens in memory after the query, and an expense whose GlobalExpense
                 // is null would throw here.

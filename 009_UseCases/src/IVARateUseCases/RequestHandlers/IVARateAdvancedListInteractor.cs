@@ -24,7 +24,7 @@ namespace UseCases.IVARateUseCases.RequestHandlers
 		{
 			try
 			{
-				var collection = await _repository.Search<IVARate>(t=> t.Status != RegisterStatus.Deleted, Array.Empty<IncludeSpecificationBase<IVARate>>());
+				var collection = await _repository.Search<IVARate>(t=> t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, Array.Empty<IncludeSpecificationBase<IVARate>>());
 					
 				request.OutputPort.Handle(collection);
 			}

@@ -22,7 +22,7 @@ namespace UseCases.IVARateUseCases.RequestHandlers
 			{
 				// Deleted rates are treated as absent; a rate that is inactive but not deleted is
 				// still returned.
-				var register = await _repository.SingleOrDefault<IVARate>(t => t.Id == request.Id && t.Status != RegisterStatus.Deleted, Array.Empty<IncludeSpecificationBase<IVARate>>());
+				var register = await _repository.SingleOrDefault<IVARate>(t => t.Id == request.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, Array.Empty<IncludeSpecificationBase<IVARate>>());
 
 				if (register is null)
 				{

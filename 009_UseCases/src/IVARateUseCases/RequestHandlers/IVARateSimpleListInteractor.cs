@@ -25,7 +25,7 @@ namespace UseCases.IVARateUseCases.RequestHandlers
 			{
 				// An empty result is passed to the output port as is; it is not treated as an
 				// error.
-				var collection = await _repository.Search<IVARate>(t => t.Status == RegisterStatus.Active, Array.Empty<IncludeSpecificationBase<IVARate>>());
+				var collection = await _repository.Search<IVARate>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active, Array.Empty<IncludeSpecificationBase<IVARate>>());
 
 				request.OutputPort.Handle(collection);
 			}

@@ -20,7 +20,7 @@ namespace UseCases.LegalDocumentStatusUseCases.RequestHandlers
         {
             try
             {
-                var records = await _repository.Search<LegalDocumentStatus>(t => t.Status != TelnelorStatus.Deleted);
+                var records = await _repository.Search<LegalDocumentStatus>(t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 request.OutputPort.Handle(records);
             }
             catch (Exception ex)

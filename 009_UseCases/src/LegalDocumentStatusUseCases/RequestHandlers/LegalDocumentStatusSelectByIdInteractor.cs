@@ -21,7 +21,7 @@ namespace UseCases.LegalDocumentStatusUseCases.RequestHandlers
             try
             {
                 // A deleted entry with this id is treated as missing rather than returned.
-                var record = await _repository.SingleOrDefault<LegalDocumentStatus>(t => t.Id == request.Id && t.Status != TelnelorStatus.Deleted);
+                var record = await _repository.SingleOrDefault<LegalDocumentStatus>(t => t.Id == request.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 if (record == null)
                 {
                     // Caught by the handler's own catch, so the caller gets the selection error

@@ -24,7 +24,7 @@ namespace UseCases.LegalDocumentStatusUseCases.RequestHandlers
 		{
 			try
 			{
-				var collection = await _repository.Search<LegalDocumentStatus>(t => t.Status == RegisterStatus.Active, Array.Empty<IncludeSpecificationBase<LegalDocumentStatus>>());
+				var collection = await _repository.Search<LegalDocumentStatus>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active, Array.Empty<IncludeSpecificationBase<LegalDocumentStatus>>());
 				request.OutputPort.Handle(collection);
 			}
 			catch (Exception ex)

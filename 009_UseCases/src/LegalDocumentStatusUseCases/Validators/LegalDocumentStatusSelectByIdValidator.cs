@@ -9,7 +9,7 @@ namespace UseCases.LegalDocumentStatusUseCases.Validators
         {
             // Only ids above zero pass, so zero and negative ids are rejected before any lookup.
             RuleFor(p => p.Id)
-                .GreaterThan(TelnelorAssets.INT_VALUE_CERO).WithMessage("Debe especificar el status de documento legal");
+                .GreaterThan(0).WithMessage("Debe especificar el status de documento legal");
         }
     }
 }

@@ -21,7 +21,7 @@ namespace UseCases.LegalDocumentTypeUseCases.RequestHandlers
         {
             try
             {
-                var records = await _repository.Search<LegalDocumentType>(t => t.Status != TelnelorStatus.Deleted);
+                var records = await _repository.Search<LegalDocumentType>(t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 request.OutputPort.Handle(records);
             }
             catch (Exception ex)

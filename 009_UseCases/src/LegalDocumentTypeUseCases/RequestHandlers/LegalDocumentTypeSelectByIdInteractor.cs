@@ -22,7 +22,7 @@ namespace UseCases.LegalDocumentTypeUseCases.RequestHandlers
             {
                 // Deleted entries count as absent, so a deleted id gets the same not-found outcome
                 // as an unknown one.
-                var record = await _repository.SingleOrDefault<LegalDocumentType>(t => t.Id == request.Id && t.Status != TelnelorStatus.Deleted);
+                var record = await _repository.SingleOrDefault<LegalDocumentType>(t => t.Id == request.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 if (record == null)
                 {
                     // This throw is caught just below, so callers see the selection error with "El

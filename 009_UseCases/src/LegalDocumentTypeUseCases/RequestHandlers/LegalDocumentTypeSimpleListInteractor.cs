@@ -23,7 +23,7 @@ namespace UseCases.LegalDocumentTypeUseCases.RequestHandlers
             {
                 // Unlike the advanced list, only Alive entries are returned, so any other
                 // non-deleted status is left out here.
-                var records = await _repository.Search<LegalDocumentType>(t => t.Status == TelnelorStatus.Alive);
+                var records = await _repository.Search<LegalDocumentType>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
                 request.OutputPort.Handle(records);
             }
             catch (Exception ex)

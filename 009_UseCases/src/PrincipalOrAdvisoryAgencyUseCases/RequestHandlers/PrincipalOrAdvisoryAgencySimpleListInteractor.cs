@@ -2,7 +2,6 @@ using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 using MediatR;
-using UseCases.Common.Constants;
 using UseCases.PrincipalOrAdvisoryAgencyUseCases.Requests;
 
 namespace UseCases.PrincipalOrAdvisoryAgencyUseCases.RequestHandlers
@@ -28,7 +27,7 @@ namespace UseCases.PrincipalOrAdvisoryAgencyUseCases.RequestHandlers
             {
                 // Agencies with any other status value are excluded; an empty result is passed on
                 // as is, not treated as an error.
-                var objects = await _repository.Search<PrincipalOrAdvisoryAgency>(t => t.Status == Status.Activo);
+                var objects = await _repository.Search<PrincipalOrAdvisoryAgency>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
 
                 request.OutputPort.Handle(objects);
             }

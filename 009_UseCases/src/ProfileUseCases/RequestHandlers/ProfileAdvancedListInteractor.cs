@@ -3,7 +3,6 @@ using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.Specifications;
 using MediatR;
-using UseCases.Common.Constants;
 using UseCases.ProfileUseCases.Requests;
 
 namespace UseCases.ProfileUseCases.RequestHandlers
@@ -31,7 +30,7 @@ namespace UseCases.ProfileUseCases.RequestHandlers
 
                 var profiles = await _repository.GetAll<Profile>
                     (
-                            new IncludeSpecificationBase<Profile>(p => p.Employees.Where(e => e.Status != epmStatus.Inactivo))
+                            new IncludeSpecificationBase<Profile>(p => p.Employees.Where(e => e.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Deleted))
                      );
 
                 request.OutputPort.Handle(profiles);

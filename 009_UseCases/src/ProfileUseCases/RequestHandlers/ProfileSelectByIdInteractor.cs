@@ -3,7 +3,6 @@ using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.Specifications;
 using MediatR;
-using UseCases.Common.Constants;
 using UseCases.ProfileUseCases.Requests;
 
 namespace UseCases.ProfileUseCases.RequestHandlers
@@ -31,7 +30,7 @@ namespace UseCases.ProfileUseCases.RequestHandlers
                 var profile = await _repository.SingleOrDefault<Profile>
                     (
                             p => p.Id == request.Id,
-                            new IncludeSpecificationBase<Profile>(p => p.Employees.Where(e => e.Status != epmStatus.Inactivo))
+                            new IncludeSpecificationBase<Profile>(p => p.Employees.Where(e => e.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Deleted))
                      );
 
                 // A missing profile raises GeneralException here, but the catch below wraps it

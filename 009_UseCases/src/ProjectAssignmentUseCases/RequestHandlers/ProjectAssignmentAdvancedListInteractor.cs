@@ -23,7 +23,7 @@ namespace UseCases.ProjectAssignmentUseCases.RequestHandlers
             try
             {
                 // Unlike the simple list, inactive assignments are included.
-                var result = await _repository.Search<ProjectAssignment>(t => t.Status != BELROREN.Domain.Enums.StatusEnum.Deleted);
+                var result = await _repository.Search<ProjectAssignment>(t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 request.OutputPort.Handle(result);
             }
             catch (Exception ex)

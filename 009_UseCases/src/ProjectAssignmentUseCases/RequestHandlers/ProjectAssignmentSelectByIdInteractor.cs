@@ -24,7 +24,7 @@ namespace UseCases.ProjectAssignmentUseCases.RequestHandlers
             {
                 // Deleted rows are filtered here, so a deleted id gives the same result as an
                 // unknown one.
-                var item = await _repository.SingleOrDefault<ProjectAssignment>(t => t.Id == request.Id && t.Status != BELROREN.Domain.Enums.StatusEnum.Deleted);
+                var item = await _repository.SingleOrDefault<ProjectAssignment>(t => t.Id == request.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                 if (item == null)
                     throw new GeneralException("El registro no existe");

@@ -24,7 +24,7 @@ namespace UseCases.ProjectAssignmentUseCases.RequestHandlers
             try
             {
                 // Excludes every status other than Active, including deleted and inactive records.
-                var result = await _repository.Search<ProjectAssignment>(t => t.Status == StatusEnum.Active);
+                var result = await _repository.Search<ProjectAssignment>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
                 request.OutputPort.Handle(result);
             }
             catch (Exception ex)

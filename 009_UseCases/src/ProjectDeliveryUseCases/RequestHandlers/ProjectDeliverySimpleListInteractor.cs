@@ -20,7 +20,7 @@ namespace UseCases.ProjectDeliveryUseCases.RequestHandlers
             try
             {
                 // Only entities whose status is Active are returned.
-                List<ProjectDelivery> deliveryTypes = await _repository.Search<ProjectDelivery>(t => t.Status == TelnelorEntityStatus.Active);
+                List<ProjectDelivery> deliveryTypes = await _repository.Search<ProjectDelivery>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
                 request.OutputPort.Handle(deliveryTypes);
             }
             catch (Exception ex)

@@ -25,7 +25,7 @@ namespace UseCases.ProjectScopeUseCases.RequestHandlers
         {
             try
             {
-                var result = await _repository.Search<ProjectScope>(e => e.Status == StatusEnum.Activo);
+                var result = await _repository.Search<ProjectScope>(e => e.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
                 // The result goes to the port even when it is empty, so the presenter must cope
                 // with no scopes.
                 request.OutputPort.Handle(result);

@@ -29,7 +29,7 @@ namespace UseCases.ProjectTypeUseCases.RequestHandlers
             {
                 // Any status other than Hidden passes, so inactive types are included here, unlike
                 // the simple list.
-                Expression<Func<ProjectType, bool>> condition = t => t.Status != EnumStatus.Hidden;
+                Expression<Func<ProjectType, bool>> condition = t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted;
                 var include = new IncludeSpecificationBase<ProjectType>[]
                 {
                     new(x => x.Projects)

@@ -29,7 +29,7 @@ namespace UseCases.ProjectTypeUseCases.RequestHandlers
             {
                 // A Hidden type is treated the same as a missing id and ends in the "does not
                 // exist" error.
-                Expression<Func<ProjectType, bool>> condition = t => t.Id == request.Id && t.Status != EnumStatus.Hidden;
+                Expression<Func<ProjectType, bool>> condition = t => t.Id == request.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted;
                 var include = new IncludeSpecificationBase<ProjectType>[]
                 {
                     new(x => x.Projects)

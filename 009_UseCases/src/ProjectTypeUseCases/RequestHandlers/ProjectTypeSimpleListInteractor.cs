@@ -26,7 +26,7 @@ namespace UseCases.ProjectTypeUseCases.RequestHandlers
         {
             try
             {
-                Expression<Func<ProjectType, bool>> condition = t => t.Status == EnumStatus.Active;
+                Expression<Func<ProjectType, bool>> condition = t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active;
                 // The empty include array means no navigation properties are loaded.
                 var include = new IncludeSpecificationBase<ProjectType>[]
                 {

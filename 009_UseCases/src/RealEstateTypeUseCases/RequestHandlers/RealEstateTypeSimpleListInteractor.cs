@@ -34,7 +34,7 @@ namespace UseCases.RealEstateTypeUseCases.RequestHandlers
             {
                 // Only records whose Status equals 1 are returned; any other status value is left
                 // out of the catalog.
-                var realEstateTypes = await _repository.Search<RealEstateType>(t => t.Status == 1);
+                var realEstateTypes = await _repository.Search<RealEstateType>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
                 // The result goes to the caller's output port instead of being returned.
                 request.OutputPort.Handle(realEstateTypes);
             }

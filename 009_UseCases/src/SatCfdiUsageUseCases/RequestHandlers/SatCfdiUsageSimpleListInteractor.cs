@@ -19,7 +19,7 @@ public class SatCfdiUsageSimpleListInteractor : AsyncRequestHandler<SatCfdiUsage
         try
         {
             // Only ACTIVE rows pass; an empty catalog still reaches the output port.
-            var list = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.SatCfdiUsage>(x => x.Status == BELROREN.Domain.Enums.DataBaseEnums.Status.ACTIVE);
+            var list = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.SatCfdiUsage>(x => x.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
             request.OutputPort.Handle(list);
         }
         catch (Exception ex)

@@ -20,7 +20,7 @@ public class SatPaymentMethodSimpleListInteractor : AsyncRequestHandler<SatPayme
         try
         {
             // Only ACTIVE rows are returned; inactive methods are left out of the list.
-            var list = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.SatPaymentMethod>(x => x.Status == BELROREN.Domain.Enums.DataBaseEnums.Status.ACTIVE);
+            var list = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.SatPaymentMethod>(x => x.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
             request.OutputPort.Handle(list);
         }
         catch (Exception ex)

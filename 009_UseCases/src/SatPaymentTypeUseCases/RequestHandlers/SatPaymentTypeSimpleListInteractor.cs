@@ -20,7 +20,7 @@ public class SatPaymentTypeSimpleListInteractor : AsyncRequestHandler<SatPayment
         {
             // The filter keeps only ACTIVE rows; an empty result is still handed to the output
             // port.
-            var list = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.SatPaymentType>(x => x.Status == BELROREN.Domain.Enums.DataBaseEnums.Status.ACTIVE);
+            var list = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.SatPaymentType>(x => x.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
             request.OutputPort.Handle(list);
         }
         catch (Exception ex)

@@ -20,7 +20,7 @@ public class SupplierCategorySimpleListInteractor : AsyncRequestHandler<Supplier
         try
         {
             // Only ACTIVE rows are kept, so inactive categories never reach the caller.
-            var list = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.SupplierCategory>(x => x.Status == BELROREN.Domain.Enums.DataBaseEnums.Status.ACTIVE);
+            var list = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.SupplierCategory>(x => x.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
             request.OutputPort.Handle(list);
         }
         catch (Exception ex)

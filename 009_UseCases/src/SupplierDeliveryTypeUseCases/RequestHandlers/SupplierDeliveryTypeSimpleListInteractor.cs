@@ -21,7 +21,7 @@ public class SupplierDeliveryTypeSimpleListInteractor: AsyncRequestHandler<Suppl
         {
             // Only ACTIVE rows pass the filter; an empty catalog still reaches the output port as
             // an empty result.
-            var list = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.SupplierDeliveryType>(x => x.Status == BELROREN.Domain.Enums.DataBaseEnums.Status.ACTIVE);
+            var list = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.SupplierDeliveryType>(x => x.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
             request.OutputPort.Handle(list);
         }
         catch (Exception ex)

@@ -26,7 +26,7 @@ namespace UseCases.TelnelorBusinessUnitUseCases.NotificationHandlers
             {
                 EntityId = notification.BusinessUnit.Id,
                 EntityType = EntityTypeEnum.TelnelorBusinessUnit,
-                EventType = EventTypeEnum.New,
+                EventType = EventTypeEnum.Created,
                 EventSummary = "Se ha registrado una nueva unidad de negocio: " + notification.BusinessUnit.Description,
                 PayloadJson = JsonSerializer.Serialize(notification.BusinessUnit),
                 RegisteredBy = notification.CreatedBy

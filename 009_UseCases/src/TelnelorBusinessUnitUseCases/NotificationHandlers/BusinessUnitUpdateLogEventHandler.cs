@@ -26,7 +26,7 @@ public class BusinessUnitUpdateLogEventHandler : INotificationHandler<BusinessUn
         {
             EntityId = notification.BusinessUnit.Id,
             EntityType = EntityTypeEnum.TelnelorBusinessUnit,
-            EventType = EventTypeEnum.Changed,
+            EventType = EventTypeEnum.Updated,
             EventSummary = "Se ha actualizado la unidad de negocio: " + notification.BusinessUnit.Description,
             PayloadJson = JsonSerializer.Serialize(notification.BusinessUnit),
             RegisteredBy = notification.UpdatedBy

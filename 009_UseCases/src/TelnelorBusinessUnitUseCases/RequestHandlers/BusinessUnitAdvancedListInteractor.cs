@@ -21,7 +21,7 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
             try
             {
                 // Inactive units are included here; only the Eliminado status is filtered out.
-                var data = await _repository.Search<TelnelorBusinessUnit>(t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Eliminado,
+                var data = await _repository.Search<TelnelorBusinessUnit>(t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<TelnelorBusinessUnit>
                     {
                         Include = p => p.EmployeeAdmin

@@ -3,7 +3,6 @@ using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.Specifications;
 using MediatR;
 using UseCases.TelnelorBusinessUnitUseCases.Requests;
-using UseCases.CommonsUseCases.Requests;
 using BELROREN.Domain.Exceptions;
 
 namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
@@ -21,7 +20,7 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
         {
             try
             {
-                TelnelorBusinessUnit? data = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.BusinessUnitId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Eliminado,
+                TelnelorBusinessUnit? data = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.BusinessUnitId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<TelnelorBusinessUnit>
                     {
                         Include = p => p.EmployeeAdmin

@@ -34,26 +34,26 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
             {
                 // Names are compared trimmed and case-insensitively, so "Ventas " and "ventas"
                 // collide; soft-deleted units do not block reuse.
-                if ((await _repository.Search<TelnelorBusinessUnit>(p => p.Description.ToLower().Trim() == request.BusinessUnit.Description.ToLower().Trim() && p.Status != GeneralStatusEnum.Eliminado)).Any())
+                if ((await _repository.Search<TelnelorBusinessUnit>(p => p.Description.ToLower().Trim() == request.BusinessUnit.Description.ToLower().Trim() && p.Status != GeneralStatusEnum.Deleted)).Any())
                     throw new GeneralException("Existe una unidad de negocio con el nombre especificado");
 
                 // A leader may head only one non-deleted unit.
-                if ((await _repository.Search<TelnelorBusinessUnit>(p => p.LeaderId == request.BusinessUnit.LeaderId && p.Status != GeneralStatusEnum.Eliminado)).Any())
+                if ((await _repository.Search<TelnelorBusinessUnit>(p => p.LeaderId == request.BusinessUnit.LeaderId && p.Status != GeneralStatusEnum.Deleted)).Any())
                     throw new GeneralException("Existe una unidad de negocio para el líder asignado");
 
-                Employee? leader = await _repository.SingleOrDefault<Employee>(e => e.Id == request.BusinessUnit.LeaderId && e.Status != EmployeeStatusEnum.Eliminado);
+                Employee? leader = await _repository.SingleOrDefault<Employee>(e => e.Id == request.BusinessUnit.LeaderId && e.Status != EmployeeStatusEnum.Deleted);
 
                 if (leader is null)
                     throw new GeneralException("El líder asignado no es válido");
 
-                Employee? opAdmin = await _repository.SingleOrDefault<Employee>(e => e.Id == request.BusinessUnit.EmployeeAdminId && e.Status != EmployeeStatusEnum.Eliminado);
+                Employee? opAdmin = await _repository.SingleOrDefault<Employee>(e => e.Id == request.BusinessUnit.EmployeeAdminId && e.Status != EmployeeStatusEnum.Deleted);
 
                 if (opAdmin is null)
                     throw new GeneralException("El administrativo asignado no es válido");
 
                 // The logged user's employee is loaded because its full name goes into the
                 // creation event.
-                BELROREN.Domain.POCOEntities.User? loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Eliminado,
+                BELROREN.Domain.POCOEntities.User? loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = x => x.Employee
@@ -70,7 +70,7 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
                     Description = request.BusinessUnit.Description.Trim(),
                     EmployeeAdmin = opAdmin,
                     Leader = leader,
-                    Status = GeneralStatusEnum.Activo
+                    Status = GeneralStatusEnum.Active
                 };
 
                 // The event is published only after the save succeeds, so subscribers see a

@@ -31,7 +31,7 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
             try
             {
                 // Leader and administrative employee are loaded so the delete event carries them.
-                TelnelorBusinessUnit? businessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.BusinessUnitId && t.Status != GeneralStatusEnum.Eliminado,
+                TelnelorBusinessUnit? businessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.BusinessUnitId && t.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<TelnelorBusinessUnit>
                     {
                         Include = p => p.EmployeeAdmin
@@ -45,7 +45,7 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
                 if (businessUnit is null)
                     throw new GeneralException("El registro no existe");
 
-                BELROREN.Domain.POCOEntities.User? loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Eliminado,
+                BELROREN.Domain.POCOEntities.User? loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = x => x.Employee
@@ -57,7 +57,7 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
 
                 // After this status change the unit's name and leader no longer count in the
                 // create and update duplicate checks.
-                businessUnit.Status = GeneralStatusEnum.Eliminado;
+                businessUnit.Status = GeneralStatusEnum.Deleted;
                 _repository.Update(businessUnit);
                 await _unitOfWork.SaveChangesAsync();
 

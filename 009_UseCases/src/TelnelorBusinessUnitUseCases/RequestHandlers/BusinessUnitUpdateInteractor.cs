@@ -6,7 +6,6 @@ using BELROREN.Domain.Interfaces;
 using MediatR;
 using UseCases.TelnelorBusinessUnitUseCases.Notifications;
 using UseCases.TelnelorBusinessUnitUseCases.Requests;
-using UseCases.CommonsUseCases.Requests;
 using BELROREN.Domain.POCOEntities.HumanResources;
 using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.Specifications;
@@ -39,7 +38,7 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
                 // occurs.
                 bool changed = false;
 
-                TelnelorBusinessUnit? businessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.BusinessUnit.Id && t.Status != GeneralStatusEnum.Eliminado,
+                TelnelorBusinessUnit? businessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.BusinessUnit.Id && t.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<TelnelorBusinessUnit>
                     {
                         Include = p => p.EmployeeAdmin
@@ -53,7 +52,7 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
 
                 // The user is validated before any field comparison, so an invalid user fails even
                 // when nothing would change.
-                User? loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Eliminado,
+                User? loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = x => x.Employee
@@ -69,7 +68,7 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
                 {
                     // The unit itself is excluded from the match, although the branch is only
                     // reached when its own name differs anyway.
-                    if ((await _repository.Search<TelnelorBusinessUnit>(p => p.Description.ToLower().Trim() == request.BusinessUnit.Description.ToLower().Trim() && p.Status != GeneralStatusEnum.Eliminado)).Any(p => p.Id != businessUnit.Id))
+                    if ((await _repository.Search<TelnelorBusinessUnit>(p => p.Description.ToLower().Trim() == request.BusinessUnit.Description.ToLower().Trim() && p.Status != GeneralStatusEnum.Deleted)).Any(p => p.Id != businessUnit.Id))
                         throw new GeneralException("Existe una unidad de negocio con el nombre especificado");
 
                     businessUnit.Description = request.BusinessUnit.Description.Trim();
@@ -81,10 +80,10 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
                 // never conflicts with this unit.
                 if (request.BusinessUnit.LeaderId != businessUnit.LeaderId)
                 {
-                    if ((await _repository.Search<TelnelorBusinessUnit>(p => p.LeaderId == request.BusinessUnit.LeaderId && p.Status != GeneralStatusEnum.Eliminado)).Any())
+                    if ((await _repository.Search<TelnelorBusinessUnit>(p => p.LeaderId == request.BusinessUnit.LeaderId && p.Status != GeneralStatusEnum.Deleted)).Any())
                         throw new GeneralException("Existe una unidad de negocio para el líder asignado");
 
-                    Employee? leader = await _repository.SingleOrDefault<Employee>(e => e.Id == request.BusinessUnit.LeaderId && e.Status != EmployeeStatusEnum.Eliminado);
+                    Employee? leader = await _repository.SingleOrDefault<Employee>(e => e.Id == request.BusinessUnit.LeaderId && e.Status != EmployeeStatusEnum.Deleted);
                     if (leader is null)
                         throw new GeneralException("El líder asignado no es válido");
 
@@ -98,7 +97,7 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
                 // several units.
                 if (request.BusinessUnit.EmployeeAdminId != businessUnit.EmployeeAdminId)
                 {
-                    Employee? opAdmin = await _repository.SingleOrDefault<Employee>(e => e.Id == request.BusinessUnit.EmployeeAdminId && e.Status != EmployeeStatusEnum.Eliminado);
+                    Employee? opAdmin = await _repository.SingleOrDefault<Employee>(e => e.Id == request.BusinessUnit.EmployeeAdminId && e.Status != EmployeeStatusEnum.Deleted);
                     if (opAdmin is null)
                         throw new GeneralException("El administrativo asignado no es válido");
 

@@ -3,7 +3,6 @@ using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.POCOEntities.HumanResources;
 using BELROREN.Domain.Specifications;
 using MediatR;
-using UseCases.CommonsUseCases.Requests;
 using UseCases.TelnelorBusinessUnitUseCases.Requests;
 using BELROREN.Domain.Exceptions;
 
@@ -23,7 +22,7 @@ namespace UseCases.TelnelorBusinessUnitUseCases.RequestHandlers
             {
                 // Stricter than the advanced list, which also returns non-deleted units in any
                 // other status.
-                var data = await _repository.Search<TelnelorBusinessUnit>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Activo);
+                var data = await _repository.Search<TelnelorBusinessUnit>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
                 
 
                 request.OutputPort.Handle(data);

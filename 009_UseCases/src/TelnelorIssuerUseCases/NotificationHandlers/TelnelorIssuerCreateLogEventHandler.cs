@@ -25,7 +25,7 @@ public class TelnelorIssuerCreateLogEventHandler : INotificationHandler<Telnelor
         {
             EntityId = notification.TelnelorIssuer.Id,
             EntityType = EntityTypeEnum.TelnelorIssuer,
-            EventType = EventTypeEnum.CreateEvent,
+            EventType = EventTypeEnum.Created,
             EventSummary = "Se ha registrado un nuevo emisor",
             PayloadJson = JsonSerializer.Serialize(notification.TelnelorIssuer),
             RegisteredBy = notification.CreatedBy
@@ -56,7 +56,7 @@ public class TelnelorIssuerDeleteLogEventHandler : INotificationHandler<Telnelor
         {
             EntityId = notification.TelnelorIssuer.Id,
             EntityType = EntityTypeEnum.TelnelorIssuer,
-            EventType = EventTypeEnum.DeleteEvent,
+            EventType = EventTypeEnum.Deleted,
             EventSummary = "Se ha eliminado un registro de emisor",
             PayloadJson = JsonSerializer.Serialize(notification.TelnelorIssuer),
             RegisteredBy = notification.DeletedBy
@@ -85,7 +85,7 @@ public class TelnelorIssuerUpdateLogEventHandler : INotificationHandler<Telnelor
         {
             EntityId = notification.TelnelorIssuer.Id,
             EntityType = EntityTypeEnum.TelnelorIssuer,
-            EventType = EventTypeEnum.UpdateEvent,
+            EventType = EventTypeEnum.Updated,
             EventSummary = "Se ha actualizado un registro de emisor",
             PayloadJson = JsonSerializer.Serialize(notification.TelnelorIssuer),
             RegisteredBy = notification.UpdatedBy

@@ -19,7 +19,7 @@ namespace UseCases.TelnelorIssuerUseCases.RequestHandlers
                 // Records marked Deleted are filtered out, so soft-deleted issuers never appear in
                 // the list; an empty result still goes to the output port.
                 var issuer = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.TelnelorIssuer>(
-                expr: (Expression<Func<BELROREN.Domain.POCOEntities.CatalogEntities.TelnelorIssuer, bool>>)(t => t.Status != BELROREN.Domain.Enumerations.RecordStatus.Deleted)
+                specification: (Expression<Func<BELROREN.Domain.POCOEntities.CatalogEntities.TelnelorIssuer, bool>>)(t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted)
                 );
 
                 request.OutputPort.Handle(issuer);

@@ -19,7 +19,7 @@ namespace UseCases.TelnelorIssuerUseCases.RequestHandlers
                 // Matching on the id and on a status other than Deleted makes a soft-deleted
                 // record count as missing.
                 var issuer = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.TelnelorIssuer>(
-                expr: (Expression<Func<BELROREN.Domain.POCOEntities.CatalogEntities.TelnelorIssuer, bool>>)(t => t.Id == request.TelnelorIssuerId && t.Status != BELROREN.Domain.Enumerations.RecordStatus.Deleted)
+                specification: (Expression<Func<BELROREN.Domain.POCOEntities.CatalogEntities.TelnelorIssuer, bool>>)(t => t.Id == request.TelnelorIssuerId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted)
                 );
                 if (issuer == null)
                 {

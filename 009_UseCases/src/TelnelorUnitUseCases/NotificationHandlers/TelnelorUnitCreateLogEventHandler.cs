@@ -29,8 +29,8 @@ public class TelnelorUnitCreateLogEventHandler : INotificationHandler<TelnelorUn
         LogEvent logEvent = new()
         {
             EntityId = notification.TelnelorUnit.Id,
-            EntityType = EntityTypeEnum.Telnelor,
-            EventType = EventTypeEnum.Create,
+            EntityType = EntityTypeEnum.TelnelorUnit,
+            EventType = EventTypeEnum.Created,
             EventSummary = "Se ha registrado un nuevo esquema",
             PayloadJson = JsonSerializer.Serialize(notification.TelnelorUnit),
             RegisteredBy = notification.CreatedBy

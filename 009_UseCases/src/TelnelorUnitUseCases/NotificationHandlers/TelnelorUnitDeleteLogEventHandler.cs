@@ -28,8 +28,8 @@ public class TelnelorUnitDeleteLogEventHandler : INotificationHandler<TelnelorUn
         LogEvent logEvent = new()
         {
             EntityId = notification.TelnelorUnit.Id,
-            EntityType = EntityTypeEnum.Telnelor,
-            EventType = EventTypeEnum.Delete,
+            EntityType = EntityTypeEnum.TelnelorUnit,
+            EventType = EventTypeEnum.Deleted,
             EventSummary = "Se ha eliminado un registro de esquema",
             PayloadJson = JsonSerializer.Serialize(notification.TelnelorUnit),
             RegisteredBy = notification.DeletedBy

@@ -28,8 +28,8 @@ public class TelnelorUnitUpdateLogEventHandler : INotificationHandler<TelnelorUn
         LogEvent logEvent = new()
         {
             EntityId = notification.TelnelorUnit.Id,
-            EntityType = EntityTypeEnum.Telnelor,
-            EventType = EventTypeEnum.Update,
+            EntityType = EntityTypeEnum.TelnelorUnit,
+            EventType = EventTypeEnum.Updated,
             EventSummary = "Se ha actualizado un registro de esquema",
             PayloadJson = JsonSerializer.Serialize(notification.TelnelorUnit),
             RegisteredBy = notification.UpdatedBy

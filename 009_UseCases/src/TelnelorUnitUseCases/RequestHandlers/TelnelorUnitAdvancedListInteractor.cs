@@ -24,7 +24,7 @@ public class TelnelorUnitAdvancedListInteractor : AsyncRequestHandler<TelnelorUn
         try
         {
             var results = await _repository.Search<TelnelorUnit>(
-                t => t.Status != TelnelorUnitStatusSchoolingType.Deleted);
+                t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
             
             request.OutputPort.Handle(results);
         }

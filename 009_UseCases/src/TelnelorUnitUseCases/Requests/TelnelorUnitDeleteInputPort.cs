@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.TelnelorUnitUseCases.Requests;
+
+public record TelnelorUnitDeleteInputPort(int TelnelorUnitId, int LoggedUserId) : IRequest;
