@@ -28,7 +28,7 @@ public class ExpenseAdvancedListInteractor : AsyncRequestHandler<ExpenseAdvanced
         try
         {
             // The filter keeps every status except Removed, including inactive records.
-            var result = await _repository.Search<Expense>(t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
+            var result = await _repository.Search<Expense>(t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<Expense>(x => x.GlobalExpense));
             request.OutputPort.Handle(result);
         }
         catch (Exception e)

@@ -28,7 +28,7 @@ public class ExpenseSelectByIdInteractor : AsyncRequestHandler<ExpenseSelectById
         try
         {
             // A removed record yields null here and is reported as not existing.
-            var result = await _repository.SingleOrDefault<Expense>(t => t.Id == request.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
+            var result = await _repository.SingleOrDefault<Expense>(t => t.Id == request.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<Expense>(x => x.GlobalExpense));
 
             if (result == null)
             {

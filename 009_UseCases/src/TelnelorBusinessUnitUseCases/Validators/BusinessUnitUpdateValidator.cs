@@ -11,9 +11,8 @@ public class BusinessUnitUpdateValidator : AbstractValidator<BusinessUnitUpdateI
         // The stop cascade means an empty name reports only the missing-name message and skips the
         // 150-character length check.
         RuleFor(p => p.BusinessUnit.Description).Cascade(CascadeMode.Stop).NotEmpty().WithMessage("Debe especificar el nombre de la unidad de negocio").MaximumLength(150).WithMessage("El nombre de la unidad de negocio no puede exceder de 150 caracteres");
-        // The threshold here is 1, not 0, so an id of 1 fails this rule and the leader rule below.
-        RuleFor(p => p.BusinessUnit.EmployeeAdminId).GreaterThan(1).WithMessage("Debe especificar el administrativo que supervisa la unidad de negocio");
-        RuleFor(p => p.BusinessUnit.LeaderId).GreaterThan(1).WithMessage("Debe especificar el líder de la unidad de negocio");
+        RuleFor(p => p.BusinessUnit.EmployeeAdminId).GreaterThan(0).WithMessage("Debe especificar el administrativo que supervisa la unidad de negocio");
+        RuleFor(p => p.BusinessUnit.LeaderId).GreaterThan(0).WithMessage("Debe especificar el líder de la unidad de negocio");
         RuleFor(p => p.LoggedUserId).GreaterThan(0).WithMessage("Debe especificar el identificador del usuario autenticado");
     }
 }
