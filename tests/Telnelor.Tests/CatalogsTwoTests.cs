@@ -239,10 +239,10 @@ public class CatalogsTwoTests(ApiFixture api)
 
     /// <summary>Single-list catalogs: only the active rows, upper-cased.</summary>
     [Theory]
-    [InlineData("EmployeeContractTypeSimpleList", "EmployeeContractTypes", "Description", "@p0")]
+    [InlineData("EmployeeContractTypeSimpleList", "EmployeeContractType", "Description", "@p0")]
     [InlineData("EmployeeJobLevelSimpleList", "EmployeeJobLevels", "Description", "@p0")]
     [InlineData("EmployeeJobTitleSimpleList", "EmployeeJobTitles", "Description", "@p0")]
-    [InlineData("EmployeeSavingFundSimpleList", "EmployeeSavingFunds", "Description", "@p0")]
+    [InlineData("EmployeeSavingFundSimpleList", "EmployeeSavingFund", "Description", "@p0")]
     [InlineData("PrincipalOrAdvisoryAgencySimpleList", "PrincipalOrAdvisoryAgencies", "Description", "@p0")]
     [InlineData("ProjectDeliverySimpleList", "ProjectDeliveries", "Description", "@p0")]
     [InlineData("ProjectScopeList", "ProjectScope", "Description", "@p0")]
@@ -287,7 +287,7 @@ public class CatalogsTwoTests(ApiFixture api)
         int employee = Scalar("SELECT EmployeeId FROM Users WHERE Id = @p0", Admin);
         string name = Unique("extra");
         int profile = Sql("INSERT INTO Profiles (Description, ShortName) VALUES (@p0, 'EX')", name);
-        Sql("INSERT INTO EmployeeExtraProfiles (EmployeeId, ProfileId) VALUES (@p0, @p1)", employee, profile);
+        Sql("INSERT INTO EmployeeExtraProfile (EmployeeId, ProfileId) VALUES (@p0, @p1)", employee, profile);
 
         var extras = await List($"EmployeeExtraProfileSimpleList?employeeId={employee}");
         Assert.Equal(name.ToUpper(), extras.Single(e => e.Id == profile).Description);
