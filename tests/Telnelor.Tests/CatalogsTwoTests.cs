@@ -20,7 +20,12 @@ public class CatalogsTwoTests(ApiFixture api)
     private const int Admin = ApiFixture.AdminUserId;
     private HttpClient Client => api.Client;
 
-    private static string Unique(string prefix) => $"{prefix} {Guid.NewGuid().ToString("N")[..8]}";
+    private static string Unique(string prefix) => $"{prefix} {Guid.NewGuid().ToString("N")[..6]}";
+
+    /// <summary>An active employee of its own, so no seeded business unit has it as leader.</summary>
+    private static int NewEmployee() => Sql(
+        "INSERT INTO Employees (ProfileId, Name, FatherLastName, ShortName, Status, HasUserAccount, TelnelorEmail) " +
+        "VALUES (1, @p0, 'Test', 'tst', 2, 0, 'tst@localhost')", Unique("Lead"));
 
     /// <summary>Runs one statement with parameters @p0, @p1...; returns the last insert id.</summary>
     private static int Sql(string sql, params object[] values)
@@ -105,7 +110,7 @@ public class CatalogsTwoTests(ApiFixture api)
     [Fact]
     public async Task BusinessUnitRoundTrip()
     {
-        int employee = Scalar("SELECT EmployeeId FROM Users WHERE Id = @p0", Admin);
+        int employee = NewEmployee();
         string name = Unique("bu");
         var response = await Client.PostAsJsonAsync($"api/BusinessUnitCreate?loggedUserId={Admin}",
             new TelnelorBusinessUnitCreateData { Description = name, EmployeeAdminId = employee, LeaderId = employee });
@@ -132,7 +137,7 @@ public class CatalogsTwoTests(ApiFixture api)
     [Fact]
     public async Task BusinessUnitNameAndLeaderAreUnique()
     {
-        int employee = Scalar("SELECT EmployeeId FROM Users WHERE Id = @p0", Admin);
+        int employee = NewEmployee();
         string name = Unique("bu");
         var first = (await (await Client.PostAsJsonAsync($"api/BusinessUnitCreate?loggedUserId={Admin}",
             new TelnelorBusinessUnitCreateData { Description = name, EmployeeAdminId = employee, LeaderId = employee }))
@@ -207,7 +212,7 @@ public class CatalogsTwoTests(ApiFixture api)
     [InlineData("ProjectType", "ProjectTypes", "Description", "@p0")]
     public async Task ReadOnlyCatalogListsFollowStatus(string prefix, string table, string columns, string values)
     {
-        int Insert(byte status) => Sql($"INSERT INTO {table} ({columns}, Status) VALUES ({values}, {status})", Unique(prefix));
+        int Insert(byte status) => Sql($"INSERT INTO {table} ({columns}, Status) VALUES ({values}, {status})", Unique("c"));
         int active = Insert(1), inactive = Insert(2), deleted = Insert(3);
 
         var advanced = await List($"{prefix}AdvancedList");
@@ -229,7 +234,7 @@ public class CatalogsTwoTests(ApiFixture api)
         var advanced = await Client.GetFromJsonAsync<List<UseCasesDTOs.Profile.ProfileAdvancedListItem>>("api/ProfileAdvancedList");
         Assert.True(advanced!.Single(p => p.Id == adminProfile).MembersCount >= 1);
         var selected = await Client.GetFromJsonAsync<UseCasesDTOs.Profile.ProfileSelect>($"api/ProfileSelectById/{adminProfile}");
-        Assert.Equal("ADMIN", selected!.Description);
+        Assert.Equal("ACCESO UNIVERSAL", selected!.Description);
 
         int other = Sql("INSERT INTO Profiles (Description, ShortName) VALUES (@p0, 'PM')", Unique("profile"));
         var simple = await List("ProfileSimpleList");
@@ -250,7 +255,7 @@ public class CatalogsTwoTests(ApiFixture api)
     [InlineData("SatCfdiUsageSimpleList", "SatCfdiUsages", "`Key`, Description", "'k1', @p0")]
     [InlineData("SatPaymentMethodSimpleList", "SatPaymentMethods", "`Key`, Description", "'k1', @p0")]
     [InlineData("SatPaymentTypeSimpleList", "SatPaymentTypes", "`Key`, Description", "'k1', @p0")]
-    [InlineData("SupplierCategorySimpleList", "SupplierCategories", "Description", "@p0")]
+    [InlineData("SupplierCategorySimpleList", "SupplierCategories", "Abbrev, Description", "'ab', @p0")]
     [InlineData("SupplierDeliveryTypeSimpleList", "SupplierDeliveryType", "Description", "@p0")]
     public async Task SingleListShowsOnlyActiveRows(string route, string table, string columns, string values)
     {

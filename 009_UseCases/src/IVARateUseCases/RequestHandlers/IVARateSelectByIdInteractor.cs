@@ -28,7 +28,7 @@ namespace UseCases.IVARateUseCases.RequestHandlers
 				{
 					// This not-found exception is caught below and rewrapped, so callers see the
 					// outer message with this text as detail.
-					throw new GeneralException("El regitro no existe");
+					throw new GeneralException("El registro no existe");
 				}
 
 				request.OutputPort.Handle(register);
