@@ -22,13 +22,13 @@ namespace UseCases.IVARateUseCases.RequestHandlers
 			{
 				// Deleted rates are treated as absent; a rate that is inactive but not deleted is
 				// still returned.
-				var register = await _repository.SingleOrDefault<IVARate>(t => t.Id == request.Id && t.Status != RegisterStatus.Deleted, Array.Empty<IncludeSpecificationBase<IVARate>>());
+				var register = await _repository.SingleOrDefault<IVARate>(t => t.Id == request.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, Array.Empty<IncludeSpecificationBase<IVARate>>());
 
 				if (register is null)
 				{
 					// This not-found exception is caught below and rewrapped, so callers see the
 					// outer message with this text as detail.
-					throw new GeneralException("El regitro no existe");
+					throw new GeneralException("El registro no existe");
 				}
 
 				request.OutputPort.Handle(register);
