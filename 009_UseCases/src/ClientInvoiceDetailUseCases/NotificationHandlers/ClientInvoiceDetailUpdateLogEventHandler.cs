@@ -31,7 +31,7 @@ namespace UseCases.ClientInvoiceDetailUseCases.NotificationHandlers
             {
                 EntityId = notification.ClientInvoiceDetail.Id,
                 EntityType = EntityTypeEnum.ClientInvoiceDetail,
-                EventType = EventTypeEnum.Update,
+                EventType = EventTypeEnum.Updated,
                 EventSummary = $"Se ha actualizado el concepto de la solicitud de factura del cliente {client.ClientName} con fecha {client.RequestedDate?.ToString("dd MMM yyyy", new CultureInfo("es-US")) ?? "-"}",
                 PayloadJson = JsonSerializer.Serialize(notification.ClientInvoiceDetail),
                 RegisteredBy = notification.UpdatedBy

@@ -35,7 +35,7 @@ namespace UseCases.ClientInvoiceDetailUseCases.RequestHandlers
             {
                 // Profile and EmployeeExtension are loaded because the permission check reads
                 // them.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != 3, new IncludeSpecificationBase<User>
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3, new IncludeSpecificationBase<User>
                 {
                     Include = p => p.Employee,
                     ThenIncludes = 
@@ -80,8 +80,8 @@ namespace UseCases.ClientInvoiceDetailUseCases.RequestHandlers
                 {
                     throw new GeneralException("El identificador de la factura no es válido");
                 }
-                // Lines can be added only while the invoice is Submitted, Rejected or InConflict.
-                if (invoiceMaster.Status is not (BELROREN.Domain.Enums.InvoiceStatusEnum.Submitted or BELROREN.Domain.Enums.InvoiceStatusEnum.Rejected or BELROREN.Domain.Enums.InvoiceStatusEnum.InConflict))
+                // Lines can be added only while the invoice is Requested, RequestRejected or Draft.
+                if (invoiceMaster.Status is not (BELROREN.Domain.Enums.InvoiceStatusEnum.Requested or BELROREN.Domain.Enums.InvoiceStatusEnum.RequestRejected or BELROREN.Domain.Enums.InvoiceStatusEnum.Draft))
                 {
                     throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción");
                 }

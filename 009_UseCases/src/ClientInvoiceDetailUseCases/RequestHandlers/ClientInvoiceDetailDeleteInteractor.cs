@@ -4,7 +4,6 @@ using UseCases.ClientInvoiceDetailUseCases.Notifications;
 using UseCases.ClientInvoiceDetailUseCases.Requests;
 using BELROREN.Domain.Specifications;
 using BELROREN.Domain.POCOEntities.ClientInvoice;
-using BELROREN.Domain.POCOEntities.UserRole;
 using BELROREN.Domain.POCOEntities;
 using MediatR;
 using BELROREN.Domain.Enums;
@@ -62,7 +61,7 @@ namespace UseCases.ClientInvoiceDetailUseCases.RequestHandlers
                 // A user whose record is marked Deleted resolves to null and is rejected like an
                 // unknown user. Employee.Profile and Employee.EmployeeExtension are loaded because
                 // the permission check reads the profile short name and the business unit.
-                var loggedUser = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && p.Status != (int)RecordStatusEnum.Deleted,
+                var loggedUser = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                                                                   new IncludeSpecificationBase<User>
                                                                   {
                                                                       Include = p => ((User)p).Employee,
@@ -77,11 +76,11 @@ namespace UseCases.ClientInvoiceDetailUseCases.RequestHandlers
                 if (loggedUser == null)
                     throw new GeneralException("El usuario autenticado no es válido");
 
-                // Line items can be removed only while the invoice is Requested, ReportRejected or
-                // InvoiceIssueRejected. Any other status rejects the deletion.
+                // Line items can be removed only while the invoice is Requested, RequestRejected or
+                // Draft. Any other status rejects the deletion.
                 if (current.InvoiceMaster.Status != InvoiceStatusEnum.Requested 
-                    && current.InvoiceMaster.Status != InvoiceStatusEnum.ReportRejected 
-                    && current.InvoiceMaster.Status != InvoiceStatusEnum.InvoiceIssueRejected)
+                    && current.InvoiceMaster.Status != InvoiceStatusEnum.RequestRejected 
+                    && current.InvoiceMaster.Status != InvoiceStatusEnum.Draft)
                     throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción");
 
                 // Permission is denied only when all four of these fail: the user requested the

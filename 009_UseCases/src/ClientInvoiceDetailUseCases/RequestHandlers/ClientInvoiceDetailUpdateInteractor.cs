@@ -61,7 +61,7 @@ public class ClientInvoiceDetailUpdateInteractor : AsyncRequestHandler<ClientInv
             // Users with status 3 are treated as missing. Employee with Profile and
             // EmployeeExtension is loaded because the access check reads both.
             var loggedUser = await _repository.SingleOrDefault(
-                    p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                    p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
                     new IncludeSpecificationBase<User> {
                         Include = p => p.Employee,
                         ThenIncludes = {
@@ -80,9 +80,9 @@ public class ClientInvoiceDetailUpdateInteractor : AsyncRequestHandler<ClientInv
 
             // Only these three statuses allow edits. Any other invoice status rejects the change
             // before anything is written.
-            if (dbRec.InvoiceMaster.Status != InvoiceStatusEnum.ManagerUpdate &&
-                dbRec.InvoiceMaster.Status != InvoiceStatusEnum.ManagerChangesRequested &&
-                dbRec.InvoiceMaster.Status != InvoiceStatusEnum.AccountingChangesRequested)
+            if (dbRec.InvoiceMaster.Status != InvoiceStatusEnum.Draft &&
+                dbRec.InvoiceMaster.Status != InvoiceStatusEnum.Requested &&
+                dbRec.InvoiceMaster.Status != InvoiceStatusEnum.RequestRejected)
                 throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción"
                 );
 

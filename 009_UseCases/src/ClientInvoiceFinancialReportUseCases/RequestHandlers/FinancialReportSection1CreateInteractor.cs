@@ -37,7 +37,7 @@ public class FinancialReportSection1CreateInteractor : AsyncRequestHandler<Finan
         try
         {
             //Validaciones de: usuario
-            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != StatusEnum.Deleted,
+            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                                                                 new IncludeSpecificationBase<User>
                                                                 {
                                                                     Include = p => p.Employee,
@@ -87,8 +87,8 @@ public class FinancialReportSection1CreateInteractor : AsyncRequestHandler<Finan
 
             // Lines can only be added while the request is newly created or returned by
             // administration or finances.
-            if (clientInvoiceMaster.Status != InvoiceStatusEnum.RequestCreated && clientInvoiceMaster.Status != InvoiceStatusEnum.RequestRetournedByAdministration &&
-                clientInvoiceMaster.Status != InvoiceStatusEnum.RequestRetournedByFinances)
+            if (clientInvoiceMaster.Status != InvoiceStatusEnum.Requested && clientInvoiceMaster.Status != InvoiceStatusEnum.RequestRejected &&
+                clientInvoiceMaster.Status != InvoiceStatusEnum.Draft)
             {
                 throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción");
             }
@@ -110,7 +110,7 @@ public class FinancialReportSection1CreateInteractor : AsyncRequestHandler<Finan
             }
 
             //Validaciones de: la unidad de negocio
-            var businessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.Section1!.BusinessUnitId && t.Status != StatusEnum.Deleted);
+            var businessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.Section1!.BusinessUnitId && t.Status != GeneralStatusEnum.Deleted);
             if (businessUnit is null)
             {
                 throw new GeneralException("La unidad de negocio no es válida");
@@ -124,7 +124,7 @@ public class FinancialReportSection1CreateInteractor : AsyncRequestHandler<Finan
             }
 
             // Closed projects are allowed here, so lines can still be billed after closing.
-            if (project.EntityStatus != ProjectStatusEnum.Active && project.EntityStatus != ProjectStatusEnum.OnHold && project.EntityStatus != ProjectStatusEnum.Closed)
+            if (project.EntityStatus != ProjectStatusEnum.Approved && project.EntityStatus != ProjectStatusEnum.Hold && project.EntityStatus != ProjectStatusEnum.Closed)
             {
                 throw new GeneralException("El proyecto tiene un status que no permite la acción");
             }

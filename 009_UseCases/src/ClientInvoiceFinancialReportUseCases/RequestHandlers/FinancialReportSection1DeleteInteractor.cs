@@ -36,10 +36,10 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
                 var section1 = await _repository.SingleOrDefault<FinancialReportSection1>(p => p.Id == request.Section1Id, new IncludeSpecificationBase<FinancialReportSection1>(p => p.InvoiceMaster));
                 if (section1 == null)
                     throw new GeneralException("El registro no existe");
-                if (section1.InvoiceMaster.Status != InvoiceStatusEnum.Abierta && section1.InvoiceMaster.Status != InvoiceStatusEnum.Rechazada && section1.InvoiceMaster.Status != InvoiceStatusEnum.Devuelta)
+                if (section1.InvoiceMaster.Status != InvoiceStatusEnum.Requested && section1.InvoiceMaster.Status != InvoiceStatusEnum.RequestRejected && section1.InvoiceMaster.Status != InvoiceStatusEnum.Draft)
                     throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción");
 
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).EmployeeExtension } });
                 if (loggedUser == null)

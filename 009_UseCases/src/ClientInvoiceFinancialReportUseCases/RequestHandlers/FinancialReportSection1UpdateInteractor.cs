@@ -5,7 +5,6 @@ using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.POCOEntities.ClientInvoice;
 using BELROREN.Domain.POCOEntities.HumanResources;
 using BELROREN.Domain.POCOEntities.Project;
-using BELROREN.Domain.Queries.FilterOption;
 using BELROREN.Domain.Specifications;
 using MediatR;
 using System;
@@ -46,16 +45,16 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 
 				// Edits are allowed only while the invoice request is in Programming or one of the
 				// two rejected states.
-				if (section1.InvoiceMaster.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.Programming
+				if (section1.InvoiceMaster.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.Requested
 					&& section1.InvoiceMaster.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.RequestRejected
-					&& section1.InvoiceMaster.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.ProgrammingRejected)
+					&& section1.InvoiceMaster.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.Draft)
 				{
 					throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción");
 				}
 
 				// Users whose status value is 3 are treated as not found. Profile and
 				// EmployeeExtension are loaded because the permission check below reads them.
-				var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+				var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
 					new IncludeSpecificationBase<User>
 					{
 						Include = p => p.Employee,
@@ -129,7 +128,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 				if (section1.BusinessUnitId != request.Section1.BusinessUnitId)
 				{
 					var telnelorBusinessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(
-						t => t.Id == request.Section1.BusinessUnitId && (int)t.Status != 3);
+						t => t.Id == request.Section1.BusinessUnitId && (int)(int)t.Status != 3);
 
 					if (telnelorBusinessUnit == null)
 					{
@@ -150,9 +149,9 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 					}
 
 					// Only projects in Execution, Closing or Finished can be attached to the line.
-					if (project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Execution
-						&& project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Closing
-						&& project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Finished)
+					if (project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Approved
+						&& project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.PendingForClose
+						&& project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Closed)
 					{
 						throw new GeneralException("El proyecto tiene un status que no permite la acción");
 					}

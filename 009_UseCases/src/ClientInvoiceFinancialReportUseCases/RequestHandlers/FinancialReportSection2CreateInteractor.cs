@@ -6,7 +6,6 @@ using BELROREN.Domain.POCOEntities.HumanResources;
 using BELROREN.Domain.POCOEntities.Project;
 using BELROREN.Domain.POCOEntities.Supplier;
 using BELROREN.Domain.Specifications;
-using Domain.Services.Models;
 using MediatR;
 using UseCases.ClientInvoiceFinancialReportUseCases.Notifications;
 using UseCases.ClientInvoiceFinancialReportUseCases.Requests;
@@ -43,7 +42,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
             {
                 // find loggedUser
                 var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(
-                    find: p => p.Id == request.LoggedUserId && p.Status != EntityStatusEnum.Deleted,
+                    specification: p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     includes: new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>[]
                     {
                         new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
@@ -85,7 +84,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
                 // find client invoice request master
                 var clientInvoiceMaster = await _repository
                     .SingleOrDefault<ClientInvoiceMaster>(
-                        find: p => p.Id == request.Section2.InvoiceMasterId,
+                        specification: p => p.Id == request.Section2.InvoiceMasterId,
                         new IncludeSpecificationBase<ClientInvoiceMaster>
                         {
                             Include = p => p.Section1,
@@ -117,7 +116,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
                 // Lines can be added only while the invoice request is Draft, Pending or
                 // FixRequired. Any other status rejects the action.
                 if (clientInvoiceMaster.Status
-                    is not (InvoiceStatusEnum.Draft or InvoiceStatusEnum.Pending or InvoiceStatusEnum.FixRequired))
+                    is not (InvoiceStatusEnum.Draft or InvoiceStatusEnum.Pending or InvoiceStatusEnum.RequestRejected))
                     throw new GeneralException(
                         "La solicitud de la factura tiene un status que no permite la acción"
                     );
@@ -144,8 +143,8 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 
                 // find provider
                 var supplier = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Supplier.Supplier>(
-                    find: t => t.Id == request.Section2.SupplierId
-                        && t.Status != EntityStatusEnum.Deleted
+                    specification: t => t.Id == request.Section2.SupplierId
+                        && t.Status != GeneralStatusEnum.Deleted
                 );
 
                 if (supplier is null)
@@ -153,7 +152,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 
                 // find project
                 var project = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Project.Project>(
-                    find: p => p.Id == request.Section2.ProjectId
+                    specification: p => p.Id == request.Section2.ProjectId
                 );
 
                 if (project is null)
@@ -161,8 +160,8 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 
                 // validate project status
                 if (
-                    project.EntityStatus is not (ProjectStatusEnum.Active
-                        or ProjectStatusEnum.OnCloseOut or ProjectStatusEnum.Close)
+                    project.EntityStatus is not (ProjectStatusEnum.Approved
+                        or ProjectStatusEnum.PendingForClose or ProjectStatusEnum.Closed)
                 )
                     throw new GeneralException(
                         "El proyecto tiene un status que no permite la acción"
@@ -171,7 +170,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
                 // find project client payment
                 var projectClientPayment = await _repository
                     .SingleOrDefault<ProjectClientPayment>(
-                        find: p => p.Id == request.Section2.ClientPaymentId,
+                        specification: p => p.Id == request.Section2.ClientPaymentId,
                         new IncludeSpecificationBase<ProjectClientPayment>(p => p.LegalDocument)
                     );
 
@@ -192,7 +191,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
                 // payment, on any invoice.
                 var usedClientPayments = await _repository
                     .Search<FinancialReportSection2>(
-                        find: x => x.ClientPaymentId == (int?)request.Section2.ClientPaymentId,
+                        specification: x => x.ClientPaymentId == (int?)request.Section2.ClientPaymentId,
                         new IncludeSpecificationBase<FinancialReportSection2>(x => x.InvoiceMaster),
                         new IncludeSpecificationBase<FinancialReportSection2>(x => x.ClientPayment)
                     );

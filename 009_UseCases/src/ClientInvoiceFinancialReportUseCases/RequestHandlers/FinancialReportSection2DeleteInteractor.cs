@@ -1,3 +1,10 @@
+using BELROREN.Domain.Exceptions;
+using BELROREN.Domain.Interfaces;
+using BELROREN.Domain.POCOEntities;
+using BELROREN.Domain.POCOEntities.ClientInvoice;
+using BELROREN.Domain.POCOEntities.HumanResources;
+using BELROREN.Domain.Specifications;
+using MediatR;
 using BELROREN.Domain.Enums;
 using UseCases.ClientInvoiceFinancialReportUseCases.Notifications;
 using UseCases.ClientInvoiceFinancialReportUseCases.Requests;
@@ -28,12 +35,12 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
                     throw new GeneralException("El registro no existe");
                 }
 
-                if (!(section2.InvoiceMaster.Status == InvoiceStatusEnum.Requested || section2.InvoiceMaster.Status == InvoiceStatusEnum.Sent ||
-                    section2.InvoiceMaster.Status == InvoiceStatusEnum.Rejected))
+                if (!(section2.InvoiceMaster.Status == InvoiceStatusEnum.Requested || section2.InvoiceMaster.Status == InvoiceStatusEnum.Draft ||
+                    section2.InvoiceMaster.Status == InvoiceStatusEnum.RequestRejected))
                 {
                     throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción");
                 }
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != 3,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).EmployeeExtension } }
                     );

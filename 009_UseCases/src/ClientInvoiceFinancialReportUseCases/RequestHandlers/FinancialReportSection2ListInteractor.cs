@@ -1,3 +1,8 @@
+using BELROREN.Domain.Exceptions;
+using BELROREN.Domain.Interfaces;
+using BELROREN.Domain.POCOEntities.ClientInvoice;
+using BELROREN.Domain.Specifications;
+using MediatR;
 using UseCases.ClientInvoiceFinancialReportUseCases.Requests;
 
 namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers

@@ -42,14 +42,14 @@ public class FinancialReportSection2UpdateInteractor : AsyncRequestHandler<Finan
                 throw new GeneralException("El registro no existe");
             // Lines may be edited only while the invoice is in one of the three
             // information-capture statuses.
-            if (section2.InvoiceMaster.Status is not InvoiceStatusEnum.AddingInvoiceInformation
-                and not InvoiceStatusEnum.AddingInvoiceInformationAfterRejection
-                and not InvoiceStatusEnum.AddingInvoiceInformationAfterCancellation)
+            if (section2.InvoiceMaster.Status is not InvoiceStatusEnum.Requested
+                and not InvoiceStatusEnum.RequestRejected
+                and not InvoiceStatusEnum.Draft)
                 throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción");
             // Users with Status 3 are treated as not found. Profile and EmployeeExtension are
             // loaded because the permission check reads both.
             User? loggedUser = await _repository.SingleOrDefault<User>(
-                p => p.Id == request.LoggedUserId && p.Status != 3,
+                p => p.Id == request.LoggedUserId && (int)p.Status != 3,
                 new IncludeSpecificationBase<User>
                 {
                     Include = x => x.Employee!,
@@ -111,7 +111,7 @@ public class FinancialReportSection2UpdateInteractor : AsyncRequestHandler<Finan
             if (section2.SupplierId != request.Section2.SupplierId)
             {
                 Supplier? supplier = await _repository.SingleOrDefault<Supplier>(
-                    p => p.Id == request.Section2.SupplierId && p.Status != 3);
+                    p => p.Id == request.Section2.SupplierId && (int)p.Status != 3);
                 if (supplier == null)
                     throw new GeneralException("El proveedor no es válido");
                 section2.SupplierId = supplier.Id;
@@ -123,9 +123,9 @@ public class FinancialReportSection2UpdateInteractor : AsyncRequestHandler<Finan
                 Project? project = await _repository.SingleOrDefault<Project>(p => p.Id == request.Section2.ProjectId);
                 if (project == null)
                     throw new GeneralException("El proyecto no es válido");
-                if (project.EntityStatus is not (ProjectStatusEnum.AssignedToProjectTeamDataCaptured)
-                            and not (ProjectStatusEnum.ProjectTeamDataCaptureRejected)
-                            and not (ProjectStatusEnum.CanceledAfterDataCaptured))
+                if (project.EntityStatus is not (ProjectStatusEnum.Approved)
+                            and not (ProjectStatusEnum.PendingForClose)
+                            and not (ProjectStatusEnum.Closed))
                     throw new GeneralException("El proyecto tiene un status que no permite la acción");
                 section2.ProjectId = project.Id;
             }

@@ -33,10 +33,10 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 
                 ClientInvoiceMaster invoice = await _repository.SingleOrDefault<ClientInvoiceMaster>(p => p.Id == request.InvoiceId);
                 if (invoice == null) throw new GeneralException("El registro no existe");
-                if (invoice.Status != InvoiceStatusEnum.Authorized && invoice.Status != InvoiceStatusEnum.SectionIncompleted && invoice.Status != InvoiceStatusEnum.SignaturesIncompleted) 
+                if (invoice.Status != InvoiceStatusEnum.Requested && invoice.Status != InvoiceStatusEnum.RequestRejected && invoice.Status != InvoiceStatusEnum.Draft) 
                     throw new GeneralException("El registro tiene un status que no permite la acción");
 
-                User loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                User loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).EmployeeExtension } });
                 if (loggedUser == null) throw new GeneralException("El usuario autenticado no es válido");

@@ -1,5 +1,7 @@
 using BELROREN.Domain.POCOEntities.ClientInvoice;
 using UseCasesDTOs.ClientInvoiceFinancialReport.Section1;
+using MediatR;
+using UseCases._Common.Ports;
 
 namespace UseCases.ClientInvoiceFinancialReportUseCases.Requests;
 
@@ -7,7 +9,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.Requests;
 /// Carries the data for one new section 1 line; ProjectId and InvoiceMasterId read from Section1,
 /// which must be set.
 /// </summary>
-public sealed class FinancialReportSection1CreateInputPort : RequestFragment<FinancialReportSection1CreateData, FinancialReportSection1>
+public sealed record FinancialReportSection1CreateInputPort(FinancialReportSection1CreateData Section1, int LoggedUserId, IOutputPort<FinancialReportSection1> OutputPort) : IRequest
 {
     #region Members
 

@@ -23,7 +23,7 @@ public class ClientInvoiceIssueDeleteLogEventHandler : INotificationHandler<Clie
 
     public async Task Handle(ClientInvoiceIssueDeleteEvent notification, CancellationToken cancellationToken)
     {
-        var logEvent = new LogEvent() { EntityType = EntityTypeEnum.ClientInvoiceFinancialReport, EntityId = notification.ClientInvoiceIssue.Id };
+        var logEvent = new LogEvent() { EntityType = EntityTypeEnum.ClientInvoiceIssue, EntityId = notification.ClientInvoiceIssue.Id };
 
         // Spanish month abbreviations come from this culture, so a request dated March 2024 reads
         // like "mar 2024" rather than depending on the server culture.

@@ -23,7 +23,7 @@ public class ClientInvoiceIssueSolveLogEventHandler : INotificationHandler<Clien
 
     public async Task Handle(ClientInvoiceIssueSolveEvent notification, CancellationToken cancellationToken)
     {
-        var logEvent = new LogEvent() { EntityType = EntityTypeEnum.ClientInvoiceFinancialReport, EntityId = notification.ClientInvoiceIssue.Id };
+        var logEvent = new LogEvent() { EntityType = EntityTypeEnum.ClientInvoiceIssue, EntityId = notification.ClientInvoiceIssue.Id };
 
         // The culture is fixed so the month name in the summary is always Spanish, whatever the
         // server locale.
@@ -34,7 +34,7 @@ public class ClientInvoiceIssueSolveLogEventHandler : INotificationHandler<Clien
             + " con fecha "
             + (notification.ClientInvoiceIssue.ClientInvoice.RequestedDate?.ToString("MMM yyyy", country) ?? "-");
 
-        logEvent.EventType = EventTypeEnum.Modified;
+        logEvent.EventType = EventTypeEnum.Updated;
         logEvent.PayloadJson = JsonSerializer.Serialize(notification.ClientInvoiceIssue);
         // The author of the entry is the user who resolved the observation, not the one who
         // created it.

@@ -23,7 +23,7 @@ public class ClientInvoiceIssueUpdateLogEventHandler : INotificationHandler<Clie
 
     public async Task Handle(ClientInvoiceIssueUpdateEvent notification, CancellationToken cancellationToken)
     {
-        var logEvent = new LogEvent() { EntityType = EntityTypeEnum.ClientInvoiceFinancialReport, EntityId = notification.ClientInvoiceIssue.Id };
+        var logEvent = new LogEvent() { EntityType = EntityTypeEnum.ClientInvoiceIssue, EntityId = notification.ClientInvoiceIssue.Id };
 
         // Fixing the culture keeps month names Spanish, for example "mar 2024", regardless of the
         // host settings.
@@ -34,7 +34,7 @@ public class ClientInvoiceIssueUpdateLogEventHandler : INotificationHandler<Clie
             + " con fecha "
             + (notification.ClientInvoiceIssue.ClientInvoice.RequestedDate?.ToString("MMM yyyy", country) ?? "-");
 
-        logEvent.EventType = EventTypeEnum.Modified;
+        logEvent.EventType = EventTypeEnum.Updated;
         // The payload holds the observation after the update, so earlier entries are needed to see
         // previous values.
         logEvent.PayloadJson = JsonSerializer.Serialize(notification.ClientInvoiceIssue);

@@ -100,9 +100,9 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
 
                 // Payed is accepted here as well as Notified and PartiallyPaid, so an invoice
                 // already marked paid can still take a payment if its computed balance allows one.
-                if (invoice.Status != InvoiceStatusEnum.Notified
-                    && invoice.Status != InvoiceStatusEnum.Payed
-                    && invoice.Status != InvoiceStatusEnum.PartiallyPaid)
+                if (invoice.Status != InvoiceStatusEnum.Delivered
+                    && invoice.Status != InvoiceStatusEnum.Paid
+                    && invoice.Status != InvoiceStatusEnum.Approved)
                 {
                     throw new GeneralException("La factura tiene un status que no permite la acción");
                 }
@@ -164,15 +164,15 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
                     {
                         foreach(var report in invoice.Section1)
                         {
-                            report.ClientPayment.Status = PaymentStatusEnum.Payed;
+                            report.ClientPayment.Status = PaymentStatusEnum.Paid;
                         }
 
                         foreach (var report in invoice.Section2)
                         {
-                            report.ClientPayment.Status = PaymentStatusEnum.Payed;
+                            report.ClientPayment.Status = PaymentStatusEnum.Paid;
                         }
 
-                        invoice.Status = InvoiceStatusEnum.Payed;
+                        invoice.Status = InvoiceStatusEnum.Paid;
                     }
                 }
 

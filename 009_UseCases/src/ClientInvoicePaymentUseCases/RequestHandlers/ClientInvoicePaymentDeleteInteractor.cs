@@ -56,20 +56,20 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
 
                 // Only Finished or Payed invoices may lose a payment; FinishedAsync and every
                 // other status are refused.
-                if (invoice.Status != InvoiceStatusEnum.Finished && invoice.Status != InvoiceStatusEnum.Payed)
+                if (invoice.Status != InvoiceStatusEnum.Approved && invoice.Status != InvoiceStatusEnum.Paid)
                     throw new GeneralException("La factura tiene un status que no permite la acción");
 
                 // Every payment linked through Section1 and Section2 goes back to Pending, so the
                 // invoice no longer counts as settled once a payment is gone.
-                if (invoice.Status == InvoiceStatusEnum.Payed)
+                if (invoice.Status == InvoiceStatusEnum.Paid)
                 {
                     foreach (var s in invoice.Section1)
-                        s.ClientPayment.Status = PaymentStatusEnum.Pending;
+                        s.ClientPayment.Status = PaymentStatusEnum.Planned;
                     foreach (var s in invoice.Section2)
-                        s.ClientPayment.Status = PaymentStatusEnum.Pending;
+                        s.ClientPayment.Status = PaymentStatusEnum.Planned;
                     // A paid invoice reverts to FinishedAsync if it was already sent to the
                     // client, otherwise to Finished.
-                    invoice.Status = invoice.SentToClientDate != null ? InvoiceStatusEnum.FinishedAsync : InvoiceStatusEnum.Finished;
+                    invoice.Status = invoice.SentToClientDate != null ? InvoiceStatusEnum.Delivered : InvoiceStatusEnum.Approved;
                 }
 
                 _repository.Delete(payment);

@@ -74,8 +74,8 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
 
                 // Only invoices in Business, FinanceApproved or FinancePaid accept payment edits;
                 // any other status rejects the request before the payment is changed.
-                if (invoice.Status != InvoiceStatusEnum.Business
-                    && invoice.Status != InvoiceStatusEnum.FinanceApproved && invoice.Status != InvoiceStatusEnum.FinancePaid)
+                if (invoice.Status != InvoiceStatusEnum.Approved
+                    && invoice.Status != InvoiceStatusEnum.Delivered && invoice.Status != InvoiceStatusEnum.Paid)
                 {
                     throw new GeneralException("La factura tiene un status que no permite la acción");
                 }
@@ -132,36 +132,36 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
                     {
                         foreach (var concept in invoice.Section1)
                         {
-                            concept.ClientPayment.Status = PaymentStatusEnum.Completed;
+                            concept.ClientPayment.Status = PaymentStatusEnum.Paid;
                         }
 
                         foreach (var concept in invoice.Section2)
                         {
-                            concept.ClientPayment.Status = PaymentStatusEnum.Completed;
+                            concept.ClientPayment.Status = PaymentStatusEnum.Paid;
                         }
 
-                        invoice.Status = InvoiceStatusEnum.FinancePaid;
+                        invoice.Status = InvoiceStatusEnum.Paid;
                     } 
                 }
 
                 // This runs after the block above, so it only reverts an invoice that was already
                 // FinancePaid before this update; an invoice just marked paid in this call always
                 // has IsPayed set here and is not reverted.
-                if (invoice.Status == InvoiceStatusEnum.FinancePaid && !payment.IsPayed)
+                if (invoice.Status == InvoiceStatusEnum.Paid && !payment.IsPayed)
                 {
                     foreach (var concept in invoice.Section1)
                     {
-                        concept.ClientPayment.Status = PaymentStatusEnum.Approved;
+                        concept.ClientPayment.Status = PaymentStatusEnum.Planned;
                     }
 
                     foreach (var concept in invoice.Section2)
                     {
-                        concept.ClientPayment.Status = PaymentStatusEnum.Approved;
+                        concept.ClientPayment.Status = PaymentStatusEnum.Planned;
                     }
 
                     // A reverted invoice goes back to FinanceApproved if it has a
                     // SentToClientDate, otherwise to Business.
-                    invoice.Status = invoice.SentToClientDate is not null ? InvoiceStatusEnum.FinanceApproved : InvoiceStatusEnum.Business;  
+                    invoice.Status = invoice.SentToClientDate is not null ? InvoiceStatusEnum.Delivered : InvoiceStatusEnum.Approved;  
                 }
 
                 // The save happens before publishing, so handlers of the event see the persisted

@@ -59,7 +59,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 // Only these two statuses can be approved. Any other status is rejected before the
                 // user is looked up.
-                if (entity.Status != InvoiceStatusEnum.Emitida && entity.Status != InvoiceStatusEnum.AprobadoRH)
+                if (entity.Status != InvoiceStatusEnum.Issued && entity.Status != InvoiceStatusEnum.RequestApproved)
                 {
                     throw new GeneralException("La factura tiene un status que no permite la acción");
 
@@ -67,7 +67,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 // The user must exist and not have status 3. Both profiles are loaded because the
                 // permission check below reads them.
                 User? loggerUser = await _repository.SingleOrDefault<User>(
-                  p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                  p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
                    new IncludeSpecificationBase<User>()
                    {
                        Include = p => p.Employee,
@@ -101,7 +101,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 
                 // The AprobadoRH branch is checked first, so an Admin, who matches both branches,
                 // gets whichever move fits the current status.
-                if (permissions.Any(u => u == "Admin" || u == "NORVATEC_Financial_Controller") && entity.Status == InvoiceStatusEnum.AprobadoRH)
+                if (permissions.Any(u => u == "Admin" || u == "NORVATEC_Financial_Controller") && entity.Status == InvoiceStatusEnum.RequestApproved)
                 {
                     // The invoice number, issue date, PDF and XML must all be present before the
                     // controller step, or nothing changes.
@@ -110,7 +110,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                         throw new GeneralException("Debe actualizar la información y archivos de la emisión de la factura");
 
                     }
-                    entity.Status = InvoiceStatusEnum.Emitida;
+                    entity.Status = InvoiceStatusEnum.Issued;
                     // Approving here closes every open issue on the invoice; already solved ones
                     // stay as they are.
                     foreach (ClientInvoiceIssue issue in entity.Issues)
@@ -121,9 +121,9 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                         }
                     }
                 }
-                else if (permissions.Any(u => u == "Admin" || u == "Operational_Admin") && entity.Status == InvoiceStatusEnum.Emitida)
+                else if (permissions.Any(u => u == "Admin" || u == "Operational_Admin") && entity.Status == InvoiceStatusEnum.Issued)
                 {
-                    entity.Status = InvoiceStatusEnum.AprobadoOperaciones;
+                    entity.Status = InvoiceStatusEnum.Approved;
                 }
                 else
                 {

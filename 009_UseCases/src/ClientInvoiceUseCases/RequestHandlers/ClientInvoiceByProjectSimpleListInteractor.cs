@@ -34,12 +34,12 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 // An invoice matches if either section list references the project, so an invoice
                 // touching the project in only one section is still returned.
                 results = await _repository.Search(
-                    predicate: (
+                    specification: (
                         p => (p.Section1.Any(s => s.ProjectId == request.ProjectId) ||
                         p.Section2.Any(s => s.ProjectId == request.ProjectId)) &&
-                        ((int)p.Status == 3 ||
-                        (int)p.Status == 4 ||
-                        (int)p.Status == 5)),
+                        ((int)(int)p.Status == 3 ||
+                        (int)(int)p.Status == 4 ||
+                        (int)(int)p.Status == 5)),
                     includes: new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceMaster>[] {
                         new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceMaster>(p => p.Section1),
                         new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceMaster>(p => p.Section2),

@@ -43,11 +43,11 @@ public class ClientInvoiceCancelRequestInteractor : AsyncRequestHandler<ClientIn
             if (invoice is null)
                 throw new GeneralException("El registro no es válido");
             //Checamos que el modelo tenga un status que permita la acción
-            if (invoice.Status != InvoiceStatusEnum.Printed && invoice.Status != InvoiceStatusEnum.Send &&
-                invoice.Status != InvoiceStatusEnum.ResponseReady)
+            if (invoice.Status != InvoiceStatusEnum.Issued && invoice.Status != InvoiceStatusEnum.Approved &&
+                invoice.Status != InvoiceStatusEnum.Delivered)
                 throw new GeneralException("El registro tiene un status que no permite la acción");
             //Validamos que es usuario que ejecuto la operación sea válido
-            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
                 new IncludeSpecificationBase<User>
                 {
                     Include = p => p.Employee,
@@ -81,7 +81,7 @@ public class ClientInvoiceCancelRequestInteractor : AsyncRequestHandler<ClientIn
                 throw new GeneralException("No se puede enviar la solicitud con observaciones de la revisión sin resolver");
             //Marcamos el modelo como requerido de cancelación
             //El status de la factura cambia a cancelación en revisión
-            invoice.Status = InvoiceStatusEnum.CancelInReview;
+            invoice.Status = InvoiceStatusEnum.CancelPending;
             ClientInvoiceCanceled? newValue;
             //validamos si la factura tiene definido el campo de CanceledInfo
             if (invoice.CanceledInfo is null)

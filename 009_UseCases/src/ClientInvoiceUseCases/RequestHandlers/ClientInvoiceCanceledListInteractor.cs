@@ -30,7 +30,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 // The cast lets the id compare against the nullable column; rows with no re-bill
                 // id never match.
                 var results = await _repository.Search<POCOEntities.ClientInvoice.ClientInvoiceCanceled>(
-                    predicate: (
+                    specification: (
                     p => p.ClientReInvoiceId == (int?)request.InvoiceId),
                     includes: new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceCanceled>[] {
                         new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceCanceled>

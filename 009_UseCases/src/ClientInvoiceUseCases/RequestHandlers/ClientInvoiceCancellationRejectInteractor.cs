@@ -43,14 +43,14 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 
                 // Only the three cancellation-requested statuses can be rejected; any other status
                 // stops here before the user is loaded.
-                if(!(elemento.ClientInvoice.Status == InvoiceStatusEnum.ApprovedCancellationRequestedByNORVATEC
-                    || elemento.ClientInvoice.Status == InvoiceStatusEnum.ApprovedCancellationRequestedByOperationalSupport
-                    || elemento.ClientInvoice.Status == InvoiceStatusEnum.ApprovedCancellationRequestedByOperationalActivations))
+                if(!(elemento.ClientInvoice.Status == InvoiceStatusEnum.CancelPending
+                    || elemento.ClientInvoice.Status == InvoiceStatusEnum.CancelRequested
+                    || elemento.ClientInvoice.Status == InvoiceStatusEnum.CancelApproved))
                        throw new GeneralException("La factura tiene un status que no permite la acción");
 
                 // Users with the deleted status are treated as not found, so the request fails as
                 // an invalid authenticated user.
-                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != (int)StatusEnum.Eliminado,
+                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                                                                    new IncludeSpecificationBase<User>[]
                                                                    {
                                                                        new IncludeSpecificationBase<User>
@@ -80,7 +80,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 perfiles.AddRange(user.Employee.ExtraProfiles.Select(e => e.Profile.ShortName));
 
                 //validar perfiles
-                if(elemento.ClientInvoice.Status == InvoiceStatusEnum.ApprovedCancellationRequestedByOperationalSupport)
+                if(elemento.ClientInvoice.Status == InvoiceStatusEnum.CancelRequested)
                 {
                     // Operational support requests need Admin or Operational_Admin among the main
                     // or extra profiles; rejection is refused only when none of the profiles
@@ -91,7 +91,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 
                 // Operational activations requests need Admin or NORVATEC_Financial_Controller.
                 // Requests made by NORVATEC have no profile check at all.
-                if (elemento.ClientInvoice.Status == InvoiceStatusEnum.ApprovedCancellationRequestedByOperationalActivations)
+                if (elemento.ClientInvoice.Status == InvoiceStatusEnum.CancelApproved)
                 {
                     if (perfiles.All(p => p != "Admin" && p != "NORVATEC_Financial_Controller"))
                         throw new GeneralException("El usuario no tiene permisos para la acción solicitada");
@@ -105,7 +105,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 if (observations.All(p => p.Solved))
                     throw new GeneralException("Debe especificar las observaciones antes de rechazar la solicitud de factura");
 
-                elemento.ClientInvoice.Status = InvoiceStatusEnum.RejectedCancellation;
+                elemento.ClientInvoice.Status = InvoiceStatusEnum.CancelRejected;
 
                 _repository.Update(elemento);
                 // The status change is saved before publishing, so handlers of the event see the

@@ -57,12 +57,12 @@ public class ClientInvoiceCancellationSetApprovedInteractor : AsyncRequestHandle
             
             // Only invoices pending cancellation can be approved, so approving an already
             // cancelled invoice fails.
-            if (objectForSave.ClientInvoice.Status != InvoiceStatusEnum.PendingForCancellation)
+            if (objectForSave.ClientInvoice.Status != InvoiceStatusEnum.CancelRequested)
                 throw new GeneralException("La factura tiene un status que no permite la acción");
             
             // Deleted users are rejected. Both includes are needed so that the main profile and
             // every extra profile are loaded for the check below.
-            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)Status.Deleted,
+            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                 new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } });
             

@@ -69,13 +69,13 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     throw new GeneralException("El registro no existe");
                 }
                 //Validando que se encuentre en un estatus válido
-                if (invoiceCancelationQuery.ClientInvoice.Status != InvoiceStatusEnum.PendienteCancelada)
+                if (invoiceCancelationQuery.ClientInvoice.Status != InvoiceStatusEnum.CancelPending)
                 {
                     throw new GeneralException("La factura tiene un status que no permite la acción");
                 }
 
                 //Validando que el usuario esté facultado para eliminar facturas
-                var user = await _readRepository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)Status.Inactivo,
+                var user = await _readRepository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Inactive,
                 new IncludeSpecificationBase<User>
                 {
                     Include = p => p.Employee,
@@ -110,7 +110,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
 
                 //Cancelando factura
-                invoiceCancelationQuery.ClientInvoice.Status = InvoiceStatusEnum.Cancelada;
+                invoiceCancelationQuery.ClientInvoice.Status = InvoiceStatusEnum.CancelRequested;
                 // DateTime.Today keeps only the local date, with the time set to midnight.
                 invoiceCancelationQuery.SetRequestedDate = DateTime.Today;
 

@@ -36,7 +36,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 // Users with deleted status are treated as not found. Both profile paths are
                 // loaded for the role check.
-                var _user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)StatusEnum.borrado,
+                var _user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,
@@ -66,7 +66,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 // The period is six digits from the server's local clock: four-digit year, then
                 // two-digit month.
                 _newMaster.Period = DateTime.Now.ToString("yyyyMM");
-                _newMaster.Status = InvoiceStatusEnum.PreParada;
+                _newMaster.Status = InvoiceStatusEnum.Draft;
 
                 await _repository.Create(_newMaster);
                 // Saving comes before publishing, so no event or output is produced for a copy

@@ -49,7 +49,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 // Users with status Borrado count as not found. Both include chains load the
                 // profiles that the permission check below reads.
-                User user = await this._repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != ((int)BELROREN.Domain.Enums.StatusEnum.Borrado), [
+                User user = await this._repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != (BELROREN.Domain.Enums.GeneralStatusEnum.Deleted), [
                     new IncludeSpecificationBase<User>{ Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile }},
                     new IncludeSpecificationBase<User>{ Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, 
                         p => (p as EmployeeExtraProfile).Profile }},
@@ -69,8 +69,8 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 // Invoices in these statuses are locked against comment edits.
                 if (
-                  invoice.Status is BELROREN.Domain.Enums.InvoiceStatusEnum.EnRadicado or BELROREN.Domain.Enums.InvoiceStatusEnum.Cancelado  
-                or BELROREN.Domain.Enums.InvoiceStatusEnum.Aplicado or BELROREN.Domain.Enums.InvoiceStatusEnum.Autorizado) {
+                  invoice.Status is BELROREN.Domain.Enums.InvoiceStatusEnum.Delivered or BELROREN.Domain.Enums.InvoiceStatusEnum.Canceled  
+                or BELROREN.Domain.Enums.InvoiceStatusEnum.Paid or BELROREN.Domain.Enums.InvoiceStatusEnum.Approved) {
                     throw new BELROREN.Domain.Exceptions.GeneralException("El registro tiene un status que no permite la acción");
                 }
                 invoice.Comments = request.Comments; 

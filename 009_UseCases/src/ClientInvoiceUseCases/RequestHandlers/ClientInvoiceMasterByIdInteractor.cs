@@ -44,7 +44,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 if (invoice is null) throw new GeneralException("El registro no existe");
 
                 // Deleted users are filtered out and fail the validity check below.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != (int)BELROREN.Domain.POCOEntities.BaseClass.Statuses.Deleted,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>[3]
                     {
                         new IncludeSpecificationBase<User>{Include = p=>p.Employee, ThenIncludes = {e=>(e as Employee).Profile}},

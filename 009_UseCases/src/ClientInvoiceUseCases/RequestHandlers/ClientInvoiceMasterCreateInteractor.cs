@@ -48,7 +48,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 
                 // The Employee include is needed because the invoice stores user.Employee and the
                 // notification reads Employee.FullName.
-                var user = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && p.Status != (byte)StatusEnum.Deleted, commonUserIncludes)
+                var user = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, commonUserIncludes)
                     ?? throw new GeneralException($"El usuario autenticado no es válido");
 
                 #endregion
@@ -69,21 +69,21 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 
                 #region Validar que el tipo de pago sea válido
 
-                var satPaymentType = await _repository.SingleOrDefault<POCOEntities.CatalogEntities.SatPaymentType>(t => t.Id == request.ClientInvoice.SatPaymentTypeId && t.Status != (byte)StatusEnum.Deleted)
+                var satPaymentType = await _repository.SingleOrDefault<POCOEntities.CatalogEntities.SatPaymentType>(t => t.Id == request.ClientInvoice.SatPaymentTypeId && t.Status != GeneralStatusEnum.Deleted)
                     ?? throw new GeneralException("El tipo de pago no es válido");
 
                 #endregion
 
                 #region Validar que el método de pago sea válido
 
-                var satPaymentMethod = await _repository.SingleOrDefault<POCOEntities.CatalogEntities.SatPaymentMethod>(t => t.Id == request.ClientInvoice.SatPaymentMethodId && t.Status != (byte)StatusEnum.Deleted)
+                var satPaymentMethod = await _repository.SingleOrDefault<POCOEntities.CatalogEntities.SatPaymentMethod>(t => t.Id == request.ClientInvoice.SatPaymentMethodId && t.Status != GeneralStatusEnum.Deleted)
                     ?? throw new GeneralException("El método de pago no es válido");
 
                 #endregion
 
                 #region Validar que el uso de CFDI sea válido
 
-                var satCfdiUsage = await _repository.SingleOrDefault<POCOEntities.CatalogEntities.SatCfdiUsage>(t => t.Id == request.ClientInvoice.SatCfdiUsageId && t.Status != (byte)StatusEnum.Deleted)
+                var satCfdiUsage = await _repository.SingleOrDefault<POCOEntities.CatalogEntities.SatCfdiUsage>(t => t.Id == request.ClientInvoice.SatCfdiUsageId && t.Status != GeneralStatusEnum.Deleted)
                     ?? throw new GeneralException("El uso de CFDi no es válido");
 
                 #endregion
@@ -92,7 +92,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 
                 // This check uses FirstOrDefault and requires Active status. The other catalogue
                 // checks use SingleOrDefault and only exclude Deleted.
-                var currencyType = await _repository.FirstOrDefault<POCOEntities.CatalogEntities.CurrencyType>(c => c.Status == (byte)StatusEnum.Active && c.Id == request.ClientInvoice.CurrencyTypeId)
+                var currencyType = await _repository.FirstOrDefault<POCOEntities.CatalogEntities.CurrencyType>(c => c.Status == GeneralStatusEnum.Active && c.Id == request.ClientInvoice.CurrencyTypeId)
                     ?? throw new GeneralException("El tipo de moneda es inválido.");
 
                 #endregion
@@ -107,7 +107,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 #endregion
 
                 // Validar que el emisor sea válido
-                var telnelorIssuer = await _repository.SingleOrDefault<POCOEntities.CatalogEntities.TelnelorIssuer>(t => t.Id == request.ClientInvoice.TelnelorIssuerId && t.Status != (byte)StatusEnum.Deleted)
+                var telnelorIssuer = await _repository.SingleOrDefault<POCOEntities.CatalogEntities.TelnelorIssuer>(t => t.Id == request.ClientInvoice.TelnelorIssuerId && t.Status != GeneralStatusEnum.Deleted)
                     ?? throw new GeneralException("El emisor no es válido");
 
                 #region Registrar la solicitud de la factura

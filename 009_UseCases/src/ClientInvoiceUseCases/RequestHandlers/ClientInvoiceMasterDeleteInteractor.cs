@@ -34,7 +34,7 @@ public class ClientInvoiceMasterDeleteInteractor : AsyncRequestHandler<ClientInv
         try
         {
             var user = await _repository.SingleOrDefault<User>(
-                p => p.Id == request.LoggedUserId && (int)p.Status != (int)StatusEnum.Trash,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>
                 {
                     Include = p => p.Employee,
@@ -83,7 +83,7 @@ public class ClientInvoiceMasterDeleteInteractor : AsyncRequestHandler<ClientInv
 
             // Only Awaiting or Rejected invoices may be deleted by non-admins; a profile whose
             // ShortName is exactly "Admin" bypasses this check and the ownership check below.
-            if (clientInvoiceMaster.Status is not (InvoiceStatusEnum.Awaiting or InvoiceStatusEnum.Rejected) &&
+            if (clientInvoiceMaster.Status is not (InvoiceStatusEnum.Requested or InvoiceStatusEnum.RequestRejected) &&
                 user.Employee.Profile.ShortName != "Admin")
             {
                 throw new GeneralException("El registro tiene un status que no permite la acción");
@@ -101,7 +101,7 @@ public class ClientInvoiceMasterDeleteInteractor : AsyncRequestHandler<ClientInv
             // again; this relies on the Recognizance include loaded above.
             foreach (var r in clientInvoiceMaster.Recognizances)
             {
-                r.Recognizance.Status = RecognizanceStatusEnum.Set;
+                r.Recognizance.Status = RecognizanceStatusEnum.Approved;
             }
 
             // Payments are reset only while the invoice is in approval; in other states confirmed
@@ -111,15 +111,15 @@ public class ClientInvoiceMasterDeleteInteractor : AsyncRequestHandler<ClientInv
                 // Confirmed payments in either section go back to Initial, so they can be attached
                 // to another invoice; payments in any other status are left unchanged.
                 foreach (var f in clientInvoiceMaster.Section1
-                             .Where(p => p.ClientPayment.Status == PaymentStatusEnum.Confirmed))
+                             .Where(p => p.ClientPayment.Status == PaymentStatusEnum.Paid))
                 {
-                    f.ClientPayment.Status = PaymentStatusEnum.Initial;
+                    f.ClientPayment.Status = PaymentStatusEnum.Planned;
                 }
 
                 foreach (var f in clientInvoiceMaster.Section2
-                             .Where(p => p.ClientPayment.Status == PaymentStatusEnum.Confirmed))
+                             .Where(p => p.ClientPayment.Status == PaymentStatusEnum.Paid))
                 {
-                    f.ClientPayment.Status = PaymentStatusEnum.Initial;
+                    f.ClientPayment.Status = PaymentStatusEnum.Planned;
                 }
             }
 
@@ -133,8 +133,8 @@ public class ClientInvoiceMasterDeleteInteractor : AsyncRequestHandler<ClientInv
             // deletion that was rolled back.
             await _mediator.Publish(
                 new ClientInvoiceMasterDeleteEvent(
-                    data: clientInvoiceMaster,
-                    currentUserFullName: user.Employee.FullName
+                    ClientInvoice: clientInvoiceMaster,
+                    DeletedBy: user.Employee.FullName
                 ), cancellationToken);
         }
         catch (Exception e)

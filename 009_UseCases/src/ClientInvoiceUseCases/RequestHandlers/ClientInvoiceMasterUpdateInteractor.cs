@@ -1,6 +1,3 @@
-using BELROREN.Domain.Contracts.Commands.Readable;
-using BELROREN.Domain.Contracts.Queries.ReadSide;
-using BELROREN.Domain.Contracts.Queries.WriteSide;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities;
@@ -60,9 +57,9 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 // Only these three statuses allow editing. Any other status stops the update
                 // before anything is changed.
-                if (clientInvoice.Status != InvoiceStatusEnum.REGISTERED
-                    && clientInvoice.Status != InvoiceStatusEnum.ADDITIONAL_INFO_REQUESTED
-                    && clientInvoice.Status != InvoiceStatusEnum.UPDATED)
+                if (clientInvoice.Status != InvoiceStatusEnum.Draft
+                    && clientInvoice.Status != InvoiceStatusEnum.Requested
+                    && clientInvoice.Status != InvoiceStatusEnum.RequestRejected)
                 {
                     throw new GeneralException("El registro tiene un status que no permite la acción");
                 }
@@ -77,7 +74,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 // Users with status 3 are treated as missing. Employee profile and extension are
                 // loaded for the permission check.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != 3,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,
@@ -113,7 +110,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 // with status 3 are treated as not valid.
                 if (clientInvoice.SatPaymentTypeId != request.ClientInvoice.SatPaymentTypeId)
                 {
-                    var paymentType = await _repository.SingleOrDefault<SatPaymentType>(t => t.Id == request.ClientInvoice.SatPaymentTypeId && t.Status != 3);
+                    var paymentType = await _repository.SingleOrDefault<SatPaymentType>(t => t.Id == request.ClientInvoice.SatPaymentTypeId && (int)t.Status != 3);
                     if (paymentType == null)
                     {
                         throw new GeneralException("El tipo de pago no es válido");
@@ -122,7 +119,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 if (clientInvoice.SatPaymentMethodId != request.ClientInvoice.SatPaymentMethodId)
                 {
-                    var paymentMethod = await _repository.SingleOrDefault<SatPaymentMethod>(t => t.Id == request.ClientInvoice.SatPaymentMethodId && t.Status != 3);
+                    var paymentMethod = await _repository.SingleOrDefault<SatPaymentMethod>(t => t.Id == request.ClientInvoice.SatPaymentMethodId && (int)t.Status != 3);
                     if (paymentMethod == null)
                     {
                         throw new GeneralException("El método de pago no es válido");
@@ -131,7 +128,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 if (clientInvoice.SatCfdiUsageId != request.ClientInvoice.SatCfdiUsageId)
                 {
-                    var usage = await _repository.SingleOrDefault<SatCfdiUsage>(t => t.Id == request.ClientInvoice.SatCfdiUsageId && t.Status != 3);
+                    var usage = await _repository.SingleOrDefault<SatCfdiUsage>(t => t.Id == request.ClientInvoice.SatCfdiUsageId && (int)t.Status != 3);
                     if (usage == null)
                     {
                         throw new GeneralException("El uso de CFDi no es válido");
@@ -143,7 +140,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     // Currency is stricter than the other catalogs: only status 1 is accepted, not
                     // merely "not 3".
                     var currency = await _repository.FirstOrDefault<CurrencyType>(
-                        p => p.Status == 1 && p.Id == request.ClientInvoice.CurrencyTypeId);
+                        p => (int)p.Status == 1 && p.Id == request.ClientInvoice.CurrencyTypeId);
                     if (currency == null)
                     {
                         throw new GeneralException("El tipo de moneda no es válido");
@@ -163,7 +160,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 if (clientInvoice.TelnelorIssuerId != request.ClientInvoice.TelnelorIssuerId)
                 {
-                    var issuer = await _repository.SingleOrDefault<TelnelorIssuer>(t => t.Id == request.ClientInvoice.TelnelorIssuerId && t.Status != 3);
+                    var issuer = await _repository.SingleOrDefault<TelnelorIssuer>(t => t.Id == request.ClientInvoice.TelnelorIssuerId && (int)t.Status != 3);
                     if (issuer == null)
                     {
                         throw new GeneralException("El emisor no es válido");
@@ -173,7 +170,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 // The new business is copied onto the invoice: its address, commercial name and
                 // RFC replace the stored client details.
                 if (clientInvoice.ClientBusinessId != request.ClientInvoice.ClientBusinessId
-                    && (clientInvoice.Status == InvoiceStatusEnum.REGISTERED || clientInvoice.Status == InvoiceStatusEnum.ADDITIONAL_INFO_REQUESTED || clientInvoice.Status == InvoiceStatusEnum.UPDATED)
+                    && (clientInvoice.Status == InvoiceStatusEnum.Draft || clientInvoice.Status == InvoiceStatusEnum.Requested || clientInvoice.Status == InvoiceStatusEnum.RequestRejected)
                 )
                 {
                     var business = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Client.ClientBusiness>(cb => cb.Id == request.ClientInvoice.ClientBusinessId);

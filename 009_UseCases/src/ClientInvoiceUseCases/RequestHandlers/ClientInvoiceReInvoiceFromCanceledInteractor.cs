@@ -9,6 +9,7 @@ using BELROREN.Domain.Specifications;
 using MediatR;
 using UseCases.ClientInvoiceUseCases.Notifications;
 using UseCases.ClientInvoiceUseCases.Requests;
+using ClientInvoice = BELROREN.Domain.POCOEntities.ClientInvoice;
 
 #endregion
 
@@ -53,13 +54,13 @@ public class ClientInvoiceReInvoiceFromCanceledInteractor : AsyncRequestHandler<
                 throw new GeneralException("El registro de la factura no existe");
 
             // Only canceled or rejected invoices may be re-invoiced.
-            if (!(dbInvoice.Status is InvoiceStatusEnum.Cancelled or InvoiceStatusEnum.ReceivedRejectedByClient or InvoiceStatusEnum.ReceptionRejectedByInvoice or InvoiceStatusEnum.ReceptionRejectedByAr or InvoiceStatusEnum.Rejected))
+            if (!(dbInvoice.Status is InvoiceStatusEnum.Canceled or InvoiceStatusEnum.InvoiceRejected or InvoiceStatusEnum.CancelApproved or InvoiceStatusEnum.CancelRejected or InvoiceStatusEnum.RequestRejected))
                 throw new GeneralException("La factura tiene un status que no permite la acción");
 
             if (dbInvoice.CanceledInfo.ClientReInvoice != null)
                 throw new GeneralException("La factura ya ha sido re-facturada previamente");
 
-            var dbUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+            var dbUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
                 new IncludeSpecificationBase<User>(p => p.Employee)
                 {
                     ThenIncludes =
@@ -132,7 +133,7 @@ public class ClientInvoiceReInvoiceFromCanceledInteractor : AsyncRequestHandler<
             clientReInvoice.FinancialReportSection3MarkupValue = dbInvoice.FinancialReportSection3MarkupValue;
             clientReInvoice.FinancialReportSection3MarkupDescription = dbInvoice.FinancialReportSection3MarkupDescription;
 
-            clientReInvoice.Status = InvoiceStatusEnum.OnCapture;
+            clientReInvoice.Status = InvoiceStatusEnum.Draft;
             clientReInvoice.RequestedByEmployee = dbUser.Employee;
             // Period is six digits, year then month, in local time.
             clientReInvoice.Period = DateTime.Now.ToString("yyyyMM");

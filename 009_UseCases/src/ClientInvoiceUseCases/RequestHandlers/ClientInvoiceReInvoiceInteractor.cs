@@ -41,13 +41,13 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 
                 // Only invoices that are Autorizada or GeneradaManual may be re-invoiced; any
                 // other status is rejected before any change is made.
-                if (!new[] { InvoiceStatusEnum.Autorizada, InvoiceStatusEnum.GeneradaManual }.Contains(clientInvoice.Status))
+                if (!new[] { InvoiceStatusEnum.Approved, InvoiceStatusEnum.Delivered }.Contains(clientInvoice.Status))
                     throw new GeneralException("La factura tiene un status que no permite la acción");
 
                 // Users with status 3 are treated as nonexistent. Both include paths are needed so
                 // that the primary profile and every extra profile are loaded for the role check.
                 var user = await _repository.SingleOrDefault<User>(p =>
-                    p.Id == request.LoggedUserId && (int)p.Status != 3,
+                    p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,
@@ -75,7 +75,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 
                 // The status is set before cloning, so the clone copies it; it is then overwritten
                 // with PlaneacionGenerada below.
-                clientInvoice.Status = InvoiceStatusEnum.PendientePorRefacturar;
+                clientInvoice.Status = InvoiceStatusEnum.CancelPending;
 
                 var clientReInvoice = clientInvoice.Clone();
 
@@ -84,7 +84,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 foreach (var canceled in clientInvoice.CanceledInvoices)
                     canceled.ClientReInvoice = clientReInvoice;
 
-                clientReInvoice.Status = InvoiceStatusEnum.PlaneacionGenerada;
+                clientReInvoice.Status = InvoiceStatusEnum.Draft;
                 clientReInvoice.RequestedByEmployee = user.Employee;
                 // The period is taken from the local clock in the yyyyMM form, so a re-invoice
                 // created in March 2024 gets "202403".

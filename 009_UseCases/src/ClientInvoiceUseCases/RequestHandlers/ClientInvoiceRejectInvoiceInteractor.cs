@@ -42,9 +42,9 @@ public class ClientInvoiceRejectInvoiceInteractor : AsyncRequestHandler<ClientIn
                 new IncludeSpecificationBase<ClientInvoiceMaster>(p => p.CanceledInvoices),
                 new IncludeSpecificationBase<ClientInvoiceMaster>(p => p.Recognizances));
             if (p is null) throw new GeneralException("El registro no existe");
-            if (!(p.Status == InvoiceStatusEnum.SentToClient || p.Status == InvoiceStatusEnum.WaitToReceiveFile)) throw new GeneralException("La factura tiene un status que no permite la acción");
+            if (!(p.Status == InvoiceStatusEnum.Delivered || p.Status == InvoiceStatusEnum.Issued)) throw new GeneralException("La factura tiene un status que no permite la acción");
             // Deactivated users are treated as not found.
-            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)Status.Deactivated,
+            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Inactive,
                 new IncludeSpecificationBase<User>()
                 {
                     Include = p => p.Employee,
@@ -61,12 +61,12 @@ public class ClientInvoiceRejectInvoiceInteractor : AsyncRequestHandler<ClientIn
             // Admin or NORVATEC_Financial_Controller may reject an invoice still waiting for its file
             // only once its number, issue date, PDF and XML are recorded. Any other case needs
             // Admin, Operational_Admin or NORVATEC_Financial_Controller and SentToClient status.
-            if (profiles.Any(u => u == "Admin" || u == "NORVATEC_Financial_Controller") && p.Status == InvoiceStatusEnum.WaitToReceiveFile)
+            if (profiles.Any(u => u == "Admin" || u == "NORVATEC_Financial_Controller") && p.Status == InvoiceStatusEnum.Issued)
             {
                 if (string.IsNullOrWhiteSpace(p.InvoiceNumber) || !p.IssuedDate.HasValue || string.IsNullOrWhiteSpace(p.InvoicePdf) || string.IsNullOrWhiteSpace(p.InvoiceXml)) throw new GeneralException("Debe actualizar la información y archivos de la emisión de la factura");
             }
-            else if (profiles.All(u => u != "Admin" && u != "Operational_Admin" && u != "NORVATEC_Financial_Controller") || p.Status != InvoiceStatusEnum.SentToClient) throw new GeneralException("El usuario no tiene permiso para la acción solicitada");
-            p.Status = InvoiceStatusEnum.ClientRejected;
+            else if (profiles.All(u => u != "Admin" && u != "Operational_Admin" && u != "NORVATEC_Financial_Controller") || p.Status != InvoiceStatusEnum.Delivered) throw new GeneralException("El usuario no tiene permiso para la acción solicitada");
+            p.Status = InvoiceStatusEnum.InvoiceRejected;
             var invoiceToClone = p.Clone();
             invoiceToClone.RequestedByEmployeeId = p.RequestedByEmployeeId;
             invoiceToClone.Period = p.Period;
@@ -117,14 +117,14 @@ public class ClientInvoiceRejectInvoiceInteractor : AsyncRequestHandler<ClientIn
                 {
                     Amount = rec.Amount,
                     RecognizanceId = rec.RecognizanceId,
-                    Status = request.CanceledInvoice.RequireCorrectByLeader ? GenericFlowStatusEnum.Pending : GenericFlowStatusEnum.Executed
+                    Status = request.CanceledInvoice.RequireCorrectByLeader ? GenericFlowStatusEnum.Pending : GenericFlowStatusEnum.Approved
                 });
-                rec.Status = GenericFlowStatusEnum.InvoiceCaceled;
+                rec.Status = GenericFlowStatusEnum.Rejected;
                 // A separator is added only when text already exists.
                 rec.Comments += string.IsNullOrWhiteSpace(rec.Comments) ? "Factura cancelada" : ". Factura cancelada";
             }
             // The copy's status is set here, apart from the original's ClientRejected.
-            invoiceToClone.Status = request.CanceledInvoice.RequireCorrectByLeader ? InvoiceStatusEnum.ClientRejectedActionRequired : InvoiceStatusEnum.IssuedToClient;
+            invoiceToClone.Status = request.CanceledInvoice.RequireCorrectByLeader ? InvoiceStatusEnum.RequestRejected : InvoiceStatusEnum.RequestApproved;
             invoiceToClone.Issues = new List<ClientInvoiceIssue>()
             {
                 new ClientInvoiceIssue()

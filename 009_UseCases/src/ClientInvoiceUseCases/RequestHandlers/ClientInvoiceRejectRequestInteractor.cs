@@ -38,13 +38,13 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     throw new GeneralException("El registro no existe");
 
                 // Only Issued, Emitted or Enabled requests may be rejected.
-                if (!(clientInvoice.Status == InvoiceStatusEnum.Issued || clientInvoice.Status == InvoiceStatusEnum.Emitted || clientInvoice.Status == InvoiceStatusEnum.Enabled))
+                if (!(clientInvoice.Status == InvoiceStatusEnum.Issued || clientInvoice.Status == InvoiceStatusEnum.Pending || clientInvoice.Status == InvoiceStatusEnum.RequestApproved))
                     throw new GeneralException("La solicitud de factura tiene un status que no permite la acción");
 
                 // A user whose status casts to 3 counts as not found.
                 var logged = await _repository.SingleOrDefault<User>
                 (
-                    p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                    p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
                     new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } }, 
                     new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } }
                 );
@@ -65,11 +65,11 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 if (issue.All(p => p.Solved))
                     throw new GeneralException("Debe especificar las observaciones antes de rechazar la solicitud de factura");
 
-                clientInvoice.Status = InvoiceStatusEnum.Rejected;
+                clientInvoice.Status = InvoiceStatusEnum.RequestRejected;
 
                 // Linked recognizances are cancelled in the same save as the rejection.
                 foreach (var recognizance in clientInvoice.Recognizances)
-                    recognizance.Status = GenericFlowStatusEnum.Cancelled;
+                    recognizance.Status = GenericFlowStatusEnum.Rejected;
 
                 _repository.Update(clientInvoice);
 

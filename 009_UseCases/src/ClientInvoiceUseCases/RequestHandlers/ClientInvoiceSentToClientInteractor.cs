@@ -53,7 +53,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 // Users marked Deleted count as not found. Both includes start from Employee: one
                 // loads the main Profile, the other each ExtraProfile with its Profile, which the
                 // permission check reads.
-                User? user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != StatusEnum.Deleted,
+                User? user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,
@@ -89,14 +89,14 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 
                 // Only an Admin main profile skips the status rule; Admin held as an extra profile
                 // does not. Everyone else may act only on invoices in SentToCompliance.
-                if (user.Employee.Profile.ShortName != "Admin" && invoice.Status != InvoiceStatusEnum.SentToCompliance)
+                if (user.Employee.Profile.ShortName != "Admin" && invoice.Status != InvoiceStatusEnum.Approved)
                 {
                     throw new GeneralException("El registro tiene un status que no permite la acción");
                 }
 
                 // The time of day is dropped, so only the date is stored.
                 invoice.SentToClientDate = request.SentToClientDate.Date;
-                invoice.Status = InvoiceStatusEnum.SentToClient;
+                invoice.Status = InvoiceStatusEnum.Delivered;
 
                 _repository.Update(invoice);
 

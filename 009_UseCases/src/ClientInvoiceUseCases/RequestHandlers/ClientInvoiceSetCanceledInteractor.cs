@@ -35,12 +35,12 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 if (stored == null)
                     throw new GeneralException("El registro no existe");
 
-                if(stored.ClientInvoice.Status != InvoiceStatusEnum.Canceled && stored.ClientInvoice.Status != InvoiceStatusEnum.PaymentDone)
+                if(stored.ClientInvoice.Status != InvoiceStatusEnum.Canceled && stored.ClientInvoice.Status != InvoiceStatusEnum.CancelApproved)
                     throw new GeneralException("La factura tiene un status que no permite la acción");
 
                 // Both includes load Employee.Profile and each ExtraProfiles.Profile, which the
                 // permission check below reads.
-                var user = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                var user = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
                         new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>[]
                         {
                         new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User> { Include = p => p.Employee, ThenIncludes = { e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee)!.Profile }},

@@ -61,12 +61,12 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     throw new GeneralException("El registro no existe");
                 }
                 //el status del registro debe ser search_status.pending_offsets
-                if (entity.Status != InvoiceStatusEnum.PendingOffsets)
+                if (entity.Status != InvoiceStatusEnum.Delivered)
                 {
                     throw new GeneralException("La factura tiene un status que no permite la acción");
                 }
                 //Valido permisos
-                var LoggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BaseClass.IsDeleted,
+                var LoggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,
@@ -109,15 +109,15 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 
                 foreach(var item in entity.Section1)
                 {
-                    item.ClientPayment.Status = PaymentStatusEnum.PaymentApproved;
+                    item.ClientPayment.Status = PaymentStatusEnum.Paid;
                 }
                 foreach (var item in entity.Section2)
                 {
-                    item.ClientPayment.Status = PaymentStatusEnum.PaymentApproved;
+                    item.ClientPayment.Status = PaymentStatusEnum.Paid;
                 }
 
                 //Actualizo el status de la factura
-                entity.Status = InvoiceStatusEnum.Payed;
+                entity.Status = InvoiceStatusEnum.Paid;
                 // The payment approvals and the invoice status are saved in one call, so they
                 // commit together.
                 await _unitOfWork.SaveChangesAsync();

@@ -35,11 +35,11 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     throw new GeneralException("El registro no existe");
                 }
                 // Statuses outside these five cannot be edited by anyone.
-                if (invoice.Status != InvoiceStatusEnum.GeneratedByClient &&
-                    invoice.Status != InvoiceStatusEnum.WaitingForAdminToEmit &&
-                    invoice.Status != InvoiceStatusEnum.IssuedByAdmin &&
-                    invoice.Status != InvoiceStatusEnum.WaitingForFController &&
-                    invoice.Status != InvoiceStatusEnum.IssuedByFController)
+                if (invoice.Status != InvoiceStatusEnum.Pending &&
+                    invoice.Status != InvoiceStatusEnum.InvoiceRejected &&
+                    invoice.Status != InvoiceStatusEnum.Approved &&
+                    invoice.Status != InvoiceStatusEnum.Issued &&
+                    invoice.Status != InvoiceStatusEnum.RequestApproved)
                 {
                     throw new GeneralException("El registro tiene un status que no permite la acción");
                 }
@@ -53,7 +53,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     }
                 }
                 //Checando que el usuario tiene permiso
-                User? user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                User? user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
                                                 new IncludeSpecificationBase<User>
                                                 {
                                                     Include = p => p.Employee,
@@ -77,7 +77,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     throw new GeneralException("El usuario no tiene permiso para la acción solicitada");
                 }
                 //Permiso por rol
-                if (profiles.Any(u => u == "NORVATEC_Financial_Controller") && invoice.Status != InvoiceStatusEnum.IssuedByFController)
+                if (profiles.Any(u => u == "NORVATEC_Financial_Controller") && invoice.Status != InvoiceStatusEnum.RequestApproved)
                 {
                     throw new GeneralException("El registro tiene un status que no permite la acción");
                 }

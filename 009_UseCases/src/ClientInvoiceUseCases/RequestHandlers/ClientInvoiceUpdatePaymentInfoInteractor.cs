@@ -33,7 +33,7 @@ public class ClientInvoiceUpdatePaymentInfoInteractor : AsyncRequestHandler<Clie
             }
 
             // Se valida el usuario que está solicitando la operación
-            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != 3,
+            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
                 // Con "Employee" tenemos después acceso a su perfil
                 new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                 // Con "ExtraProfiles" tenemos después acceso a la información de los perfiles extra
@@ -58,7 +58,7 @@ public class ClientInvoiceUpdatePaymentInfoInteractor : AsyncRequestHandler<Clie
             // Si no es administrador se deben verificar los criterios
             if (user.Employee.Profile.ShortName != "Admin") {
                 // Solo los que tienen un status de "timbrado" o "depositado" son editables
-                if (invoice.Status is not (InvoiceStatusEnum.Stamped or InvoiceStatusEnum.Deposited)) {
+                if (invoice.Status is not (InvoiceStatusEnum.Delivered or InvoiceStatusEnum.Paid)) {
                     // The status bypass looks only at the main profile, so a user whose Admin
                     // profile is an extra one is still held to the Stamped or Deposited rule.
                     throw new GeneralException("El registro tiene un status que no permite la acción");

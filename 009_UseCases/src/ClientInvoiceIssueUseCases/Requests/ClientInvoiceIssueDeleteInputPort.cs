@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.ClientInvoiceIssueUseCases.Requests;
+
+public record ClientInvoiceIssueDeleteInputPort(int ClientInvoiceIssueId, int LoggedUserId) : IRequest;

@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.ClientInvoiceUseCases.Requests;
+
+public record ClientInvoiceSetPayedInputPort(int InvoiceId, int LoggedUserId) : IRequest;
