@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Mvc;
 using Presenters.ClientInvoicePresenters;
 using UseCases.ClientInvoiceUseCases.Requests;
 using UseCasesDTOs.ClientInvoiceMaster;
-using UseCasesDTOs.ClientInvoiceMaster.AdvancedFilter;
 
 namespace Controllers.ClientInvoiceControllers
 {

@@ -25,7 +25,7 @@ namespace Presenters.ClientInvoiceFinancialReportPresenters
                 ProjectId = response.ProjectId,
                 ProjectName = response.Project.ProjectName.ToUpper(),
                 Amount = $"{response.Amount / (1 + response.InvoiceMaster.FinancialReportSection3MarkupValue):C}",
-                ClientPaymentId = response.ClientPaymentId ?? Guid.Empty 
+                ClientPaymentId = response.ClientPaymentId ?? default
             };
 
             Content = dto;

@@ -77,9 +77,9 @@ public class ClientInvoiceListReportPresenter : IPresenter<ICollection<ClientInv
                     // Cancellation states take precedence and leave SubTotal at its default, so
                     // tax and currency amounts of these rows come from that value rather than from
                     // the project amount.
-                    if (item.Status is InvoiceStatusEnum.RefundPending or InvoiceStatusEnum.Refunded or InvoiceStatusEnum.RequestedCancellation)
+                    if (item.Status is InvoiceStatusEnum.CancelPending or InvoiceStatusEnum.CancelApproved or InvoiceStatusEnum.CancelRequested)
                         model.Status = "EN CANCELACIÓN";
-                    else if (item.Status == InvoiceStatusEnum.Cancelled)
+                    else if (item.Status == InvoiceStatusEnum.Canceled)
                         model.Status = "CANCELADO";
                     else if (item.Payments.Count == 0)
                     {
@@ -190,9 +190,9 @@ public class ClientInvoiceListReportPresenter : IPresenter<ICollection<ClientInv
                         Comments = item.Comments
                     };
 
-                    if (item.Status is InvoiceStatusEnum.RefundPending or InvoiceStatusEnum.Refunded or InvoiceStatusEnum.RequestedCancellation)
+                    if (item.Status is InvoiceStatusEnum.CancelPending or InvoiceStatusEnum.CancelApproved or InvoiceStatusEnum.CancelRequested)
                         model.Status = "EN CANCELACIÓN";
-                    else if (item.Status == InvoiceStatusEnum.Cancelled)
+                    else if (item.Status == InvoiceStatusEnum.Canceled)
                         model.Status = "CANCELADO";
                     else if (item.Payments.Count == 0)
                     {
