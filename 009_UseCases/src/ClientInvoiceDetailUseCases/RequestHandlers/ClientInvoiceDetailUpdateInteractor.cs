@@ -61,7 +61,7 @@ public class ClientInvoiceDetailUpdateInteractor : AsyncRequestHandler<ClientInv
             // Users with status 3 are treated as missing. Employee with Profile and
             // EmployeeExtension is loaded because the access check reads both.
             var loggedUser = await _repository.SingleOrDefault(
-                    p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
+                    p => p.Id == request.LoggedUserId && (int)p.Status != 3,
                     new IncludeSpecificationBase<User> {
                         Include = p => p.Employee,
                         ThenIncludes = {

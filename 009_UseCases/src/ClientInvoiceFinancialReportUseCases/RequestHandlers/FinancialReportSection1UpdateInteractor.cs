@@ -54,7 +54,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 
 				// Users whose status value is 3 are treated as not found. Profile and
 				// EmployeeExtension are loaded because the permission check below reads them.
-				var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
+				var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
 					new IncludeSpecificationBase<User>
 					{
 						Include = p => p.Employee,
@@ -128,7 +128,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 				if (section1.BusinessUnitId != request.Section1.BusinessUnitId)
 				{
 					var telnelorBusinessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(
-						t => t.Id == request.Section1.BusinessUnitId && (int)(int)t.Status != 3);
+						t => t.Id == request.Section1.BusinessUnitId && (int)t.Status != 3);
 
 					if (telnelorBusinessUnit == null)
 					{

@@ -100,7 +100,7 @@ ProfileShortNames.AddRange(loggedUser.Employee.ExtraProfiles.Select(e => e.Profi
                                     || r == "Consulting"))
             {
                 var result = await _repository.SearchNoTracking(
-                    p => (int)(int)p.Status != 0 || p.RequestedByEmployeeId == loggedUser.EmployeeId,
+                    p => (int)p.Status != 0 || p.RequestedByEmployeeId == loggedUser.EmployeeId,
                     includes);
 
                 request.OutputPort.Handle(result);

@@ -67,7 +67,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 // The user must exist and not have status 3. Both profiles are loaded because the
                 // permission check below reads them.
                 User? loggerUser = await _repository.SingleOrDefault<User>(
-                  p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
+                  p => p.Id == request.LoggedUserId && (int)p.Status != 3,
                    new IncludeSpecificationBase<User>()
                    {
                        Include = p => p.Employee,

@@ -42,7 +42,7 @@ public class ClientInvoiceApproveRequestInteractor : AsyncRequestHandler<ClientI
                 throw new GeneralException("La solicitud de factura tiene un status que no permite la acción");
             }
             // Users whose status casts to 3 are treated as not found.
-            var user = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
+            var user = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
                 [
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>()
                     {

@@ -37,9 +37,9 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     specification: (
                         p => (p.Section1.Any(s => s.ProjectId == request.ProjectId) ||
                         p.Section2.Any(s => s.ProjectId == request.ProjectId)) &&
-                        ((int)(int)p.Status == 3 ||
-                        (int)(int)p.Status == 4 ||
-                        (int)(int)p.Status == 5)),
+                        ((int)p.Status == 3 ||
+                        (int)p.Status == 4 ||
+                        (int)p.Status == 5)),
                     includes: new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceMaster>[] {
                         new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceMaster>(p => p.Section1),
                         new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceMaster>(p => p.Section2),

@@ -47,7 +47,7 @@ public class ClientInvoiceCancelRequestInteractor : AsyncRequestHandler<ClientIn
                 invoice.Status != InvoiceStatusEnum.Delivered)
                 throw new GeneralException("El registro tiene un status que no permite la acción");
             //Validamos que es usuario que ejecuto la operación sea válido
-            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
+            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
                 new IncludeSpecificationBase<User>
                 {
                     Include = p => p.Employee,

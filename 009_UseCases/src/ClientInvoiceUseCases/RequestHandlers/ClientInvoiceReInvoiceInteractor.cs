@@ -47,7 +47,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 // Users with status 3 are treated as nonexistent. Both include paths are needed so
                 // that the primary profile and every extra profile are loaded for the role check.
                 var user = await _repository.SingleOrDefault<User>(p =>
-                    p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
+                    p.Id == request.LoggedUserId && (int)p.Status != 3,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,

@@ -44,7 +44,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 // A user whose status casts to 3 counts as not found.
                 var logged = await _repository.SingleOrDefault<User>
                 (
-                    p => p.Id == request.LoggedUserId && (int)(int)p.Status != 3,
+                    p => p.Id == request.LoggedUserId && (int)p.Status != 3,
                     new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } }, 
                     new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } }
                 );
