@@ -43,7 +43,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 					throw new GeneralException("El registro no existe");
 				}
 
-				// Edits are allowed only while the invoice request is in Programming or one of the
+				// Edits are allowed only while the invoice request is in Requested or one of the
 				// two rejected states.
 				if (section1.InvoiceMaster.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.Requested
 					&& section1.InvoiceMaster.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.RequestRejected
@@ -148,7 +148,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 						throw new GeneralException("El proyecto no es válido");
 					}
 
-					// Only projects in Execution, Closing or Finished can be attached to the line.
+					// Only projects in Approved, PendingForClose or Closed can be attached to the line.
 					if (project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Approved
 						&& project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.PendingForClose
 						&& project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Closed)

@@ -114,7 +114,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
                     throw new GeneralException("La solicitud de factura no es válida");
 
                 // Lines can be added only while the invoice request is Draft, Pending or
-                // FixRequired. Any other status rejects the action.
+                // RequestRejected. Any other status rejects the action.
                 if (clientInvoiceMaster.Status
                     is not (InvoiceStatusEnum.Draft or InvoiceStatusEnum.Pending or InvoiceStatusEnum.RequestRejected))
                     throw new GeneralException(

@@ -98,7 +98,7 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
                     throw new GeneralException("El identificador de la factura no es válido");
                 }
 
-                // Payed is accepted here as well as Notified and PartiallyPaid, so an invoice
+                // Paid is accepted here as well as Delivered and Approved, so an invoice
                 // already marked paid can still take a payment if its computed balance allows one.
                 if (invoice.Status != InvoiceStatusEnum.Delivered
                     && invoice.Status != InvoiceStatusEnum.Paid

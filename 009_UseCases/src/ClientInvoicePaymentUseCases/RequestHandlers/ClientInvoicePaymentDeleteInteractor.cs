@@ -54,7 +54,7 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
                 if (invoice == null)
                     throw new GeneralException("El identificador de la factura no es válido");
 
-                // Only Finished or Payed invoices may lose a payment; FinishedAsync and every
+                // Only Approved or Paid invoices may lose a payment; Delivered and every
                 // other status are refused.
                 if (invoice.Status != InvoiceStatusEnum.Approved && invoice.Status != InvoiceStatusEnum.Paid)
                     throw new GeneralException("La factura tiene un status que no permite la acción");
@@ -67,8 +67,8 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
                         s.ClientPayment.Status = PaymentStatusEnum.Planned;
                     foreach (var s in invoice.Section2)
                         s.ClientPayment.Status = PaymentStatusEnum.Planned;
-                    // A paid invoice reverts to FinishedAsync if it was already sent to the
-                    // client, otherwise to Finished.
+                    // A paid invoice reverts to Delivered if it was already sent to the
+                    // client, otherwise to Approved.
                     invoice.Status = invoice.SentToClientDate != null ? InvoiceStatusEnum.Delivered : InvoiceStatusEnum.Approved;
                 }
 

@@ -72,7 +72,7 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
                     throw new GeneralException("El identificador de la factura no es válido");
                 }
 
-                // Only invoices in Business, FinanceApproved or FinancePaid accept payment edits;
+                // Only invoices in Approved, Delivered or Paid accept payment edits;
                 // any other status rejects the request before the payment is changed.
                 if (invoice.Status != InvoiceStatusEnum.Approved
                     && invoice.Status != InvoiceStatusEnum.Delivered && invoice.Status != InvoiceStatusEnum.Paid)
@@ -145,7 +145,7 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
                 }
 
                 // This runs after the block above, so it only reverts an invoice that was already
-                // FinancePaid before this update; an invoice just marked paid in this call always
+                // Paid before this update; an invoice just marked paid in this call always
                 // has IsPayed set here and is not reverted.
                 if (invoice.Status == InvoiceStatusEnum.Paid && !payment.IsPayed)
                 {
@@ -159,8 +159,8 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
                         concept.ClientPayment.Status = PaymentStatusEnum.Planned;
                     }
 
-                    // A reverted invoice goes back to FinanceApproved if it has a
-                    // SentToClientDate, otherwise to Business.
+                    // A reverted invoice goes back to Delivered if it has a
+                    // SentToClientDate, otherwise to Approved.
                     invoice.Status = invoice.SentToClientDate is not null ? InvoiceStatusEnum.Delivered : InvoiceStatusEnum.Approved;  
                 }
 

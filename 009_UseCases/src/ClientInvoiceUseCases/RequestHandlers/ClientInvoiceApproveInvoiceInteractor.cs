@@ -13,8 +13,8 @@ using System;
 namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 {
     /// <summary>
-    /// Moves a client invoice one approval step. Only two moves exist: Emitida to
-    /// AprobadoOperaciones, and AprobadoRH to Emitida, chosen by invoice status and the caller's
+    /// Moves a client invoice one approval step. Only two moves exist: Issued to
+    /// Approved, and RequestApproved to Issued, chosen by invoice status and the caller's
     /// profiles.
     /// </summary>
     public class ClientInvoiceApproveInvoiceInteractor : AsyncRequestHandler<ClientInvoiceApproveInvoiceInputPort>
@@ -99,7 +99,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 var permissions = new List<string> { loggerUser.Employee.Profile.ShortName };
                 permissions.AddRange(loggerUser.Employee.ExtraProfiles.Select(e => (e.Profile.ShortName)));
 
-                // The AprobadoRH branch is checked first, so an Admin, who matches both branches,
+                // The RequestApproved branch is checked first, so an Admin, who matches both branches,
                 // gets whichever move fits the current status.
                 if (permissions.Any(u => u == "Admin" || u == "NORVATEC_Financial_Controller") && entity.Status == InvoiceStatusEnum.RequestApproved)
                 {

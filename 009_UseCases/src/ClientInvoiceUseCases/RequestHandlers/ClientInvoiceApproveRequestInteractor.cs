@@ -10,7 +10,7 @@ using UseCases.ClientInvoiceUseCases.Requests;
 namespace UseCases.ClientInvoiceUseCases.RequestHandlers;
 
 /// <summary>
-/// Approves a pending client invoice request: marks it Processed, saves, then publishes an approval
+/// Approves a pending client invoice request: marks it RequestApproved, saves, then publishes an approval
 /// event carrying the approver's full name.
 /// </summary>
 public class ClientInvoiceApproveRequestInteractor : AsyncRequestHandler<ClientInvoiceApproveRequestInputPort>
@@ -35,7 +35,7 @@ public class ClientInvoiceApproveRequestInteractor : AsyncRequestHandler<ClientI
             {
                 throw new GeneralException("El registro no existe");
             }
-            // Only Pending requests can move on; any other status, including Processed, is
+            // Only Pending requests can move on; any other status, including RequestApproved, is
             // rejected, so approving twice fails.
             if (clientInvoice.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.Pending)
             {
@@ -74,7 +74,7 @@ public class ClientInvoiceApproveRequestInteractor : AsyncRequestHandler<ClientI
             }
             clientInvoice.Status = BELROREN.Domain.Enums.InvoiceStatusEnum.RequestApproved;
             await _unitOfWork.SaveChangesAsync();
-            // Publishing runs after the save, so handlers see a committed Processed invoice; if
+            // Publishing runs after the save, so handlers see a committed RequestApproved invoice; if
             // publishing throws, the status change is already persisted.
             await _mediator.Publish(new ClientInvoiceApproveRequestEvent(clientInvoice, user.Employee.FullName), cancellationToken);
         }

@@ -60,7 +60,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 {
                     throw new GeneralException("El usuario no tiene permisos para la acción solicitada");
                 }
-                // The copy gets the current user as requester and starts in PreParada status.
+                // The copy gets the current user as requester and starts in Draft status.
                 var _newMaster = _master.Clone();
                 _newMaster.RequestedByEmployeeId = _user.EmployeeId;
                 // The period is six digits from the server's local clock: four-digit year, then

@@ -81,7 +81,7 @@ public class ClientInvoiceMasterDeleteInteractor : AsyncRequestHandler<ClientInv
                 throw new GeneralException("El registro no existe");
             }
 
-            // Only Awaiting or Rejected invoices may be deleted by non-admins; a profile whose
+            // Only Requested or RequestRejected invoices may be deleted by non-admins; a profile whose
             // ShortName is exactly "Admin" bypasses this check and the ownership check below.
             if (clientInvoiceMaster.Status is not (InvoiceStatusEnum.Requested or InvoiceStatusEnum.RequestRejected) &&
                 user.Employee.Profile.ShortName != "Admin")

@@ -39,7 +39,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     })
                     ?? throw new GeneralException("El registro de la factura no existe");
 
-                // Only invoices that are Autorizada or GeneradaManual may be re-invoiced; any
+                // Only invoices that are Approved or Delivered may be re-invoiced; any
                 // other status is rejected before any change is made.
                 if (!new[] { InvoiceStatusEnum.Approved, InvoiceStatusEnum.Delivered }.Contains(clientInvoice.Status))
                     throw new GeneralException("La factura tiene un status que no permite la acción");
@@ -74,7 +74,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 #endregion
 
                 // The status is set before cloning, so the clone copies it; it is then overwritten
-                // with PlaneacionGenerada below.
+                // with Draft below.
                 clientInvoice.Status = InvoiceStatusEnum.CancelPending;
 
                 var clientReInvoice = clientInvoice.Clone();

@@ -60,7 +60,7 @@ public class ClientInvoiceRejectInvoiceInteractor : AsyncRequestHandler<ClientIn
             profiles.AddRange(user.Employee.ExtraProfiles.Select(e => e.Profile.ShortName));
             // Admin or NORVATEC_Financial_Controller may reject an invoice still waiting for its file
             // only once its number, issue date, PDF and XML are recorded. Any other case needs
-            // Admin, Operational_Admin or NORVATEC_Financial_Controller and SentToClient status.
+            // Admin, Operational_Admin or NORVATEC_Financial_Controller and Delivered status.
             if (profiles.Any(u => u == "Admin" || u == "NORVATEC_Financial_Controller") && p.Status == InvoiceStatusEnum.Issued)
             {
                 if (string.IsNullOrWhiteSpace(p.InvoiceNumber) || !p.IssuedDate.HasValue || string.IsNullOrWhiteSpace(p.InvoicePdf) || string.IsNullOrWhiteSpace(p.InvoiceXml)) throw new GeneralException("Debe actualizar la información y archivos de la emisión de la factura");
@@ -123,7 +123,7 @@ public class ClientInvoiceRejectInvoiceInteractor : AsyncRequestHandler<ClientIn
                 // A separator is added only when text already exists.
                 rec.Comments += string.IsNullOrWhiteSpace(rec.Comments) ? "Factura cancelada" : ". Factura cancelada";
             }
-            // The copy's status is set here, apart from the original's ClientRejected.
+            // The copy's status is set here, apart from the original's InvoiceRejected.
             invoiceToClone.Status = request.CanceledInvoice.RequireCorrectByLeader ? InvoiceStatusEnum.RequestRejected : InvoiceStatusEnum.RequestApproved;
             invoiceToClone.Issues = new List<ClientInvoiceIssue>()
             {

@@ -37,7 +37,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 if (clientInvoice is null)
                     throw new GeneralException("El registro no existe");
 
-                // Only Issued, Emitted or Enabled requests may be rejected.
+                // Only Issued, Pending or RequestApproved requests may be rejected.
                 if (!(clientInvoice.Status == InvoiceStatusEnum.Issued || clientInvoice.Status == InvoiceStatusEnum.Pending || clientInvoice.Status == InvoiceStatusEnum.RequestApproved))
                     throw new GeneralException("La solicitud de factura tiene un status que no permite la acción");
 

@@ -88,7 +88,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
 
                 // Only an Admin main profile skips the status rule; Admin held as an extra profile
-                // does not. Everyone else may act only on invoices in SentToCompliance.
+                // does not. Everyone else may act only on invoices in Approved.
                 if (user.Employee.Profile.ShortName != "Admin" && invoice.Status != InvoiceStatusEnum.Approved)
                 {
                     throw new GeneralException("El registro tiene un status que no permite la acción");

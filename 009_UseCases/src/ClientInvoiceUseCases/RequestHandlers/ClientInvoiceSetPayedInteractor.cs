@@ -11,7 +11,7 @@ using BELROREN.Domain.Enums;
 namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 {
     /// <summary>
-    /// Moves a client invoice from PendingOffsets to Payed and approves every client payment in
+    /// Moves a client invoice from Delivered to Paid and approves every client payment in
     /// both sections.
     /// </summary>
     public class ClientInvoiceSetPayedInteractor : AsyncRequestHandler<ClientInvoiceSetPayedInputPort>

@@ -60,7 +60,7 @@ public class ClientInvoiceUpdatePaymentInfoInteractor : AsyncRequestHandler<Clie
                 // Solo los que tienen un status de "timbrado" o "depositado" son editables
                 if (invoice.Status is not (InvoiceStatusEnum.Delivered or InvoiceStatusEnum.Paid)) {
                     // The status bypass looks only at the main profile, so a user whose Admin
-                    // profile is an extra one is still held to the Stamped or Deposited rule.
+                    // profile is an extra one is still held to the Delivered or Paid rule.
                     throw new GeneralException("El registro tiene un status que no permite la acción");
                 }
             }
