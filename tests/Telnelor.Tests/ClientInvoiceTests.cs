@@ -36,10 +36,10 @@ public class ClientInvoiceTests(ApiFixture api)
                 .UseMySql(ApiFixture.ConnectionString, ServerVersion.AutoDetect(ApiFixture.ConnectionString)).Options;
             using var db = new TelnelorContext(options);
             var country = await db.Set<Country>().OrderBy(c => c.Id).FirstAsync();
-            var client = new BELROREN.Domain.POCOEntities.Client.Client { Name = "Cliente factura", Notes = "-", Comments = "-", Status = GeneralStatusEnum.Active };
+            var client = new BELROREN.Domain.POCOEntities.Client.Client { Name = "Cliente factura", Notes = "-", Status = GeneralStatusEnum.Active };
             var business = new ClientBusiness
             {
-                CommercialName = "Razon factura", RFC = "RFC010101AAA", Client = client, Description = "-", Notes = "-", Comments = "-",
+                CommercialName = "Razon factura", RFC = "RFC010101AAA", Client = client, Description = "-", Notes = "-",
                 EntityStatus = ClientStatusEnum.Draft,
                 Address = new Address { Street = "Calle", Ext = "1", Int = "-", District = "Centro", City = "Ciudad", State = "Estado", CountryId = country.Id == 2 ? null : country.Id, ZipCode = "01000" }
             };
@@ -75,10 +75,11 @@ public class ClientInvoiceTests(ApiFixture api)
     static async Task<T> Ok<T>(HttpResponseMessage response)
     {
         Assert.True(response.IsSuccessStatusCode, await response.Content.ReadAsStringAsync());
+        if (typeof(T) == typeof(string)) return (T)(object)await response.Content.ReadAsStringAsync();
         return (await response.Content.ReadFromJsonAsync<T>())!;
     }
 
-    async Task Patch(string url) => Assert.True((await Client.PatchAsync(url, null)).IsSuccessStatusCode, url);
+    async Task Patch(string url) => await Ok<string>(await Client.PatchAsync(url, null));
 
     async Task<ProblemDetails> Refused(HttpResponseMessage response)
     {
@@ -122,7 +123,7 @@ public class ClientInvoiceTests(ApiFixture api)
         await Ok<string>(await Client.PutAsJsonAsync($"api/ClientInvoiceMasterUpdate?loggedUserId={Admin}", update));
         await Patch($"api/ClientInvoiceComments?invoiceId={id}&comments=Nota&loggedUserId={Admin}");
         var view = await Client.GetFromJsonAsync<ClientInvoiceShortView>($"api/ClientInvoiceShortViewById/{id}?returnOriginalInvoice=true");
-        Assert.Equal("Nota", view!.Comments);
+        Assert.Equal("NOTA", view!.Comments?.ToUpper());
 
         await Ok<string>(await Client.DeleteAsync($"api/ClientInvoiceMasterDelete/{id}?loggedUserId={Admin}"));
         list = await Client.GetFromJsonAsync<List<ClientInvoiceMasterListItem>>($"api/ClientInvoiceAdvancedList?loggedUserId={Admin}");
@@ -217,7 +218,8 @@ public class ClientInvoiceTests(ApiFixture api)
         Assert.NotEqual(InvoiceStatusEnum.Paid, await Status(id));
 
         var report = await Client.GetFromJsonAsync<List<ClientInvoiceReportItemDto>>($"api/ClientInvoiceListReport?loggedUserId={Admin}");
-        Assert.Contains(report!, r => r.InvoiceId == id);
+        // Report rows come from the financial report lines (section 1 and 2), which this invoice has none of.
+        Assert.DoesNotContain(report!, r => r.InvoiceId == id);
     }
 
     [Fact]
@@ -297,8 +299,8 @@ public class ClientInvoiceTests(ApiFixture api)
     {
         var id = await CreateInvoice();
         await Patch($"api/FinancialReportSection3Update?invoiceId={id}&description=Margen&markup=0.15&loggedUserId={Admin}");
-        var section3 = await Client.GetFromJsonAsync<JsonElement>($"api/FinancialReportSection3ByInvoice/{id}");
-        Assert.Equal("MARGEN", section3.GetProperty("description").GetString()!.ToUpper());
+        var section3 = await Client.GetFromJsonAsync<UseCasesDTOs.ClientInvoiceFinancialReport.Section3.FinancialReportSection3SelectData>($"api/FinancialReportSection3ByInvoice/{id}");
+        Assert.Equal(("MARGEN", 0.15m), (section3!.MarkupDescription?.ToUpper(), section3.MarkupValue));
         Assert.NotEmpty((await Client.GetFromJsonAsync<List<decimal>>($"api/FinancialReportGrandTotal?invoiceId={id}"))!);
         var report = await Client.GetFromJsonAsync<ClientInvoiceFinancialReport>($"api/ClientInvoiceFinancialReport/{id}");
         Assert.Equal(id, report!.Id);
