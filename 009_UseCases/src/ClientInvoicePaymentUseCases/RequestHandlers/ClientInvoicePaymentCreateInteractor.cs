@@ -98,11 +98,11 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
                     throw new GeneralException("El identificador de la factura no es válido");
                 }
 
-                // Payed is accepted here as well as Notified and PartiallyPaid, so an invoice
+                // Paid is accepted here as well as Delivered and Approved, so an invoice
                 // already marked paid can still take a payment if its computed balance allows one.
-                if (invoice.Status != InvoiceStatusEnum.Notified
-                    && invoice.Status != InvoiceStatusEnum.Payed
-                    && invoice.Status != InvoiceStatusEnum.PartiallyPaid)
+                if (invoice.Status != InvoiceStatusEnum.Delivered
+                    && invoice.Status != InvoiceStatusEnum.Paid
+                    && invoice.Status != InvoiceStatusEnum.Approved)
                 {
                     throw new GeneralException("La factura tiene un status que no permite la acción");
                 }
@@ -164,15 +164,15 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
                     {
                         foreach(var report in invoice.Section1)
                         {
-                            report.ClientPayment.Status = PaymentStatusEnum.Payed;
+                            report.ClientPayment.Status = PaymentStatusEnum.Paid;
                         }
 
                         foreach (var report in invoice.Section2)
                         {
-                            report.ClientPayment.Status = PaymentStatusEnum.Payed;
+                            report.ClientPayment.Status = PaymentStatusEnum.Paid;
                         }
 
-                        invoice.Status = InvoiceStatusEnum.Payed;
+                        invoice.Status = InvoiceStatusEnum.Paid;
                     }
                 }
 

@@ -34,7 +34,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 // An invoice matches if either section list references the project, so an invoice
                 // touching the project in only one section is still returned.
                 results = await _repository.Search(
-                    predicate: (
+                    specification: (
                         p => (p.Section1.Any(s => s.ProjectId == request.ProjectId) ||
                         p.Section2.Any(s => s.ProjectId == request.ProjectId)) &&
                         ((int)p.Status == 3 ||

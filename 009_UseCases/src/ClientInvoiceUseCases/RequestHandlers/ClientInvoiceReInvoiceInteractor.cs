@@ -39,9 +39,9 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     })
                     ?? throw new GeneralException("El registro de la factura no existe");
 
-                // Only invoices that are Autorizada or GeneradaManual may be re-invoiced; any
+                // Only invoices that are Approved or Delivered may be re-invoiced; any
                 // other status is rejected before any change is made.
-                if (!new[] { InvoiceStatusEnum.Autorizada, InvoiceStatusEnum.GeneradaManual }.Contains(clientInvoice.Status))
+                if (!new[] { InvoiceStatusEnum.Approved, InvoiceStatusEnum.Delivered }.Contains(clientInvoice.Status))
                     throw new GeneralException("La factura tiene un status que no permite la acción");
 
                 // Users with status 3 are treated as nonexistent. Both include paths are needed so
@@ -74,8 +74,8 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 #endregion
 
                 // The status is set before cloning, so the clone copies it; it is then overwritten
-                // with PlaneacionGenerada below.
-                clientInvoice.Status = InvoiceStatusEnum.PendientePorRefacturar;
+                // with Draft below.
+                clientInvoice.Status = InvoiceStatusEnum.CancelPending;
 
                 var clientReInvoice = clientInvoice.Clone();
 
@@ -84,7 +84,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 foreach (var canceled in clientInvoice.CanceledInvoices)
                     canceled.ClientReInvoice = clientReInvoice;
 
-                clientReInvoice.Status = InvoiceStatusEnum.PlaneacionGenerada;
+                clientReInvoice.Status = InvoiceStatusEnum.Draft;
                 clientReInvoice.RequestedByEmployee = user.Employee;
                 // The period is taken from the local clock in the yyyyMM form, so a re-invoice
                 // created in March 2024 gets "202403".

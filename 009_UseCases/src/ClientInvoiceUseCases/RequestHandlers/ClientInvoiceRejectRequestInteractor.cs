@@ -37,8 +37,8 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 if (clientInvoice is null)
                     throw new GeneralException("El registro no existe");
 
-                // Only Issued, Emitted or Enabled requests may be rejected.
-                if (!(clientInvoice.Status == InvoiceStatusEnum.Issued || clientInvoice.Status == InvoiceStatusEnum.Emitted || clientInvoice.Status == InvoiceStatusEnum.Enabled))
+                // Only Issued, Pending or RequestApproved requests may be rejected.
+                if (!(clientInvoice.Status == InvoiceStatusEnum.Issued || clientInvoice.Status == InvoiceStatusEnum.Pending || clientInvoice.Status == InvoiceStatusEnum.RequestApproved))
                     throw new GeneralException("La solicitud de factura tiene un status que no permite la acción");
 
                 // A user whose status casts to 3 counts as not found.
@@ -65,11 +65,11 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 if (issue.All(p => p.Solved))
                     throw new GeneralException("Debe especificar las observaciones antes de rechazar la solicitud de factura");
 
-                clientInvoice.Status = InvoiceStatusEnum.Rejected;
+                clientInvoice.Status = InvoiceStatusEnum.RequestRejected;
 
                 // Linked recognizances are cancelled in the same save as the rejection.
                 foreach (var recognizance in clientInvoice.Recognizances)
-                    recognizance.Status = GenericFlowStatusEnum.Cancelled;
+                    recognizance.Status = GenericFlowStatusEnum.Rejected;
 
                 _repository.Update(clientInvoice);
 

@@ -35,7 +35,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 if (stored == null)
                     throw new GeneralException("El registro no existe");
 
-                if(stored.ClientInvoice.Status != InvoiceStatusEnum.Canceled && stored.ClientInvoice.Status != InvoiceStatusEnum.PaymentDone)
+                if(stored.ClientInvoice.Status != InvoiceStatusEnum.Canceled && stored.ClientInvoice.Status != InvoiceStatusEnum.CancelApproved)
                     throw new GeneralException("La factura tiene un status que no permite la acción");
 
                 // Both includes load Employee.Profile and each ExtraProfiles.Profile, which the
