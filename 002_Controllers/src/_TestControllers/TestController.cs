@@ -42,7 +42,7 @@ public class TestController : ControllerBase
         {
             var lastLog = (await _repository.Search<LogEvent>(x =>
                     x.EntityId == employee.Id
-                    && x.EntityType == EntityType.Employee)).MinBy(x => x.CreatedDate);
+                    && x.EntityType == BELROREN.Domain.Enums.EntityTypeEnum.Employee)).MinBy(x => x.CreatedDate);
 
             if (lastLog is null)
                 continue;

@@ -30,7 +30,7 @@ namespace Presenters.LogEventPresenters
                     EventSummary = l.EventSummary,
                     EventType = l.EventType.GetDescription(),
                     EntityType = l.EntityType.GetDescription(),
-                    Payload = Encoding.UTF8.GetString(l.Payload)
+                    Payload = l.PayloadJson ?? Encoding.UTF8.GetString(l.Payload)
                 }).OrderByDescending(l => l.CreatedDate).ToList()
             };
         }

@@ -22,7 +22,7 @@ namespace Presenters.LogEventPresenters
                 EventSummary = t.EventSummary,
                 EventType = t.EventType.GetDescription(),
                 EntityType = t.EntityType.GetDescription(),
-                Payload = Encoding.UTF8.GetString(t.Payload)
+                Payload = t.PayloadJson ?? Encoding.UTF8.GetString(t.Payload)
             }).OrderByDescending(l => l.CreatedDate).ToList();
         }
     }

@@ -24,7 +24,7 @@ namespace Presenters.LogEventPresenters
                 EventSummary = response.EventSummary,
                 EventType = response.EventType.GetDescription(),
                 EntityType = response.EntityType.GetDescription(),
-                Payload = Encoding.UTF8.GetString(response.Payload)
+                Payload = response.PayloadJson ?? Encoding.UTF8.GetString(response.Payload)
             };
         }
     }

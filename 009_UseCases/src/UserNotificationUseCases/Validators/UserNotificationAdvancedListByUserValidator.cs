@@ -3,7 +3,7 @@ using UseCases.UserNotificationUseCases.Requests;
 
 namespace UseCases.UserNotificationUseCases.Validators
 {
-    public class UserNotificationAdvancedListByUserValidator : AbstractValidator<UserNotificationSimpleListByUserInputPort>
+    public class UserNotificationAdvancedListByUserValidator : AbstractValidator<UserNotificationAdvancedListByUserInputPort>
     {
         public UserNotificationAdvancedListByUserValidator()
             {   

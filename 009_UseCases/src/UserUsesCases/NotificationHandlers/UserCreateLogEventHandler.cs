@@ -21,10 +21,10 @@ namespace UseCases.UserUsesCases.NotificationHandlers
         {
             LogEvent logEvent = new LogEvent
             {
-                EntityType = EntityTypeEnum.UserUser,
+                EntityType = EntityTypeEnum.User,
                 EntityId = notification.User.Id,
                 EventSummary = $"Se ha creado el usuario {notification.User.Username} al colaborador {notification.User.Employee!.FullName}",
-                EventType = EventTypeEnum.CreateOperation,
+                EventType = EventTypeEnum.Created,
                 PayloadJson = SerializeWithoutPassword(notification.User),
                 RegisteredBy = notification.CreatedByName
             };

@@ -1,0 +1,6 @@
+namespace UseCasesDTOs.User;
+
+public class UserSelect : UserAdvancedItem
+{
+    public int EmployeeId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace UseCasesDTOs.UserNotification;
+
+public class UserNotificationSelect : UserNotificationAdvancedListItem
+{
+    public DateTime DateTimeRead { get; set; }
+}

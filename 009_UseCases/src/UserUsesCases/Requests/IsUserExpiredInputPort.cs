@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.UserUsesCases.Requests;
+
+public record IsUserExpiredInputPort(int Id) : IRequest<bool>;

@@ -1,0 +1,7 @@
+using BELROREN.Domain.POCOEntities;
+using MediatR;
+using UseCases._Common.Ports;
+
+namespace UseCases.UserUsesCases.Requests;
+
+public record UserAdvancedListInputPort(IOutputPort<IEnumerable<User>> OutputPort) : IRequest;
