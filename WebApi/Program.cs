@@ -9,6 +9,17 @@ builder.Services.AddControllers(options => options.Filters.Add<UseCaseExceptionF
 
 var app = builder.Build();
 app.MapControllers();
+// Sends the queued e-mails (Email rows not yet sent) once a minute while the program runs.
+_ = Task.Run(async () =>
+{
+    using var timer = new PeriodicTimer(TimeSpan.FromMinutes(1));
+    while (await timer.WaitForNextTickAsync(app.Lifetime.ApplicationStopping))
+    {
+        using var scope = app.Services.CreateScope();
+        try { await scope.ServiceProvider.GetRequiredService<App.Services.EmailSendServices>().SendEmails(); }
+        catch (Exception ex) { app.Logger.LogError(ex, "Sending the queued e-mails failed"); }
+    }
+});
 app.Run();
 
 public partial class Program { }

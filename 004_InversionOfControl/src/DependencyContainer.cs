@@ -47,6 +47,7 @@ public static class DependencyContainer
         services.AddScoped<IEmailService, App.Services.EmailService>();
         services.AddScoped<INotificationService, App.Services.NotificationService>();
         services.AddScoped<IEventLogService, App.Services.EventLogService>();
+        services.AddScoped<App.Services.EmailSendServices>();
 
         return services;
     }
