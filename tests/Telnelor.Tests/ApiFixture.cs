@@ -17,6 +17,7 @@ public class ApiFixture : IDisposable
 
     private readonly WebApplicationFactory<Program> _factory;
     public HttpClient Client { get; }
+    public IServiceProvider Services => _factory.Services;
 
     public ApiFixture()
     {
