@@ -180,4 +180,12 @@ public class UserTests(ApiFixture api)
         Assert.Contains(Directory.GetFiles(Path.Combine(root, "stubs/SmtpStub/received")),
             f => File.ReadAllText(f).Contains(subject));
     }
+
+    [Fact]
+    public async Task TheTestEndpointReportsHowManyEmployeesItUpdated()
+    {
+        var response = await api.Client.PostAsync("api/Test/employees", null);
+
+        Assert.StartsWith("Employees updated: ", await response.Content.ReadAsStringAsync());
+    }
 }
