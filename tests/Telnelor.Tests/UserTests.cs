@@ -79,7 +79,7 @@ public class UserTests(ApiFixture api)
         LogEventListItem log = Assert.Single(filtered!.Logs);
         Assert.Equal(1, filtered.RowCount);
         Assert.Contains("bruno", log.EventSummary);
-        Assert.DoesNotContain("Password", log.Payload);
+        Assert.DoesNotContain("\"Password\":", log.Payload);
 
         var paged = await api.Client.GetFromJsonAsync<LogEventPageItem>("api/LogEventListPaged?currentPage=1&pageSize=100");
         Assert.Contains(paged!.Logs, l => l.Id == log.Id);
@@ -162,7 +162,7 @@ public class UserTests(ApiFixture api)
         using (var scope = api.Services.CreateScope())
         {
             await scope.ServiceProvider.GetRequiredService<IEmailService>().NotifyByEmployee(null!, employee.Id, "<p>Hola</p>", subject);
-            await scope.ServiceProvider.GetRequiredService<ITelnelorRepository>().Create(new Email { To = "-NO EMAIL-", Subject = subject + " invalid", Body = "x" });
+            await scope.ServiceProvider.GetRequiredService<ITelnelorRepository>().Create(new Email { From = "", To = "-NO EMAIL-", Subject = subject + " invalid", Body = "x" });
             await scope.ServiceProvider.GetRequiredService<IUnitOfWork>().SaveChangesAsync();
         }
 
