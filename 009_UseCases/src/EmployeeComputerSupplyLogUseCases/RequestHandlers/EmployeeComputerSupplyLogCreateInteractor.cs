@@ -1,7 +1,6 @@
 using BELROREN.Domain;
 namespace UseCases.EmployeeComputerSupplyLogUseCases.RequestHandlers;
 using UseCases.EmployeeComputerSupplyLogUseCases.Requests;
-using UseCases.EmployeeComputerSupplyLogUseCases.ResponseHandlers;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities;
@@ -29,7 +28,7 @@ internal class EmployeeComputerSupplyLogCreateInteractor : AsyncRequestHandler<E
         {
             // Users marked Deleted count as absent; the Employee include is needed because
             // RegisteredBy reads user.Employee below.
-            User? user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != EntityStatus.Deleted,
+            User? user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>(x => x.Employee!));
 
             if (user == null)
@@ -45,7 +44,7 @@ internal class EmployeeComputerSupplyLogCreateInteractor : AsyncRequestHandler<E
                 RegisteredBy = user.Employee!.FullName
             };
 
-            _repository.Create(entity);
+            await _repository.Create(entity);
             await _unitOfWork.SaveChangesAsync();
         }
         catch (Exception exception)

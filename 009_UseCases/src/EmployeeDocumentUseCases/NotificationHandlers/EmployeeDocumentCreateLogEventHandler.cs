@@ -28,7 +28,7 @@ public class EmployeeDocumentCreateLogEventHandler : INotificationHandler<Employ
         {
             EntityId = notification.Document.Id,
             EntityType = EntityTypeEnum.EmployeeDocument,
-            EventType = EventTypeEnum.Create,
+            EventType = EventTypeEnum.Created,
             EventSummary = $"Se ha registrado un documento del colaborador {notification.Document.Employee.FullName}",
             PayloadJson = JsonSerializer.Serialize(notification.Document),
             RegisteredBy = notification.CreatedBy

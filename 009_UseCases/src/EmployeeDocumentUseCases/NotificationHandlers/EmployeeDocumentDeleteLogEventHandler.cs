@@ -28,7 +28,7 @@ public class EmployeeDocumentDeleteLogEventHandler : INotificationHandler<Employ
         {
             EntityId = notification.Document.Id,
             EntityType = EntityTypeEnum.EmployeeDocument,
-            EventType = EventTypeEnum.Delete,
+            EventType = EventTypeEnum.Deleted,
             EventSummary = $"Se ha eliminado el documento {notification.Document.FileName} del colaborador {notification.Document.Employee.FullName}",
             PayloadJson = JsonSerializer.Serialize(notification.Document),
             RegisteredBy = notification.DeletedBy

@@ -32,7 +32,7 @@ public class EmployeeDocumentAdvancedListInteractor : AsyncRequestHandler<Employ
             // Only documents whose EmployeeId matches are returned; an unknown employee yields an
             // empty list rather than an error. DocumentType is included so the output port can
             // show the type without a further query.
-            var list = await _repository.Search<EmployeeDocument>(filterPredicate:
+            var list = await _repository.Search<EmployeeDocument>(specification:
                 p => p.EmployeeId == request.EmployeeId,
                   includes: new IncludeSpecificationBase<EmployeeDocument>(x => x.DocumentType));
             

@@ -41,9 +41,9 @@ public class EmployeeDocumentCreateInteractor : AsyncRequestHandler<EmployeeDocu
         try
         {
             // Employee is included because the audit event below reads
-            // loggedUser.Employee.FullName; a user marked Eliminado counts as missing.
+            // loggedUser.Employee.FullName; a user marked Deleted counts as missing.
             var loggedUser = await _repository.SingleOrDefault<User>(
-                              predicate: p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.UserStatusEnum.Eliminado,
+                              specification: p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                               includes: new IncludeSpecificationBase<User>(x => x.Employee));
             if (loggedUser == null)
             {
@@ -52,16 +52,16 @@ public class EmployeeDocumentCreateInteractor : AsyncRequestHandler<EmployeeDocu
 
             // The three lookups run in order and the first one that fails stops the handler, so
             // nothing is written unless the user, employee and document type all exist and are not
-            // Eliminado.
+            // Deleted.
             var employee = await _repository.SingleOrDefault<Employee>(
-                predicate: e => e.Id == request.EmployeeDocument.EmployeeId && e.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Eliminado);
+                specification: e => e.Id == request.EmployeeDocument.EmployeeId && e.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Deleted);
             if (employee == null)
             {
                 throw new GeneralException("El colaborador no es válido");
             }
 
             var documentType = await _repository.SingleOrDefault<EmployeeDocumentType>(
-                predicate: t => t.Id == request.EmployeeDocument.DocumentTypeId && t.Status != BELROREN.Domain.Enums.StatusEnum.Eliminado);
+                specification: t => t.Id == request.EmployeeDocument.DocumentTypeId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
             if (documentType == null)
             {
                 throw new GeneralException("El tipo de documento no es válido");

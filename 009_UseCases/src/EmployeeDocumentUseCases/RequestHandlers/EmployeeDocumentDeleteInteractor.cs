@@ -43,7 +43,7 @@ public class EmployeeDocumentDeleteInteractor : AsyncRequestHandler<EmployeeDocu
             // Employee and DocumentType are included because the delete event reads
             // Document.Employee.FullName and serializes the whole document after removal.
             var employeeDocument = await _repository.SingleOrDefault<EmployeeDocument>(
-                              predicate: document => document.Id == request.EmployeeDocumentId,
+                              specification: document => document.Id == request.EmployeeDocumentId,
                               includes: [new IncludeSpecificationBase<EmployeeDocument>(x => x.Employee),
                                          new IncludeSpecificationBase<EmployeeDocument>(x => x.DocumentType)]);
             if (employeeDocument == null)
@@ -54,7 +54,7 @@ public class EmployeeDocumentDeleteInteractor : AsyncRequestHandler<EmployeeDocu
             // The acting user is checked after the document, so a missing document is reported
             // first even when the user is invalid too.
             var loggedUser = await _repository.SingleOrDefault<User>(
-                              predicate: p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.UserStatusEnum.Eliminado,
+                              specification: p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                               includes: new IncludeSpecificationBase<User>(x => x.Employee));
             if (loggedUser == null)
             {

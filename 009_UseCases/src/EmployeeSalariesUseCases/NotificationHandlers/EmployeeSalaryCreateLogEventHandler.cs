@@ -26,7 +26,7 @@ namespace UseCases.EmployeeSalariesUseCases.NotificationHandlers
             {
                 EntityId = notification.Model.Id,
                 EntityType = EntityTypeEnum.EmployeeSalary,
-                EventType = EventTypeEnum.Insert,
+                EventType = EventTypeEnum.Created,
                 EventSummary = $"Se ha registrado nuevos salarios al colaborador {notification.EmployeeName}",
                 PayloadJson = JsonSerializer.Serialize(notification.Model),
                 RegisteredBy = notification.RegisteredBy

@@ -30,7 +30,7 @@ namespace UseCases.EmployeeSalariesUseCases.NotificationHandlers
             {
                 EntityId = notification.Model.Id,
                 EntityType = EntityTypeEnum.EmployeeSalary,
-                EventType = EventTypeEnum.Delete,
+                EventType = EventTypeEnum.Deleted,
                 EventSummary = $"Se ha eliminado registro de salarios al colaborador {employeel?.FullName}",
                 PayloadJson = JsonSerializer.Serialize(notification.Model),
                 RegisteredBy = notification.RegisteredBy

@@ -30,7 +30,7 @@ namespace UseCases.EmployeeSalariesUseCases.NotificationHandlers
             {
                 EntityId = notification.Model.Id,
                 EntityType = EntityTypeEnum.EmployeeSalary,
-                EventType = EventTypeEnum.Update,
+                EventType = EventTypeEnum.Updated,
                 EventSummary = $"Se ha actualizado registro de salarios al colaborador {employeel?.FullName}",
                 PayloadJson = JsonSerializer.Serialize(notification.Model),
                 RegisteredBy = notification.RegisteredBy

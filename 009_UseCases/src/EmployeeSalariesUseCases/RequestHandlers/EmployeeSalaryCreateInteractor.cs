@@ -1,10 +1,8 @@
-using BELROREN.Domain.Entities;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities.HumanResources;
 using BELROREN.Domain.Specifications;
-using Domain.Services.Exceptions;
 using MediatR;
 using UseCases.EmployeeSalariesUseCases.Notifications;
 using UseCases.EmployeeSalariesUseCases.Requests;
@@ -30,7 +28,7 @@ namespace UseCases.EmployeeSalariesUseCases.RequestHandlers
             {
                 // The user must exist and not be marked deleted; the Employee include is needed
                 // because the audit event reads the user's employee name.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != EntityStatusEnum.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
 
                 if (loggedUser == null)
                 {

@@ -1,10 +1,8 @@
-using BELROREN.Domain.Entities;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities.HumanResources;
 using BELROREN.Domain.Specifications;
-using Domain.Services.Exceptions;
 using MediatR;
 using UseCases.EmployeeSalariesUseCases.Notifications;
 using UseCases.EmployeeSalariesUseCases.Requests;
@@ -29,7 +27,7 @@ namespace UseCases.EmployeeSalariesUseCases.RequestHandlers
             try
             {
 
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != EntityStatusEnum.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
 
                 if (loggedUser == null)
                 {

@@ -26,7 +26,7 @@ namespace UseCases.EmployeeUseCases.NotificationHandlers
             {
                 EntityId = notification.Employee.Id,
                 EntityType = EntityTypeEnum.Employee,
-                EventType = EventTypeEnum.Create,
+                EventType = EventTypeEnum.Created,
                 CreatedDate = DateTime.Now,
                 EventSummary = $"Se ha creado el colaborador {notification.Employee.FullName}",
                 PayloadJson = JsonSerializer.Serialize(notification.Employee),

@@ -25,7 +25,7 @@ namespace UseCases.EmployeeUseCases.NotificationHandlers
             {
                 EntityId = notification.Employee.Id,
                 EntityType = EntityTypeEnum.Employee,
-                EventType = EventTypeEnum.Delete,
+                EventType = EventTypeEnum.Deleted,
                 CreatedDate = DateTime.Now,
                 EventSummary = $"Se ha eliminado el colaborador {notification.Employee.FullName}",
                 PayloadJson = JsonSerializer.Serialize(notification.Employee),

@@ -26,7 +26,7 @@ namespace UseCases.EmployeeUseCases.NotificationHandlers
             {
                 EntityId = notification.Employee.EmployeeId,
                 EntityType = EntityTypeEnum.Employee,
-                EventType = EventTypeEnum.Deregister,
+                EventType = EventTypeEnum.Deregistered,
                 CreatedDate = DateTime.Now,
                 EventSummary = $"Se ha dado de baja el colaborador {notification.Employee.Employee.FullName}",
                 PayloadJson = JsonSerializer.Serialize(notification.Employee),

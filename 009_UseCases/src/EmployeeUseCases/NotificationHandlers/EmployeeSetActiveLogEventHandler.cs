@@ -29,7 +29,7 @@ namespace UseCases.EmployeeUseCases.NotificationHandlers
             {
                 EntityId = notification.Employee.Id,
                 EntityType = EntityTypeEnum.Employee,
-                EventType = EventTypeEnum.Activate,
+                EventType = EventTypeEnum.Activated,
                 CreatedDate = DateTime.Now,
                 EventSummary = $"Se ha activado el colaborador {notification.Employee.FullName}",
                 PayloadJson = JsonSerializer.Serialize(notification.Employee),

@@ -33,7 +33,7 @@ namespace UseCases.EmployeeUseCases.NotificationHandlers
             IEnumerable<LogEvent> logEvents;
             // Only active or in-process employees get their open-period rows refreshed. The
             // profile check below runs for every status.
-            if (notification.Employee.Status == EmployeeStatusEnum.Active || notification.Employee.Status == EmployeeStatusEnum.InProcess)
+            if (notification.Employee.Status == EmployeeStatusEnum.Active || notification.Employee.Status == EmployeeStatusEnum.TemporalActive)
             {
                 //Actualizacion de las Horas Hombre
                 var manHoursEmployee = await _repository.Search<ManHoursEmployee>(p => p.EmployeeId == notification.Employee.Id && !p.ManHoursPeriod.Closed, 
@@ -101,8 +101,8 @@ namespace UseCases.EmployeeUseCases.NotificationHandlers
             logEvents = manHoursDetails.Select(d => new LogEvent
             {
                 EntityId = d.Id,
-                EntityType = EntityTypeEnum.ManHoursDetail,
-                EventType = EventTypeEnum.Delete,
+                EntityType = EntityTypeEnum.ManHours,
+                EventType = EventTypeEnum.Deleted,
                 EventSummary = $"Se ha eliminado un registro de horas hombre del colaborador {notification.Employee.FullName} en el periodo {period.Period} por actualización de perfil",
                 PayloadJson = JsonSerializer.Serialize(d, (JsonSerializerOptions?)null),
                 RegisteredBy = "SYSTEM"

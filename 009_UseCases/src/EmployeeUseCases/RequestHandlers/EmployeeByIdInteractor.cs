@@ -28,7 +28,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 // Each ThenInclude needs its own specification repeating the EmployeeExtension
                 // include, because one specification carries one include chain; dropping one
                 // leaves that navigation unloaded.
-                var qr = await _repository.SingleOrDefault<Employee>(e => e.Id == request.EmployeeId && e.Status != EnmPublicStatus.Registered,
+                var qr = await _repository.SingleOrDefault<Employee>(e => e.Id == request.EmployeeId && e.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>(x => x.Profile),
                     new IncludeSpecificationBase<Employee> { Include = e => e.EmployeeExtension, ThenIncludes = { ee => (ee as EmployeeExtension)!.CurrencyType } },
                     new IncludeSpecificationBase<Employee> { Include = e => e.EmployeeExtension, ThenIncludes = { ee => (ee as EmployeeExtension)!.BusinessUnit } },

@@ -196,7 +196,7 @@ public class EmployeeCreateInteractor : AsyncRequestHandler<EmployeeCreateInputP
             newEmployee.EmployeeExtension.Sex = request.Employee.Sex.Trim()[..1]; // Sex
             newEmployee.EmployeeExtension.MaritalStatus = Enum.IsDefined(typeof(MaritalStatusEnum), request.Employee.MaritalStatusId)
                 ? (MaritalStatusEnum)request.Employee.MaritalStatusId
-                : MaritalStatusEnum.Undefined;
+                : (MaritalStatusEnum)0;
             newEmployee.EmployeeExtension.PersonalContactInfo = new() // Personal Contact info
             {
                 CellPhone = request.Employee.PersonalContactInfo.CellPhone?.Trim(),

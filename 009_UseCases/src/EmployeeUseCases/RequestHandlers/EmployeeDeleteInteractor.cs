@@ -29,7 +29,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
             {
                 // Inactive employees are filtered out here, so they report "does not exist" rather
                 // than a status error.
-                var employee = await _repository.SingleOrDefault<Employee>(e => e.Id == request.EmployeeId && e.Status != EmployeeStatusEnum.Inactive);
+                var employee = await _repository.SingleOrDefault<Employee>(e => e.Id == request.EmployeeId && e.Status != EmployeeStatusEnum.Deleted);
 
                 if (employee == null)
                 {
@@ -38,14 +38,14 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
 
                 // Only employees in the BeingAdmitted status may be deleted. Deregistered and
                 // other statuses are refused.
-                if (employee.Status != EmployeeStatusEnum.BeingAdmitted)
+                if (employee.Status != EmployeeStatusEnum.Draft)
                 {
                     throw new GeneralException("El registro tiene un status que no permite la acción");
                 }
 
                 // The user's Employee is loaded because the event needs the acting user's full
                 // name.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != UserStatusEnum.Inactive, new IncludeSpecificationBase<User>(x => x.Employee));
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Inactive, new IncludeSpecificationBase<User>(x => x.Employee));
 
                 if (loggedUser == null)
                 {

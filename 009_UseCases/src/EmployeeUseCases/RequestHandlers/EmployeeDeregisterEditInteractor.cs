@@ -34,7 +34,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
             {
                 // The exit record and the extension are both loaded. The equipment checks below
                 // read the extension's responsibility letters and benefit.
-                var employee = await _repository.SingleOrDefault<Employee>(x => x.Id == request.Info.EmployeeId && x.Status != EmployeeStatusEnum.Inactive,
+                var employee = await _repository.SingleOrDefault<Employee>(x => x.Id == request.Info.EmployeeId && x.Status != EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>(x => x.DeregisteredEmployee!),
                         new IncludeSpecificationBase<Employee>(x => x.EmployeeExtension!));
 
@@ -50,7 +50,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                     throw new GeneralException("El colaborador no tiene registro de baja");
                 }
 
-                var loggedUser = await _repository.SingleOrDefault<User>(x => x.Id == request.LoggedUserId && x.Status != UserStatusEnum.Inactive,
+                var loggedUser = await _repository.SingleOrDefault<User>(x => x.Id == request.LoggedUserId && x.Status != GeneralStatusEnum.Inactive,
                     new IncludeSpecificationBase<User>(x => x.Employee!));
 
                 if (loggedUser == null)
@@ -62,7 +62,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 // that has since gone inactive is still accepted if left unchanged.
                 if (employee.DeregisteredEmployee!.DeregisterTypeId != request.Info.DeregisterTypeId)
                 {
-                    var deregisterType = await _repository.SingleOrDefault<DeregisterType>(t => t.Id == request.Info.DeregisterTypeId && t.Status != StatusEnum.Inactive);
+                    var deregisterType = await _repository.SingleOrDefault<DeregisterType>(t => t.Id == request.Info.DeregisterTypeId && t.Status != GeneralStatusEnum.Inactive);
                     if (deregisterType == null)
                     {
                         throw new GeneralException("El tipo de baja no es válido");
@@ -75,7 +75,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 // kit below.
                 if (employee.DeregisteredEmployee!.ComputerReturned != request.Info.ComputerReturned)
                 {
-                    if (employee.EmployeeExtension!.ResponsiveComputer != ResponsiveLetterEnum.NoApplica && request.Info.ComputerReturned == null)
+                    if (employee.EmployeeExtension!.ResponsiveComputer != ResponsiveLetterEnum.NoAssigned && request.Info.ComputerReturned == null)
                     {
                         throw new GeneralException("Debe especificar si la computadora ha sido devuelta");
                     }
@@ -84,7 +84,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
 
                 if (employee.DeregisteredEmployee!.CelReturned != request.Info.CelReturned)
                 {
-                    if (employee.EmployeeExtension!.ResponsiveCel != ResponsiveLetterEnum.NoApplica && request.Info.CelReturned == null)
+                    if (employee.EmployeeExtension!.ResponsiveCel != ResponsiveLetterEnum.NoAssigned && request.Info.CelReturned == null)
                     {
                         throw new GeneralException("Debe especificar si la línea celular ha sido devuelta");
                     }
@@ -93,7 +93,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
 
                 if (employee.DeregisteredEmployee!.PersonalProtectionKitReturned != request.Info.PersonalProtectionKitReturned)
                 {
-                    if (employee.EmployeeExtension!.ResponsiveProtectionKit != ResponsiveLetterEnum.NoApplica && request.Info.PersonalProtectionKitReturned == null)
+                    if (employee.EmployeeExtension!.ResponsiveProtectionKit != ResponsiveLetterEnum.NoAssigned && request.Info.PersonalProtectionKitReturned == null)
                     {
                         throw new GeneralException("Debe especificar si el equipo de protección personal ha sido devuelto");
                     }

@@ -34,7 +34,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
             {
                 // The extension is needed for the equipment checks, and the user account is loaded
                 // so it can be detached below.
-                var employee = await _repository.SingleOrDefault<Employee>(e => e.Id == request.Info.EmployeeId && e.Status != EmployeeStatusEnum.Inactive,
+                var employee = await _repository.SingleOrDefault<Employee>(e => e.Id == request.Info.EmployeeId && e.Status != EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>(x => x.EmployeeExtension!), new IncludeSpecificationBase<Employee>(x => x.UserAccount!));
 
                 if (employee == null)
@@ -42,7 +42,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                     throw new GeneralException("El registro no existe");
                 }
 
-                var loggedUser = await _repository.SingleOrDefault<User>(x => x.Id == request.LoggedUserId && x.Status != UserStatusEnum.Inactive,
+                var loggedUser = await _repository.SingleOrDefault<User>(x => x.Id == request.LoggedUserId && x.Status != GeneralStatusEnum.Inactive,
                     new IncludeSpecificationBase<User>(x => x.Employee!));
 
                 if (loggedUser == null)
@@ -51,7 +51,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 }
 
                 // The exit type must exist and not be inactive.
-                var deregisterType = await _repository.SingleOrDefault<DeregisterType>(t => t.Id == request.Info.DeregisterTypeId && t.Status != StatusEnum.Inactive);
+                var deregisterType = await _repository.SingleOrDefault<DeregisterType>(t => t.Id == request.Info.DeregisterTypeId && t.Status != GeneralStatusEnum.Inactive);
 
                 if (deregisterType == null)
                 {
@@ -60,17 +60,17 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
 
                 // Each returned flag is required unless that equipment is NoApplica. All checks
                 // run before any change to the entity, so a failure leaves it untouched.
-                if (employee.EmployeeExtension!.ResponsiveComputer != ResponsiveLetterEnum.NoApplica && request.Info.ComputerReturned == null)
+                if (employee.EmployeeExtension!.ResponsiveComputer != ResponsiveLetterEnum.NoAssigned && request.Info.ComputerReturned == null)
                 {
                     throw new GeneralException("Debe especificar si la computadora ha sido devuelta");
                 }
 
-                if (employee.EmployeeExtension!.ResponsiveCel != ResponsiveLetterEnum.NoApplica && request.Info.CelReturned == null)
+                if (employee.EmployeeExtension!.ResponsiveCel != ResponsiveLetterEnum.NoAssigned && request.Info.CelReturned == null)
                 {
                     throw new GeneralException("Debe especificar si la línea celular ha sido devuelta");
                 }
 
-                if (employee.EmployeeExtension!.ResponsiveProtectionKit != ResponsiveLetterEnum.NoApplica && request.Info.PersonalProtectionKitReturned == null)
+                if (employee.EmployeeExtension!.ResponsiveProtectionKit != ResponsiveLetterEnum.NoAssigned && request.Info.PersonalProtectionKitReturned == null)
                 {
                     throw new GeneralException("Debe especificar si el equipo de protección personal ha sido devuelto");
                 }

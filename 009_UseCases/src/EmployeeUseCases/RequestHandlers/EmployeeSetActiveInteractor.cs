@@ -35,7 +35,7 @@ public class EmployeeSetActiveInteractor(ITelnelorRepository repository, IUnitOf
         {
             // Records in PENDING_TO_CONFIRM status are treated as not found. The extension and
             // documents are loaded here because the checks below read them.
-            Employee? employee = await _repository.SingleOrDefault<Employee>(e => e.Id == request.EmployeeId && e.Status != EmployeeStatusEnum.PENDING_TO_CONFIRM, new IncludeSpecificationBase<Employee>(x => x.EmployeeExtension), new IncludeSpecificationBase<Employee>(x => x.Documents));
+            Employee? employee = await _repository.SingleOrDefault<Employee>(e => e.Id == request.EmployeeId && e.Status != EmployeeStatusEnum.Deleted, new IncludeSpecificationBase<Employee>(x => x.EmployeeExtension), new IncludeSpecificationBase<Employee>(x => x.Documents));
             if (employee is null)
                 throw new GeneralException("El registro no existe");
 
@@ -54,7 +54,7 @@ public class EmployeeSetActiveInteractor(ITelnelorRepository repository, IUnitOf
             }
 
             // Validar que el usuario logueado es válido
-            User? loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != UserStatusEnum.DELETED, new IncludeSpecificationBase<User>(x => x.Employee));
+            User? loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
             // The Employee navigation is included because its FullName goes into the activation
             // event.
             if (loggedUser is null)
@@ -69,7 +69,7 @@ public class EmployeeSetActiveInteractor(ITelnelorRepository repository, IUnitOf
                 throw new GeneralException("Debe especificar la fecha de movimiento a nómina BELROREN");
 
             // Actualizar el estado del empleado a ACTIVO
-            employee.Status = EmployeeStatusEnum.ACTIVE;
+            employee.Status = EmployeeStatusEnum.Active;
             _repository.Update(employee);
             // Changes are saved before publishing, so event handlers only run after the activation
             // has been persisted.

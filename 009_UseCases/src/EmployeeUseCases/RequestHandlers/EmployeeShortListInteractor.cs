@@ -25,7 +25,7 @@ public class EmployeeShortListInteractor : AsyncRequestHandler<EmployeeShortList
         {
             // A user marked Deleted is treated as missing, and the employee's profile is loaded so
             // the filter below can read its short name.
-            var user = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && p.Status != RecordStatus.Deleted, new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
+            var user = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
             {
                 Include = p => p.Employee,
                 ThenIncludes =
@@ -44,9 +44,9 @@ public class EmployeeShortListInteractor : AsyncRequestHandler<EmployeeShortList
             // employee. This dereferences Employee and Profile, so a user with no linked employee
             // lands in the catch below.
             Expression<Func<Employee, bool>> condition = (user.Employee.Profile.ShortName == "Consulting") 
-                ? p => p.EmployeeExtension != null && (p.Status == RecordStatus.Active || p.Status == RecordStatus.Pending) && 
+                ? p => p.EmployeeExtension != null && (p.Status == EmployeeStatusEnum.Active || p.Status == EmployeeStatusEnum.TemporalActive) && 
                         (p.EmployeeExtension.TelnelorUnitId == 1 || p.EmployeeExtension.TelnelorUnitId == 2 || p.EmployeeExtension.TelnelorUnitId == 3) 
-                : p => p.EmployeeExtension != null && (p.Status == RecordStatus.Active || p.Status == RecordStatus.Pending);
+                : p => p.EmployeeExtension != null && (p.Status == EmployeeStatusEnum.Active || p.Status == EmployeeStatusEnum.TemporalActive);
             
             // Two include specifications are passed because each loads one navigation off
             // EmployeeExtension, BusinessUnit and TelnelorUnit respectively.

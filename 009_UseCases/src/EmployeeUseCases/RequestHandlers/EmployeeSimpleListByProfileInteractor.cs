@@ -26,7 +26,7 @@ public class EmployeeSimpleListByProfileInteractor : AsyncRequestHandler<Employe
             // returned.
             List<Employee> employees = await _repository.Search<Employee>(
                 p => (p.ProfileId == request.ProfileId || p.ExtraProfiles.Any(ep => ep.ProfileId == request.ProfileId)) && 
-                    (p.Status == RecordStatus.Active || p.Status == RecordStatus.Pending));
+                    (p.Status == EmployeeStatusEnum.Active || p.Status == EmployeeStatusEnum.TemporalActive));
 
             request.OutputPort.Handle(employees);
         }

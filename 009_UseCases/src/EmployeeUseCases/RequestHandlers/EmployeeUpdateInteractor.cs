@@ -39,7 +39,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
             try
             {
                 // obtenemos registro
-                Employee? instance = await _repository.SingleOrDefault<Employee>(e => e.Id == request.Employee.Id && e.Status != EmployeeStatusEnum.Removed,
+                Employee? instance = await _repository.SingleOrDefault<Employee>(e => e.Id == request.Employee.Id && e.Status != EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>(p => p.UserAccount),
                     new IncludeSpecificationBase<Employee>
                     {
@@ -75,7 +75,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 if (instance.EmployeeExtension.Address == null) instance.EmployeeExtension.Address = new();
 
                 // validaciones con base al usuario loggeado
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != (GeneralStatusEnum)GeneralStatusEnum.Removed,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = x => x.Employee,
@@ -107,9 +107,9 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 var isUserFromRH = userProfiles.All(r => r is not ("Admin" or "NORVATEC_RH_Coord" or "NORVATEC_Admin_Manager"));
 
                 // tipo de moneda
-                if ((!isUserFromRH || instance.Status == EmployeeStatusEnum.New) && instance.EmployeeExtension.CurrencyTypeId != request.Employee.CurrencyTypeId)
+                if ((!isUserFromRH || instance.Status == EmployeeStatusEnum.Draft) && instance.EmployeeExtension.CurrencyTypeId != request.Employee.CurrencyTypeId)
                 {
-                    var currencyType = await _repository.SingleOrDefault<CurrencyType>(t => t.Id == request.Employee.CurrencyTypeId && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Removed);
+                    var currencyType = await _repository.SingleOrDefault<CurrencyType>(t => t.Id == request.Employee.CurrencyTypeId && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
 
                     if (currencyType == null)
                         throw new GeneralException("El tipo de moneda no es válido");
@@ -138,7 +138,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 {
                     hasChangedBusinessUnit = true;
 
-                    var businessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.Employee.BusinessUnitId && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Removed);
+                    var businessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.Employee.BusinessUnitId && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
 
                     if (businessUnit == null)
                         throw new GeneralException("La unidad de negocio no es válida");
@@ -149,7 +149,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 // título
                 if (request.Employee.EmployeeJobTitleId != instance.EmployeeExtension.EmployeeJobTitleId)
                 {
-                    var employeeJobTitle = await _repository.SingleOrDefault<EmployeeJobTitle>(t => t.Id == request.Employee.EmployeeJobTitleId && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Removed);
+                    var employeeJobTitle = await _repository.SingleOrDefault<EmployeeJobTitle>(t => t.Id == request.Employee.EmployeeJobTitleId && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
 
                     if (employeeJobTitle == null)
                         throw new GeneralException("El título del colaborador no es válido");
@@ -162,7 +162,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 {
                     if (request.Employee.EmployeeJobLevelId != 0)
                     {
-                        var employeeJobLevel = await _repository.SingleOrDefault<EmployeeJobLevel>(t => t.Id == request.Employee.EmployeeJobLevelId && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Removed);
+                        var employeeJobLevel = await _repository.SingleOrDefault<EmployeeJobLevel>(t => t.Id == request.Employee.EmployeeJobLevelId && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
 
                         if (employeeJobLevel == null)
                             throw new GeneralException("El puesto del colaborador no existe");
@@ -178,7 +178,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 {
                     if (request.Employee.ComputerSupplierId != null && request.Employee.ComputerSupplierId != 0)
                     {
-                        var computerSupplier = await _repository.SingleOrDefault<ComputerSupplier>(t => t.Id == (request.Employee.ComputerSupplierId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Removed);
+                        var computerSupplier = await _repository.SingleOrDefault<ComputerSupplier>(t => t.Id == (request.Employee.ComputerSupplierId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
 
                         if (computerSupplier == null)
                             throw new GeneralException("El proveedor de la computadora no es válido");
@@ -194,7 +194,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 {
                     if (request.Employee.ContractTypeId != null && request.Employee.ContractTypeId != 0)
                     {
-                        var contractType = await _repository.SingleOrDefault<EmployeeContractType>(t => t.Id == (request.Employee.ContractTypeId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Removed);
+                        var contractType = await _repository.SingleOrDefault<EmployeeContractType>(t => t.Id == (request.Employee.ContractTypeId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
 
                         if (contractType == null)
                             throw new GeneralException("El tipo de contrato no es válido");
@@ -210,7 +210,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 {
                     if (request.Employee.BenefitId != null && request.Employee.BenefitId != 0)
                     {
-                        var benefit = await _repository.SingleOrDefault<EmployeeBenefit>(t => t.Id == (request.Employee.BenefitId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Removed);
+                        var benefit = await _repository.SingleOrDefault<EmployeeBenefit>(t => t.Id == (request.Employee.BenefitId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
 
                         if (benefit == null)
                             throw new GeneralException("El beneficio no es válido");
@@ -226,7 +226,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 {
                     if (request.Employee.Address is { CountryId: not null and not 0 })
                     {
-                        var country = await _repository.SingleOrDefault<Country>(t => t.Id == (request.Employee.Address.CountryId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Removed);
+                        var country = await _repository.SingleOrDefault<Country>(t => t.Id == (request.Employee.Address.CountryId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
 
                         if (country == null)
                             throw new GeneralException("El país no es válido");
@@ -243,7 +243,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                     if (instance.UserAccount?.Username != request.Employee.UserName)
                     {
                         // checamos si ese usuario ya existe
-                        var users = await _repository.Search<User>(p => p.Username.ToUpper() == request.Employee.UserName.ToUpper() && p.Status != (GeneralStatusEnum)GeneralStatusEnum.Removed);
+                        var users = await _repository.Search<User>(p => p.Username.ToUpper() == request.Employee.UserName.ToUpper() && p.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
 
                         if (users.Any())
                             throw new GeneralException("El nombre de usuario ya está en uso, especifique otro nombre de usuario");
@@ -251,7 +251,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
 
                     instance.UserAccount ??= new User
                     {
-                        Status = instance.Status is EmployeeStatusEnum.Active or EmployeeStatusEnum.Vacations
+                        Status = instance.Status is EmployeeStatusEnum.Active or EmployeeStatusEnum.TemporalActive
                             ? GeneralStatusEnum.Active
                             : GeneralStatusEnum.Inactive
                     };
