@@ -45,7 +45,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                     new IncludeSpecificationBase<Employee> { Include = p => p.DeregisteredEmployee, ThenIncludes = { de => (de as DeregisteredEmployee)!.DeregisterType } },
                     new IncludeSpecificationBase<Employee> { Include = e => e.EmployeeExtension, ThenIncludes = { p => (p as EmployeeExtension)!.DifferentialScheme } });
 
-                // A missing id and an excluded Registered employee both end here and give the same
+                // A missing id and an excluded Deleted employee both end here and give the same
                 // error.
                 if (qr == null)
                 {

@@ -255,7 +255,7 @@ public class EmployeeCreateInteractor : AsyncRequestHandler<EmployeeCreateInputP
 
 
             // Al final para permitir los Create!
-            newEmployee.Status = EmployeeStatusEnum.Active;
+            newEmployee.Status = EmployeeStatusEnum.Draft; // a new employee starts as Draft (being hired), the only status EmployeeDeleteInteractor accepts
 
 
             // *** Create ***

@@ -84,7 +84,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 }
 
                 //03. Establecer el nuevo estado del registro
-                employee.Status = EmployeeStatusEnum.Active;
+                employee.Status = EmployeeStatusEnum.TemporalActive;
                 // The linked user account is reactivated only when the employee has one. Otherwise
                 // UserAccount is left untouched.
                 if (employee.HasUserAccount) {
