@@ -6,8 +6,23 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Persistence.EFCore.Migrations
 {
+    [DbContext(typeof(TelnelorContext))]
+    [Migration("20221222163000_PartilUpdate202212221130")]
     public partial class PartilUpdate202212221130 : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // No schema change: this step only records the model below; InitialCreate and the
+            // three updates before this one already build it.
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            // Up changes nothing, so there is nothing to undo.
+        }
+
         /// <summary>
         /// This method records the full model as it stands after this migration. The next migration
         /// is worked out by comparing the current model against this snapshot. Editing anything
