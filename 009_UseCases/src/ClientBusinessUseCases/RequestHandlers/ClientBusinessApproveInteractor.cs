@@ -33,7 +33,7 @@ namespace UseCases.ClientBusinessUseCases.RequestHandlers
                     throw new BELROREN.Domain.Exceptions.GeneralException("El registro no existe");
                 }
 
-                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.RegisterStatusEnum.Inactivo,
+                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Inactive,
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee));
                 if (loggedUser == null)
                 {
@@ -47,7 +47,7 @@ namespace UseCases.ClientBusinessUseCases.RequestHandlers
                     // ToList copies the collection so each tracked issue can be flagged. The flags
                     // are persisted by the same save as the status change.
                     clientBusiness.ClientBusinessIssues.ToList().ForEach(c => c.Solved = true); //Se marcan todos los problemas como resueltos
-                    clientBusiness.EntityStatus = ClientStatusEnum.Approved;
+                    clientBusiness.EntityStatus = ClientStatusEnum.Active;
                     _repository.Update(clientBusiness);
                     await _unitOfWork.SaveChangesAsync();
                     await _mediator.Publish(new ClientBusinessAfterApproveEvent(clientBusiness, loggedUser.Employee.FullName), cancellationToken);

@@ -39,7 +39,7 @@ public class
             // Employee is included because its FullName goes into the published event.
             var loggedUser = await _repository.SingleOrDefault<User>
             (
-                p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.EntityStatus.Deleted,
+                p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>(x => x.Employee));
 
             if (loggedUser is null)

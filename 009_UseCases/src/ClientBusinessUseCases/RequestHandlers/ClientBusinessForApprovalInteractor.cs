@@ -37,7 +37,7 @@ public class ClientBusinessForApprovalInteractor : AsyncRequestHandler<ClientBus
             }
             var loggedUser = await _repository.SingleOrDefault<User>
               (
-                  p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.EntityStatus.Deleted,
+                  p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                   new IncludeSpecificationBase<User>(x => x.Employee));
 
             if (loggedUser is null)
@@ -53,11 +53,11 @@ public class ClientBusinessForApprovalInteractor : AsyncRequestHandler<ClientBus
             // Only New, Rejected or Active move to ForApproval. Any other status is left untouched
             // and nothing is saved.
             if (clientBusiness.EntityStatus is
-                BELROREN.Domain.Enums.ClientStatusEnum.New or
+                BELROREN.Domain.Enums.ClientStatusEnum.Draft or
                 BELROREN.Domain.Enums.ClientStatusEnum.Rejected or
                 BELROREN.Domain.Enums.ClientStatusEnum.Active)
             {
-                clientBusiness.EntityStatus = BELROREN.Domain.Enums.ClientStatusEnum.ForApproval;
+                clientBusiness.EntityStatus = BELROREN.Domain.Enums.ClientStatusEnum.Pending;
                 _repository.Update(clientBusiness);
                 await _unitOfWork.SaveChangesAsync();
                 await _mediator.Publish(new ClientBusinessAfterForApprovalEvent(clientBusiness, loggedUser.Employee.FullName), cancellationToken);

@@ -37,7 +37,7 @@ public class ClientBusinessRejectInteractor : AsyncRequestHandler<ClientBusiness
             }
             var loggedUser = await _repository.SingleOrDefault<User>
                  (
-                     p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.EntityStatus.Deleted,
+                     p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                      new IncludeSpecificationBase<User>(x => x.Employee));
 
             if (loggedUser is null)
@@ -46,7 +46,7 @@ public class ClientBusinessRejectInteractor : AsyncRequestHandler<ClientBusiness
             }
             // Only ForApproval can be rejected. Any other status returns with no save, no issue
             // and no event, and the caller sees no error.
-            if (clientBusiness.EntityStatus == ClientStatusEnum.ForApproval)
+            if (clientBusiness.EntityStatus == ClientStatusEnum.Pending)
             {
                 clientBusiness.EntityStatus = ClientStatusEnum.Rejected;
                 _repository.Update(clientBusiness);

@@ -35,7 +35,7 @@ namespace UseCases.ClientBusinessUseCases.RequestHandlers
                 }
                 var loggedUser = await _repository.SingleOrDefault<User>
                  (
-                     p => p.Id == request.LoggedUserId && p.Status != EntityStatus.Deleted,
+                     p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                      new IncludeSpecificationBase<User>(x => x.Employee));
 
                 if (loggedUser is null)

@@ -47,7 +47,7 @@ namespace UseCases.ClientDocumentUseCases.RequestHandlers
                 }
 
                 User? loggedUser = await _repository.SingleOrDefault<User>(
-                    p => p.Id == request.LoggedUserId && p.Status != DomainGeneralStatusEnum.Deleted,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>(x => x.Employee)
                 );
                 if (loggedUser == null)
@@ -59,8 +59,8 @@ namespace UseCases.ClientDocumentUseCases.RequestHandlers
                 // no save and no event.
                 switch (clientDocument.Status)
                 {
-                    case GenericFlowStatusEnum.NoValidation:
-                    case GenericFlowStatusEnum.ForApproval:
+                    case GenericFlowStatusEnum.Draft:
+                    case GenericFlowStatusEnum.Pending:
 
                         // The issues are tracked with the document, so the single save below
                         // persists both the flags and the new status.

@@ -41,7 +41,7 @@ namespace UseCases.ClientDocumentUseCases.RequestHandlers
                 // The user is checked first so the event can name the employee who made the
                 // upload. A deleted user is treated as not existing.
                 User? loggedUser = await _repository.SingleOrDefault<User>(
-                    p => p.Id == request.LoggedUserId && p.Status != DomainGeneralStatusEnum.Deleted,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>(x => x.Employee)
                 );
                 if (loggedUser == null)
@@ -59,7 +59,7 @@ namespace UseCases.ClientDocumentUseCases.RequestHandlers
                 }
 
                 ClientDocumentType? documentType = await _repository.SingleOrDefault<ClientDocumentType>(
-                    t => t.Id == request.ClientDocument.DocumentTypeId && t.Status != DomainGeneralStatusEnum.Deleted
+                    t => t.Id == request.ClientDocument.DocumentTypeId && t.Status != GeneralStatusEnum.Deleted
                 );
                 if (documentType == null)
                 {
@@ -73,7 +73,7 @@ namespace UseCases.ClientDocumentUseCases.RequestHandlers
                     Description = request.ClientDocument.Description,
                     ClientBusiness = clientBusiness,
                     DocumentType = documentType,
-                    Status = GenericFlowStatusEnum.ForApproval
+                    Status = GenericFlowStatusEnum.Pending
                 };
                 // Create and save happen before the event and the output, so both see the stored
                 // record and its generated key.

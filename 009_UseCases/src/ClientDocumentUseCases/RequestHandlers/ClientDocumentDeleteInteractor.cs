@@ -44,7 +44,7 @@ namespace UseCases.ClientDocumentUseCases.RequestHandlers
                 }
 
                 User? loggedUser = await _repository.SingleOrDefault<User>(
-                    p => p.Id == request.LoggedUserId && p.Status != DomainGeneralStatusEnum.Deleted,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>(x => x.Employee)
                 );
                 if (loggedUser == null)

@@ -46,7 +46,7 @@ namespace UseCases.ClientDocumentUseCases.RequestHandlers
                 }
 
                 User? loggedUser = await _repository.SingleOrDefault<User>(
-                    p => p.Id == request.LoggedUserId && p.Status != DomainGeneralStatusEnum.Deleted,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>(x => x.Employee)
                 );
                 if (loggedUser == null)
@@ -58,10 +58,10 @@ namespace UseCases.ClientDocumentUseCases.RequestHandlers
                 // raised. The call still ends without an error.
                 switch (clientDocument.Status)
                 {
-                    case GenericFlowStatusEnum.NoValidation:
+                    case GenericFlowStatusEnum.Draft:
                     case GenericFlowStatusEnum.Rejected:
 
-                        clientDocument.Status = GenericFlowStatusEnum.ForApproval;
+                        clientDocument.Status = GenericFlowStatusEnum.Pending;
                         _repository.Update(clientDocument);
                         await _unitOfWork.SaveChangesAsync();
 

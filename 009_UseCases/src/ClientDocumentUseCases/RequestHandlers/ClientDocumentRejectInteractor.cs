@@ -43,7 +43,7 @@ namespace UseCases.ClientDocumentUseCases.RequestHandlers
                 }
 
                 User? loggedUser = await _repository.SingleOrDefault<User>(
-                    p => p.Id == request.LoggedUserId && p.Status != DomainGeneralStatusEnum.Deleted,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>(x => x.Employee)
                 );
                 if (loggedUser == null)
@@ -53,7 +53,7 @@ namespace UseCases.ClientDocumentUseCases.RequestHandlers
 
                 // Only ForApproval can be rejected. Any other status returns quietly with nothing
                 // saved and nothing published.
-                if (clientDocument.Status == GenericFlowStatusEnum.ForApproval)
+                if (clientDocument.Status == GenericFlowStatusEnum.Pending)
                 {
                     clientDocument.Status = GenericFlowStatusEnum.Rejected;
                     _repository.Update(clientDocument);

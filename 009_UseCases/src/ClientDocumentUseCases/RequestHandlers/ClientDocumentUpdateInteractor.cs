@@ -35,8 +35,8 @@ namespace UseCases.ClientDocumentUseCases.RequestHandlers
 
                 // Deleted users are rejected; Employee is loaded for the name published at the
                 // end.
-                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != (int)DomainStatus.Deleted,
-                    x => x.Employee);
+                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
+                    new BELROREN.Domain.Specifications.IncludeSpecificationBase<User>(x => x.Employee));
 
                 if (user is null)
                     throw new GeneralException("El usuario registrado no existe");
@@ -47,20 +47,20 @@ namespace UseCases.ClientDocumentUseCases.RequestHandlers
                 // check even if that type is now deleted.
                 if (record.DocumentTypeId != request.ClientDocument.DocumentTypeId)
                 {
-                    var requestedDocumentType = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.ClientDocumentType>(t => t.Id == request.ClientDocument.DocumentTypeId && t.Status != (int)DomainStatus.Deleted);
+                    var requestedDocumentType = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.ClientDocumentType>(t => t.Id == request.ClientDocument.DocumentTypeId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                     if (requestedDocumentType is null)
                         throw new GeneralException("El tipo de documento no es válido");
 
                     record.DocumentTypeId = requestedDocumentType.Id;
-                    record.Status = BELROREN.Domain.Enums.GenericFlowStatusEnum.Actualizado;
+                    record.Status = BELROREN.Domain.Enums.GenericFlowStatusEnum.Pending;
                 }
 
                 // A blank or whitespace path leaves the file untouched, so FileName is only taken
                 // together with a new path.
                 if (!string.IsNullOrWhiteSpace(request.ClientDocument.FilePath))
                 {
-                    record.Status = BELROREN.Domain.Enums.GenericFlowStatusEnum.Actualizado;
+                    record.Status = BELROREN.Domain.Enums.GenericFlowStatusEnum.Pending;
                     record.FileName = request.ClientDocument.FileName;
                     record.FilePath = request.ClientDocument.FilePath;
                 }

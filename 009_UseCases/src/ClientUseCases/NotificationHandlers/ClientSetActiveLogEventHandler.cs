@@ -29,7 +29,7 @@ namespace UseCases.ClientUseCases.NotificationHandlers
                 EntityType = EntityTypeEnum.Client,
                 EntityId = notification.Client.Id,
                 EventSummary = "Se ha activado el cliente " + notification.Client.Name,
-                EventType = EventTypeEnum.Activate,
+                EventType = EventTypeEnum.Activated,
                 PayloadJson = JsonSerializer.Serialize(notification.Client),
                 RegisteredBy = notification.ActivatedBy
             };

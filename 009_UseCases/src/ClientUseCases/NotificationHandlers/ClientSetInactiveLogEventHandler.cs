@@ -29,7 +29,7 @@ namespace UseCases.ClientUseCases.NotificationHandlers
                 EntityType = EntityTypeEnum.Client,
                 EntityId = notification.Client.Id,
                 EventSummary = "Se ha inactivado el cliente " + notification.Client.Name,
-                EventType = EventTypeEnum.Inactivate,
+                EventType = EventTypeEnum.Inactivated,
                 PayloadJson = JsonSerializer.Serialize(notification.Client),
                 RegisteredBy = notification.InactivatedBy
             };

@@ -29,7 +29,7 @@ namespace UseCases.ClientUseCases.NotificationHandlers
                 EntityType = EntityTypeEnum.Client,
                 EntityId = notification.Client.Id,
                 EventSummary = "Se ha actualizado el cliente " + notification.Client.Name,
-                EventType = EventTypeEnum.Update,
+                EventType = EventTypeEnum.Updated,
                 PayloadJson = JsonSerializer.Serialize(notification.Client),
                 RegisteredBy = notification.UpdatedBy
             };

@@ -27,7 +27,7 @@ namespace UseCases.ClientUseCases.RequestHandlers
                 // The include keeps only business lines whose status is not Deleted, so deleted
                 // lines never reach the output.
                 List<Client> list = await _repository.Search<Client>(t => t.Status != GeneralStatusEnum.Deleted,
-                    new IncludeSpecificationBase<Client>(c => c.ClientBusinesses.Where(cb => cb.EntityStatus != EntityStatus.Deleted)));
+                    new IncludeSpecificationBase<Client>(c => c.ClientBusinesses.Where(cb => cb.EntityStatus != ClientStatusEnum.Deleted)));
                 request.OutputPort.Handle(list);
             }
             catch (Exception e)

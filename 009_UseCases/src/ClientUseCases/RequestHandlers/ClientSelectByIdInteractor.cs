@@ -26,11 +26,11 @@ namespace UseCases.ClientUseCases.RequestHandlers {
                 var entity = await _repository.SingleOrDefault<Client>(
                     t => t.Id == request.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new BELROREN.Domain.Specifications.IncludeSpecificationBase<Client> {
-                        Include = c => c.ClientBusinesses.Where(cb => cb.EntityStatus != BELROREN.Domain.Constants.Enumerations.EntityStatus.Deleted),
+                        Include = c => c.ClientBusinesses.Where(cb => cb.EntityStatus != BELROREN.Domain.Enums.ClientStatusEnum.Deleted),
                         ThenIncludes = { c => (c as ClientBusiness).ClientType }
                     },
                     new BELROREN.Domain.Specifications.IncludeSpecificationBase<Client> {
-                        Include = c => c.ClientBusinesses.Where(cb => cb.EntityStatus != BELROREN.Domain.Constants.Enumerations.EntityStatus.Deleted),
+                        Include = c => c.ClientBusinesses.Where(cb => cb.EntityStatus != BELROREN.Domain.Enums.ClientStatusEnum.Deleted),
                         ThenIncludes = { c => (c as ClientBusiness).ClientIndustry }
                     }
                     );

@@ -24,7 +24,7 @@ namespace UseCases.ClientUseCases.RequestHandlers {
             try {
                 // Inactive and Deleted clients are both left out; an empty result is passed to the
                 // output port unchanged.
-                var entities = await _repository.Search<Client>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active, new BELROREN.Domain.Specifications.IncludeSpecificationBase<Client>(c => c.ClientBusinesses.Where(cb => cb.EntityStatus != BELROREN.Domain.Constants.Enumerations.EntityStatus.Deleted)));
+                var entities = await _repository.Search<Client>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active, new BELROREN.Domain.Specifications.IncludeSpecificationBase<Client>(c => c.ClientBusinesses.Where(cb => cb.EntityStatus != BELROREN.Domain.Enums.ClientStatusEnum.Deleted)));
                 request.OutputPort.Handle(entities);
             } catch (Exception ex) {
                 // Any failure is rewrapped with the inner message only.

@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.ClientDocumentUseCases.Requests;
+
+public record ClientDocumentDeleteInputPort(int ClientDocumentId, int LoggedUserId) : IRequest;
