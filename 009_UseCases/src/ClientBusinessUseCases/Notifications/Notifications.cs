@@ -18,3 +18,5 @@ public record ClientBusinessForApprovalEvent(ClientBusiness ClientBusiness, User
 public record ClientBusinessApproveEvent(ClientBusiness ClientBusiness, User LoggedUser) : INotification;
 public record ClientBusinessRejectEvent(ClientBusiness ClientBusiness, string RejectedBy) : INotification;
 public record ClientBusinessSetActiveEvent(ClientBusiness ClientBusiness, string ActivatedBy) : INotification;
+public record ClientBusinessUpdateEvent(ClientBusiness ClientBusiness, string UpdatedBy) : INotification;
+public record ClientBusinessSetInactiveEvent(ClientBusiness ClientBusiness, string InactivatedBy) : INotification;
