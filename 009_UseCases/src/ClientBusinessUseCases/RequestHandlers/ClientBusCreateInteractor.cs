@@ -24,7 +24,7 @@ namespace UseCases.ClientBusinessUseCases.RequestHandlers
         {
             try
             {
-                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Inactive,
+                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee));
                 if (loggedUser == null)
                 {
@@ -44,13 +44,13 @@ namespace UseCases.ClientBusinessUseCases.RequestHandlers
 
                 // A null CountryId is mapped to 0, so it falls through to the "invalid country"
                 // error instead of matching a row.
-                Country? country = await _repository.SingleOrDefault<Country>(t => t.Id == (request.ClientBusData.Address.CountryId ?? 0) && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Inactive);
+                Country? country = await _repository.SingleOrDefault<Country>(t => t.Id == (request.ClientBusData.Address.CountryId ?? 0) && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 if (country == null)
                 {
                     throw new BELROREN.Domain.Exceptions.GeneralException("El país de la dirección de la razón social no es válido");
                 }
 
-                BELROREN.Domain.POCOEntities.Client.Client? client = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Client.Client>(t => t.Id == request.ClientBusData.ClientId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Inactive);
+                BELROREN.Domain.POCOEntities.Client.Client? client = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Client.Client>(t => t.Id == request.ClientBusData.ClientId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 if (client == null)
                 {
                     throw new BELROREN.Domain.Exceptions.GeneralException("El cliente no es válido");
@@ -62,7 +62,7 @@ namespace UseCases.ClientBusinessUseCases.RequestHandlers
                 {
                     request.ClientBusData.ClientTypeId = 1;
                 }
-                ClientType? clientType = await _repository.SingleOrDefault<ClientType>(t => t.Id == request.ClientBusData.ClientTypeId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Inactive);
+                ClientType? clientType = await _repository.SingleOrDefault<ClientType>(t => t.Id == request.ClientBusData.ClientTypeId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 if (clientType == null)
                 {
                     throw new BELROREN.Domain.Exceptions.GeneralException("El tipo de cliente no es válido");
@@ -75,7 +75,7 @@ namespace UseCases.ClientBusinessUseCases.RequestHandlers
                     request.ClientBusData.ClientIndustryId = 21;
                 }
 
-                ClientIndustry? clientIndustry = await _repository.SingleOrDefault<ClientIndustry>(t => t.Id == request.ClientBusData.ClientIndustryId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Inactive);
+                ClientIndustry? clientIndustry = await _repository.SingleOrDefault<ClientIndustry>(t => t.Id == request.ClientBusData.ClientIndustryId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 if (clientIndustry == null)
                 {
                     throw new BELROREN.Domain.Exceptions.GeneralException("El giro del cliente no es válido");

@@ -33,7 +33,7 @@ public class ClientBusUpdateInteractor(ITelnelorRepository repository, IUnitOfWo
                 throw new GeneralException("El registro no existe");
             }
 
-            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Inactive,
+            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>(x => x.Employee));
             if (loggedUser is null)
             {
@@ -51,7 +51,7 @@ public class ClientBusUpdateInteractor(ITelnelorRepository repository, IUnitOfWo
             // A type or industry id of 0 means the caller sent no value, so the stored one stays.
             if (data.ClientTypeId != 0)
             {
-                ClientType? clientType = await _repository.SingleOrDefault<ClientType>(t => t.Id == data.ClientTypeId && t.Status != GeneralStatusEnum.Inactive);
+                ClientType? clientType = await _repository.SingleOrDefault<ClientType>(t => t.Id == data.ClientTypeId && t.Status != GeneralStatusEnum.Deleted);
                 if (clientType is null)
                 {
                     throw new GeneralException("El tipo de cliente no es válido");
@@ -61,7 +61,7 @@ public class ClientBusUpdateInteractor(ITelnelorRepository repository, IUnitOfWo
 
             if (data.ClientIndustryId != 0)
             {
-                ClientIndustry? clientIndustry = await _repository.SingleOrDefault<ClientIndustry>(t => t.Id == data.ClientIndustryId && t.Status != GeneralStatusEnum.Inactive);
+                ClientIndustry? clientIndustry = await _repository.SingleOrDefault<ClientIndustry>(t => t.Id == data.ClientIndustryId && t.Status != GeneralStatusEnum.Deleted);
                 if (clientIndustry is null)
                 {
                     throw new GeneralException("El giro del cliente no es válido");
@@ -72,7 +72,7 @@ public class ClientBusUpdateInteractor(ITelnelorRepository repository, IUnitOfWo
             // The address is optional on update; when sent, it replaces the stored one whole.
             if (data.Address is not null)
             {
-                Country? country = await _repository.SingleOrDefault<Country>(t => t.Id == (data.Address.CountryId ?? 0) && t.Status != GeneralStatusEnum.Inactive);
+                Country? country = await _repository.SingleOrDefault<Country>(t => t.Id == (data.Address.CountryId ?? 0) && t.Status != GeneralStatusEnum.Deleted);
                 if (country is null)
                 {
                     throw new GeneralException("El país de la dirección de la razón social no es válido");

@@ -33,7 +33,7 @@ namespace UseCases.ClientBusinessUseCases.RequestHandlers
                     throw new BELROREN.Domain.Exceptions.GeneralException("El registro no existe");
                 }
 
-                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Inactive,
+                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee));
                 if (loggedUser == null)
                 {
