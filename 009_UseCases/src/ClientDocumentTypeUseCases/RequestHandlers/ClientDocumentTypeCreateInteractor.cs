@@ -49,7 +49,7 @@ namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
                 {
                     Description = request.ClientDocumentType.Description.Trim(),
                     Required = request.ClientDocumentType.Required ?? false,
-                    Status = BELROREN.Domain.Enums.GeneralStatusEnum.Created
+                    Status = BELROREN.Domain.Enums.GeneralStatusEnum.Active
                 };
 
                 await _repository.Create(clientDocumentType);

@@ -30,7 +30,7 @@ namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
             try
             {
                 // Deleted entries count as nonexistent.
-                var clientDocumentType = await _repository.SingleOrDefault<ClientDocumentType>(t => t.Id == request.ClientDocumentType.Id && t.Status != ReferenceValues.EntityStatus.DELETED);
+                var clientDocumentType = await _repository.SingleOrDefault<ClientDocumentType>(t => t.Id == request.ClientDocumentType.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                 if (clientDocumentType is null)
                 {
@@ -38,7 +38,7 @@ namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
                 }
 
                 // Employee is included because its FullName is read when publishing.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != ReferenceValues.EntityStatus.DELETED, new IncludeSpecificationBase<User>(s => s.Employee));
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>(s => s.Employee));
 
                 if (loggedUser is null)
                 {

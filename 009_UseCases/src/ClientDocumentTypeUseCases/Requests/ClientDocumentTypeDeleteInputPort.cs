@@ -1,12 +1,8 @@
 using MediatR;
 using UseCases._Common.Ports;
-using UseCases.ClientDocumentTypeUseCases.Interfaces;
 using UseCasesDTOs.ClientDocumentType;
-using Domain.Services.DomainServices;
-using BELROREN.Domain.POCOEntities.BussinessEntities;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 using UseCasesDTOs._Common;
-using UseCasesDTOs._Constantes;
 
 namespace UseCases.ClientDocumentTypeUseCases.Requests;
 

@@ -4,7 +4,6 @@ using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 using MediatR;
 using UseCases.ClientIndustryUseCases.Requests;
-using UseCases.ClientIndustryUseCases.ResponseModels.ClientIndustry;
 
 namespace UseCases.ClientIndustryUseCases.RequestHandlers
 {
@@ -25,7 +24,7 @@ namespace UseCases.ClientIndustryUseCases.RequestHandlers
         {
             try
             {
-                var clientIndustryList = await _repository.Search<ClientIndustry>(x => x.Status != GeneralStatusEnum.Eliminado);                
+                var clientIndustryList = await _repository.Search<ClientIndustry>(x => x.Status != GeneralStatusEnum.Deleted);                
                 request.OutputPort.Handle(clientIndustryList);
             }
             catch (Exception ex)

@@ -28,7 +28,7 @@ namespace UseCases.ClientIndustryUseCases.RequestHandlers
             try
             {
                 //Se recupera el usuario que se autentica en la sesion
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Eliminado, new IncludeSpecificationBase<User>(i => i.Employee));
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>(i => i.Employee));
                 if (loggedUser is null)
                 {
                     throw new GeneralException("El usuario autenticado no es válido");
@@ -38,7 +38,7 @@ namespace UseCases.ClientIndustryUseCases.RequestHandlers
                 var clientIndustry = new ClientIndustry
                 {
                     Description = request.ClientIndustry.Description.Trim(),
-                    Status = GeneralStatusEnum.Activo
+                    Status = GeneralStatusEnum.Active
                 };
                 // The record is persisted before the event is published, so handlers see the saved
                 // entity; if Publish fails the record stays saved but the caller still gets an

@@ -33,20 +33,20 @@ namespace UseCases.ClientIndustryUseCases.RequestHandlers
             {
                 // Already-deleted records count as missing, so deleting twice fails with "El
                 // registro no existe" instead of publishing a second event.
-                var clientIndustry = await _repository.SingleOrDefault<ClientIndustry>(t => t.Id == request.ClientIndustryId && t.Status != GeneralStatusEnum.Eliminado);
+                var clientIndustry = await _repository.SingleOrDefault<ClientIndustry>(t => t.Id == request.ClientIndustryId && t.Status != GeneralStatusEnum.Deleted);
                 if (clientIndustry is null)
                 {
                     throw new GeneralException("El registro no existe");
                 }
                 //Se recupera el usuario que se autentica en la sesion
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Eliminado, new IncludeSpecificationBase<User>(i => i.Employee));
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>(i => i.Employee));
                 if (loggedUser is null)
                 {
                     throw new GeneralException("El usuario autenticado no es válido");
                 }
                 // Only the status changes; the description stays as it was, and the event carries
                 // the entity with its new status.
-                clientIndustry.Status = GeneralStatusEnum.Eliminado;
+                clientIndustry.Status = GeneralStatusEnum.Deleted;
                 _repository.Update(clientIndustry);
                 await _unitOfWork.SaveChangesAsync();
                 await _mediator.Publish(new ClientIndustryDeleteEvent(clientIndustry, loggedUser.Employee.FullName), cancellationToken);

@@ -4,7 +4,6 @@ using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 using MediatR;
 using UseCases.ClientIndustryUseCases.Requests;
-using UseCases.ClientIndustryUseCases.ResponseModels.ClientIndustry;
 
 namespace UseCases.ClientIndustryUseCases.RequestHandlers
 {
@@ -25,7 +24,7 @@ namespace UseCases.ClientIndustryUseCases.RequestHandlers
         {
             try
             {
-                var clientIndustry = await _repository.SingleOrDefault<ClientIndustry>(t => t.Id == request.Id && t.Status != GeneralStatusEnum.Eliminado);
+                var clientIndustry = await _repository.SingleOrDefault<ClientIndustry>(t => t.Id == request.Id && t.Status != GeneralStatusEnum.Deleted);
                 if (clientIndustry is null)
                 {
                     // Thrown inside the try, so it reaches the caller wrapped as "Error al

@@ -4,7 +4,6 @@ using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 using MediatR;
 using UseCases.ClientIndustryUseCases.Requests;
-using UseCases.ClientIndustryUseCases.ResponseModels.ClientIndustry;
 using UseCasesDTOs.ClientIndustry;
 
 namespace UseCases.ClientIndustryUseCases.RequestHandlers
@@ -28,7 +27,7 @@ namespace UseCases.ClientIndustryUseCases.RequestHandlers
             {
                 // Fully qualified because UseCasesDTOs.ClientIndustry is also imported and the
                 // short name would clash with it.
-                var clientIndustryList = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.ClientIndustry>(t => t.Status == GeneralStatusEnum.Activo);                
+                var clientIndustryList = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.ClientIndustry>(t => t.Status == GeneralStatusEnum.Active);                
                 request.OutputPort.Handle(clientIndustryList);
             }
             catch (Exception ex)

@@ -33,13 +33,13 @@ namespace UseCases.ClientIndustryUseCases.RequestHandlers
             {
                 // The id comes from the request body's ClientIndustry, so a null ClientIndustry
                 // fails here and surfaces as the generic update error.
-                var clientIndustry = await _repository.SingleOrDefault<ClientIndustry>(t => t.Id == request.ClientIndustry.Id && t.Status != GeneralStatusEnum.Eliminado);
+                var clientIndustry = await _repository.SingleOrDefault<ClientIndustry>(t => t.Id == request.ClientIndustry.Id && t.Status != GeneralStatusEnum.Deleted);
                 if (clientIndustry is null)
                 {
                     throw new GeneralException("El registro no existe");
                 }
                 //Se recupera el usuario que se autentica en la sesion
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Eliminado, new IncludeSpecificationBase<User>(i => i.Employee));
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>(i => i.Employee));
                 if (loggedUser is null)
                 {
                     throw new GeneralException("El usuario autenticado no es válido");

@@ -34,7 +34,7 @@ public class ClientTypeAdvancedListInteractor : AsyncRequestHandler<ClientTypeAd
         {
             // Only Removed entries are filtered out, so inactive ones are listed too; the simple
             // list differs in this.
-            var list = await _repository.Search<ClientType>(t => t.Status != GeneralStatusEnum.Removed);
+            var list = await _repository.Search<ClientType>(t => t.Status != GeneralStatusEnum.Deleted);
             // An empty result is passed to the output port as is, not treated as an error.
             request.OutputPort.Handle(list);
         }

@@ -43,7 +43,7 @@ public class ClientTypeCreateInteractor : AsyncRequestHandler<ClientTypeCreateIn
         {
             // Obtener el usuario autenticado (User -> Employee)
             var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(
-                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Removed,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>(x => x.Employee)
             );
             // A removed user, or an id matching no user, stops the request before anything is

@@ -43,7 +43,7 @@ public class ClientTypeDeleteInteractor : AsyncRequestHandler<ClientTypeDeleteIn
         {
             // An entry that is already Removed counts as missing, so deleting twice fails the
             // second time instead of publishing a second event.
-            var clientType = await _repository.SingleOrDefault<ClientType>(t => t.Id == request.ClientTypeId && t.Status != GeneralStatusEnum.Removed);
+            var clientType = await _repository.SingleOrDefault<ClientType>(t => t.Id == request.ClientTypeId && t.Status != GeneralStatusEnum.Deleted);
             if (clientType == null)
             {
                 throw new GeneralException("El registro no existe");
@@ -51,7 +51,7 @@ public class ClientTypeDeleteInteractor : AsyncRequestHandler<ClientTypeDeleteIn
 
             // Obtener el usuario autenticado (User -> Employee)
             var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(
-                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Removed,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>(x => x.Employee)
             );
             // The user is checked after the entry, so a missing entry is reported first when both
@@ -63,7 +63,7 @@ public class ClientTypeDeleteInteractor : AsyncRequestHandler<ClientTypeDeleteIn
 
             // This is a soft delete: the row stays and only its status changes, which hides it
             // from every read here.
-            clientType.Status = GeneralStatusEnum.Removed;
+            clientType.Status = GeneralStatusEnum.Deleted;
             _repository.Update(clientType);
             // Publishing comes after the save, so a failing event handler cannot undo the delete.
             await _unitOfWork.SaveChangesAsync();

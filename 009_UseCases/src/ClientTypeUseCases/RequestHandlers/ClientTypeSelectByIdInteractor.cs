@@ -33,7 +33,7 @@ public class ClientTypeSelectByIdInteractor : AsyncRequestHandler<ClientTypeById
         try
         {
             // A Removed entry is treated as nonexistent; inactive entries are still returned.
-            var item = await _repository.SingleOrDefault<ClientType>(t => t.Id == request.Id && t.Status != GeneralStatusEnum.Removed);
+            var item = await _repository.SingleOrDefault<ClientType>(t => t.Id == request.Id && t.Status != GeneralStatusEnum.Deleted);
             if (item == null)
             {
                 // This throw is caught below and rewrapped, so the caller gets the generic message

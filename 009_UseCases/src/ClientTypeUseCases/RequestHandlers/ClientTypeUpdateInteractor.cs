@@ -42,7 +42,7 @@ public class ClientTypeUpdateInteractor : AsyncRequestHandler<ClientTypeUpdateIn
         try
         {
             // Removed entries cannot be renamed; they count as missing.
-            var clientType = await _repository.SingleOrDefault<ClientType>(t => t.Id == request.ClientType.Id && t.Status != GeneralStatusEnum.Removed);
+            var clientType = await _repository.SingleOrDefault<ClientType>(t => t.Id == request.ClientType.Id && t.Status != GeneralStatusEnum.Deleted);
             if (clientType == null)
             {
                 throw new GeneralException("El registro no existe");
@@ -50,7 +50,7 @@ public class ClientTypeUpdateInteractor : AsyncRequestHandler<ClientTypeUpdateIn
 
             // Obtener el usuario autenticado (User -> Employee)
             var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(
-                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Removed,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>(x => x.Employee)
             );
             // Without a valid user nothing is changed, since the description is assigned only

@@ -41,7 +41,7 @@ public class ComputerSupplierCreateInteractor : AsyncRequestHandler<ComputerSupp
             ComputerSupplier computerSupplier = new ComputerSupplier
             {
                 Description = request.ComputerSupplier.Description.Trim(),
-                Status = BELROREN.Domain.Enums.GeneralStatusEnum.Created
+                Status = BELROREN.Domain.Enums.GeneralStatusEnum.Active
             };
             
             await _repository.Create(computerSupplier);

@@ -25,7 +25,7 @@ public class ComputerSupplierSimpleListInteractor : AsyncRequestHandler<Computer
         {
             // Any status added later besides Created and Deleted would appear in the advanced list
             // but not here.
-            var result = await _repository.Search<ComputerSupplier>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Created);
+            var result = await _repository.Search<ComputerSupplier>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
             request.OutputPort.Handle(result);
         }
         catch (Exception ex)

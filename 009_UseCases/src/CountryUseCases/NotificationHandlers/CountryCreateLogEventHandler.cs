@@ -27,7 +27,7 @@ namespace UseCases.CountryUseCases.NotificationHandlers
             {
                 EntityId = notification.Country.Id,
                 EntityType = EntityTypeEnum.Country,
-                EventType = EventTypeEnum.Create,
+                EventType = EventTypeEnum.Created,
                 EventSummary = "Se ha registrado un nuevo país",
                 PayloadJson = JsonSerializer.Serialize(notification.Country), // aqui puede incluirse el objeto completo creada o el Id de la creación si el objeto es muy grande
                 RegisteredBy = notification.CreatedBy

@@ -27,7 +27,7 @@ namespace UseCases.CountryUseCases.NotificationHandlers
             {
                 EntityId = notification.Country.Id,
                 EntityType = EntityTypeEnum.Country,
-                EventType = EventTypeEnum.Delete,
+                EventType = EventTypeEnum.Deleted,
                 EventSummary = "Se ha eliminado un registro de país",
                 PayloadJson = JsonSerializer.Serialize(notification.Country), // aqui puede incluirse el objeto completo eliminado o el Id de la eliminación si el objeto es muy grande
                 RegisteredBy = notification.DeletedBy

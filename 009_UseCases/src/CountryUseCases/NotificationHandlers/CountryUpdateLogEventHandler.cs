@@ -27,7 +27,7 @@ namespace UseCases.CountryUseCases.NotificationHandlers
             {
                 EntityId = notification.Country.Id,
                 EntityType = EntityTypeEnum.Country,
-                EventType = EventTypeEnum.Update,
+                EventType = EventTypeEnum.Updated,
                 EventSummary = "Se ha actualizado un registro de país",
                 PayloadJson = JsonSerializer.Serialize(notification.Country), // aqui puede incluirse el objeto completo actualizado o el Id de la modificación si el objeto es muy grande
                 RegisteredBy = notification.UpdatedBy

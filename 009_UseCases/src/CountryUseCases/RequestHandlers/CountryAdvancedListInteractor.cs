@@ -20,7 +20,7 @@ public class CountryAdvancedListInteractor: AsyncRequestHandler<CountryAdvancedL
         {
             // Removed rows are soft-deleted, so they are filtered here; every other status, not
             // only Active, is listed.
-            var items = await _repository.Search<Country>(t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed);
+            var items = await _repository.Search<Country>(t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
             request.OutputPort.Handle(items!);
         }

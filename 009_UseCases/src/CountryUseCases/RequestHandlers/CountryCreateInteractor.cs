@@ -26,7 +26,7 @@ public class CountryCreateInteractor : AsyncRequestHandler<CountryCreateInputPor
         {
             // The Employee include is needed because the published event reads the employee's full
             // name; without it that access may fail.
-            var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Removed,
+            var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new BELROREN.Domain.Specifications.IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee))
                 ?? throw new GeneralException("El usuario autenticado no es válido");
 

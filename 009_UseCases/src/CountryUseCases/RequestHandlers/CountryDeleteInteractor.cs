@@ -26,16 +26,16 @@ public class CountryDeleteInteractor : AsyncRequestHandler<CountryDeleteInputPor
         {
             // A country already removed counts as missing, so deleting twice fails with the
             // not-exists error.
-            var country = await _repository.SingleOrDefault<Country>(t => t.Id == request.CountryId && t.Status != GeneralStatusEnum.Removed)
+            var country = await _repository.SingleOrDefault<Country>(t => t.Id == request.CountryId && t.Status != GeneralStatusEnum.Deleted)
                 ?? throw new GeneralException("El registro no existe");
 
-            var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Removed,
+            var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new BELROREN.Domain.Specifications.IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee))
                 ?? throw new GeneralException("El usuario autenticado no es válido");
 
             // Deletion is soft: the row stays and only its status changes, which the list query
             // relies on.
-            country.Status = GeneralStatusEnum.Removed;
+            country.Status = GeneralStatusEnum.Deleted;
             _repository.Update(country);
             await _unitOfWork.SaveChangesAsync();
 

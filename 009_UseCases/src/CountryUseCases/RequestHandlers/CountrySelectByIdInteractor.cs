@@ -25,8 +25,8 @@ namespace UseCases.CountryUseCases.RequestHandlers
             try
             {
                 // Soft-deleted rows count as missing; disabled ones are still returned.
-                Country? country = await _repository.SingleOrDefault(t => t.Id == request.Id &&
-                                                                  t.Status != DomainEnums.StatusEnum.Deleted);
+                Country? country = await _repository.SingleOrDefault<Country>(t => t.Id == request.Id &&
+                                                                  t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                 // The result is handed to the output port, not returned from Handle.
                 if (country is null)

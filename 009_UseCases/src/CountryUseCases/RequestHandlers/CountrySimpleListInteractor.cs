@@ -26,7 +26,7 @@ namespace UseCases.CountryUseCases.RequestHandlers
             {
                 // Only Enabled countries are listed, so disabled and deleted ones are both left
                 // out.
-                var countries = await _countryRepository.Search<Country>(t => t.Status == DomainEnums.StatusEnum.Enabled);
+                var countries = await _countryRepository.Search<Country>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
                 // An empty result is still passed to the output port; no error is raised.
                 request.OutputPort.Handle(countries);
             }

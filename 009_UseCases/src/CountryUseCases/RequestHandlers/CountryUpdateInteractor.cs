@@ -32,13 +32,13 @@ namespace UseCases.CountryUseCases.RequestHandlers
             {
                 // Validar la existencia del registro
                 Country? country = await _repository.SingleOrDefault<Country>(t => t.Id == request.Country.Id &&
-                                                                          t.Status != DomainEnums.StatusEnum.Deleted);
+                                                                          t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 if (country is null)
                     throw new GeneralException("El registro no existe");
 
                 // The Employee is included because its FullName is recorded as the author of the
                 // change.
-                User? loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != DomainEnums.StatusEnum.Deleted,
+                User? loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                                                                  new IncludeSpecificationBase<User>(x => x.Employee!));
                 if (loggedUser is null)
                     throw new GeneralException("El usuario autenticado no es válido");

@@ -27,7 +27,7 @@ public class CurrencyTypeCreateLogEventHandler : INotificationHandler<CurrencyTy
     {
       EntityId = notification.CurrencyType.Id,
       EntityType = EntityTypeEnum.CurrencyType,
-      EventType = EventTypeEnum.Create,
+      EventType = EventTypeEnum.Created,
       EventSummary = "Se ha registrado un nuevo tipo de moneda",
       PayloadJson = JsonSerializer.Serialize(notification.CurrencyType),
       RegisteredBy = notification.CreatedBy

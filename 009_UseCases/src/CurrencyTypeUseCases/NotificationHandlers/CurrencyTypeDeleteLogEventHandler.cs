@@ -29,7 +29,7 @@ public class CurrencyTypeDeleteLogEventHandler : INotificationHandler<CurrencyTy
     {
       EntityId = notification.CurrencyType.Id,
       EntityType = EntityTypeEnum.CurrencyType,
-      EventType = EventTypeEnum.Delete,
+      EventType = EventTypeEnum.Deleted,
       EventSummary = "Se ha eliminado un tipo de moneda",
       PayloadJson = JsonSerializer.Serialize(notification.CurrencyType),
       RegisteredBy = notification.DeletedBy

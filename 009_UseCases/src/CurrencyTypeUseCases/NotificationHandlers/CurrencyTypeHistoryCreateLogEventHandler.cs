@@ -28,7 +28,7 @@ public class CurrencyTypeHistoryCreateLogEventHandler : INotificationHandler<Cur
     {
       EntityId = notification.CurrencyType.Id,
       EntityType = EntityTypeEnum.CurrencyType,
-      EventType = EventTypeEnum.Create,
+      EventType = EventTypeEnum.Created,
       EventSummary = "Se ha registrado un nuevo histórico de tipo de moneda",
       PayloadJson = JsonSerializer.Serialize(notification.CurrencyType),
       RegisteredBy = notification.CreatedBy

@@ -27,7 +27,7 @@ public class CurrencyTypeHistoryDeleteLogEventHandler : INotificationHandler<Cur
     {
       EntityId = notification.CurrencyType.Id,
       EntityType = EntityTypeEnum.CurrencyType,
-      EventType = EventTypeEnum.Delete,
+      EventType = EventTypeEnum.Deleted,
       EventSummary = "Se ha eliminado un histórico de tipo de moneda",
       PayloadJson = JsonSerializer.Serialize(notification.CurrencyType),
       RegisteredBy = notification.DeletedBy

@@ -28,7 +28,7 @@ public class CurrencyTypeUpdateLogEventHandler : INotificationHandler<CurrencyTy
     {
       EntityId = notification.CurrencyType.Id,
       EntityType = EntityTypeEnum.CurrencyType,
-      EventType = EventTypeEnum.Update,
+      EventType = EventTypeEnum.Updated,
       EventSummary = "Se ha actualizado un tipo de moneda",
       PayloadJson = JsonSerializer.Serialize(notification.CurrencyType),
       RegisteredBy = notification.UpdatedBy

@@ -19,7 +19,7 @@ public class CurrencyTypeHistoryDeleteInteractor(ITelnelorRepository repository,
         try
         {
             var loggedUser =
-                await repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed, 
+                await repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, 
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(p => p.Employee));
 
             if (loggedUser is null)
@@ -28,7 +28,7 @@ public class CurrencyTypeHistoryDeleteInteractor(ITelnelorRepository repository,
             }
 
             var currencyTypeHistory = await repository.SingleOrDefault<CurrencyTypeHistory>(
-                t => t.Id == request.CurrencyTypeHistoryId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed);
+                t => t.Id == request.CurrencyTypeHistoryId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
             if (currencyTypeHistory is null)
             {
@@ -41,7 +41,7 @@ public class CurrencyTypeHistoryDeleteInteractor(ITelnelorRepository repository,
             var historyList = await repository.SearchNoTracking<CurrencyTypeHistory>(
                 x => x.Id != currencyTypeHistory.Id && 
                 x.ShortDescription.ToLower() == currencyTypeHistory.ShortDescription.ToLower() &&
-                x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed);
+                x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
             if (historyList is null || !historyList.Any())
             {
@@ -52,7 +52,7 @@ public class CurrencyTypeHistoryDeleteInteractor(ITelnelorRepository repository,
 
             var currencyType = await repository.SingleOrDefaultNoTracking<CurrencyType>(
                 x => x.ShortDescription.ToLower() == currencyTypeHistory.ShortDescription.ToLower() &&
-                x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed);
+                x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
             // Newest surviving entry by timestamp; the list is non-empty here, so MaxBy never
             // returns null.
@@ -67,7 +67,7 @@ public class CurrencyTypeHistoryDeleteInteractor(ITelnelorRepository repository,
 
             // Marked as removed rather than deleted, so every query filtering out the removed
             // status stops seeing it.
-            currencyTypeHistory.Status = BELROREN.Domain.Enums.GeneralStatusEnum.Removed;
+            currencyTypeHistory.Status = BELROREN.Domain.Enums.GeneralStatusEnum.Deleted;
 
             repository.Update(currencyTypeHistory);
 

@@ -18,7 +18,7 @@ public class CurrencyTypeHistoryListInteractor(ITelnelorReadRepository repositor
             // the stored casing.
             var history = await repository.Search<CurrencyTypeHistory>(
                 t => t.ShortDescription == request.CurrencyCode && 
-                t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed);
+                t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
             request.OutputPort.Handle(history);
         }
         catch (Exception e)

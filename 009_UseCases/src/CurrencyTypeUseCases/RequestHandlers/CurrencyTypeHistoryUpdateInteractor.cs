@@ -19,7 +19,7 @@ public class CurrencyTypeHistoryUpdateInteractor(ITelnelorRepository repository,
         try
         {
             var loggedUser =
-                await repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed, 
+                await repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, 
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(p => p.Employee));
 
             if (loggedUser is null)
@@ -28,7 +28,7 @@ public class CurrencyTypeHistoryUpdateInteractor(ITelnelorRepository repository,
             }
 
             var currencyTypeHist = await repository.SingleOrDefault<CurrencyTypeHistory>(
-                t => t.Id == request.UpdateData.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed);
+                t => t.Id == request.UpdateData.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
             if (currencyTypeHist is null)
             {
@@ -36,7 +36,7 @@ public class CurrencyTypeHistoryUpdateInteractor(ITelnelorRepository repository,
             }
 
             var currencyType = await repository.SingleOrDefault<CurrencyType>(
-                t => t.Id == request.UpdateData.CurrencyTypeId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed);
+                t => t.Id == request.UpdateData.CurrencyTypeId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
             if (currencyType is null)
             {
@@ -46,7 +46,7 @@ public class CurrencyTypeHistoryUpdateInteractor(ITelnelorRepository repository,
             var historyList = await repository.SearchNoTracking<CurrencyTypeHistory>(
                 x => x.Id != currencyTypeHist.Id && 
                 x.ShortDescription.ToLower() == currencyType.ShortDescription.ToLower() &&
-                x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed);
+                x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
             // One entry per calendar day: moving an entry to a date already held by another entry
             // is rejected, while keeping its own date is allowed.

@@ -19,7 +19,7 @@ public class CurrencyTypeUpdateInteractor(ITelnelorRepository repository, IUnitO
         try
         {
             var loggedUser =
-                await repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed, 
+                await repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, 
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(p => p.Employee));
 
             if (loggedUser is null)
@@ -28,7 +28,7 @@ public class CurrencyTypeUpdateInteractor(ITelnelorRepository repository, IUnitO
             }
 
             var currencyType = await repository.SingleOrDefault<CurrencyType>(
-                t => t.Id == request.UpdateData.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed);
+                t => t.Id == request.UpdateData.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
             if (currencyType is null)
             {
@@ -51,7 +51,7 @@ public class CurrencyTypeUpdateInteractor(ITelnelorRepository repository, IUnitO
                 // The duplicate check ignores case and removed records, so a removed currency's
                 // name may be reused.
                 if ((await repository.Search<CurrencyType>(p => p.Description.ToLower() == request.UpdateData.Description.ToLower().Trim() &&
-                    p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed)).Any())
+                    p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted)).Any())
                 {
                     throw new BELROREN.Domain.Exceptions.GeneralException("Existe un registro con la misma descripción");
                 }
@@ -66,7 +66,7 @@ public class CurrencyTypeUpdateInteractor(ITelnelorRepository repository, IUnitO
             if (currencyType.ShortDescription.ToLower() != request.UpdateData.ShortDescription.ToLower().Trim())
             {
                 if ((await repository.Search<CurrencyType>(p => p.ShortDescription.ToLower() == request.UpdateData.ShortDescription.ToLower().Trim() &&
-                    p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Removed)).Any())
+                    p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted)).Any())
                 {
                     throw new BELROREN.Domain.Exceptions.GeneralException("Existe un registro con la misma descripción corta");
                 }

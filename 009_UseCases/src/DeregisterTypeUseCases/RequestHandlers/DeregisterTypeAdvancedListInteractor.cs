@@ -24,7 +24,7 @@ namespace UseCases.DeregisterTypeUseCases.RequestHandlers
             {
                 // Every status except Cancelled is returned, so inactive types still appear in the
                 // list.
-                var output = await _repository.Search<DeregisterType>(t => t.Status != StatusEnum.Cancelled);
+                var output = await _repository.Search<DeregisterType>(t => t.Status != GeneralStatusEnum.Deleted);
                 // The result is delivered through the output port, not returned.
                 request.OutputPort.Handle(output);
             }

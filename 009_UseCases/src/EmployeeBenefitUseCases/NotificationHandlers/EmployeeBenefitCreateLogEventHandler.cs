@@ -30,7 +30,7 @@ public class EmployeeBenefitCreateLogEventHandler : INotificationHandler<Employe
     {
       EntityId = notification.EmployeeBenefit.Id,
       EntityType = EntityTypeEnum.EmployeeBenefit,
-      EventType = EventTypeEnum.Create,
+      EventType = EventTypeEnum.Created,
       EventSummary = "Se ha registrado un nuevo beneficio de colaborador",
       PayloadJson = JsonSerializer.Serialize(notification.EmployeeBenefit),
       RegisteredBy = notification.CreatedBy

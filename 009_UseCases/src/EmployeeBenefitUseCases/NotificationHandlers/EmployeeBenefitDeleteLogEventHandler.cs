@@ -29,7 +29,7 @@ public class EmployeeBenefitDeleteLogEventHandler : INotificationHandler<Employe
     {
       EntityId = notification.EmployeeBenefit.Id,
       EntityType = EntityTypeEnum.EmployeeBenefit,
-      EventType = EventTypeEnum.Delete,
+      EventType = EventTypeEnum.Deleted,
       EventSummary = "Se ha eliminado un registro de beneficio de colaborador",
       PayloadJson = JsonSerializer.Serialize(notification.EmployeeBenefit),
       RegisteredBy = notification.DeletedBy

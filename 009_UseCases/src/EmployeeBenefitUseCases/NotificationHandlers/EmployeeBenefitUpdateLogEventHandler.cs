@@ -29,7 +29,7 @@ namespace UseCases.EmployeeBenefitUseCases.NotificationHandlers
             {
                 EntityId=notification.EmployeeBenefit.Id,
                 EntityType=EntityTypeEnum.EmployeeBenefit,
-                EventType=EventTypeEnum.UPDATE,
+                EventType=EventTypeEnum.Updated,
                 EventSummary="Se ha actualizado un registro de beneficio de colaborador",
                 PayloadJson=JsonSerializer.Serialize(notification.EmployeeBenefit),
                 RegisteredBy=notification.UpdatedBy

@@ -31,7 +31,7 @@ namespace UseCases.EmployeeDeregisterTypeUseCases.RequestHandlers
                 // Filters to enabled types only; when none match, an empty list is still handed
                 // on.
                 List<DeregisterType> results =
-                    await _repository.Search<DeregisterType>(t => t.Status == EntityStatus.Enabled);
+                    await _repository.Search<DeregisterType>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
 
                 request.OutputPort.Handle(results);
             }

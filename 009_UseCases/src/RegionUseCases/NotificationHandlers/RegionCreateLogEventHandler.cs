@@ -23,7 +23,7 @@ public class RegionCreateLogEventHandler : INotificationHandler<RegionCreatedEve
         {
             EntityId = notification.Region.Id,
             EntityType = EntityTypeEnum.Region,
-            EventType = EventTypeEnum.Create,
+            EventType = EventTypeEnum.Created,
             EventSummary = "Se ha registrado una nueva región",
             PayloadJson = JsonSerializer.Serialize(notification.Region),
             RegisteredBy = notification.CreatedBy

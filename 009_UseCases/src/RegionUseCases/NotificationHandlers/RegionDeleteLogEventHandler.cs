@@ -23,7 +23,7 @@ public class RegionDeleteLogEventHandler : INotificationHandler<RegionDeletedEve
         {
             EntityId = notification.Region.Id,
             EntityType = EntityTypeEnum.Region,
-            EventType = EventTypeEnum.Delete,
+            EventType = EventTypeEnum.Deleted,
             EventSummary = "Se ha eliminado un registro de región",
             PayloadJson = JsonSerializer.Serialize(notification.Region),
             RegisteredBy = notification.DeletedBy

@@ -23,7 +23,7 @@ public class RegionUpdateLogEventHandler : INotificationHandler<RegionUpdatedEve
         {
             EntityId = notification.Region.Id,
             EntityType = EntityTypeEnum.Region,
-            EventType = EventTypeEnum.Update,
+            EventType = EventTypeEnum.Updated,
             EventSummary = "Se ha actualizado un registro de región",
             PayloadJson = JsonSerializer.Serialize(notification.Region),
             RegisteredBy = notification.UpdatedBy

@@ -26,7 +26,7 @@ namespace UseCases.RegionUseCases.RequestHandlers
             {
                 // Excluding Deleted, rather than requiring one status, keeps any other non-deleted
                 // status in the list.
-                var list = await _repository.Search<Region>(predicate: t => t.Status != Domain.Enums.Property.Status.Deleted);
+                var list = await _repository.Search<Region>(specification: t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 request.OutputPort.Handle(list);
             }
             catch (Exception ex)

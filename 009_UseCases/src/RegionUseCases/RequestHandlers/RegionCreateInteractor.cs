@@ -43,7 +43,7 @@ public class RegionCreateInteractor : AsyncRequestHandler<RegionCreateInputPort>
             {
                 Description = request.Region.Description.Trim(),
                 ShortDescription = request.Region.ShortDescription.Trim(),
-                Status = GeneralStatusEnum.Available
+                Status = GeneralStatusEnum.Active
             };
 
             await _repository.Create(region);

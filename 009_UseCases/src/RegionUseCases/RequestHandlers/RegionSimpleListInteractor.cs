@@ -22,7 +22,7 @@ public class RegionSimpleListInteractor : AsyncRequestHandler<RegionSimpleListIn
         {
             // Only Available regions are listed; other statuses are left out. An empty result is
             // passed to the output port as is.
-            var regions = await _repository.Search<Region>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Available
+            var regions = await _repository.Search<Region>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active
             );
             // No ordering is applied, so the list comes back in whatever order the repository
             // returns.

@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.ClientTypeUseCases.Requests;
+
+public record ClientTypeDeleteInputPort(int ClientTypeId, int LoggedUserId) : IRequest;

@@ -1,0 +1,6 @@
+using MediatR;
+using UseCasesDTOs.ComputerSupplier;
+
+namespace UseCases.ComputerSupplierUseCases.Requests;
+
+public record ComputerSupplierUpdateInputPort(ComputerSupplierUpdateData ComputerSupplier, int LoggedUserId) : IRequest;
