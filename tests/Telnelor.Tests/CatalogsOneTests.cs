@@ -29,8 +29,9 @@ public class CatalogsOneTests(ApiFixture api)
     private static async Task<string> Message(Task<HttpResponseMessage> call)
     {
         var response = await call;
-        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-        return await response.Content.ReadAsStringAsync();
+        var text = await response.Content.ReadAsStringAsync();
+        Assert.True(response.StatusCode == HttpStatusCode.OK, text);
+        return text;
     }
 
     private static async Task<ProblemDetails> Refused(Task<HttpResponseMessage> call)

@@ -60,7 +60,7 @@ public class CurrencyTypeUpdateInteractor(ITelnelorRepository repository, IUnitO
 
                 historyList.ForEach(x => x.Description = currencyType.Description);
 
-                repository.Update(historyList);
+                repository.Update<CurrencyTypeHistory>(historyList);
             }
 
             if (currencyType.ShortDescription.ToLower() != request.UpdateData.ShortDescription.ToLower().Trim())
