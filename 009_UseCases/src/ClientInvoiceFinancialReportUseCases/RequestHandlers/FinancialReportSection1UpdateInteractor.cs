@@ -5,7 +5,6 @@ using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.POCOEntities.ClientInvoice;
 using BELROREN.Domain.POCOEntities.HumanResources;
 using BELROREN.Domain.POCOEntities.Project;
-using BELROREN.Domain.Queries.FilterOption;
 using BELROREN.Domain.Specifications;
 using MediatR;
 using System;
@@ -44,11 +43,11 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 					throw new GeneralException("El registro no existe");
 				}
 
-				// Edits are allowed only while the invoice request is in Programming or one of the
+				// Edits are allowed only while the invoice request is in Requested or one of the
 				// two rejected states.
-				if (section1.InvoiceMaster.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.Programming
+				if (section1.InvoiceMaster.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.Requested
 					&& section1.InvoiceMaster.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.RequestRejected
-					&& section1.InvoiceMaster.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.ProgrammingRejected)
+					&& section1.InvoiceMaster.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.Draft)
 				{
 					throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción");
 				}
@@ -149,10 +148,10 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 						throw new GeneralException("El proyecto no es válido");
 					}
 
-					// Only projects in Execution, Closing or Finished can be attached to the line.
-					if (project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Execution
-						&& project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Closing
-						&& project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Finished)
+					// Only projects in Approved, PendingForClose or Closed can be attached to the line.
+					if (project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Approved
+						&& project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.PendingForClose
+						&& project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Closed)
 					{
 						throw new GeneralException("El proyecto tiene un status que no permite la acción");
 					}

@@ -33,7 +33,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 
                 ClientInvoiceMaster invoice = await _repository.SingleOrDefault<ClientInvoiceMaster>(p => p.Id == request.InvoiceId);
                 if (invoice == null) throw new GeneralException("El registro no existe");
-                if (invoice.Status != InvoiceStatusEnum.Authorized && invoice.Status != InvoiceStatusEnum.SectionIncompleted && invoice.Status != InvoiceStatusEnum.SignaturesIncompleted) 
+                if (invoice.Status != InvoiceStatusEnum.Requested && invoice.Status != InvoiceStatusEnum.RequestRejected && invoice.Status != InvoiceStatusEnum.Draft) 
                     throw new GeneralException("El registro tiene un status que no permite la acción");
 
                 User loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,

@@ -54,22 +54,22 @@ namespace UseCases.ClientInvoicePaymentUseCases.RequestHandlers
                 if (invoice == null)
                     throw new GeneralException("El identificador de la factura no es válido");
 
-                // Only Finished or Payed invoices may lose a payment; FinishedAsync and every
+                // Only Approved or Paid invoices may lose a payment; Delivered and every
                 // other status are refused.
-                if (invoice.Status != InvoiceStatusEnum.Finished && invoice.Status != InvoiceStatusEnum.Payed)
+                if (invoice.Status != InvoiceStatusEnum.Approved && invoice.Status != InvoiceStatusEnum.Paid)
                     throw new GeneralException("La factura tiene un status que no permite la acción");
 
                 // Every payment linked through Section1 and Section2 goes back to Pending, so the
                 // invoice no longer counts as settled once a payment is gone.
-                if (invoice.Status == InvoiceStatusEnum.Payed)
+                if (invoice.Status == InvoiceStatusEnum.Paid)
                 {
                     foreach (var s in invoice.Section1)
-                        s.ClientPayment.Status = PaymentStatusEnum.Pending;
+                        s.ClientPayment.Status = PaymentStatusEnum.Planned;
                     foreach (var s in invoice.Section2)
-                        s.ClientPayment.Status = PaymentStatusEnum.Pending;
-                    // A paid invoice reverts to FinishedAsync if it was already sent to the
-                    // client, otherwise to Finished.
-                    invoice.Status = invoice.SentToClientDate != null ? InvoiceStatusEnum.FinishedAsync : InvoiceStatusEnum.Finished;
+                        s.ClientPayment.Status = PaymentStatusEnum.Planned;
+                    // A paid invoice reverts to Delivered if it was already sent to the
+                    // client, otherwise to Approved.
+                    invoice.Status = invoice.SentToClientDate != null ? InvoiceStatusEnum.Delivered : InvoiceStatusEnum.Approved;
                 }
 
                 _repository.Delete(payment);

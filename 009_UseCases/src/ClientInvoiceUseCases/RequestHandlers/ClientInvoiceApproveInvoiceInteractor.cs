@@ -13,8 +13,8 @@ using System;
 namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 {
     /// <summary>
-    /// Moves a client invoice one approval step. Only two moves exist: Emitida to
-    /// AprobadoOperaciones, and AprobadoRH to Emitida, chosen by invoice status and the caller's
+    /// Moves a client invoice one approval step. Only two moves exist: Issued to
+    /// Approved, and RequestApproved to Issued, chosen by invoice status and the caller's
     /// profiles.
     /// </summary>
     public class ClientInvoiceApproveInvoiceInteractor : AsyncRequestHandler<ClientInvoiceApproveInvoiceInputPort>
@@ -59,7 +59,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 // Only these two statuses can be approved. Any other status is rejected before the
                 // user is looked up.
-                if (entity.Status != InvoiceStatusEnum.Emitida && entity.Status != InvoiceStatusEnum.AprobadoRH)
+                if (entity.Status != InvoiceStatusEnum.Issued && entity.Status != InvoiceStatusEnum.RequestApproved)
                 {
                     throw new GeneralException("La factura tiene un status que no permite la acción");
 
@@ -99,9 +99,9 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 var permissions = new List<string> { loggerUser.Employee.Profile.ShortName };
                 permissions.AddRange(loggerUser.Employee.ExtraProfiles.Select(e => (e.Profile.ShortName)));
 
-                // The AprobadoRH branch is checked first, so an Admin, who matches both branches,
+                // The RequestApproved branch is checked first, so an Admin, who matches both branches,
                 // gets whichever move fits the current status.
-                if (permissions.Any(u => u == "Admin" || u == "NORVATEC_Financial_Controller") && entity.Status == InvoiceStatusEnum.AprobadoRH)
+                if (permissions.Any(u => u == "Admin" || u == "NORVATEC_Financial_Controller") && entity.Status == InvoiceStatusEnum.RequestApproved)
                 {
                     // The invoice number, issue date, PDF and XML must all be present before the
                     // controller step, or nothing changes.
@@ -110,7 +110,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                         throw new GeneralException("Debe actualizar la información y archivos de la emisión de la factura");
 
                     }
-                    entity.Status = InvoiceStatusEnum.Emitida;
+                    entity.Status = InvoiceStatusEnum.Issued;
                     // Approving here closes every open issue on the invoice; already solved ones
                     // stay as they are.
                     foreach (ClientInvoiceIssue issue in entity.Issues)
@@ -121,9 +121,9 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                         }
                     }
                 }
-                else if (permissions.Any(u => u == "Admin" || u == "Operational_Admin") && entity.Status == InvoiceStatusEnum.Emitida)
+                else if (permissions.Any(u => u == "Admin" || u == "Operational_Admin") && entity.Status == InvoiceStatusEnum.Issued)
                 {
-                    entity.Status = InvoiceStatusEnum.AprobadoOperaciones;
+                    entity.Status = InvoiceStatusEnum.Approved;
                 }
                 else
                 {

@@ -28,7 +28,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 // Each ThenInclude needs its own specification repeating the EmployeeExtension
                 // include, because one specification carries one include chain; dropping one
                 // leaves that navigation unloaded.
-                var qr = await _repository.SingleOrDefault<Employee>(e => e.Id == request.EmployeeId && e.Status != EnmPublicStatus.Registered,
+                var qr = await _repository.SingleOrDefault<Employee>(e => e.Id == request.EmployeeId && e.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>(x => x.Profile),
                     new IncludeSpecificationBase<Employee> { Include = e => e.EmployeeExtension, ThenIncludes = { ee => (ee as EmployeeExtension)!.CurrencyType } },
                     new IncludeSpecificationBase<Employee> { Include = e => e.EmployeeExtension, ThenIncludes = { ee => (ee as EmployeeExtension)!.BusinessUnit } },
@@ -45,7 +45,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                     new IncludeSpecificationBase<Employee> { Include = p => p.DeregisteredEmployee, ThenIncludes = { de => (de as DeregisteredEmployee)!.DeregisterType } },
                     new IncludeSpecificationBase<Employee> { Include = e => e.EmployeeExtension, ThenIncludes = { p => (p as EmployeeExtension)!.DifferentialScheme } });
 
-                // A missing id and an excluded Registered employee both end here and give the same
+                // A missing id and an excluded Deleted employee both end here and give the same
                 // error.
                 if (qr == null)
                 {

@@ -196,7 +196,7 @@ public class EmployeeCreateInteractor : AsyncRequestHandler<EmployeeCreateInputP
             newEmployee.EmployeeExtension.Sex = request.Employee.Sex.Trim()[..1]; // Sex
             newEmployee.EmployeeExtension.MaritalStatus = Enum.IsDefined(typeof(MaritalStatusEnum), request.Employee.MaritalStatusId)
                 ? (MaritalStatusEnum)request.Employee.MaritalStatusId
-                : MaritalStatusEnum.Undefined;
+                : (MaritalStatusEnum)0;
             newEmployee.EmployeeExtension.PersonalContactInfo = new() // Personal Contact info
             {
                 CellPhone = request.Employee.PersonalContactInfo.CellPhone?.Trim(),
@@ -255,7 +255,7 @@ public class EmployeeCreateInteractor : AsyncRequestHandler<EmployeeCreateInputP
 
 
             // Al final para permitir los Create!
-            newEmployee.Status = EmployeeStatusEnum.Active;
+            newEmployee.Status = EmployeeStatusEnum.Draft; // a new employee starts as Draft (being hired), the only status EmployeeDeleteInteractor accepts
 
 
             // *** Create ***
