@@ -2,14 +2,17 @@ using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
 using BELROREN.Domain.Enums;
-using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
-using BELROREN.Domain.POCOEntities.Client;
 using BELROREN.Domain.POCOEntities.HumanResources;
+using BELROREN.Domain.POCOEntities.Project;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Persistence.EFCore.DataContext;
 using UseCasesDTOs._Common;
+using UseCasesDTOs.Client;
+using UseCasesDTOs.ClientBusiness;
+using UseCasesDTOs.ClientDocument;
+using UseCasesDTOs.Employee;
 using UseCasesDTOs.Issue;
 using UseCasesDTOs.Project;
 using UseCasesDTOs.ProjectExpense;
@@ -28,43 +31,72 @@ public class ProjectTests(ApiFixture api)
     private static readonly SemaphoreSlim SeedLock = new(1, 1);
     private static Catalogs? _catalogs;
 
-    private record Catalogs(int ClientId, int RegionId, int ProjectTypeId, int AssignmentId, int CountryId,
+    private record Catalogs(int ClientId, int ClientBusinessId, int RegionId, int ProjectTypeId, int AssignmentId, int CountryId,
         int CurrencyTypeId, int DeliveryId, int RealEstateTypeId, int AgencyId, int EmployeeId, int ExpenseId);
 
+    private async Task<int> PostId(string url, object body)
+    {
+        var response = await api.Client.PostAsJsonAsync(url, body);
+        Assert.True(response.IsSuccessStatusCode, await response.Content.ReadAsStringAsync());
+        return (await response.Content.ReadFromJsonAsync<Dictionary<string, JsonElement>>())!["Id"].GetInt32();
+    }
+
+    private static TelnelorContext Context() => new(new DbContextOptionsBuilder<TelnelorContext>()
+        .UseMySql(ApiFixture.ConnectionString, ServerVersion.AutoDetect(ApiFixture.ConnectionString)).Options);
+
+    /// <summary>
+    /// The client, its approved business and a staff employee through their endpoints; the other
+    /// catalogs (their own areas) are stored through the program's context.
+    /// </summary>
     private async Task<Catalogs> SeedAsync()
     {
         await SeedLock.WaitAsync();
         try
         {
             if (_catalogs != null) return _catalogs;
-            var options = new DbContextOptionsBuilder<TelnelorContext>()
-                .UseMySql(ApiFixture.ConnectionString, ServerVersion.AutoDetect(ApiFixture.ConnectionString)).Options;
-            await using var db = new TelnelorContext(options);
-            var employee = (await db.Set<User>().Include(u => u.Employee).SingleAsync(u => u.Id == Admin)).Employee!;
+            await using var db = Context();
             T Add<T>(T entity) where T : class { db.Add(entity); return entity; }
-            var client = Add(new Client { Name = "Cliente de proyectos", Status = GeneralStatusEnum.Active });
-            var region = Add(new Region { Description = "Norte", Status = GeneralStatusEnum.Active });
+            var region = Add(new Region { Description = "Norte", ShortDescription = "NTE", Status = GeneralStatusEnum.Active });
             var type = Add(new ProjectType { Description = "Oficinas", Status = GeneralStatusEnum.Active });
             var assignment = Add(new ProjectAssignment { Description = "Directa", Status = GeneralStatusEnum.Active });
-            var country = Add(new Country { Description = "México", Abbrev = "MX", Status = GeneralStatusEnum.Active });
-            var currency = await db.Set<CurrencyType>().FirstOrDefaultAsync(c => c.Status == GeneralStatusEnum.Active)
-                           ?? Add(new CurrencyType { Description = "Pesos", ShortDescription = "MXN", Status = GeneralStatusEnum.Active });
+            var country = Add(new Country { Description = "México P", Abbrev = "MP", Status = GeneralStatusEnum.Active });
             var delivery = Add(new ProjectDelivery { Description = "Design build", Status = GeneralStatusEnum.Active });
-            var realEstate = Add(new RealEstateType { Description = "Industrial", Status = GeneralStatusEnum.Active });
-            var agency = Add(new PrincipalOrAdvisoryAgency { Description = "Principal", Status = GeneralStatusEnum.Active });
+            var realEstate = Add(new RealEstateType { Description = "Industrial P", Status = GeneralStatusEnum.Active });
+            var agency = Add(new PrincipalOrAdvisoryAgency { Description = "Principal P", Status = GeneralStatusEnum.Active });
             var unit = Add(new TelnelorUnit { CommercialName = "Terreno", ShortName = "TER", SimpleViewName = "Terreno", Status = GeneralStatusEnum.Active });
-            var businessUnit = Add(new TelnelorBusinessUnit { Description = "Unidad PM", EmployeeAdmin = employee, Leader = employee, Status = GeneralStatusEnum.Active });
-            var jobTitle = Add(new EmployeeJobTitle { Description = "Director", Status = GeneralStatusEnum.Active });
-            employee.EmployeeExtension ??= new EmployeeExtension
-            {
-                TelnelorUnit = unit, BusinessUnit = businessUnit, EmployeeJobTitle = jobTitle, CurrencyType = currency,
-                EntryDate = DateTime.Today.AddYears(-2), DateOfBirth = new DateTime(1980, 1, 1)
-            };
+            var businessUnit = Add(new TelnelorBusinessUnit { Description = "Unidad PM", EmployeeAdminId = 1, LeaderId = 1, Status = GeneralStatusEnum.Active });
+            var jobTitle = Add(new EmployeeJobTitle { Description = "Director P", Status = GeneralStatusEnum.Active });
             var global = Add(new GlobalExpense { Description = "Honorarios", Status = GeneralStatusEnum.Active });
             var expense = Add(new Expense { Description = "Supervisión", GlobalExpense = global, Status = GeneralStatusEnum.Active });
             await db.SaveChangesAsync();
-            return _catalogs = new Catalogs(client.Id, region.Id, type.Id, assignment.Id, country.Id, currency.Id,
-                delivery.Id, realEstate.Id, agency.Id, employee.Id, expense.Id);
+
+            var clientId = await PostId($"api/ClientCreate?loggedUserId={Admin}", new ClientDto { Name = "Cliente de proyectos" });
+            var businessId = await PostId($"api/ClientBusCreate?loggedUserId={Admin}", new ClientBusinessCreateData
+            {
+                ClientId = clientId, Name = "Proyectos SA", RFC = "PRO010101AAA", Description = "Oficinas",
+                Address = new() { Street = "Reforma", Ext = "10", City = "CDMX", State = "CDMX", ZipCode = "06600", CountryId = country.Id }
+            });
+            await PostId($"api/ClientDocumentCreate?loggedUserId={Admin}", new ClientDocumentCreateData
+            {
+                ClientBusinessId = businessId, DocumentTypeId = 1, FileName = "acta.pdf", FilePath = "docs/acta.pdf"
+            });
+            Assert.True((await api.Client.PatchAsync($"api/ClientBusinessForApproval/{businessId}?loggedUserId={Admin}", null)).IsSuccessStatusCode);
+            Assert.True((await api.Client.PatchAsync($"api/ClientBusinessApprove/{businessId}?loggedUserId={Admin}", null)).IsSuccessStatusCode);
+
+            var employeeId = await PostId($"api/EmployeeCreate?loggedUserId={Admin}", new EmployeeCreateData
+            {
+                Name = "Pablo", FatherLastName = "Proyectos", MotherLastName = "Uno", ShortName = "Pablo", IdRH = "RH-PROY",
+                HasUserAccount = false, ExtraProfiles = [],
+                PersonalContactInfo = new Contact { CellPhone = "5512345678", Email = "pablo@example.com" },
+                TelnelorContactInfo = new Contact { CellPhone = "5587654321", Email = "" }, TemporalEmail = "temp@example.com",
+                TelnelorUnitId = unit.Id, BusinessUnitId = businessUnit.Id, EmployeeJobTitleId = jobTitle.Id, CurrencyTypeId = 1,
+                EntryDate = DateTime.Today.AddYears(-2), DateOfBirth = new DateTime(1980, 1, 1), Sex = "M", MaritalStatusId = 1,
+                RFC = "PAPU801231GR8", SocialSecurityNumber = "12345678901", CURP = "PAPU801231HDFRRN09", Location = "CDMX",
+                FirstEmergencyContactName = "Ana", FirstEmergencyContactRelationship = "Madre", FirstEmergencyContactPhone = "5500000000",
+                Nationality = "Mexicana", PlaceOfBirth = "CDMX", Address = new Address { Street = "Reforma", State = "CDMX", CountryId = country.Id }
+            });
+            return _catalogs = new Catalogs(clientId, businessId, region.Id, type.Id, assignment.Id, country.Id, 1,
+                delivery.Id, realEstate.Id, agency.Id, employeeId, expense.Id);
         }
         finally { SeedLock.Release(); }
     }
@@ -190,21 +222,66 @@ public class ProjectTests(ApiFixture api)
         Assert.Empty(details!);
     }
 
+    private async Task<ProjectSelectData> Select(int id) =>
+        (await api.Client.GetFromJsonAsync<ProjectSelectData>($"api/ProjectSelectById/{id}?loggedUserId={Admin}"))!;
+
     [Fact]
-    public async Task ReviewFlowRefusesWhatTheProjectStatusAndIssuesDoNotAllow()
+    public async Task ProjectIsRegisteredRejectedRegisteredAgainApprovedAndUpdated()
     {
         var c = await SeedAsync();
         var projectId = await CreateProject(c, "Centro Logístico");
 
-        // A draft project without client contracts cannot be registered.
+        // A draft project without client contracts cannot be registered nor approved.
         var register = await Problem(await api.Client.PatchAsync($"api/ProjectRegister/{projectId}?userId={Admin}", null));
         Assert.Equal("El proyecto no tiene registrado contrato con el cliente", register.Detail);
-
-        // Approving and rejecting need a project pending for approval.
         var approve = await Problem(await api.Client.PatchAsync($"api/ProjectApprove/{projectId}?loggedUserId={Admin}", null));
         Assert.Equal("Operación inválida. El proyecto tiene un status que no permite la acción", approve.Detail);
+
+        // The contract (its own area, not in the build yet) with its payment plan, and an expense estimate.
+        await using (var db = Context())
+        {
+            db.Add(new ProjectClientLegalDocument
+            {
+                ProjectId = projectId, DocumentAmount = 1000, CurrencyTypeId = 1, LegalDocumentTypeId = 1, DocumentLegalStatusId = 1,
+                ClientBusinessId = c.ClientBusinessId, RegisterDate = DateTime.Today,
+                ClientPayments = { new ProjectClientPayment { Month = "Enero", Year = (short)DateTime.Today.Year, SubTotal = 1000 } }
+            });
+            await db.SaveChangesAsync();
+        }
+        var expense = await api.Client.PostAsJsonAsync($"api/ProjectExpenseCreate?projectId={projectId}&loggedUserId={Admin}", new ProjectExpenseUpdateData
+        {
+            ExpenseId = c.ExpenseId, CurrencyTypeId = 1, EstimatedSupplierPayment = 300, ClientCost = 800,
+            ExpenseTypeId = (byte)ExpenseTypeEnum.Estimated, RegisterDate = DateTime.Today
+        });
+        Assert.Equal(HttpStatusCode.OK, expense.StatusCode);
+
+        Assert.Equal(HttpStatusCode.OK, (await api.Client.PatchAsync($"api/ProjectRegister/{projectId}?userId={Admin}", null)).StatusCode);
+        Assert.Equal("Pendiente de aprobación", (await Select(projectId)).Status);
+
+        // Rejecting needs an open review issue; the open issue then blocks a new registration.
         var reject = await Problem(await api.Client.PatchAsync($"api/ProjectReject/{projectId}?loggedUserId={Admin}", null));
-        Assert.Equal("Operación inválida. El proyecto tiene un status que no permite la acción", reject.Detail);
+        Assert.Equal("Debe especificar las observaciones antes de rechazar el alta de proyecto", reject.Detail);
+        await api.Client.PostAsJsonAsync($"api/ProjectIssueCreate?projectId={projectId}&loggedUserId={Admin}", new IssueCreateData { Description = "Falta anexo" });
+        Assert.Equal(HttpStatusCode.OK, (await api.Client.PatchAsync($"api/ProjectReject/{projectId}?loggedUserId={Admin}", null)).StatusCode);
+        Assert.Equal("Rechazado", (await Select(projectId)).Status);
+        register = await Problem(await api.Client.PatchAsync($"api/ProjectRegister/{projectId}?userId={Admin}", null));
+        Assert.Equal("No se puede registrar el alta de un proyecto con observaciones de la revisión sin resolver", register.Detail);
+
+        var issue = Assert.Single((await api.Client.GetFromJsonAsync<List<IssueAdvancedListItem>>($"api/ProjectIssueAdvancedList?projectId={projectId}"))!);
+        await api.Client.PatchAsync($"api/ProjectIssueSolve/{issue.Id}?loggedUserId={Admin}", null);
+        Assert.Equal(HttpStatusCode.OK, (await api.Client.PatchAsync($"api/ProjectRegister/{projectId}?userId={Admin}", null)).StatusCode);
+        Assert.Equal(HttpStatusCode.OK, (await api.Client.PatchAsync($"api/ProjectApprove/{projectId}?loggedUserId={Admin}", null)).StatusCode);
+        Assert.Equal("Revisado", (await Select(projectId)).Status);
+        Assert.Contains(await api.Client.GetFromJsonAsync<List<ProjectSimpleListItem>>("api/ProjectSimpleActiveList"), p => p.Id == projectId);
+
+        // The approved project can still be edited.
+        var update = JsonSerializer.Deserialize<ProjectUpdateData>(JsonSerializer.Serialize(NewProject(c, "Centro Logístico Norte")))!;
+        update.Id = projectId;
+        var updated = await api.Client.PutAsJsonAsync($"api/ProjectUpdate?loggedUserId={Admin}", update);
+        Assert.True(updated.IsSuccessStatusCode, await updated.Content.ReadAsStringAsync());
+        var selected = await Select(projectId);
+        Assert.Equal("CENTRO LOGÍSTICO NORTE", selected.ProjectName.ToUpper());
+        Assert.Equal("Revisado", selected.Status);
     }
 
     [Fact]

@@ -170,7 +170,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // The status is only changed after every check passes, and the event is published
                 // only after the save succeeds, so listeners see approved data that is already
                 // stored.
-                project.EntityStatus = ProjectStatusEnum.ApprovedByOp;
+                project.EntityStatus = ProjectStatusEnum.Approved;
                 await _unitOfWork.SaveChangesAsync();
                 await _mediator.Publish(new ProjectApprovedEvent(project, user), cancellationToken);
             }

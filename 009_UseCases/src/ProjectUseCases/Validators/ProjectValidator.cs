@@ -48,7 +48,7 @@ public class ProjectValidator : AbstractValidator<ProjectCommonEditableData>
         });
         
         // Rejects numeric values that do not match a defined member of the procurement enum.
-        RuleFor(p => p.ProjectProcurementType).IsInEnum().WithMessage("El valor del tipo de contratación es inválido");
+        RuleFor(p => (BELROREN.Domain.Enums.ProjectProcurementTypeEnum)p.ProjectProcurementType).IsInEnum().WithMessage("El valor del tipo de contratación es inválido");
         
         RuleFor(p => p.AssignmentId)
             .NotEmpty()
