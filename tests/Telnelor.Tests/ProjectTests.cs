@@ -195,12 +195,12 @@ public class ProjectTests(ApiFixture api)
         var projectId = await CreateProject(c, "Planta Monterrey");
         var data = new ProjectExpenseUpdateData
         {
-            ExpenseId = c.ExpenseId, CurrencyTypeId = c.CurrencyTypeId, EstimatedSupplierPayment = 300,
+            ExpenseId = c.ExpenseId, CurrencyTypeId = c.CurrencyTypeId, EstimatedSupplierPayment = 300, ClientCost = 500,
             ExpenseTypeId = (byte)ExpenseTypeEnum.Estimated, RegisterDate = DateTime.Today, Notes = "Estimado"
         };
 
         var created = await api.Client.PostAsJsonAsync($"api/ProjectExpenseCreate?projectId={projectId}&loggedUserId={Admin}", data);
-        Assert.Equal(HttpStatusCode.OK, created.StatusCode);
+        Assert.True(created.IsSuccessStatusCode, await created.Content.ReadAsStringAsync());
 
         var list = await api.Client.GetFromJsonAsync<ProjectExpenseForListDto>($"api/ProjectExpenseAdvancedList/{projectId}");
         Assert.Equal(300, list!.Expenses.Single(e => e.Id == c.ExpenseId).EstimatedSupplierPaymentMXN);
@@ -244,7 +244,7 @@ public class ProjectTests(ApiFixture api)
             {
                 ProjectId = projectId, DocumentAmount = 1000, CurrencyTypeId = 1, LegalDocumentTypeId = 1, DocumentLegalStatusId = 1,
                 ClientBusinessId = c.ClientBusinessId, RegisterDate = DateTime.Today,
-                ClientPayments = { new ProjectClientPayment { Month = "Enero", Year = (short)DateTime.Today.Year, SubTotal = 1000 } }
+                ClientPayments = { new ProjectClientPayment { Month = "Enero", Concept = "Anticipo", Year = (short)DateTime.Today.Year, SubTotal = 1000 } }
             });
             await db.SaveChangesAsync();
         }
@@ -253,7 +253,7 @@ public class ProjectTests(ApiFixture api)
             ExpenseId = c.ExpenseId, CurrencyTypeId = 1, EstimatedSupplierPayment = 300, ClientCost = 800,
             ExpenseTypeId = (byte)ExpenseTypeEnum.Estimated, RegisterDate = DateTime.Today
         });
-        Assert.Equal(HttpStatusCode.OK, expense.StatusCode);
+        Assert.True(expense.IsSuccessStatusCode, await expense.Content.ReadAsStringAsync());
 
         Assert.Equal(HttpStatusCode.OK, (await api.Client.PatchAsync($"api/ProjectRegister/{projectId}?userId={Admin}", null)).StatusCode);
         Assert.Equal("Pendiente de aprobación", (await Select(projectId)).Status);
