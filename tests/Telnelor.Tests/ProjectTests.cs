@@ -225,19 +225,9 @@ public class ProjectTests(ApiFixture api)
     private async Task<ProjectSelectData> Select(int id) =>
         (await api.Client.GetFromJsonAsync<ProjectSelectData>($"api/ProjectSelectById/{id}?loggedUserId={Admin}"))!;
 
-    [Fact]
-    public async Task ProjectIsRegisteredRejectedRegisteredAgainApprovedAndUpdated()
+    /// <summary>The contract (its own area, not in the build yet) with its payment plan, and an expense estimate.</summary>
+    private async Task AddContractAndExpense(Catalogs c, int projectId)
     {
-        var c = await SeedAsync();
-        var projectId = await CreateProject(c, "Centro Logístico");
-
-        // A draft project without client contracts cannot be registered nor approved.
-        var register = await Problem(await api.Client.PatchAsync($"api/ProjectRegister/{projectId}?userId={Admin}", null));
-        Assert.Equal("El proyecto no tiene registrado contrato con el cliente", register.Detail);
-        var approve = await Problem(await api.Client.PatchAsync($"api/ProjectApprove/{projectId}?loggedUserId={Admin}", null));
-        Assert.Equal("Operación inválida. El proyecto tiene un status que no permite la acción", approve.Detail);
-
-        // The contract (its own area, not in the build yet) with its payment plan, and an expense estimate.
         await using (var db = Context())
         {
             db.Add(new ProjectClientLegalDocument
@@ -255,6 +245,21 @@ public class ProjectTests(ApiFixture api)
         });
         Assert.True(expense.IsSuccessStatusCode, await expense.Content.ReadAsStringAsync());
 
+    }
+
+    [Fact]
+    public async Task ProjectIsRegisteredRejectedRegisteredAgainApprovedAndUpdated()
+    {
+        var c = await SeedAsync();
+        var projectId = await CreateProject(c, "Centro Logístico");
+
+        // A draft project without client contracts cannot be registered nor approved.
+        var register = await Problem(await api.Client.PatchAsync($"api/ProjectRegister/{projectId}?userId={Admin}", null));
+        Assert.Equal("El proyecto no tiene registrado contrato con el cliente", register.Detail);
+        var approve = await Problem(await api.Client.PatchAsync($"api/ProjectApprove/{projectId}?loggedUserId={Admin}", null));
+        Assert.Equal("Operación inválida. El proyecto tiene un status que no permite la acción", approve.Detail);
+
+        await AddContractAndExpense(c, projectId);
         Assert.Equal(HttpStatusCode.OK, (await api.Client.PatchAsync($"api/ProjectRegister/{projectId}?userId={Admin}", null)).StatusCode);
         Assert.Equal("Pendiente de aprobación", (await Select(projectId)).Status);
 
@@ -282,6 +287,38 @@ public class ProjectTests(ApiFixture api)
         var selected = await Select(projectId);
         Assert.Equal("CENTRO LOGÍSTICO NORTE", selected.ProjectName.ToUpper());
         Assert.Equal("Revisado", selected.Status);
+    }
+
+    [Fact]
+    public async Task ProjectWithOpenIssuesGoesAsExceptionIsApprovedByNorvatecAndShowsInApprovedLists()
+    {
+        var c = await SeedAsync();
+        var projectId = await CreateProject(c, "Hangar Mérida");
+        await AddContractAndExpense(c, projectId);
+        Assert.Equal(HttpStatusCode.OK, (await api.Client.PatchAsync($"api/ProjectRegister/{projectId}?userId={Admin}", null)).StatusCode);
+
+        var norvatec = await Problem(await api.Client.PatchAsync($"api/ProjectApproveByNorvatec/{projectId}?loggedUserId={Admin}", null));
+        Assert.Equal("Operación no válida. El proyecto tiene un status que no permite la acción", norvatec.Detail);
+        var exception = await Problem(await api.Client.PatchAsync($"api/ProjectAsException/{projectId}?loggedUserId={Admin}", null));
+        Assert.Equal("Debe especificar las observaciones de la revisión antes de pasar como excepción el alta de proyecto", exception.Detail);
+        await api.Client.PostAsJsonAsync($"api/ProjectIssueCreate?projectId={projectId}&loggedUserId={Admin}", new IssueCreateData { Description = "Sin fianza" });
+        Assert.Equal(HttpStatusCode.OK, (await api.Client.PatchAsync($"api/ProjectAsException/{projectId}?loggedUserId={Admin}", null)).StatusCode);
+        Assert.Equal("Pendiente por excepción", (await Select(projectId)).Status);
+        Assert.Equal(HttpStatusCode.OK, (await api.Client.PatchAsync($"api/ProjectApproveByNorvatec/{projectId}?loggedUserId={Admin}", null)).StatusCode);
+        Assert.Equal("Revisado, con excepción", (await Select(projectId)).Status);
+
+        Assert.Contains(await api.Client.GetFromJsonAsync<List<ProjectSimpleListItem>>("api/ProjectSimpleApprovedList"), p => p.Id == projectId);
+        Assert.Contains(await api.Client.GetFromJsonAsync<List<ProjectAdvancedListItem>>($"api/ProjectAdvancedListByClientBusiness?clientBusinessId={c.ClientBusinessId}"), p => p.Id == projectId);
+        Assert.Contains(await api.Client.GetFromJsonAsync<List<ProjectByEmployeeAdvancedListItem>>($"api/ProjectAdvancedListByEmployee?employeeId={c.EmployeeId}"), p => p.Id == projectId);
+        Assert.Contains(await api.Client.GetFromJsonAsync<List<ProjectBalanceSimpleListItem>>("api/ProjectBalanceSimpleList?supplierId=0&isPm=true"), p => p.Id == projectId);
+        // A PM project has no suppliers, and only closed projects are recognised.
+        Assert.Empty((await api.Client.GetFromJsonAsync<List<ProjectAdvancedListItem>>("api/ProjectAdvancedListBySupplier?supplierId=1"))!);
+        Assert.Empty((await api.Client.GetFromJsonAsync<List<GenericCatalog>>($"api/ProjectForRecognizance?invoiceId=1&loggedUserId={Admin}"))!);
+
+        var payments = await api.Client.GetFromJsonAsync<ReportClientPayment>($"api/ProjectClientPaymentReport/{projectId}");
+        Assert.Equal(1000, payments!.SubtotalMxn);
+        var general = await api.Client.GetFromJsonAsync<ReportProjectGeneral>($"api/ProjectReportGeneral?projectId={projectId}");
+        Assert.Equal("PROYECTOS SA", general!.ClientBusinessName.ToUpper());
     }
 
     [Fact]
