@@ -7,6 +7,7 @@ namespace UseCasesDTOs.Recognizance
     {
         public int InvoiceId { get; set; }
         public int RecognizanceId { get; set; }
+        public string RecognizanceClientBusiness { get; set; }
         public decimal Amount { get; set; }
         public string RecognizancePeriod { get; set; }
         public string InvoicePeriod { get; set; }

@@ -23,7 +23,7 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
             {
                 // Valida que el usuario sea válido y que cuente con el permiso necesario
                 var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId
-                    && p.Status != (byte)GeneralStatusEnum.Deleted,
+                    && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,
@@ -41,8 +41,8 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
                 profiles.AddRange(user.Employee.ExtraProfiles.Select(e => e.Profile.ShortName));
                 // The user needs at least one main or extra profile whose ShortName matches Admin,
                 // SubDirector, PMLeader or NORVATEC_Financial_Controller.
-                if (profiles.All(u => u != nameof(UserTypeEnum.Admin) && u != nameof(UserTypeEnum.SubDirector)
-                    && u != nameof(UserTypeEnum.PMLeader) && u != nameof(UserTypeEnum.NORVATEC_Financial_Controller)))
+                if (profiles.All(u => u != "Admin" && u != "SubDirector"
+                    && u != "PMLeader" && u != "NORVATEC_Financial_Controller"))
                     throw new GeneralException("No tiene permiso para la acción solicitada");
 
                 // Valida que la factura a la que pertenezca la cancelación sea válida
@@ -61,15 +61,15 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
                 // Valida que no se repita ese reconocimiento
                 var exists = await _repository.Search<RecognizanceCancellation>(p => p.RecognizanceId == request.CreateData.RecognizanceId);
                 // Any existing cancellation for this recognizance on this invoice blocks creation,
-                // whatever its status. The amount check below counts only Authorized and InProcess
-                // cancellations, so Pending ones do not use up the recognizance. For example, with
+                // whatever its status. The amount check below counts only Pending and Approved
+                // cancellations, so Draft ones do not use up the recognizance. For example, with
                 // a recognizance of 1000 and 600 already authorized, a request for 500 gives 1100
                 // and is rejected.
                 if(exists.Any(p => p.ClientInvoiceId == request.CreateData.InvoiceId))
                     throw new GeneralException("No se puede repetir el mismo reconocimiento. Actualice el registro existente");
 
                 // Valida que la cancelación no exceda el monto del reconocimiento
-                if (exists.Where(c => c.Status == GenericFlowStatusEnum.Authorized || c.Status == GenericFlowStatusEnum.InProcess).Sum(p => p.Amount)
+                if (exists.Where(c => c.Status == GenericFlowStatusEnum.Pending || c.Status == GenericFlowStatusEnum.Approved).Sum(p => p.Amount)
                     + request.CreateData.Amount > r.Amount)
                     throw new GeneralException("El monto a cancelar excede el disponible del reconocimiento");
 
@@ -80,18 +80,18 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
                         Include = p => p.Recognizance,
                         ThenIncludes = { p => (p as Recognizance).CurrencyType }
                     });
-                // A NORVATEC_Financial_Controller profile always yields Authorized. Admin yields
-                // Authorized unless the invoice is Paid, Credit or CreditNote. Every other allowed
-                // role, and Admin on such invoices, yields Pending.
+                // A NORVATEC_Financial_Controller profile always yields Pending. Admin yields
+                // Pending unless the invoice is Paid, Delivered or Canceled. Every other allowed
+                // role, and Admin on such invoices, yields Draft.
                 var cancellation = new RecognizanceCancellation()
                 {
                     ClientInvoice = i,
                     Recognizance = r,
                     Amount = request.CreateData.Amount,
                     Comments = request.CreateData.Comments?.Trim(),
-                    Status = profiles.Any(u => u == nameof(UserTypeEnum.NORVATEC_Financial_Controller)) ? GenericFlowStatusEnum.Authorized
-                        : (profiles.Any(u => u == nameof(UserTypeEnum.Admin)) && !(i.Status == InvoiceStatusEnum.Paid || i.Status == InvoiceStatusEnum.Credit
-                        || i.Status == InvoiceStatusEnum.CreditNote)) ? GenericFlowStatusEnum.Authorized : GenericFlowStatusEnum.Pending
+                    Status = profiles.Any(u => u == "NORVATEC_Financial_Controller") ? GenericFlowStatusEnum.Pending
+                        : (profiles.Any(u => u == "Admin") && !(i.Status == InvoiceStatusEnum.Paid || i.Status == InvoiceStatusEnum.Delivered
+                        || i.Status == InvoiceStatusEnum.Canceled)) ? GenericFlowStatusEnum.Pending : GenericFlowStatusEnum.Draft
                 };
 
                 // Valida la cantidad a cancelar

@@ -44,7 +44,7 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
                 // Both includes are needed so the main profile and every extra profile's Profile
                 // are loaded for the checks below. A deleted user counts as missing.
                 var user = await _repository.SingleOrDefault<User>(
-                    p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GenericStatusEnum.Deleted,
+                    p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>() { 
                         Include = p => p.Employee,
                         ThenIncludes = { e => (e as Employee)!.Profile } },
@@ -72,7 +72,7 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
 
                 // Once sent, SubDirector and PMLeader no longer suffice; only Admin or
                 // NORVATEC_Financial_Controller may delete.
-                if (element.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Sent)
+                if (element.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Pending)
                 {
                     if (userProfiles.All(r => r != "Admin" && r != "NORVATEC_Financial_Controller"))
                     {

@@ -54,14 +54,14 @@ public class RecognizanceCancellationSetApprovedInteractor : AsyncRequestHandler
                 throw new GeneralException("El registro no existe");
             }
 
-            if (datum.Status != GenericFlowStatusEnum.Active)
+            if (datum.Status != GenericFlowStatusEnum.Pending)
             {
                 throw new GeneralException("El registro tiene un status que no permite la acción");
             }
             
             // Deleted users are excluded; both profile paths are included because the permission
             // check reads them.
-            var users = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)UserStatusEnum.Deleted,
+            var users = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>[2]
                 {
                     new()
@@ -98,14 +98,14 @@ public class RecognizanceCancellationSetApprovedInteractor : AsyncRequestHandler
             }
             
             // Set before summing so this record counts when it is in the loaded collection.
-            datum.Status = GenericFlowStatusEnum.AwaitingApproval;
+            datum.Status = GenericFlowStatusEnum.Approved;
 
             // Exact match only: with a total of 1000, cancellations of 600 and 400 mark it
             // cancelled, while 600 alone or a sum of 1100 leaves it unchanged.
-            if (datum.Recognizance.Cancellations.Where(p => p.Status == GenericFlowStatusEnum.AwaitingApproval)
+            if (datum.Recognizance.Cancellations.Where(p => p.Status == GenericFlowStatusEnum.Approved)
                     .Sum(p => p.Amount) == datum.Recognizance.Amount)
             {
-                datum.Recognizance.Status = RecognizanceStatusEnum.CancellationApproved;
+                datum.Recognizance.Status = RecognizanceStatusEnum.Canceled;
             }
             
             // Saved before publishing so notification handlers see the stored state.

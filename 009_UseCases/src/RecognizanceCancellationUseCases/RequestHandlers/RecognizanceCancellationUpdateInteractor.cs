@@ -36,7 +36,7 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
                 });
                 if (recognizanceCancellation == null) { throw new GeneralException("El registro no existe"); }
                 if (recognizanceCancellation.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Approved) { throw new GeneralException("El registro tiene un status que no permite la acción"); }
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GenericRegisterStatus.Eliminado, new IncludeSpecificationBase<User>[] 
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>[] 
                 {
                     new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { p => (p as Employee).Profile } },
                     new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { p => (p as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } },
@@ -46,18 +46,18 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
                 loggedUserProfiles.AddRange(loggedUser.Employee.ExtraProfiles.Select(e => e.Profile.ShortName));
                 // Any one of the listed profiles, main or extra, is enough to proceed.
                 if (loggedUserProfiles.All(u => u != "Admin" && u != "SubDirector" && u != "PMLeader" && u != "NORVATEC_Financial_Controller")) { throw new GeneralException("No tiene permiso para la acción solicitada"); }
-                // Accepted records take a narrower set of profiles than pending ones; approved
+                // Pending records take a narrower set of profiles than draft ones; approved
                 // records were already rejected above.
-                if (recognizanceCancellation.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Accepted)
+                if (recognizanceCancellation.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Pending)
                 {
                     if (loggedUserProfiles.All(r => r != "Admin" && r != "NORVATEC_Financial_Controller")) { throw new GeneralException("No tiene permisos para la acción solicitada"); }
                 }
                 var activeRecognizanceCancellations = await _repository.Search<RecognizanceCancellation>(p => p.RecognizanceId == request.UpdateData.RecognizanceId);
                 // Balance check: amounts already accepted or approved against other invoices plus
-                // the new amount may not exceed the recognizance amount. Pending cancellations and
+                // the new amount may not exceed the recognizance amount. Draft cancellations and
                 // this invoice's own record are left out. Example: recognizance 1000, others 700,
                 // new 300 passes; new 301 fails.
-                if(activeRecognizanceCancellations.Where(c => c.ClientInvoiceId != recognizanceCancellation.ClientInvoiceId && (c.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Accepted || c.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Approved)).Sum(p => p.Amount) + request.UpdateData.Amount > recognizanceCancellation.Recognizance.Amount) { throw new GeneralException("El monto a cancelar excede el disponible del reconocimiento"); }
+                if(activeRecognizanceCancellations.Where(c => c.ClientInvoiceId != recognizanceCancellation.ClientInvoiceId && (c.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Pending || c.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Approved)).Sum(p => p.Amount) + request.UpdateData.Amount > recognizanceCancellation.Recognizance.Amount) { throw new GeneralException("El monto a cancelar excede el disponible del reconocimiento"); }
                 // Assigned before the invoice check because AmountMxn and AmountUsd on this entity
                 // are read there.
                 recognizanceCancellation.Amount = request.UpdateData.Amount;

@@ -29,7 +29,7 @@ namespace UseCases.RecognizanceIssueUseCases.NotificationHandlers
                 EntityType = EntityTypeEnum.RecognizanceIssue,
                 EntityId = notification.RecognizanceIssue.Id,
                 EventSummary = $"Se ha registrado una observación de la solicitud de reconocimiento para el proyecto {notification.RecognizanceIssue.Recognizance.Project.ProjectName}",
-                EventType = EventTypeEnum.Create,
+                EventType = EventTypeEnum.Created,
                 PayloadJson = JsonSerializer.Serialize(notification.RecognizanceIssue),
                 RegisteredBy = notification.CreatedBy
             };

@@ -28,7 +28,7 @@ namespace UseCases.RecognizanceIssueUseCases.NotificationHandlers
                 EntityType = EntityTypeEnum.RecognizanceIssue,
                 EntityId = notification.RecognizanceIssue.Id,
                 EventSummary = $"Se ha eliminado una observación del reconocimiento para el proyecto {notification.RecognizanceIssue.Recognizance.Project.ProjectName}",
-                EventType = EventTypeEnum.Delete,
+                EventType = EventTypeEnum.Deleted,
                 PayloadJson = JsonSerializer.Serialize(notification.RecognizanceIssue),
                 RegisteredBy = notification.DeletedBy
             };

@@ -23,10 +23,10 @@ namespace UseCases.RecognizanceIssueUseCases.NotificationHandlers
         {
             LogEvent remarkLogEvent = new LogEvent()
             {
-                EntityType = EntityTypeEnum.RECOGNIZANCE_ISSUE,
+                EntityType = EntityTypeEnum.RecognizanceIssue,
                 EntityId = notification.RecognizanceIssue.Id,
                 EventSummary = $"Se ha actualizado una observación de la solicitud de reconocimiento para el proyecto {notification.RecognizanceIssue.Recognizance.Project.ProjectName}",
-                EventType = EventTypeEnum.UPDATE,
+                EventType = EventTypeEnum.Updated,
                 PayloadJson = JsonSerializer.Serialize(notification.RecognizanceIssue),
                 RegisteredBy = notification.UpdatedBy,
             };

@@ -32,7 +32,7 @@ public class RecognizanceIssueCreateInteractor(ITelnelorRepository repository, I
 
             // Users marked as not valid are rejected; the employee is loaded because its full name
             // becomes the note's author.
-            BELROREN.Domain.POCOEntities.User? loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.Status.NoValido, new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee));
+            BELROREN.Domain.POCOEntities.User? loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee));
             if (loggedUser == null)
             {
                 throw new GeneralException("El usuario registrado no es válido");

@@ -32,7 +32,7 @@ public class RecognizanceIssueDeleteInteractor(ITelnelorRepository repository, I
 
             // The user is checked after the note exists, so an unknown note is reported before an
             // invalid user.
-            BELROREN.Domain.POCOEntities.User? loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.Status.NoValido, new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee));
+            BELROREN.Domain.POCOEntities.User? loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee));
             if (loggedUser == null)
             {
                 throw new GeneralException("El usuario registrado no existe");

@@ -48,7 +48,7 @@ public class RecognizanceIssueSolveInteractor : AsyncRequestHandler<Recognizance
 
       // A user marked as deleted counts as missing, so the request fails as if the user did not
       // exist.
-      User? logged = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != StatusValueEnum.Deleted, new IncludeSpecificationBase<User>[]
+      User? logged = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>[]
       {
         new(x=>x.Employee)
       });

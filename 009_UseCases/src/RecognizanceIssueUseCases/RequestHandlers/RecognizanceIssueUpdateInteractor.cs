@@ -46,7 +46,7 @@ public class RecognizanceIssueUpdateInteractor : AsyncRequestHandler<Recognizanc
       });
       if (recognizanceIssue == null) { throw new GeneralException("El registro no existe"); }
 
-      User? logged = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != StatusValueEnum.Deleted, new IncludeSpecificationBase<User>[]
+      User? logged = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>[]
       {
         new(x=>x.Employee)
       });

@@ -31,7 +31,7 @@ public class RecognizanceAdvancedListInteractor : AsyncRequestHandler<Recognizan
         {
             // Obtener usuario logueado
             var loggedUser = await _repository.SingleOrDefault<User>(
-                p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Specifications.Enums.StatusObject.Eliminado,
+                p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>[]
                 {
                     new IncludeSpecificationBase<User>

@@ -23,7 +23,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
             {
                 // The employee's main profile and each extra profile are loaded together, because
                 // both are read from the profile list below.
-                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != EntityStatusEnum.Eliminado,
+                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     [new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
                     {
                         Include = p => p.Employee,
@@ -78,7 +78,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                     }
                 ]);
                 _ = project ?? throw new BELROREN.Domain.Exceptions.GeneralException("El proyecto no es válido");
-                var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != EntityStatusEnum.Eliminado);
+                var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
                 // Sets the exchange figures on client documents and payments, which the coverage
                 // totals (NotBilledTotalMxn and NotBilledTotalUsd) depend on. It must run before
                 // the availability check.
@@ -87,10 +87,10 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 var clientBusiness = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Client.ClientBusiness>(cb => cb.Id == request.CreateData.ClientBusinessId);
                 _ = clientBusiness ?? throw new BELROREN.Domain.Exceptions.GeneralException("La razón social del cliente no es válida");
 
-                var businessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.CreateData.BusinessUnitId && t.Status != EntityStatusEnum.Eliminado);
+                var businessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.CreateData.BusinessUnitId && t.Status != GeneralStatusEnum.Deleted);
                 _ = businessUnit ?? throw new BELROREN.Domain.Exceptions.GeneralException("La unidad de negocio no es válida");
 
-                var currencyType = await _repository.FirstOrDefault<CurrencyType>(c => c.Id == request.CreateData.CurrencyTypeId && c.Status == EntityStatusEnum.Enable);
+                var currencyType = await _repository.FirstOrDefault<CurrencyType>(c => c.Id == request.CreateData.CurrencyTypeId && c.Status == GeneralStatusEnum.Active);
                 _ = currencyType ?? throw new BELROREN.Domain.Exceptions.GeneralException("El tipo de moneda no es válido.");
 
                 Recognizance recognizance = new()
@@ -109,7 +109,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 recognizance.RequestedDate = DateTime.Now;
                 // A financial controller profile, whether main or extra, makes the request
                 // authorized at once. Admin and SubDirector create it as requested.
-                recognizance.Status = profileList.Any(u => u == "NORVATEC_Financial_Controller") ? RecognizanceStatusEnum.Autorizado : RecognizanceStatusEnum.Solicitado;
+                recognizance.Status = profileList.Any(u => u == "NORVATEC_Financial_Controller") ? RecognizanceStatusEnum.RequestApproved : RecognizanceStatusEnum.Draft;
                 // Gives the new request its AmountMxn and AmountUsd, which the availability check
                 // compares against.
                 recognizance.SetExchange(currencyTypeHistory);
@@ -118,10 +118,10 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 // requests (Solicitado) and the three invoiced states are left out, so earlier
                 // pending requests do not reduce the room left for this one.
                 var recognizances = await _repository.Search<Recognizance>(p => p.ProjectId == project.Id &&
-                p.Status != RecognizanceStatusEnum.Solicitado &&
-                p.Status != RecognizanceStatusEnum.Facturado &&
-                p.Status != RecognizanceStatusEnum.FacturadoNORVATEC &&
-                p.Status != RecognizanceStatusEnum.FacturadoXML,
+                p.Status != RecognizanceStatusEnum.Draft &&
+                p.Status != RecognizanceStatusEnum.RequestRejected &&
+                p.Status != RecognizanceStatusEnum.Rejected &&
+                p.Status != RecognizanceStatusEnum.Canceled,
                     [new IncludeSpecificationBase<Recognizance>
                     {
                         Include = p => p.Cancellations,
@@ -152,10 +152,10 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                     // are still requested or authorized. A missing cancellation list counts as
                     // zero. For example, 100,000 with an authorized 30,000 cancellation takes up
                     // 70,000.
-                    var totalRecognizanceRegistered = recognizances.Sum(p => p.Amount - (p.Cancellations?.Where(c => c.Status == GenericFlowStatusEnum.Solicitado || c.Status == GenericFlowStatusEnum.Autorizado).Sum(c => c.Amount) ?? 0m));
+                    var totalRecognizanceRegistered = recognizances.Sum(p => p.Amount - (p.Cancellations?.Where(c => c.Status == GenericFlowStatusEnum.Pending || c.Status == GenericFlowStatusEnum.Approved).Sum(c => c.Amount) ?? 0m));
                     // Coverage is the unbilled balance of authorized client legal documents only.
                     // It is zero when the project has none.
-                    var totalForCoverageRecognizance = project.ClientLegalDocuments?.Where(p => p.Status == GenericFlowStatusEnum.Autorizado).Sum(p => p.NotBilledTotalMxn) ?? 0m;
+                    var totalForCoverageRecognizance = project.ClientLegalDocuments?.Where(p => p.Status == GenericFlowStatusEnum.Approved).Sum(p => p.NotBilledTotalMxn) ?? 0m;
 
                     // The request is rejected only when it is strictly greater than the room left.
                     // Using exactly all of it is accepted. For example, coverage 500,000 minus
@@ -167,8 +167,8 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 }
                 else
                 {
-                    var totalRecognizanceRegistered = recognizances.Sum(p => p.AmountUsd - (p.Cancellations?.Where(c => c.Status == GenericFlowStatusEnum.Solicitado || c.Status == GenericFlowStatusEnum.Autorizado).Sum(c => c.AmountUsd) ?? 0m));
-                    var totalForCoverageRecognizance = project.ClientLegalDocuments?.Where(p => p.Status == GenericFlowStatusEnum.Autorizado).Sum(p => p.NotBilledTotalUsd) ?? 0m;
+                    var totalRecognizanceRegistered = recognizances.Sum(p => p.AmountUsd - (p.Cancellations?.Where(c => c.Status == GenericFlowStatusEnum.Pending || c.Status == GenericFlowStatusEnum.Approved).Sum(c => c.AmountUsd) ?? 0m));
+                    var totalForCoverageRecognizance = project.ClientLegalDocuments?.Where(p => p.Status == GenericFlowStatusEnum.Approved).Sum(p => p.NotBilledTotalUsd) ?? 0m;
 
                     if (recognizance.AmountUsd > (totalForCoverageRecognizance - totalRecognizanceRegistered))
                     {

@@ -41,9 +41,9 @@ public class RecognizanceDeleteInteractor : AsyncRequestHandler<RecognizanceDele
 
             // Only provisional, rejected or managed records may be deleted; any other status stops
             // here.
-            if (recognizance.Status != RecognizanceStatusEnum.PROVISIONAL &&
-                recognizance.Status != RecognizanceStatusEnum.REJECTED &&
-                recognizance.Status != RecognizanceStatusEnum.MANAGED)
+            if (recognizance.Status != RecognizanceStatusEnum.Draft &&
+                recognizance.Status != RecognizanceStatusEnum.Rejected &&
+                recognizance.Status != RecognizanceStatusEnum.RequestRejected)
             {
                 throw new GeneralException("El registro tiene un status que no permite la acción");
             }
@@ -75,7 +75,7 @@ public class RecognizanceDeleteInteractor : AsyncRequestHandler<RecognizanceDele
             }
 
             // Rejected records need one of those roles even when the user is the requester.
-            if (recognizance.Status == RecognizanceStatusEnum.REJECTED)
+            if (recognizance.Status == RecognizanceStatusEnum.Rejected)
             {
                 if (userProfiles.All(u => u is not ("Admin" or "NORVATEC_Financial_Controller")))
                 {

@@ -37,7 +37,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
             try
             {
                 //Validaciones genericas
-                var loggedUser = await _repository.SingleOrDefault(new FindByCriteria<User>(p => p.Id.Equals(request.LoggedUserId) && (int)p.Status != 3), new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } }, new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } });
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id.Equals(request.LoggedUserId) && (int)p.Status != 3, new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } }, new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } });
 
                 if (loggedUser == null) throw new GeneralException("El usuario autenticado no es válido");
 
@@ -53,11 +53,11 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 // as any extra profile.
                 if (userRoles.All(r => r != "Admin" && r != "NORVATEC_Financial_Controller")) throw new GeneralException("No tiene permisos para la acción solicitada");
 
-                Recognizance? recognizance = await _repository.SingleOrDefault(new FindByCriteria<Recognizance>(p => p.Id.Equals(request.RecognizanceId)), new IncludeSpecificationBase<Recognizance>(x => x.Project));
+                Recognizance? recognizance = await _repository.SingleOrDefault<Recognizance>(p => p.Id.Equals(request.RecognizanceId), new IncludeSpecificationBase<Recognizance>(x => x.Project));
                 if (recognizance == null) throw new GeneralException("El registro no es existe");
 
                 //Validaciones particulares
-                if (recognizance.Status != RecognizanceStatusEnum.Finished) throw new GeneralException("El registro tiene un status que no permite la acción");
+                if (recognizance.Status != RecognizanceStatusEnum.Requested) throw new GeneralException("El registro tiene un status que no permite la acción");
 
                 // Only a Finished record can reach Approved. Any other status, including Approved
                 // itself, is rejected above, so a repeated request fails instead of saving again.

@@ -79,7 +79,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 }
                 // Only Captured or Draft records may be sent for approval. Any other status is
                 // refused.
-                if (recognizance.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Captured && recognizance.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Draft)
+                if (recognizance.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.RequestRejected && recognizance.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Draft)
                 {
                     throw new GeneralException("El registro tiene un status que no permite la acción");
                 }
@@ -119,8 +119,8 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 // Only recognizances already sent onward count toward usage. Captured, draft,
                 // rejected and closed records are left out of the sum.
                 var projectRecognizances = await _repository.Search<Recognizance>(p => p.ProjectId == project.Id &&
-                    (p.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Captured && p.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Draft && 
-                        p.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Rejected && p.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Closed),
+                    (p.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.RequestRejected && p.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Draft && 
+                        p.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Rejected && p.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Canceled),
                                                         new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.ClientInvoice.Recognizance>()
                                                         {
                                                             Include = p => p.Cancellations,
@@ -140,7 +140,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                     // cancellations. For example, 1000 with an approved cancellation of 200 and a
                     // captured one of 50 counts as 750. The current record is skipped so it is not
                     // counted against itself.
-                    var used = projectRecognizances.Where(p => p.Id != recognizance.Id).Sum(p => p.Amount - p.Cancellations?.Where(c => c.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Approved || c.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Captured).Sum(c => c.Amount) ?? 0);
+                    var used = projectRecognizances.Where(p => p.Id != recognizance.Id).Sum(p => p.Amount - p.Cancellations?.Where(c => c.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Approved || c.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Pending).Sum(c => c.Amount) ?? 0);
                     // Availability is the sum of NotBilledTotalMxn over approved client legal
                     // documents only. The request is refused when the amount exceeds availability
                     // minus usage. For example, approved 5000 and used 4200 leave 800, so 900 is
@@ -155,7 +155,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 {
                     // This mirrors the branch above using the USD amounts of recognizances and
                     // cancellations.
-                    var used = projectRecognizances.Where(p => p.Id != recognizance.Id).Sum(p => p.AmountUsd - p.Cancellations?.Where(c => c.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Approved || c.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Captured).Sum(c => c.AmountUsd) ?? 0);
+                    var used = projectRecognizances.Where(p => p.Id != recognizance.Id).Sum(p => p.AmountUsd - p.Cancellations?.Where(c => c.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Approved || c.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Pending).Sum(c => c.AmountUsd) ?? 0);
                     var approved = project.ClientLegalDocuments?.Where(p => p.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Approved).Sum(p => p.NotBilledTotalUsd) ?? 0;
                     if (recognizance.AmountUsd > (approved - used))
                     {

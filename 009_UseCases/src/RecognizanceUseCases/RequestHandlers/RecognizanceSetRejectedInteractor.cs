@@ -37,7 +37,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
             {
                 // Inactive users count as not found. Both include specifications are needed so
                 // that the main profile and the extra profiles are loaded for the check below.
-                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)UserStatusEnum.Inactive,
+                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Inactive,
                         new IncludeSpecificationBase<User>
                         {
                             Include = p => p.Employee,
@@ -63,7 +63,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                     throw new GeneralException("El registro no es existe");
                 // Only records awaiting approval can be rejected, so rejecting the same record
                 // twice fails here.
-                if(recognizance.Status != RecognizanceStatusEnum.WattingForApproval)
+                if(recognizance.Status != RecognizanceStatusEnum.Requested)
                     throw new GeneralException("El registro tiene un status que no permite la acción");
 
                 recognizance.Status = RecognizanceStatusEnum.Rejected;

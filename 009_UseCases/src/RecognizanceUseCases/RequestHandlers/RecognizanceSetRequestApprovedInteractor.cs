@@ -59,12 +59,12 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
 
                 // Only WaitingApprove can move to Approved, so a repeated request for an already
                 // approved record fails here.
-                if (recognizance.Status != RecognizanceStatusEnum.WaitingApprove )
+                if (recognizance.Status != RecognizanceStatusEnum.Pending)
                 {
                     throw new GeneralException("El registro tiene un status que no permite la acción");
                 }
 
-                recognizance.Status = RecognizanceStatusEnum.Approved;
+                recognizance.Status = RecognizanceStatusEnum.RequestApproved;
 
                 await _unitOfWork.SaveChangesAsync();
 

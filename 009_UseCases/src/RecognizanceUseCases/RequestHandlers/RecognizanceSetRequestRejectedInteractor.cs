@@ -1,10 +1,8 @@
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using MediatR;
-using BELROREN.Domain.POCOEntities.Configuration;
 using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities.HumanResources;
-using BELROREN.Domain.POCOEntities.NORVATECTransaction;
 using BELROREN.Domain.Enums;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +10,6 @@ using System;
 using UseCases.RecognizanceUseCases.Requests;
 using BELROREN.Domain.Specifications;
 using BELROREN.Domain.POCOEntities.ClientInvoice;
-using UseCases.RecognizanceUseCases.RequestHandlers.Auxiliar;
 using System.Threading.Tasks;
 using System.Threading;
 using UseCases.RecognizanceUseCases.Notifications;
@@ -76,7 +73,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 // The request proceeds only when the status is Cancelled, Rejected or Approved;
                 // any other status, including ClosedRejected, stops here, so a second rejection of
                 // the same request fails.
-                if (!new[] { RecognizanceStatusEnum.Cancelled, RecognizanceStatusEnum.Rejected, RecognizanceStatusEnum.Approved }.Contains(recognizance.Status))
+                if (!new[] { RecognizanceStatusEnum.Pending, RecognizanceStatusEnum.RequestApproved, RecognizanceStatusEnum.Requested }.Contains(recognizance.Status))
                     throw new GeneralException("El registro tiene un status que no permite la acción");
 
                 //Buscar las observaciones o comentarios
@@ -90,7 +87,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                     throw new GeneralException("Debe especificar las observaciones antes de rechazar la solicitud de reconocimiento");                    
                 }               
 
-                recognizance.Status = RecognizanceStatusEnum.ClosedRejected;
+                recognizance.Status = RecognizanceStatusEnum.RequestRejected;
 
                 // Changes are saved before the event is published, so handlers see the
                 // ClosedRejected status; if saving throws, no notification goes out.

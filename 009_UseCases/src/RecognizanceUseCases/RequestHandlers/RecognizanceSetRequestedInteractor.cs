@@ -61,7 +61,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
 
                 // Only Approved records may move to Requested, so a second call on the same record
                 // fails here.
-                if (recognizance.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Approved)
+                if (recognizance.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.RequestApproved)
                     throw new GeneralException("El registro tiene un status que no permite la acción");
 
                 recognizance.Status = BELROREN.Domain.Enums.RecognizanceStatusEnum.Requested;

@@ -1,5 +1,5 @@
 using BELROREN.Domain.Exceptions;
-using BELROREN.Domain.Extensions;
+using BELROREN.Domain._Common.Extensions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.Specifications;
 using MediatR;
@@ -31,7 +31,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
         {
             try
             {
-                var authenticatedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != StatusEnum.Inactive,
+                var authenticatedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Inactive,
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
                     {
                         Include = p => p.Employee,
@@ -70,13 +70,13 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 // Pending and canceled records can only be edited by Admin or SubDirector.
                 // Assigned records can only be edited by Admin or NORVATEC_Financial_Controller. Any
                 // other status passes with any of the three profiles.
-                if (recognizance.Status is RecognizanceStatusEnum.PendingForAssign or RecognizanceStatusEnum.Canceled)
+                if (recognizance.Status is RecognizanceStatusEnum.Draft or RecognizanceStatusEnum.Canceled)
                 {
                     if (acceptedProfilesToEdit.All(r => r is not "Admin" and not "SubDirector"))
                         throw new GeneralException("No tiene permiso para la acción solicitada");
                 }
 
-                if (recognizance.Status is RecognizanceStatusEnum.Assigned)
+                if (recognizance.Status is RecognizanceStatusEnum.Approved)
                 {
                     if (acceptedProfilesToEdit.All(r => r is not "Admin" and not "NORVATEC_Financial_Controller"))
                         throw new GeneralException("No tiene permiso para la acción solicitada");
@@ -98,7 +98,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 // together with the id, so both must change together.
                 if (recognizance.BusinessUnitId != request.UpdateData.BusinessUnitId)
                 {
-                    var businessUnit = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.TelnelorBusinessUnit>(t => t.Id == request.UpdateData.BusinessUnitId && t.Status != StatusEnum.Inactive,
+                    var businessUnit = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.TelnelorBusinessUnit>(t => t.Id == request.UpdateData.BusinessUnitId && t.Status != GeneralStatusEnum.Inactive,
                         Array.Empty<IncludeSpecificationBase<BELROREN.Domain.POCOEntities.CatalogEntities.TelnelorBusinessUnit>>());
 
                     if (businessUnit is null) throw new GeneralException("La unidad de negocio no es válida");
@@ -142,7 +142,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 if (project is null) throw new GeneralException("El proyecto no es válido");
 
                 var currencyTypeHistory =
-                    await _repository.SearchNoTracking<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyTypeHistory>(x => x.Status != StatusEnum.Inactive,
+                    await _repository.SearchNoTracking<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Inactive,
                         Array.Empty<IncludeSpecificationBase<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyTypeHistory>>());
 
                 // Exchange amounts on the project's documents and payments must be set before the
@@ -158,7 +158,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 {
                     // Only active currencies are accepted. The navigation is set as well as the
                     // id, because SetExchange reads the loaded currency.
-                    var currencyType = await _repository.FirstOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyType>(c => c.Id == request.UpdateData.CurrencyTypeId && c.Status == StatusEnum.Active,
+                    var currencyType = await _repository.FirstOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyType>(c => c.Id == request.UpdateData.CurrencyTypeId && c.Status == GeneralStatusEnum.Active,
                         Array.Empty<IncludeSpecificationBase<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyType>>());
 
                     if (currencyType is null)
@@ -181,8 +181,8 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 // Canceled, Updated and Integrated are excluded. The record being edited can be in
                 // this set, and it is skipped later by Id so its old amount is not counted against
                 // its new one.
-                var recognizances = await _repository.Search<BELROREN.Domain.POCOEntities.ClientInvoice.Recognizance>(p => p.ProjectId == project.Id && p.Status != RecognizanceStatusEnum.PendingForAssign &&
-                    p.Status != RecognizanceStatusEnum.Canceled && p.Status != RecognizanceStatusEnum.Updated && p.Status != RecognizanceStatusEnum.Integrated,
+                var recognizances = await _repository.Search<BELROREN.Domain.POCOEntities.ClientInvoice.Recognizance>(p => p.ProjectId == project.Id && p.Status != RecognizanceStatusEnum.Draft &&
+                    p.Status != RecognizanceStatusEnum.Canceled && p.Status != RecognizanceStatusEnum.RequestRejected && p.Status != RecognizanceStatusEnum.Rejected,
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.ClientInvoice.Recognizance>
                     {
                         Include = p => p.Cancellations,
@@ -204,13 +204,13 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 // The limit check runs in MXN only when every counted record on the project is in
                 // MXN. A single record in another currency switches the whole comparison to USD,
                 // so the amounts compared always share one currency.
-                if (recognizances.All(p => p.CurrencyTypeId == (int)CurrencyTypesEnum.MXN))
+                if (recognizances.All(p => p.CurrencyTypeId == 1))
                 {
                     // The assigned total is each other record's amount minus its cancellations
                     // that are pending or approved. For example, records of 100 and 50, where the
                     // 50 has an approved cancellation of 20, give 100 + (50 - 20) = 130.
                     var assignedMxn = recognizances.Where(p => p.Id != recognizance.Id)
-                        .Sum(p => p.Amount - p.Cancellations?.Where(c => c.Status is GenericFlowStatusEnum.PendingForApproval or GenericFlowStatusEnum.Approved)
+                        .Sum(p => p.Amount - p.Cancellations?.Where(c => c.Status is GenericFlowStatusEnum.Pending or GenericFlowStatusEnum.Approved)
                                                               .Sum(c => c.Amount)) ?? 0;
                     
                     var availableMxn = project.ClientLegalDocuments?.Where(p => p.Status == GenericFlowStatusEnum.Approved).Sum(p => p.NotBilledTotalMxn) ?? 0;
@@ -224,7 +224,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 else
                 {
                     var assignedUsd = recognizances.Where(p => p.Id != recognizance.Id)
-                        .Sum(p => p.AmountUsd - p.Cancellations?.Where(c => c.Status is GenericFlowStatusEnum.PendingForApproval or GenericFlowStatusEnum.Approved)
+                        .Sum(p => p.AmountUsd - p.Cancellations?.Where(c => c.Status is GenericFlowStatusEnum.Pending or GenericFlowStatusEnum.Approved)
                                                                 .Sum(c => c.AmountUsd)) ?? 0;
 
                     var availableUsd = project.ClientLegalDocuments?.Where(p => p.Status == GenericFlowStatusEnum.Approved).Sum(p => p.NotBilledTotalUsd) ?? 0;

@@ -1,0 +1,8 @@
+using MediatR;
+
+namespace UseCases.RecognizanceUseCases.Requests;
+
+/// <summary>
+/// Names the recognizance and the acting user; returns no value.
+/// </summary>
+public record RecognizanceDeleteInputPort(int RecognizanceId, int LoggedUserId) : IRequest;
