@@ -68,7 +68,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                         {
                             p => (p as ProjectClientLegalDocument).ClientPayments,
                             p => (p as ProjectClientPayment).FinancialReportSection2,
-                            p => (p as FinancialReportSection1).InvoiceMaster
+                            p => (p as FinancialReportSection2).InvoiceMaster
                         }
                     },
                     new IncludeSpecificationBase<Project>

@@ -127,7 +127,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                         {
                             p => (p as BELROREN.Domain.POCOEntities.Project.ProjectClientLegalDocument).ClientPayments,
                             p => (p as BELROREN.Domain.POCOEntities.Project.ProjectClientPayment).FinancialReportSection2,
-                            p => (p as BELROREN.Domain.POCOEntities.ClientInvoice.FinancialReportSection1).InvoiceMaster
+                            p => (p as BELROREN.Domain.POCOEntities.ClientInvoice.FinancialReportSection2).InvoiceMaster
                         }
                     },
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project>
