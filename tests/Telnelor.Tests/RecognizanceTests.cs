@@ -220,6 +220,7 @@ public class RecognizanceTests(ApiFixture api)
         Assert.Equal("Falta la firma y el sello", (string?)issue["description"]);
         Assert.False((bool)issue["solved"]!);
 
+        Assert.Equal(issueId, (int)(await Select(id))["issues"]![0]!["id"]!);
         await Step("SetRequestRejected", id, RecognizanceStatusEnum.RequestRejected);
 
         refused = await Refused(Patch("SetPending", id));

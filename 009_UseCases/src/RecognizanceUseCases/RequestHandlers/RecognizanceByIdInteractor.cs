@@ -52,7 +52,8 @@ public class RecognizanceByIdInteractor : AsyncRequestHandler<RecognizanceByIdIn
                         
                     },
 
-                    new(p => p.RequestedByEmployee)
+                    new(p => p.RequestedByEmployee),
+                    new(p => p.Issues)
                 }
             );
 
