@@ -108,15 +108,15 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 recognizance.Period = request.CreateData.Period;
                 recognizance.RequestedDate = DateTime.Now;
                 // A financial controller profile, whether main or extra, makes the request
-                // authorized at once. Admin and SubDirector create it as requested.
+                // request-approved at once. Admin and SubDirector create it as a draft.
                 recognizance.Status = profileList.Any(u => u == "NORVATEC_Financial_Controller") ? RecognizanceStatusEnum.RequestApproved : RecognizanceStatusEnum.Draft;
                 // Gives the new request its AmountMxn and AmountUsd, which the availability check
                 // compares against.
                 recognizance.SetExchange(currencyTypeHistory);
 
-                // The sum covers recognizances already authorized but not yet invoiced. Pending
-                // requests (Solicitado) and the three invoiced states are left out, so earlier
-                // pending requests do not reduce the room left for this one.
+                // The sum covers recognizances sent onward and not rejected or canceled. Draft
+                // requests, the two rejected states and Canceled are left out, so earlier
+                // drafts do not reduce the room left for this one.
                 var recognizances = await _repository.Search<Recognizance>(p => p.ProjectId == project.Id &&
                 p.Status != RecognizanceStatusEnum.Draft &&
                 p.Status != RecognizanceStatusEnum.RequestRejected &&

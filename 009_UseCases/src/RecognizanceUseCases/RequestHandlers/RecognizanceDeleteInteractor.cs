@@ -39,7 +39,7 @@ public class RecognizanceDeleteInteractor : AsyncRequestHandler<RecognizanceDele
                 throw new GeneralException("El registro no existe");
             }
 
-            // Only provisional, rejected or managed records may be deleted; any other status stops
+            // Only Draft, Rejected or RequestRejected records may be deleted; any other status stops
             // here.
             if (recognizance.Status != RecognizanceStatusEnum.Draft &&
                 recognizance.Status != RecognizanceStatusEnum.Rejected &&

@@ -17,7 +17,7 @@ using System.Threading.Tasks;
 namespace UseCases.RecognizanceUseCases.RequestHandlers
 {
     /// <summary>
-    /// Sets a Finished recognizance to Approved for an active Admin or financial controller.
+    /// Sets a Requested recognizance to Approved for an active Admin or financial controller.
     /// </summary>
     public class RecognizanceSetApprovedInteractor : AsyncRequestHandler<RecognizanceSetApprovedInputPort>
     {
@@ -59,7 +59,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 //Validaciones particulares
                 if (recognizance.Status != RecognizanceStatusEnum.Requested) throw new GeneralException("El registro tiene un status que no permite la acción");
 
-                // Only a Finished record can reach Approved. Any other status, including Approved
+                // Only a Requested record can reach Approved. Any other status, including Approved
                 // itself, is rejected above, so a repeated request fails instead of saving again.
                 recognizance.Status = RecognizanceStatusEnum.Approved;
 

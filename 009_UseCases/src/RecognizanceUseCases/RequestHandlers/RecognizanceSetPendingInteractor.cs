@@ -77,7 +77,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 {
                     throw new GeneralException("El registro no es existe");
                 }
-                // Only Captured or Draft records may be sent for approval. Any other status is
+                // Only RequestRejected or Draft records may be sent for approval. Any other status is
                 // refused.
                 if (recognizance.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.RequestRejected && recognizance.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Draft)
                 {
@@ -116,8 +116,8 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 {
                     throw new GeneralException("El proyecto no es válido");
                 }
-                // Only recognizances already sent onward count toward usage. Captured, draft,
-                // rejected and closed records are left out of the sum.
+                // Only recognizances already sent onward count toward usage. Request-rejected, draft,
+                // rejected and canceled records are left out of the sum.
                 var projectRecognizances = await _repository.Search<Recognizance>(p => p.ProjectId == project.Id &&
                     (p.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.RequestRejected && p.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Draft && 
                         p.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Rejected && p.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.Canceled),

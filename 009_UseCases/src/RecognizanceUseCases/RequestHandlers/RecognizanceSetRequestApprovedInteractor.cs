@@ -57,7 +57,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                     throw new GeneralException("El registro no es existe");
                 }
 
-                // Only WaitingApprove can move to Approved, so a repeated request for an already
+                // Only Pending can move to RequestApproved, so a repeated request for an already
                 // approved record fails here.
                 if (recognizance.Status != RecognizanceStatusEnum.Pending)
                 {

@@ -70,8 +70,8 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
 
                 if (recognizance == null) throw new GeneralException("El registro no es existe");
 
-                // The request proceeds only when the status is Cancelled, Rejected or Approved;
-                // any other status, including ClosedRejected, stops here, so a second rejection of
+                // The request proceeds only when the status is Pending, RequestApproved or Requested;
+                // any other status, including RequestRejected, stops here, so a second rejection of
                 // the same request fails.
                 if (!new[] { RecognizanceStatusEnum.Pending, RecognizanceStatusEnum.RequestApproved, RecognizanceStatusEnum.Requested }.Contains(recognizance.Status))
                     throw new GeneralException("El registro tiene un status que no permite la acción");
@@ -90,7 +90,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 recognizance.Status = RecognizanceStatusEnum.RequestRejected;
 
                 // Changes are saved before the event is published, so handlers see the
-                // ClosedRejected status; if saving throws, no notification goes out.
+                // RequestRejected status; if saving throws, no notification goes out.
                 await _unitOfWork.SaveChangesAsync();
                 await _mediator.Publish(new RecognizanceSetRequestRejectedEvent(recognizance, user.Employee.FullName), cancellationToken);
             }

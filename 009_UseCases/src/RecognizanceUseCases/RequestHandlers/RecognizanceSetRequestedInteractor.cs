@@ -59,7 +59,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                                                     new IncludeSpecificationBase<Recognizance>(x => x.Project))
                                     ?? throw new GeneralException("El registro no es existe");
 
-                // Only Approved records may move to Requested, so a second call on the same record
+                // Only RequestApproved records may move to Requested, so a second call on the same record
                 // fails here.
                 if (recognizance.Status != BELROREN.Domain.Enums.RecognizanceStatusEnum.RequestApproved)
                     throw new GeneralException("El registro tiene un status que no permite la acción");

@@ -67,8 +67,8 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 if (acceptedProfilesToEdit.All(u => u is not "Admin" and not "SubDirector" and not "NORVATEC_Financial_Controller"))
                     throw new GeneralException("No tiene permiso para la acción solicitada");
 
-                // Pending and canceled records can only be edited by Admin or SubDirector.
-                // Assigned records can only be edited by Admin or NORVATEC_Financial_Controller. Any
+                // Draft and canceled records can only be edited by Admin or SubDirector.
+                // Approved records can only be edited by Admin or NORVATEC_Financial_Controller. Any
                 // other status passes with any of the three profiles.
                 if (recognizance.Status is RecognizanceStatusEnum.Draft or RecognizanceStatusEnum.Canceled)
                 {
@@ -177,8 +177,8 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                 // reflect the new values used in the limit check.
                 recognizance.SetExchange(currencyTypeHistory);
 
-                // Only records still holding project balance are loaded: PendingForAssign,
-                // Canceled, Updated and Integrated are excluded. The record being edited can be in
+                // Only records still holding project balance are loaded: Draft,
+                // Canceled, RequestRejected and Rejected are excluded. The record being edited can be in
                 // this set, and it is skipped later by Id so its old amount is not counted against
                 // its new one.
                 var recognizances = await _repository.Search<BELROREN.Domain.POCOEntities.ClientInvoice.Recognizance>(p => p.ProjectId == project.Id && p.Status != RecognizanceStatusEnum.Draft &&
