@@ -2,6 +2,7 @@ using BELROREN.Domain._Common.Extensions;
 using BELROREN.Domain.Enums;
 using BELROREN.Domain.POCOEntities.Project;
 using UseCases._Common.Ports;
+using UseCasesDTOs.ClientBusiness;
 using UseCasesDTOs.ClientDocument;
 using UseCasesDTOs.ProjectClientLegalDocument;
 using UseCasesDTOs.ProjectClientPayment;
@@ -22,7 +23,31 @@ namespace Presenters.ProjectClientLegalDocumentPresenters
             // Content is replaced on each Handle call; it stays null until the first call.
             Content = new ProjectClientLegalDocumentSelect
             {
-                ClientLegalDocumentFiles = response.ClientLegalDocumentFiles
+                Id = response.Id,
+                ProjectId = response.ProjectId,
+                Folio = response.Folio?.ToUpper(),
+                LegalDocumentTypeId = response.LegalDocumentTypeId,
+                LegalDocumentType = response.LegalDocumentType?.Description?.ToUpper(),
+                LegalDocumentStatusId = response.DocumentLegalStatusId,
+                LegalDocumentStatus = response.DocumentLegalStatus?.Description?.ToUpper(),
+                DocumentAmount = response.DocumentAmount,
+                RegisterDate = response.RegisterDate,
+                ClientBusinessId = response.ClientBusinessId ?? 0,
+                CurrencyTypeId = response.CurrencyTypeId,
+                CurrencyType = response.CurrencyType?.ShortDescription?.ToUpper(),
+                IVARate = response.IVARate,
+                OtherTaxesRate = response.OtherTaxesRate,
+                Notes = response.Notes,
+                IsRefundable = response.IsRefundable,
+                ScopeStartDate = response.ScopeStartDate,
+                ScopeEndDate = response.ScopeEndDate,
+                QPersons = response.QPersons,
+                Status = response.Status.GetDescription(),
+                StatusId = (byte)response.Status,
+                Subtotal = $"{response.SubTotal:C}",
+                SubTotalUsd = $"{response.SubTotalUsd:C}",
+                SubTotalMxn = $"{response.SubTotalMxn:C}",
+                Files = response.Files
                     .Select(f => new ClientLegalDocumentFileDto
                     {
                         Id = f.Id,
@@ -31,7 +56,7 @@ namespace Presenters.ProjectClientLegalDocumentPresenters
                         Comments = f.Comments,
                     })
                     .ToList(),
-                ProjectClientPaymentList = response.ProjectClientPaymentForRelateToLegalDocument
+                ClientPayments = new ProjectClientPaymentAdvancedList { ClientPayments = response.ClientPayments.Ordered()
                     .Select(p => new ProjectClientPaymentAdvancedListItem
                     {
                         Id = p.Id,
@@ -54,10 +79,20 @@ namespace Presenters.ProjectClientLegalDocumentPresenters
                                 ? p.FinancialReportSection2?.InvoiceMaster.Status.GetDescriptionForPayment().ToUpper()
                                 : "ENTREGADA") ?? "SIN FACTURA",
                     })
-                    .ToList(),
-                ClientDocuments = response.ClientLegalDocumentClientDocuments
-                    .Select(r => r.ClientDocument)
-                    .ToList()
+                    .ToList() },
+                ClientBusiness = response.ClientBusiness is null ? null : new ClientBusinessSelect
+                {
+                    Id = response.ClientBusiness.Id,
+                    Name = response.ClientBusiness.CommercialName?.ToUpper(),
+                    RFC = response.ClientBusiness.RFC?.ToUpper(),
+                    FullAddress = response.ClientBusiness.Address?.GetString()?.ToUpper(),
+                    Status = response.ClientBusiness.EntityStatus.GetDescription(),
+                    StatusId = (byte)response.ClientBusiness.EntityStatus,
+                    ClientTypeId = response.ClientBusiness.ClientTypeId,
+                    ClientType = response.ClientBusiness.ClientType?.Description?.ToUpper(),
+                    ClientIndustryId = response.ClientBusiness.ClientIndustryId,
+                    ClientIndustry = response.ClientBusiness.ClientIndustry?.Description?.ToUpper(),
+                    Documents = response.ClientBusiness.Documents
                     .Select(d => new ClientDocumentAdvancedListItem
                     {
                         Id = d.Id,
@@ -69,6 +104,7 @@ namespace Presenters.ProjectClientLegalDocumentPresenters
                         StatusId = (byte)d.Status,
                     })
                     .ToList()
+                }
             };
         }
     }

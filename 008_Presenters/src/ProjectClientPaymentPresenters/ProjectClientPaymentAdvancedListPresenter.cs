@@ -45,11 +45,11 @@ public class ProjectClientPaymentAdvancedListPresenter : IPresenter<ProjectClien
         // 60,000 scheduled shows 40,000 pending; 120,000 scheduled shows -20,000 and the
         // exceeded-contract note. The message is HTML markup, and amounts use the current
         // culture's currency format.
-        Content.PendingBalance = response.SubTotal - response.ClientPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Cancelled).Sum(p => p.SubTotal)
+        Content.PendingBalance = (response.SubTotal - response.ClientPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Canceled).Sum(p => p.SubTotal))
         switch
         {
-            > 0 => $"Saldo pendiente por programar: <span style='font-weight: 500;'>{response.SubTotal - response.ClientPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Cancelled).Sum(p => p.SubTotal):C}</span>",
-            < 0 => $"Saldo pendiente por programar: <span style='font-weight: 500;'>{response.SubTotal - response.ClientPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Cancelled).Sum(p => p.SubTotal):C}</span> Ha excedido el monto del contrato.",
+            > 0 => $"Saldo pendiente por programar: <span style='font-weight: 500;'>{response.SubTotal - response.ClientPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Canceled).Sum(p => p.SubTotal):C}</span>",
+            < 0 => $"Saldo pendiente por programar: <span style='font-weight: 500;'>{response.SubTotal - response.ClientPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Canceled).Sum(p => p.SubTotal):C}</span> Ha excedido el monto del contrato.",
             _ => "Saldo pendiente por programar: <span style='font-weight: 500;'>$0</span>"
         };
     }

@@ -25,7 +25,7 @@ public static class PaymentExtension
     /// <summary>
     /// Unrecognised names return 0, so within a year they sort before January.
     /// </summary>
-    public static int GetMonthInt(string month) =>
+    public static int GetMonthInt(this string month) =>
         month switch
         {
             "ENERO" => 1,

@@ -26,8 +26,8 @@ namespace UseCases.ProjectClientLegalDocumentFilesUseCases.NotificationHandlers
             {
                 EntityId = notification.DocumentFile.Id,
                 CreatedDate = DateTime.Now,
-                EntityType = EntityTypeEnum.ClientLegalDocumentFiles,
-                EventType = EventTypeEnum.Creation,
+                EntityType = EntityTypeEnum.ClientLegalDocumentFile,
+                EventType = EventTypeEnum.Created,
                 EventSummary = $"Se ha registrado un nuevo archivo de contrato en el proyecto {notification.DocumentFile.ClientLegalDocument.Project.ProjectName}",
                 PayloadJson = JsonSerializer.Serialize(notification.DocumentFile, (JsonSerializerOptions)null),
                 RegisteredBy = notification.CreatedBy

@@ -25,8 +25,8 @@ namespace UseCases.ProjectClientLegalDocumentFilesUseCases.NotificationHandlers
             {
                 EntityId = notification.DocumentFile.Id,
                 CreatedDate = DateTime.Now,
-                EntityType = EntityTypeEnum.ClientLegalDocumentFiles,
-                EventType = EventTypeEnum.Deleting,
+                EntityType = EntityTypeEnum.ClientLegalDocumentFile,
+                EventType = EventTypeEnum.Deleted,
                 EventSummary = $"Se ha eliminado un archivo de contrato en el proyecto {notification.DocumentFile.ClientLegalDocument.Project.ProjectName}",
                 PayloadJson = JsonSerializer.Serialize(notification.DocumentFile, (JsonSerializerOptions)null),
                 RegisteredBy = notification.DeletedBy

@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.POCOEntities;
@@ -50,7 +51,7 @@ public class ClientLegalDocumentFileCreateInteractor : AsyncRequestHandler<Clien
             // A user marked as deleted counts as not found, so a deleted account cannot attach
             // files.
             var loggedUser = await _repository.SingleOrDefault<User>(
-                p => p.Id == request.LoggedUserId && p.Status != Status.Deleted,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>(x => x.Employee));
 
             if (loggedUser is null)

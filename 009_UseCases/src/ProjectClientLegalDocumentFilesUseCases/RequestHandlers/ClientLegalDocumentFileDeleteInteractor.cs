@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.POCOEntities;
@@ -54,7 +55,7 @@ public class ClientLegalDocumentFileDeleteInteractor : AsyncRequestHandler<Clien
             // The user is checked after the file exists, so a missing file is reported first;
             // deleted users are refused.
             var loggedUser = await _repository.SingleOrDefault<User>(
-                p => p.Id == request.LoggedUserId && p.Status != Status.Deleted,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>(x => x.Employee));
 
             if (loggedUser is null)

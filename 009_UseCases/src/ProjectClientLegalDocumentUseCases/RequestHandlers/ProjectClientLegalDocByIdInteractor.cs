@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using MediatR;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.Exceptions;
@@ -95,7 +96,7 @@ namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers
 
                 // Obtenemos el tipo de cambio de acuerdo a las fechas de EXCROW
                 var currencyExchanges = await this._repository
-                    .SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatus.Deleted);
+                    .SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
 
                 // Conversion needs the loaded payments and currency type, and it must run after
                 // the null check. All non-deleted history rows are passed in, so this method picks

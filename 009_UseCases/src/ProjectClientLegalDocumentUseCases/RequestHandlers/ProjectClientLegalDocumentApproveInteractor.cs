@@ -8,7 +8,6 @@ using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities.Client;
 using BELROREN.Domain.POCOEntities.Project;
 using BELROREN.Domain.Specifications;
-using BELROREN.Domain.Interfaces.Api;
 
 namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers;
 
@@ -64,7 +63,7 @@ public class ProjectClientLegalDocumentApproveInteractor : AsyncRequestHandler<P
                 throw new GeneralException("No se ha especificado la razón social del cliente");
             }
 
-            if (clientLegalDocument.ClientBusiness!.EntityStatus is not (ClientStatusEnum.Prospect or ClientStatusEnum.Active or ClientStatusEnum.Preclosure))
+            if (clientLegalDocument.ClientBusiness!.EntityStatus is not (ClientStatusEnum.Pending or ClientStatusEnum.Active or ClientStatusEnum.Inactive))
             {
                 throw new GeneralException($"La razón social del cliente {clientLegalDocument.ClientBusiness.CommercialName} no está activa");
             }
@@ -77,14 +76,14 @@ public class ProjectClientLegalDocumentApproveInteractor : AsyncRequestHandler<P
             // The document subtotal must equal the exact sum of its non-cancelled payments. With
             // no payments the sum is 0, so only a zero subtotal passes.
             if (clientLegalDocument.SubTotal != clientLegalDocument.ClientPayments!
-                    .Where(x => x.Status != PaymentStatusEnum.Cancelled).Sum(p => p.SubTotal))
+                    .Where(x => x.Status != PaymentStatusEnum.Canceled).Sum(p => p.SubTotal))
             {
                 throw new GeneralException($"El documento/contrato del cliente tiene discrepancias en la planificación de pagos");
             }
             
             // Documents in any other status return quietly after passing every check, with no save
             // and no event, so approving an already approved document does nothing.
-            if (clientLegalDocument.Status is not (GenericFlowStatusEnum.Pending or GenericFlowStatusEnum.Reviewed or GenericFlowStatusEnum.Rejected))
+            if (clientLegalDocument.Status is not (GenericFlowStatusEnum.Pending or GenericFlowStatusEnum.Rejected))
             {
                 return;
             }

@@ -63,14 +63,14 @@ public class ProjectClientLegalDocumentCreateInteractor : AsyncRequestHandler<Pr
             // Client information may be added only while the project is New, OfferSent,
             // RejectedOffer or WonOffer. Any other status is rejected, and its description is
             // shown in the message.
-            if (!(project.EntityStatus == ProjectStatusEnum.New || project.EntityStatus == ProjectStatusEnum.OfferSent ||
-                project.EntityStatus == ProjectStatusEnum.RejectedOffer || project.EntityStatus == ProjectStatusEnum.WonOffer))
+            if (!(project.EntityStatus == ProjectStatusEnum.Draft || project.EntityStatus == ProjectStatusEnum.ApprovedWithException ||
+                project.EntityStatus == ProjectStatusEnum.Rejected || project.EntityStatus == ProjectStatusEnum.Approved))
             {
                 throw new GeneralException($"El proyecto se encuentra en estado {project.EntityStatus.GetDescription()} y no se le puede agregar información del cliente");
             }
 
             //Get logged user
-            var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)GenericStatus.Deleted,
+            var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Deleted,
                 x => new BELROREN.Domain.POCOEntities.User
                 {
                     EmployeeId = x.EmployeeId,
@@ -134,13 +134,13 @@ public class ProjectClientLegalDocumentCreateInteractor : AsyncRequestHandler<Pr
                 throw new GeneralException($"El usuario no es colaborador o no pertenece a la unidad de negocio del proyecto");
             }
 
-            var legalDocumentType = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.LegalDocumentType>(t => t.Id == request.ProjectClientLegalDocumentData.LegalDocumentTypeId && (int)t.Status != (int)GenericStatus.Deleted);
+            var legalDocumentType = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.LegalDocumentType>(t => t.Id == request.ProjectClientLegalDocumentData.LegalDocumentTypeId && (int)t.Status != (int)GeneralStatusEnum.Deleted);
             if (legalDocumentType is null)
             {
                 throw new GeneralException($"El tipo de documento es inválido");
             }
 
-            var legalDocumentStatus = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.LegalDocumentStatus>(t => t.Id == request.ProjectClientLegalDocumentData.LegalDocumentStatusId && (int)t.Status != (int)GenericStatus.Deleted);
+            var legalDocumentStatus = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.LegalDocumentStatus>(t => t.Id == request.ProjectClientLegalDocumentData.LegalDocumentStatusId && (int)t.Status != (int)GeneralStatusEnum.Deleted);
             if (legalDocumentStatus is null)
             {
                 throw new GeneralException($"El status del documento legal es inválido");
@@ -165,7 +165,7 @@ public class ProjectClientLegalDocumentCreateInteractor : AsyncRequestHandler<Pr
             // The currency must be Active. The document type and status above only need to be not
             // Deleted, and the client business has no status filter.
             var currencyType = await _repository.FirstOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyType>(
-                c => (int)c.Status == (int)GenericStatus.Active && c.Id == request.ProjectClientLegalDocumentData.CurrencyTypeId);
+                c => (int)c.Status == (int)GeneralStatusEnum.Active && c.Id == request.ProjectClientLegalDocumentData.CurrencyTypeId);
 
             if (currencyType == null)
             {
@@ -186,7 +186,7 @@ public class ProjectClientLegalDocumentCreateInteractor : AsyncRequestHandler<Pr
                 Notes = request.ProjectClientLegalDocumentData.Notes,
                 DocumentAmount = request.ProjectClientLegalDocumentData.DocumentAmount,
                 RegisterDate = request.ProjectClientLegalDocumentData.RegisterDate.Date,
-                Status = GenericFlowStatusEnum.Active,
+                Status = GenericFlowStatusEnum.Draft,
                 IsRefundable = request.ProjectClientLegalDocumentData.IsRefundable,
                 ScopeStartDate = request.ProjectClientLegalDocumentData.ScopeStartDate,
                 ScopeEndDate = request.ProjectClientLegalDocumentData.ScopeEndDate,

@@ -59,7 +59,7 @@ namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers
 
                 // Users with Status 3 are not matched, so they fail as an invalid user below.
                 var authenticatedUser = await _repository.SingleOrDefault<User>(
-                    p => p.Id == request.LoggedUserId && p.Status != 3,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>[]
                      {
                         new()
@@ -137,10 +137,10 @@ namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers
                      {
                         // Deletion is allowed only in these four project statuses. Any other
                         // status blocks it.
-                        ProjectStatusEnum.Active,
-                        ProjectStatusEnum.Hold,
-                        ProjectStatusEnum.KickedOff,
-                        ProjectStatusEnum.Pending
+                        ProjectStatusEnum.Approved,
+                        ProjectStatusEnum.ApprovedWithException,
+                        ProjectStatusEnum.Draft,
+                        ProjectStatusEnum.Rejected
                      }.Contains(entityFromDb.Project.EntityStatus)
                 )
                 {

@@ -52,7 +52,7 @@ namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers
                 }
 
                 // Users marked Eliminado are treated as missing.
-                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != (int)StatusEnum.Eliminado,
+                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                                                         new IncludeSpecificationBase<User>[]
                                                              {
                                                                 new IncludeSpecificationBase<User>(x => x.Employee)
@@ -72,9 +72,9 @@ namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers
 
 
                 // Observacion and Restringido are accepted as well as Activo.
-                if (clientLegalDocument.ClientBusiness.EntityStatus != ClientStatusEnum.Activo
-                    && clientLegalDocument.ClientBusiness.EntityStatus != ClientStatusEnum.Observacion
-                    && clientLegalDocument.ClientBusiness.EntityStatus != ClientStatusEnum.Restringido)
+                if (clientLegalDocument.ClientBusiness.EntityStatus != ClientStatusEnum.Active
+                    && clientLegalDocument.ClientBusiness.EntityStatus != ClientStatusEnum.Pending
+                    && clientLegalDocument.ClientBusiness.EntityStatus != ClientStatusEnum.Inactive)
                 {
                     throw new GeneralException($"La razón social del cliente {clientLegalDocument.ClientBusiness.CommercialName} no está activa");
                 }
@@ -89,7 +89,7 @@ namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers
                 // The subtotal must equal the sum of the non-cancelled payments. For example, a
                 // subtotal of 1000 with payments of 600 and 400, plus a cancelled 200, passes.
                 // With no payments the sum is 0, so only a zero subtotal passes.
-                if (clientLegalDocument.SubTotal != clientLegalDocument.ClientPayments.Where(x => x.Status != PaymentStatusEnum.Cancelled)
+                if (clientLegalDocument.SubTotal != clientLegalDocument.ClientPayments.Where(x => x.Status != PaymentStatusEnum.Canceled)
                                                                                       .Sum(p => p.SubTotal))
                 {
                     throw new GeneralException($"El documento/contrato del cliente tiene discrepancias en la planificación de pagos");
@@ -97,10 +97,10 @@ namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers
 
                 // Only documents in Edicion or Rechazado move to Aprobacion. Any other status
                 // passes every check and returns without saving, publishing or raising an error.
-                if (clientLegalDocument.Status == GenericFlowStatusEnum.Edicion
-                    || clientLegalDocument.Status == GenericFlowStatusEnum.Rechazado)
+                if (clientLegalDocument.Status == GenericFlowStatusEnum.Draft
+                    || clientLegalDocument.Status == GenericFlowStatusEnum.Rejected)
                 {
-                    clientLegalDocument.Status = GenericFlowStatusEnum.Aprobacion;
+                    clientLegalDocument.Status = GenericFlowStatusEnum.Pending;
 
                     _repository.Update(clientLegalDocument);
 

@@ -32,7 +32,7 @@ public class ProjectClientLegalDocumentRejectInteractor(
             // Deleted users count as missing; Employee is included because its FullName goes into
             // the event.
             var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(
-                p => p.Id == request.LoggedUserId && p.Status != GenericStatus.Deleted, 
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, 
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee))
                          ?? throw new GeneralException("El usuario registrado no existe");
                 
@@ -48,7 +48,7 @@ public class ProjectClientLegalDocumentRejectInteractor(
                 
             // A document not in Active state is left untouched and no event is published, with no
             // error raised.
-            if (clientLegalDocument.Status == GenericFlowStatusEnum.Active)
+            if (clientLegalDocument.Status == GenericFlowStatusEnum.Pending)
             {
                 clientLegalDocument.Status = GenericFlowStatusEnum.Rejected;
                 _repository.Update(clientLegalDocument);

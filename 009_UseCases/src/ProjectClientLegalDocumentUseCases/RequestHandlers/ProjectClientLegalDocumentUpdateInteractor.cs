@@ -43,14 +43,14 @@ public class ProjectClientLegalDocumentUpdateInteractor(ITelnelorRepository repo
                 throw new GeneralException("El registro no existe");
             }
 
-            var validStatusList = new int[] { (int)ProjectStatusEnum.Proceso, (int)ProjectStatusEnum.Trámite, (int)ProjectStatusEnum.Terminado, (int)ProjectStatusEnum.Suspendido, (int)ProjectStatusEnum.Inactivo, (int)ProjectStatusEnum.Cancelado };
+            var validStatusList = new int[] { (int)ProjectStatusEnum.Approved, (int)ProjectStatusEnum.Draft, (int)ProjectStatusEnum.ApprovedWithException, (int)ProjectStatusEnum.Hold, (int)ProjectStatusEnum.Rejected, (int)ProjectStatusEnum.Canceled };
             if (!validStatusList.Contains((int)projectClientLegalDocument.Project.EntityStatus))
             {
                 throw new GeneralException($"El proyecto se encuentra en status {projectClientLegalDocument.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del cliente");
             }
 
             var loggedUser = await _repository.SingleOrDefault<User>(
-                p => p.Id == request.LoggedUserId && p.Status != 3,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>[] {
                     new() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                     new() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).EmployeeExtension } },
@@ -89,22 +89,22 @@ public class ProjectClientLegalDocumentUpdateInteractor(ITelnelorRepository repo
             // Actualiza status legal
             if (projectClientLegalDocument.DocumentLegalStatusId != request.ClientLegalDocument.LegalDocumentStatusId)
             {
-                var legalDocumentStatus = await _repository.SingleOrDefault<LegalDocumentStatus>(t => t.Id == request.ClientLegalDocument.LegalDocumentStatusId && t.Status != 3);
+                var legalDocumentStatus = await _repository.SingleOrDefault<LegalDocumentStatus>(t => t.Id == request.ClientLegalDocument.LegalDocumentStatusId && t.Status != GeneralStatusEnum.Deleted);
                 hasChanges = true;
                 projectClientLegalDocument.DocumentLegalStatusId = legalDocumentStatus?.Id ?? throw new GeneralException("El status del documento legal es inválido");
             }
 
             // Edita solo si es un borrador o si el usuario está acreditado para modificar un documento ya firmado
-            if (projectClientLegalDocument.DocumentLegalStatusId != (int)LegalDocumentStatusEnum.DocumentoFirmado)
+            if (projectClientLegalDocument.DocumentLegalStatusId != 6 /* Completo / Firmado por ambas partes */)
             {
                 hasChanges = true;
             }
 
-            if ((projectClientLegalDocument.Status != GenericFlowStatusEnum.Autorizado || loggedUser.Employee.Profile.ShortName == "Admin") || hasChanges)
+            if ((projectClientLegalDocument.Status != GenericFlowStatusEnum.Approved || loggedUser.Employee.Profile.ShortName == "Admin") || hasChanges)
             {
                 if (projectClientLegalDocument.LegalDocumentTypeId != request.ClientLegalDocument.LegalDocumentTypeId)
                 {
-                    var legalDocumentType = await _repository.SingleOrDefault<LegalDocumentType>(t => t.Id == request.ClientLegalDocument.LegalDocumentTypeId && t.Status != 3);
+                    var legalDocumentType = await _repository.SingleOrDefault<LegalDocumentType>(t => t.Id == request.ClientLegalDocument.LegalDocumentTypeId && t.Status != GeneralStatusEnum.Deleted);
                     projectClientLegalDocument.LegalDocumentTypeId = legalDocumentType?.Id ?? throw new GeneralException("El tipo de documento es inválido");
                 }
 
@@ -128,7 +128,7 @@ public class ProjectClientLegalDocumentUpdateInteractor(ITelnelorRepository repo
 
                 if (projectClientLegalDocument.CurrencyTypeId != request.ClientLegalDocument.CurrencyTypeId)
                 {
-                    var currencyType = await _repository.FirstOrDefault<CurrencyType>(c => c.Status == 1 && c.Id == request.ClientLegalDocument.CurrencyTypeId);
+                    var currencyType = await _repository.FirstOrDefault<CurrencyType>(c => c.Status == GeneralStatusEnum.Active && c.Id == request.ClientLegalDocument.CurrencyTypeId);
                     projectClientLegalDocument.CurrencyTypeId = currencyType?.Id ?? throw new GeneralException("El tipo de moneda no es válido");
                 }
 

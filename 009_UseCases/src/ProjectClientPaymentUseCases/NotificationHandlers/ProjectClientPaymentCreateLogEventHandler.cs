@@ -31,10 +31,10 @@ namespace UseCases.ProjectClientPaymentUseCases.NotificationHandlers
             // properties.
             var log = new LogEvent
             {
-                EntityType = EntityTypeEnum.OutputInvestmentPlan,
+                EntityType = EntityTypeEnum.ClientPayment,
                 EntityId = notification.ClientPayment.Id,
                 EventSummary = $"Se ha creado una planificación de pago del cliente en el proyecto {notification.ClientPayment.LegalDocument.Project.ProjectName} y documento {notification.ClientPayment.LegalDocument.Folio}",
-                EventType = EventTypeEnum.Add,
+                EventType = EventTypeEnum.Created,
                 PayloadJson = JsonSerializer.Serialize(notification.ClientPayment),
                 RegisteredBy = notification.RegisteredBy
             };

@@ -30,10 +30,10 @@ namespace UseCases.ProjectClientPaymentUseCases.NotificationHandlers
             // the summary and the payload both read from them.
             var log = new LogEvent
             {
-                EntityType = EntityTypeEnum.OutputInvestmentPlan,
+                EntityType = EntityTypeEnum.ClientPayment,
                 EntityId = notification.ClientPayment.Id,
                 EventSummary = $"Se ha eliminado un pago del cliente en el proyecto {notification.ClientPayment.LegalDocument.Project.ProjectName} y documento {notification.ClientPayment.LegalDocument.Folio}",
-                EventType = EventTypeEnum.Delete,
+                EventType = EventTypeEnum.Deleted,
                 PayloadJson = JsonSerializer.Serialize(notification.ClientPayment),
                 RegisteredBy = notification.RegisteredBy
             };

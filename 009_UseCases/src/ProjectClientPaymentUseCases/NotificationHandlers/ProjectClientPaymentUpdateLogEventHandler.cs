@@ -30,10 +30,10 @@ namespace UseCases.ProjectClientPaymentUseCases.NotificationHandlers
             // that property.
             var log = new LogEvent
             {
-                EntityType = EntityTypeEnum.OutputInvestmentPlan,
+                EntityType = EntityTypeEnum.ClientPayment,
                 EntityId = notification.ClientPayment.Id,
                 EventSummary = $"Se ha actualizado un pago del cliente en el proyecto {notification.ClientPayment.LegalDocument.Project.ProjectName} y documento {notification.ClientPayment.LegalDocument.Folio}",
-                EventType = EventTypeEnum.Update,
+                EventType = EventTypeEnum.Updated,
                 PayloadJson = JsonSerializer.Serialize(notification.ClientPayment)
             };
 

@@ -65,7 +65,7 @@ namespace UseCases.ProjectClientPaymentUseCases.RequestHandlers
                 // Users with status 3 are treated as nonexistent. Employee and Profile are loaded
                 // for the admin checks and for the name sent with the event.
                 var loggedUser = await _repository.SingleOrDefault<User>
-                    (p => p.Id == request.LoggedUserId && p.Status != 3,
+                    (p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                         new IncludeSpecificationBase<User>
                         {
                             Include = p => p.Employee,
@@ -82,7 +82,7 @@ namespace UseCases.ProjectClientPaymentUseCases.RequestHandlers
                 // Employee and Profile are dereferenced without null checks, so a user without an
                 // employee record fails here.
                 if (loggedUser.Employee.Profile.ShortName != "Admin" &&
-                    projectClientPayment.LegalDocument.Project.EntityStatus is not (ProjectStatusEnum.Inactive or ProjectStatusEnum.Closed))
+                    projectClientPayment.LegalDocument.Project.EntityStatus is not (ProjectStatusEnum.Hold or ProjectStatusEnum.Closed))
                 {
                     throw new GeneralException("El proyecto tiene un status que no permite la acción");
                 }
@@ -98,9 +98,9 @@ namespace UseCases.ProjectClientPaymentUseCases.RequestHandlers
                 // Cancellation is blocked for admins too once the linked invoice is in any listed
                 // status. With no section or no invoice master, the null-conditional chain yields
                 // null, the pattern fails, and cancellation proceeds.
-                if (projectClientPayment.FinancialReportSection1?.InvoiceMaster?.Status is InvoiceStatusEnum.OrderRequest or
-                    InvoiceStatusEnum.Requested or InvoiceStatusEnum.Invoiced or InvoiceStatusEnum.BilledAndReceived or
-                    InvoiceStatusEnum.Paid or InvoiceStatusEnum.SupplierBilled)
+                if (projectClientPayment.FinancialReportSection1?.InvoiceMaster?.Status is InvoiceStatusEnum.Pending or
+                    InvoiceStatusEnum.Requested or InvoiceStatusEnum.Issued or InvoiceStatusEnum.Delivered or
+                    InvoiceStatusEnum.Paid or InvoiceStatusEnum.Approved)
                 {
                     throw new GeneralException("El pago está vinculado a una factura o solicitud de factura, no puede ser cancelado");
                 }

@@ -58,16 +58,16 @@ namespace UseCases.ProjectClientPaymentUseCases.RequestHandlers
 
                 // Only the three registration stages and PendienteProyecto allow a new payment;
                 // any other status is rejected and its description is shown in the message.
-                if (projectCLD.Project.EntityStatus != ProjectStatusEnum.Registro &&
-                    projectCLD.Project.EntityStatus != ProjectStatusEnum.RegistroCotización &&
-                    projectCLD.Project.EntityStatus != ProjectStatusEnum.RegistroOportunidad &&
-                    projectCLD.Project.EntityStatus != ProjectStatusEnum.PendienteProyecto)
+                if (projectCLD.Project.EntityStatus != ProjectStatusEnum.Draft &&
+                    projectCLD.Project.EntityStatus != ProjectStatusEnum.ApprovedWithException &&
+                    projectCLD.Project.EntityStatus != ProjectStatusEnum.Approved &&
+                    projectCLD.Project.EntityStatus != ProjectStatusEnum.Rejected)
                     throw new GeneralException($"El proyecto se encuentra en status {projectCLD.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del cliente");
 
                 // Users with Status 3 are excluded, so they fail as an invalid authenticated user.
                 User? user = await _repository.SingleOrDefault<User>
                 (
-                    p => p.Id == request.LoggedUserId && p.Status != 3,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,
@@ -130,7 +130,7 @@ namespace UseCases.ProjectClientPaymentUseCases.RequestHandlers
                     Concept = request.ClientPayment.Concept,
                     SubTotal = request.ClientPayment.SubTotal,
                     Comments = request.ClientPayment.Comments,
-                    Status = PaymentStatusEnum.Registrado,
+                    Status = PaymentStatusEnum.Planned,
                     LegalDocument = projectCLD
                 };
 

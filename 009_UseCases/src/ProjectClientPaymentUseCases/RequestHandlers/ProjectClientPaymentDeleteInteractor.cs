@@ -77,7 +77,7 @@ public class ProjectClientPaymentDeleteInteractor : AsyncRequestHandler<ProjectC
             var loggedUser = await _repository.SingleOrDefault<User>(
                 p => 
                     p.Id == request.LoggedUserId
-                    && p.Status != TelnelorStatus.Deleted
+                    && p.Status != GeneralStatusEnum.Deleted
                     , 
                 new IncludeSpecificationBase<User>[]
                 {
@@ -147,10 +147,10 @@ public class ProjectClientPaymentDeleteInteractor : AsyncRequestHandler<ProjectC
             // Only these four project statuses allow deleting a payment. Any other status,
             // including ones added to the enum later, is rejected.
             if (payment.LegalDocument.Project.EntityStatus is not
-                    (ProjectStatusEnum.Registered
-                    or ProjectStatusEnum.ContractualModified
-                    or ProjectStatusEnum.Active
-                    or ProjectStatusEnum.Finished))
+                    (ProjectStatusEnum.Draft
+                    or ProjectStatusEnum.ApprovedWithException
+                    or ProjectStatusEnum.Approved
+                    or ProjectStatusEnum.Rejected))
             {
                 throw new GeneralException("El proyecto tiene un status que no permite la acción");
             }

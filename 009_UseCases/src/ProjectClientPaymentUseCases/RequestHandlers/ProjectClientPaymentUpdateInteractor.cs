@@ -70,15 +70,15 @@ public class ProjectClientPaymentUpdateInteractor : AsyncRequestHandler<ProjectC
             // Editing is allowed only while the project is in one of these closure or
             // authorisation stages; every other status is refused.
             if (!new ProjectStatusEnum[] {
-                ProjectStatusEnum.OperationalClosed,
-                ProjectStatusEnum.PMClosureSent,
-                ProjectStatusEnum.SubDirectorRejected,
-                ProjectStatusEnum.FinancialFirstAuth
+                ProjectStatusEnum.Draft,
+                ProjectStatusEnum.Approved,
+                ProjectStatusEnum.Rejected,
+                ProjectStatusEnum.ApprovedWithException
             }.Contains(payment.LegalDocument.Project.EntityStatus))
                 throw new GeneralException($"El proyecto se encuentra en status {payment.LegalDocument.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del cliente");
 
             var loggedUser = await _repository.SingleOrDefault<User>(
-                p => p.Id == request.LoggedUserId && p.Status != StatusEnum.Deleted,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>[]{
                     new IncludeSpecificationBase<User>
                     {
@@ -141,12 +141,12 @@ public class ProjectClientPaymentUpdateInteractor : AsyncRequestHandler<ProjectC
             // A payment with no section or no invoice passes through the null-conditional chain;
             // so does an invoice whose status is outside this list, so only these statuses lock
             // the payment.
-            if (payment.FinancialReportSection1?.InvoiceMaster?.Status is InvoiceStatusEnum.Initial
-                or InvoiceStatusEnum.PreInvoiceSent
-                or InvoiceStatusEnum.PreInvoiceMMCApproved
-                or InvoiceStatusEnum.PreInvoiceClientApproved 
-                or InvoiceStatusEnum.OperationalAdmin
-                or InvoiceStatusEnum.Invoiced)
+            if (payment.FinancialReportSection1?.InvoiceMaster?.Status is InvoiceStatusEnum.Draft
+                or InvoiceStatusEnum.Pending
+                or InvoiceStatusEnum.RequestApproved
+                or InvoiceStatusEnum.Requested 
+                or InvoiceStatusEnum.Approved
+                or InvoiceStatusEnum.Issued)
                 throw new GeneralException("El pago está vinvulado a una factura o solicitud de factura, no puede ser modificado");
 
             payment.Month = request.ClientPayment.Month;

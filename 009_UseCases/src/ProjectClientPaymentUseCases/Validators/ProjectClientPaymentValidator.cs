@@ -18,8 +18,8 @@ namespace UseCases.ProjectClientPaymentUseCases.Validators
             // Both bounds are exclusive and share one message. Run in 2025, the accepted years are
             // 1991 through 2044.
             RuleFor(p => p.Year)
-                .GreaterThan(1990)
-                .LessThan(DateTime.Today.AddYears(20).Year)
+                .GreaterThan((short)1990)
+                .LessThan((short)DateTime.Today.AddYears(20).Year)
                 .WithMessage("El año es incorrecto");
 
             RuleFor(p => p.Concept)

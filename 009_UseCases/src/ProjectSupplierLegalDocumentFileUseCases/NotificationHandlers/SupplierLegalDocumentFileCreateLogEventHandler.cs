@@ -23,8 +23,8 @@ namespace UseCases.ProjectSupplierLegalDocumentFileUseCases.NotificationHandlers
             {
                 EntityId = notification.DocumentFile.Id,
                 CreatedDate = DateTime.Now,
-                EntityType = EntityTypeEnum.ContratosAdjuntos, 
-                EventType = EventTypeEnum.Create,
+                EntityType = EntityTypeEnum.SupplierLegalDocumentFile, 
+                EventType = EventTypeEnum.Created,
                 EventSummary = "Se ha registrado un nuevo archivo de contrato en el proyecto " + notification.DocumentFile.SupplierLegalDocument.ProjectSupplier.Project.ProjectName,
                 PayloadJson = JsonSerializer.Serialize(notification.DocumentFile),
                 RegisteredBy = notification.CreatedBy

@@ -23,8 +23,8 @@ namespace UseCases.ProjectSupplierLegalDocumentFileUseCases.NotificationHandlers
             {
                 EntityId = notification.DocumentFile.Id,
                 CreatedDate = DateTime.Now,
-                EntityType = EntityTypeEnum.ContratosAdjuntos, 
-                EventType = EventTypeEnum.Delete,
+                EntityType = EntityTypeEnum.SupplierLegalDocumentFile, 
+                EventType = EventTypeEnum.Deleted,
                 EventSummary = "Se ha eliminado un archivo de contrato en el proyecto " + notification.DocumentFile.SupplierLegalDocument.ProjectSupplier.Project.ProjectName,
                 PayloadJson = JsonSerializer.Serialize(notification.DocumentFile),
                 RegisteredBy = notification.DeletedBy

@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.Project;
@@ -46,7 +47,7 @@ public class SupplierLegalDocumentFileCreateInteractor : AsyncRequestHandler<Sup
             // Users whose status is Deleted are treated as absent; Employee is loaded because its
             // FullName is passed with the event.
             var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(
-                p => p.Id == request.LoggedUserId && p.Status != (int)ETelnelorStatus.Deleted,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee));
 
             if (loggedUser is null)

@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.Project;
@@ -49,7 +50,7 @@ public class SupplierLegalDocumentFileDeleteInteractor : AsyncRequestHandler<Sup
 
             // A user marked Deleted counts as not found.
             var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(
-                p => p.Id == request.LoggedUserId && p.Status != (int)ETelnelorStatus.Deleted,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee));
 
             if (loggedUser is null)

@@ -7,8 +7,6 @@ using System;
 using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
-using UseCases.ProjectPaymentsUseCases.Notifications;
-using static BELROREN.Domain.POCOEntities.Core.Exceptions;
 
 namespace UseCases.ProjectSupplierLegalDocumentUseCases.NotificationHandlers
 {
@@ -34,7 +32,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.NotificationHandlers
                 EntityType = BELROREN.Domain.Enums.EntityTypeEnum.SupplierLegalDocument,
                 EntityId = notification.SupplierLegalDocument.Id,
                 EventSummary = $"Se ha aprobado el documento legal con folio {notification.SupplierLegalDocument.Folio} del proveedor {notification.SupplierLegalDocument.ProjectSupplier.Supplier.Name} en el proyecto {notification.SupplierLegalDocument.ProjectSupplier.Project.ProjectName}",
-                EventType = BELROREN.Domain.Enums.EventTypeEnum.Update,
+                EventType = BELROREN.Domain.Enums.EventTypeEnum.Updated,
                 PayloadJson = JsonSerializer.Serialize(notification.SupplierLegalDocument),
                 RegisteredBy = notification.ApprovedBy
             };

@@ -9,8 +9,6 @@ using System.Linq;
 using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
-using UseCases.ProjectPaymentsUseCases.Notifications;
-using static BELROREN.Domain.POCOEntities.Core.Exceptions;
 
 namespace UseCases.ProjectSupplierLegalDocumentUseCases.NotificationHandlers
 {
@@ -37,7 +35,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.NotificationHandlers
                          EntityType = BELROREN.Domain.Enums.EntityTypeEnum.SupplierLegalDocument,
                          EntityId = notification.SupplierLegalDocument.Id,
                          EventSummary = $"Se ha creado el documento legal con folio {notification.SupplierLegalDocument.Folio} del proveedor {notification.SupplierLegalDocument.ProjectSupplier.Supplier.Name} en el proyecto {notification.SupplierLegalDocument.ProjectSupplier.Project.ProjectName}",
-                         EventType = BELROREN.Domain.Enums.EventTypeEnum.Add,
+                         EventType = BELROREN.Domain.Enums.EventTypeEnum.Created,
                          PayloadJson = JsonSerializer.Serialize(notification.SupplierLegalDocument),
                          RegisteredBy = notification.CreatedByName
                          
@@ -51,7 +49,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.NotificationHandlers
                 EntityType= BELROREN.Domain.Enums.EntityTypeEnum.SupplierPayment,
                 EntityId=p.Id,
                 EventSummary = $"Se ha creado una planificación de pago al proveedor {notification.SupplierLegalDocument.ProjectSupplier.Supplier.Name} en el proyecto {notification.SupplierLegalDocument.ProjectSupplier.Project.ProjectName} y documento {notification.SupplierLegalDocument.Folio}",
-                EventType = BELROREN.Domain.Enums.EventTypeEnum.Add,
+                EventType = BELROREN.Domain.Enums.EventTypeEnum.Created,
                 PayloadJson = JsonSerializer.Serialize(p),
                 RegisteredBy = notification.CreatedByName
             }));

@@ -32,10 +32,10 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.NotificationHandlers
             // Log del contrato eliminado
             logs.Add(new LogEvent
             {
-                EntityType = EntityTypeEnum.ProjectSupplierLegalDocument,
+                EntityType = EntityTypeEnum.SupplierLegalDocument,
                 EntityId = notification.SupplierLegalDocument.Id,
                 EventSummary = $"Se ha eliminado el documento legal con folio {notification.SupplierLegalDocument.Folio ?? "-"} del proveedor {notification.SupplierLegalDocument.ProjectSupplier.Supplier.Name} en el proyecto {notification.SupplierLegalDocument.ProjectSupplier.Project.ProjectName}",
-                EventType = EventTypeEnum.Delete,
+                EventType = EventTypeEnum.Deleted,
                 PayloadJson = JsonSerializer.Serialize(notification.SupplierLegalDocument),
                 RegisteredBy = notification.DeletedBy
             });
@@ -44,10 +44,10 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.NotificationHandlers
             logs.AddRange(notification.SupplierLegalDocument.SupplierPayments
                 .Select(supplierPayment => new LogEvent
                 {
-                    EntityType = EntityTypeEnum.ProjectSupplierPayment,
+                    EntityType = EntityTypeEnum.SupplierPayment,
                     EntityId = supplierPayment.Id,
                     EventSummary = $"Se ha eliminado una planificación de pago del proveedor {notification.SupplierLegalDocument.ProjectSupplier.Supplier.Name} en el proyecto {notification.SupplierLegalDocument.ProjectSupplier.Project.ProjectName} y documento {notification.SupplierLegalDocument.Folio ?? "-"}",
-                    EventType = EventTypeEnum.Delete,
+                    EventType = EventTypeEnum.Deleted,
                     PayloadJson = JsonSerializer.Serialize(supplierPayment),
                     RegisteredBy = notification.DeletedBy
                 }));

@@ -33,10 +33,10 @@ public class ProjectSupplierLegalDocumentRejectLogEventHandler : INotificationHa
         // makes JsonSerializer throw under default options.
         var log = new LogEvent
         {
-            EntityType = EntityTypeEnum.Documento_Legal,
+            EntityType = EntityTypeEnum.SupplierLegalDocument,
             EntityId = notification.SupplierLegalDocument.Id,
             EventSummary = $"Se ha rechazado el documento legal con folio {notification.SupplierLegalDocument.Folio} del proveedor {notification.SupplierLegalDocument.ProjectSupplier.Supplier.Name} en el proyecto {notification.SupplierLegalDocument.ProjectSupplier.Project.ProjectName}",
-            EventType = EventTypeEnum.Cambio_Datos_Sensibles,
+            EventType = EventTypeEnum.Updated,
             PayloadJson = JsonSerializer.Serialize(notification.SupplierLegalDocument),
             RegisteredBy = notification.UpdatedBy
         };

@@ -33,10 +33,10 @@ public class ProjectSupplierLegalDocumentUpdateLogEventHandler : INotificationHa
         // throws before saving. A reference cycle in the payload also makes serialization throw.
         var log = new LogEvent
         {
-            EntityType = EntityTypeEnum.Documento_Legal,
+            EntityType = EntityTypeEnum.SupplierLegalDocument,
             EntityId = notification.SupplierLegalDocument.Id,
             EventSummary = $"Se ha actualizado el documento legal con folio {notification.SupplierLegalDocument.Folio} del proveedor {notification.SupplierLegalDocument.ProjectSupplier.Supplier.Name} en el proyecto {notification.SupplierLegalDocument.ProjectSupplier.Project.ProjectName}",
-            EventType = EventTypeEnum.Cambio_Datos_Sensibles,
+            EventType = EventTypeEnum.Updated,
             PayloadJson = JsonSerializer.Serialize(notification.SupplierLegalDocument),
             RegisteredBy = notification.UpdatedBy
         };

@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.POCOEntities.Project;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
@@ -5,7 +6,6 @@ using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.Specifications;
 using MediatR;
 using UseCases.ProjectSupplierLegalDocumentUseCases.Requests;
-using static BELROREN.Domain.Constants.Catalogs;
 
 namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
 {
@@ -46,7 +46,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
 
                 // Every history row not marked deleted is loaded, so the exchange step picks from
                 // the whole history, not only rows for this document's currency.
-                var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != Status.Deleted);
+                var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
                 supplierLegalDoc.SetSupplierDocAndPaymentsExchange(currencyTypeHistory); // add exhange and change date
 
                 // Runs only after the exchange values are set, so the output port sees them.

@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.POCOEntities.Project;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
@@ -5,7 +6,6 @@ using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.Specifications;
 using MediatR;
 using UseCases.ProjectSupplierLegalDocumentUseCases.Requests;
-using static BELROREN.Domain.Constants.Catalogs;
 
 namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
 {
@@ -34,7 +34,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
 
                 // Loaded once and shared by every document in the list instead of queried per
                 // item.
-                var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != Status.Deleted);
+                var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
                 // An empty list skips this step and reaches the output port as an empty list.
                 supplierLegalDocuments.ForEach(x => x.SetSupplierDocAndPaymentsExchange(currencyTypeHistory)); // add exhange and change date
 

@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain;
 using BELROREN.Domain._Common.Extensions;
 using BELROREN.Domain.Exceptions;
@@ -57,10 +58,10 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
                     throw new GeneralException("El identificador de la relación proveedor/proyecto no es válido");
                 
                 //Project State must allow adding supplier information
-                if (currentProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Active &&
-                    currentProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Unassigned &&
-                    currentProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Cancelled &&
-                    currentProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Finished)
+                if (currentProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Approved &&
+                    currentProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Draft &&
+                    currentProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Rejected &&
+                    currentProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.ApprovedWithException)
                     throw new GeneralException(
                         $"El proyecto se encuentra en estado " +
                             $"{currentProjectSupplier.Project.EntityStatus.GetDescription()} y no se le puede agregar información de proveedor");                                 
@@ -145,7 +146,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
                     OtherTaxesRate = request.SupplierLegalDocument.OtherTaxesRate,
                     DocumentAmount = request.SupplierLegalDocument.DocumentAmount,
                     CurrencyType = currencyTyleToAssign,
-                    Status = BELROREN.Domain.Enums.GenericFlowStatusEnum.PendingApproval,
+                    Status = BELROREN.Domain.Enums.GenericFlowStatusEnum.Draft,
                     IsRefundable = request.SupplierLegalDocument.IsRefundable,
                     EstimatedStartDate = request.SupplierLegalDocument.EstimatedStartDate?.Date,
                     EstimatedEndDate = request.SupplierLegalDocument.EstimatedEndDate?.Date,
@@ -158,7 +159,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
                            Concept = p.Concept,
                            SubTotal = p.SubTotal,
                            Comments = p.Comments,
-                           Status = BELROREN.Domain.Enums.PaymentStatusEnum.Active
+                           Status = BELROREN.Domain.Enums.PaymentStatusEnum.Planned
                        }).ToList()
                 };
 

@@ -34,7 +34,7 @@ public class ProjectSupplierLegalDocumentDeleteInteractor
             // check and once with TelnelorBusinessUnit for the admin check. Supplier is loaded as
             // well, and the document is passed to the deleted event.
             var projectSupplierLegalDocument = await _repository.SingleOrDefault<ProjectSupplierLegalDocument>(
-                predicate: p => p.Id == request.SupplierLegalDocumentId,
+                specification: p => p.Id == request.SupplierLegalDocumentId,
                 includes: new IncludeSpecificationBase<ProjectSupplierLegalDocument>[]
                 {
                     new()
@@ -73,7 +73,7 @@ public class ProjectSupplierLegalDocumentDeleteInteractor
             // message. Employee and its Profile, EmployeeExtension and ExtraProfiles are loaded
             // here because the checks below read them without null checks.
             var authenticatedUser = (await _repository.SingleOrDefault<User>(
-                predicate: p => p.Id == request.LoggedUserId &&
+                specification: p => p.Id == request.LoggedUserId &&
                                 (int)p.Status != 3,
                 includes: new IncludeSpecificationBase<User>[]
                 {
@@ -137,7 +137,7 @@ public class ProjectSupplierLegalDocumentDeleteInteractor
 
             // The project status check runs after authorization, so an unauthorized user gets the
             // authorization message whatever the project's status is.
-            if (projectSupplierLegalDocument.ProjectSupplier.Project.EntityStatus is not (BELROREN.Domain.Enums.ProjectStatusEnum.Active or BELROREN.Domain.Enums.ProjectStatusEnum.Closing or BELROREN.Domain.Enums.ProjectStatusEnum.ClosedTracking or BELROREN.Domain.Enums.ProjectStatusEnum.OpenClosedPatrimonialTracking))
+            if (projectSupplierLegalDocument.ProjectSupplier.Project.EntityStatus is not (BELROREN.Domain.Enums.ProjectStatusEnum.Approved or BELROREN.Domain.Enums.ProjectStatusEnum.Draft or BELROREN.Domain.Enums.ProjectStatusEnum.Rejected or BELROREN.Domain.Enums.ProjectStatusEnum.ApprovedWithException))
                 throw new GeneralException("El proyecto tiene un status que no permite la acción");
 
             // Only Approved blocks deletion. Every other flow status can be deleted.

@@ -51,16 +51,16 @@ public class ProjectSupplierLegalDocumentForApprovalInteractor : AsyncRequestHan
             // Cancelled payments are excluded, so the remaining planned payments must add up
             // exactly to the document SubTotal; a document with 1000 and payments of 600 and 400
             // passes, 600 and 300 fails.
-            if (projectSupplierLegalDocument.SubTotal != projectSupplierLegalDocument.SupplierPayments.Where(x => x.Status != PaymentStatusEnum.Cancelled).Sum(p => p.SubTotal))
+            if (projectSupplierLegalDocument.SubTotal != projectSupplierLegalDocument.SupplierPayments.Where(x => x.Status != PaymentStatusEnum.Canceled).Sum(p => p.SubTotal))
             {
                 throw new GeneralException($"El documento/contrato del proveedor tiene discrepancias en la planificación de pagos");
             }
 
             // Only documents being prepared or sent back for correction move forward; any other
             // status ends without saving or publishing, and no error is raised.
-            if (projectSupplierLegalDocument.Status is GenericFlowStatusEnum.BeingPrepared or GenericFlowStatusEnum.SentBackCorrection)
+            if (projectSupplierLegalDocument.Status is GenericFlowStatusEnum.Draft or GenericFlowStatusEnum.Rejected)
             {
-                projectSupplierLegalDocument.Status = GenericFlowStatusEnum.BeingGenerated;
+                projectSupplierLegalDocument.Status = GenericFlowStatusEnum.Pending;
 
                 await _unitOfWork.SaveChangesAsync();
 

@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.Project;
@@ -80,7 +81,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
                 // because its FullName goes into the rejection event.
                 var user = await _repository
                     .SingleOrDefault<BELROREN.Domain.POCOEntities.User>(u => u.Id == request.LoggedUserId &&
-                     u.Status != 3, new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>((x) => x.Employee));
+                     u.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>((x) => x.Employee));
 
                 if (user == null)
                 {
@@ -100,7 +101,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
 
                 // A document in any status other than Reviewed passes all the checks but is left
                 // unchanged, with nothing saved and no event published; no error is raised.
-                if (supplierLegalDocument.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Reviewed)
+                if (supplierLegalDocument.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Pending)
                 {
                     supplierLegalDocument.Status = BELROREN.Domain.Enums.GenericFlowStatusEnum.Rejected;
                     // The status change is saved before the event is published, so handlers see

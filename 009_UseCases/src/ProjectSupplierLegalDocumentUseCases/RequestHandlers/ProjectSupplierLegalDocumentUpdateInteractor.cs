@@ -57,10 +57,10 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
 
             // Changes are accepted only while the project is in one of these four statuses. Any
             // other status is rejected with its description.
-            if (supplierLegalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.ClosingProcess
-                && supplierLegalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.TechnicallyClosed
-                && supplierLegalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.Closed
-                && supplierLegalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.TechnicallyAmmending)
+            if (supplierLegalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.Draft
+                && supplierLegalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.Approved
+                && supplierLegalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.Rejected
+                && supplierLegalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.ApprovedWithException)
             {
                 throw new GeneralException($"El proyecto se encuentra en status {supplierLegalDocument.ProjectSupplier.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del proveedor");
             }
@@ -68,7 +68,7 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
             // Blocked users are treated as missing. The employee's profile, extension and extra
             // profiles are loaded for the role checks.
             var loggedUser = await _repository.SingleOrDefault(
-                p => p.Id == request.LoggedUserId && p.Status != GenericFlowStatusEnum.Blocked, 
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, 
                 new IncludeSpecificationBase<User>() { 
                     Include = p => p.Employee, 
                     ThenIncludes = { 
@@ -125,7 +125,7 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
             {
                 // Catalog values are accepted only if they exist and are not Blocked, and each is
                 // looked up only when it differs from the stored one.
-                var newLegalDocumentStatus = await _repository.SingleOrDefault<LegalDocumentStatus>(t => t.Id == request.SupplierLegalDocument.LegalDocumentStatusId && t.Status != GenericFlowStatusEnum.Blocked);
+                var newLegalDocumentStatus = await _repository.SingleOrDefault<LegalDocumentStatus>(t => t.Id == request.SupplierLegalDocument.LegalDocumentStatusId && t.Status != GeneralStatusEnum.Deleted);
                 if (newLegalDocumentStatus == null)
                     throw new GeneralException("El status del documento legal es inválido");
 
@@ -136,7 +136,7 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
             if (supplierLegalDocument.DeliveryTypeId != request.SupplierLegalDocument.DeliveryTypeId)
             {
                 var newSupplierDeliveryType = await _repository.SingleOrDefault<SupplierDeliveryType>(x => x.Id == request.SupplierLegalDocument.DeliveryTypeId
-                    && x.Status != GenericFlowStatusEnum.Blocked);
+                    && x.Status != GeneralStatusEnum.Deleted);
                 if (newSupplierDeliveryType == null)
                     throw new GeneralException("El tipo de entrega del documento legal no es válido.");
 
@@ -152,12 +152,12 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
             // The full edit runs when the record is not disabled, when the user's main profile is
             // Admin, or when an earlier step has already set isUpdated. Otherwise only an empty
             // Folio may be filled in.
-            if (supplierLegalDocument.Status != GenericFlowStatusEnum.Disabled || loggedUser.Employee.Profile.ShortName == "Admin" || isUpdated)
+            if (supplierLegalDocument.Status != GenericFlowStatusEnum.Approved || loggedUser.Employee.Profile.ShortName == "Admin" || isUpdated)
             {
                 if (supplierLegalDocument.LegalDocumentTypeId != request.SupplierLegalDocument.LegalDocumentTypeId)
                 {
                     var newLegalDocementType = await _repository.SingleOrDefault<LegalDocumentType>(t => t.Id == request.SupplierLegalDocument.LegalDocumentTypeId 
-                        && t.Status != GenericFlowStatusEnum.Blocked);
+                        && t.Status != GeneralStatusEnum.Deleted);
                     if (newLegalDocementType == null)
                         throw new GeneralException("El tipo de documento es inválido");
 
@@ -186,7 +186,7 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
                 {
                     // Currency requires Active status, which is stricter than the not-Blocked rule
                     // used for the other catalogs.
-                    var newCurrencyType = await _repository.FirstOrDefault<CurrencyType>(c => c.Status == GenericFlowStatusEnum.Active && c.Id == request.SupplierLegalDocument.CurrencyTypeId);
+                    var newCurrencyType = await _repository.FirstOrDefault<CurrencyType>(c => c.Status == GeneralStatusEnum.Active && c.Id == request.SupplierLegalDocument.CurrencyTypeId);
                     if (newCurrencyType == null)
                         throw new GeneralException("El tipo de moneda no es válido");
 

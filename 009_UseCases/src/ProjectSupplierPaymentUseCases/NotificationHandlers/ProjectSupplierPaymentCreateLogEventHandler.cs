@@ -26,10 +26,10 @@ public class ProjectSupplierPaymentCreateLogEventHandler : INotificationHandler<
         // must be loaded on the payment; Folio falls back to "-" when null.
         var log = new LogEvent
         {
-            EntityType = EntityTypeEnum.ProjectSupplierPayment,
+            EntityType = EntityTypeEnum.SupplierPayment,
             EntityId = notification.SupplierPayment.Id,
             EventSummary = $"Se ha creado una planificación de pago del proveedor {notification.SupplierPayment.LegalDocument.ProjectSupplier.Supplier} en el proyecto {notification.SupplierPayment.LegalDocument.ProjectSupplier.Project.ProjectName} y documento {notification.SupplierPayment.LegalDocument.Folio??"-"}",
-            EventType = EventTypeEnum.Create,
+            EventType = EventTypeEnum.Created,
             PayloadJson = JsonSerializer.Serialize(notification.SupplierPayment),
             RegisteredBy = notification.CreatedBy
         };

@@ -56,16 +56,16 @@ public class ProjectSupplierPaymentCreateInteractor : AsyncRequestHandler<Projec
 
             // Only these four project statuses allow a payment to be recorded. Any other status is
             // rejected with its description.
-            if (legalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.NoInicializado
-                && legalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.Inicializable
-                && legalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.Inicializado
-                && legalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.Cerrado)
+            if (legalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.Draft
+                && legalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.Approved
+                && legalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.ApprovedWithException
+                && legalDocument.ProjectSupplier.Project.EntityStatus != ProjectStatusEnum.Rejected)
             {
                 throw new GeneralException($"El proyecto se encuentra en status {legalDocument.ProjectSupplier.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del proveedor");
             }
 
             // A user with Status 3 is treated the same as one not found.
-            var user = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != 3,
+            var user = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
                 {
                     Include = p => p.Employee,
@@ -124,7 +124,7 @@ public class ProjectSupplierPaymentCreateInteractor : AsyncRequestHandler<Projec
                 Concept = request.SupplierPayment.Concept,
                 SubTotal = request.SupplierPayment.SubTotal,
                 Comments = request.SupplierPayment.Comments,
-                Status = PaymentStatusEnum.Added,
+                Status = PaymentStatusEnum.Planned,
                 LegalDocument = legalDocument,
                 Period = $"{request.SupplierPayment.Year}{request.SupplierPayment.Month.GetMonthInt().ToString().PadLeft(2, '0')}"
             };

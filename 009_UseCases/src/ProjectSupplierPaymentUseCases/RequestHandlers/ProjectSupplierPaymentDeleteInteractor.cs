@@ -77,7 +77,7 @@ namespace UseCases.ProjectSupplierPaymentUseCases.RequestHandlers
 
                 //obtiene usuario autenticado
                 var itemUser = await _repository.SingleOrDefault(
-                    p => p.Id == request.LoggedUserId &&  p.Status != 3,
+                    p => p.Id == request.LoggedUserId &&  p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,
@@ -140,13 +140,13 @@ namespace UseCases.ProjectSupplierPaymentUseCases.RequestHandlers
                 //Valida estatus proyecto
                 bool statusPermision = itemProjectSupplierPayment.LegalDocument.ProjectSupplier.Project.EntityStatus switch
                 {
-                    ProjectStatusEnum.ActiveOpen  =>  true,                      //1
-                    ProjectStatusEnum.ActiveClosed =>  true,                     //3
-                    ProjectStatusEnum.SuspendedRequested =>  true,               //5
-                    ProjectStatusEnum.SuspendedaApproved =>  true,               //6
+                    ProjectStatusEnum.Draft  =>  true,                      //1
+                    ProjectStatusEnum.Approved =>  true,                     //3
+                    ProjectStatusEnum.ApprovedWithException =>  true,               //5
+                    ProjectStatusEnum.Rejected =>  true,               //6
                     _ => false
                 };
-                // Only ActiveOpen, ActiveClosed, SuspendedRequested and SuspendedaApproved pass.
+                // Only Draft, Approved, ApprovedWithException and Rejected pass.
                 // Any other or new status is refused by the default arm.
                 if (!statusPermision) throw new GeneralException("El proyecto tiene un status que no permite la acción");
 
@@ -172,7 +172,7 @@ namespace UseCases.ProjectSupplierPaymentUseCases.RequestHandlers
                 // Every failure is rewrapped here, including the specific GeneralExceptions thrown
                 // above, so callers always get this generic message with the original message only
                 // in detail.
-                throw new GeneralException(message: "Error al eliminar el pago del proveedor", detail: ex.Message);
+                throw new GeneralException(title: "Error al eliminar el pago del proveedor", detail: ex.Message);
             }
         }
     }

@@ -82,7 +82,7 @@ public class ProjectSupplierPaymentUpdateInteractor : AsyncRequestHandler<Projec
             if (supplierPayment == null) { throw new GeneralException("El registro no existe"); }
 
             //comprobamos que el proyecto esté en status de activo, pendiente, old o reactivado
-            if (new[] { ProjectStatusEnum.Active, ProjectStatusEnum.Pending, ProjectStatusEnum.Old, ProjectStatusEnum.Reactivated }.All(a => a != supplierPayment.LegalDocument.ProjectSupplier.Project.EntityStatus))
+            if (new[] { ProjectStatusEnum.Approved, ProjectStatusEnum.Draft, ProjectStatusEnum.Rejected, ProjectStatusEnum.ApprovedWithException }.All(a => a != supplierPayment.LegalDocument.ProjectSupplier.Project.EntityStatus))
             {
                 // Any status outside Active, Pending, Old and Reactivated stops the update before
                 // the user is loaded, so status errors come before permission errors.
@@ -90,7 +90,7 @@ public class ProjectSupplierPaymentUpdateInteractor : AsyncRequestHandler<Projec
             }
 
             //buscamos al usuario autenticado
-            User? loggedUser = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && p.Status != (int)EntityStatusEnum.Deleted,
+            User? loggedUser = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>
                 {
                     Include = p => p.Employee,
@@ -127,7 +127,7 @@ public class ProjectSupplierPaymentUpdateInteractor : AsyncRequestHandler<Projec
             roles.AddRange(loggedUser.Employee.ExtraProfiles.Select(e => e.Profile.ShortName)); //agregamos los perfiles secundarios
 
             //comprobamos si es administrador
-            bool isAuthorized = loggedUser.Employee.Profile.ShortName == TelnelorRolesEnum.Admin.ToString();
+            bool isAuthorized = loggedUser.Employee.Profile.ShortName == "Admin";
 
             //Comprobar si el usuario autenticado tiene los permisos para actualizar el pago de proveedor
             //puede actualizar el pago de un proveedor asociado a un proyecto cuando:
@@ -135,7 +135,7 @@ public class ProjectSupplierPaymentUpdateInteractor : AsyncRequestHandler<Projec
             //2)el usuario autenticado es SubDirector/PMLeader y miembro del proyecto asociado al pago del proveedor
             //3)el usuario autenticado es SubDirector/PMLeader de la unidad de negocio del proyecto
             //4)el usuario autenticado es Operational Admin y administrador de la unidad de negocio del proyecto
-            if (new[] { TelnelorRolesEnum.SubDirector.ToString(), TelnelorRolesEnum.PMLeader.ToString() }.Any(r => roles.Any(ur => ur == r)) && supplierPayment.LegalDocument.ProjectSupplier.Project.IsMember(loggedUser.EmployeeId))
+            if (new[] { "SubDirector", "PMLeader" }.Any(r => roles.Any(ur => ur == r)) && supplierPayment.LegalDocument.ProjectSupplier.Project.IsMember(loggedUser.EmployeeId))
             {
                 // Uses Project.IsMember with the first include's StaffList; either role may come
                 // from the main or an extra profile.
@@ -145,7 +145,7 @@ public class ProjectSupplierPaymentUpdateInteractor : AsyncRequestHandler<Projec
             // Independent of the membership rule above: a SubDirector/PMLeader of the project's
             // business unit is authorized even when not on the staff list. Relies on
             // Employee.EmployeeExtension being included.
-            if (new[] { TelnelorRolesEnum.SubDirector.ToString(), TelnelorRolesEnum.PMLeader.ToString() }.Any(r => roles.Any(ur => ur == r)) && supplierPayment.LegalDocument.ProjectSupplier.Project.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId)
+            if (new[] { "SubDirector", "PMLeader" }.Any(r => roles.Any(ur => ur == r)) && supplierPayment.LegalDocument.ProjectSupplier.Project.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId)
             {
                 isAuthorized = true;
             }
@@ -153,7 +153,7 @@ public class ProjectSupplierPaymentUpdateInteractor : AsyncRequestHandler<Projec
             // Relies on the second include loading Project.TelnelorBusinessUnit; without it
             // EmployeeAdminId could not be read here. Operational_Admin may be a main or an extra
             // profile.
-            if (roles.Any(r => r == TelnelorRolesEnum.Operational_Admin.ToString()) && supplierPayment.LegalDocument.ProjectSupplier.Project.TelnelorBusinessUnit.EmployeeAdminId == loggedUser.EmployeeId)
+            if (roles.Any(r => r == "Operational_Admin") && supplierPayment.LegalDocument.ProjectSupplier.Project.TelnelorBusinessUnit.EmployeeAdminId == loggedUser.EmployeeId)
             {
                 isAuthorized = true;
             }

@@ -74,7 +74,7 @@ namespace UseCases.ProjectSupplierPaymentUseCases.RequestHandlers
 
                 //Validar si el usuario loggeado es Admin o no. En caso de no serlo, validar que el proyecto se encuentre en el status permitido. En caso de que el proyecto no tenga el
                 //status permitido, mostrar mensaje de error.
-                if (loggedUser.Employee.Profile.ShortName != "Admin" && supplierClientPayment.LegalDocument.ProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.VoBoCFEProcess && supplierClientPayment.LegalDocument.ProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.CSRDashboardProcess)
+                if (loggedUser.Employee.Profile.ShortName != "Admin" && supplierClientPayment.LegalDocument.ProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Hold && supplierClientPayment.LegalDocument.ProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Closed)
                 {
                     // Only non-Admin profiles reach this, and only when the project is in neither
                     // VoBoCFEProcess nor CSRDashboardProcess. Admins skip both this check and the

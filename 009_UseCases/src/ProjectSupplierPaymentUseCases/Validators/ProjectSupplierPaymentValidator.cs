@@ -15,8 +15,8 @@ public class ProjectSupplierPaymentValidator : AbstractValidator<ProjectSupplier
         // Bounds are strict and read from today's date whenever the validator is built, so in 2025
         // only years 1966 to 2044 pass. The message is attached only to the upper bound.
         RuleFor(p => p.Year)
-            .GreaterThan(DateTime.Today.Year - 60)
-            .LessThan(DateTime.Today.Year + 20).WithMessage("El año es incorrecto");
+            .GreaterThan((short)(DateTime.Today.Year - 60))
+            .LessThan((short)(DateTime.Today.Year + 20)).WithMessage("El año es incorrecto");
 
         RuleFor(p => p.Concept)
             .Cascade(CascadeMode.Stop)

@@ -46,7 +46,7 @@ namespace UseCases.ProjectSupplierUseCases.NotificationHandlers
             {
                 var registro = new LogEvent
                 {
-                    EntityType = EntityTypeEnum.ProjectSupplierLegalDocument,
+                    EntityType = EntityTypeEnum.SupplierLegalDocument,
                     EntityId = legalDocument.Id,
                     EventSummary =
             $"Se ha creado el documento legal con folio {legalDocument.Folio ?? "-"} " +
@@ -65,7 +65,7 @@ namespace UseCases.ProjectSupplierUseCases.NotificationHandlers
                 registros.AddRange(
                     legalDocument.SupplierPayments.Select(p => new LogEvent
                     {
-                        EntityType = EntityTypeEnum.ProjectSupplierLegalDocumentPayment,
+                        EntityType = EntityTypeEnum.SupplierPayment,
                         EntityId = p.Id,
                         EventSummary = $"Se ha creado una planificación de pago al proveedor " +
                         $"{notification.ProjectSupplier.Supplier.Name} " +

@@ -41,7 +41,7 @@ namespace UseCases.ProjectSupplierUseCases.RequestHandlers
                 // Read without tracking and with no date or currency filter, so each call pulls
                 // the whole non-deleted history into memory.
                 var currencyTypeHistory = await _repository.SearchNoTracking<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyTypeHistory>(
-                    x => x.Status != BELROREN.Domain.Enums.TelnelorEnums.EntityStatus.Deleted);
+                    x => x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 // Every loaded supplier receives the same history list, so each exchange
                 // conversion reads only non-deleted history rows.
                 results.ForEach(x => x.SetSupplierDocAndPaymentsExchange(currencyTypeHistory));

@@ -53,15 +53,15 @@ namespace UseCases.ProjectSupplierUseCases.RequestHandlers
 
                 // Only these four states accept supplier data; any other state is rejected with
                 // its description in the message.
-                if (project!.EntityStatus != ProjectStatusEnum.Open &&
-                    project.EntityStatus != ProjectStatusEnum.InProgress &&
-                    project.EntityStatus != ProjectStatusEnum.BonusPeriod &&
-                    project.EntityStatus != ProjectStatusEnum.GuaranteePeriod)
+                if (project!.EntityStatus != ProjectStatusEnum.Draft &&
+                    project.EntityStatus != ProjectStatusEnum.Approved &&
+                    project.EntityStatus != ProjectStatusEnum.ApprovedWithException &&
+                    project.EntityStatus != ProjectStatusEnum.Rejected)
                 {
                     throw new GeneralException($"El proyecto se encuentra en estado {project.EntityStatus.GetDescription()} y no se le puede agregar información de proveedor");
                 }
 
-                var userLogged = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && p.Status != GenericStatus.Deleted,
+                var userLogged = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>[]
                     {
                         new() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee)!.Profile } },
@@ -107,7 +107,7 @@ namespace UseCases.ProjectSupplierUseCases.RequestHandlers
                 if (!isLoggedUserAllowed)
                     throw new GeneralException("El usuario no es colaborador o no pertenece a la unidad de negocio del proyecto");
 
-                Supplier supplier = await _repository.SingleOrDefault<Supplier>(t => t.Id == request.ProjectSupplierData.SupplierId && t.Status != GenericStatus.Deleted)
+                Supplier supplier = await _repository.SingleOrDefault<Supplier>(t => t.Id == request.ProjectSupplierData.SupplierId && t.Status != GeneralStatusEnum.Deleted)
                     ?? throw new GeneralException("El proveedor es inválido");
 
                 var projectSupplier = new ProjectSupplier
@@ -120,17 +120,17 @@ namespace UseCases.ProjectSupplierUseCases.RequestHandlers
 
                 // Active currencies are loaded once before the loop and matched in memory, which
                 // avoids one query per document.
-                var currencyTypes = await _repository.Search<CurrencyType>(t => t.Status == GenericStatus.Created);
+                var currencyTypes = await _repository.Search<CurrencyType>(t => t.Status == GeneralStatusEnum.Active);
 
                 // Each document is checked in turn, and the first invalid one stops the whole
                 // request before anything is saved. An empty list creates the supplier assignment
                 // with no documents.
                 foreach (var legalDocument in request.ProjectSupplierData.LegalDocuments)
                 {
-                    var legalDocumentType = await _repository.SingleOrDefault<LegalDocumentType>(t => t.Id == legalDocument.LegalDocumentTypeId && t.Status != GenericStatus.Deleted) 
+                    var legalDocumentType = await _repository.SingleOrDefault<LegalDocumentType>(t => t.Id == legalDocument.LegalDocumentTypeId && t.Status != GeneralStatusEnum.Deleted) 
                         ?? throw new GeneralException($"El tipo de documento es inválido. Folio: {legalDocument.Folio}");
 
-                    var legalDocumentStaus = await _repository.SingleOrDefault<LegalDocumentStatus>(t => t.Id == legalDocument.LegalDocumentStatusId && t.Status != GenericStatus.Deleted) 
+                    var legalDocumentStaus = await _repository.SingleOrDefault<LegalDocumentStatus>(t => t.Id == legalDocument.LegalDocumentStatusId && t.Status != GeneralStatusEnum.Deleted) 
                         ?? throw new GeneralException($"El status del documento legal es inválido. Folio: {legalDocument.Folio}");
 
                     // The rate is matched by its value rather than by id, and it is only checked
@@ -154,7 +154,7 @@ namespace UseCases.ProjectSupplierUseCases.RequestHandlers
                         OtherTaxesRate = legalDocument.OtherTaxesRate,
                         DocumentAmount = legalDocument.DocumentAmount,
                         CurrencyTypeId = currencyType.Id,
-                        Status = GenericFlowStatusEnum.Created,
+                        Status = GenericFlowStatusEnum.Draft,
                         SupplierPayments = legalDocument.SupplierPayments.Select(p => new ProjectSupplierPayment
                         {
                             Month = p.Month,

@@ -46,10 +46,10 @@ namespace UseCases.ProjectSupplierUseCases.RequestHandlers
 
                 // Removal is allowed only in these four stages; any other status stops it before
                 // the user is even loaded.
-                if (projectSupplier.Project.EntityStatus != ProjectStatusEnum.Eleboración && 
-                    projectSupplier.Project.EntityStatus != ProjectStatusEnum.AprobadoPorSocio 
-                     && projectSupplier.Project.EntityStatus != ProjectStatusEnum.AutorizadaPorElvodex
-                     && projectSupplier.Project.EntityStatus != ProjectStatusEnum.ListoParaOperacion)
+                if (projectSupplier.Project.EntityStatus != ProjectStatusEnum.Draft && 
+                    projectSupplier.Project.EntityStatus != ProjectStatusEnum.Approved 
+                     && projectSupplier.Project.EntityStatus != ProjectStatusEnum.ApprovedWithException
+                     && projectSupplier.Project.EntityStatus != ProjectStatusEnum.Rejected)
                 {
                     throw new GeneralException($"El proyecto se encuentra en status {projectSupplier.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del cliente");
                 }

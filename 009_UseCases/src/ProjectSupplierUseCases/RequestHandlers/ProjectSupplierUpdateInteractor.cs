@@ -35,8 +35,8 @@ public class ProjectSupplierUpdateInteractor : AsyncRequestHandler<ProjectSuppli
             // Loads the assignment with its supplier, the project's staff list and the project's
             // business unit; the status, membership and unit checks below read these navigations.
             var projectSupplier = await _repository.SingleOrDefault<ProjectSupplier>
-                (predicate: p => p.Id == request.Supplier.Id,
-                 include: new IncludeSpecificationBase<ProjectSupplier>[]
+                (specification: p => p.Id == request.Supplier.Id,
+                 includes: new IncludeSpecificationBase<ProjectSupplier>[]
                  {
                      new IncludeSpecificationBase<ProjectSupplier>(x => x.Supplier),
                      new IncludeSpecificationBase<ProjectSupplier>
@@ -56,14 +56,14 @@ public class ProjectSupplierUpdateInteractor : AsyncRequestHandler<ProjectSuppli
             
             // Validación de estado del proyecto
             if (!new List<ProjectStatusEnum>
-                        { ProjectStatusEnum.Proposal, ProjectStatusEnum.Started, ProjectStatusEnum.Order, ProjectStatusEnum.Awarded }
+                        { ProjectStatusEnum.Draft, ProjectStatusEnum.Approved, ProjectStatusEnum.ApprovedWithException, ProjectStatusEnum.Rejected }
                 .Contains(projectSupplier.Project.EntityStatus))
                 throw new GeneralException($"El proyecto se encuentra en status {projectSupplier.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del cliente");
 
             // A user whose Status is 3 is treated as not found, so that login is rejected below.
-            var user = await _repository.SingleOrDefault<User>(predicate: p => p.Id == request.LoggedUserId
-                                                                         && p.Status != 3,
-                include: new IncludeSpecificationBase<User>[]
+            var user = await _repository.SingleOrDefault<User>(specification: p => p.Id == request.LoggedUserId
+                                                                         && p.Status != GeneralStatusEnum.Deleted,
+                includes: new IncludeSpecificationBase<User>[]
                 {
                     new IncludeSpecificationBase<User>
                     {
@@ -118,7 +118,7 @@ public class ProjectSupplierUpdateInteractor : AsyncRequestHandler<ProjectSuppli
             // lookup, so an already-assigned supplier whose Status is now 3 still passes.
             if (projectSupplier.SupplierId != request.Supplier.SupplierId)
             {
-                var supplier = await _repository.SingleOrDefault<Supplier>(predicate: s =>  s.Id == request.Supplier.SupplierId && s.Status != 3);
+                var supplier = await _repository.SingleOrDefault<Supplier>(specification: s =>  s.Id == request.Supplier.SupplierId && s.Status != GeneralStatusEnum.Deleted);
 
                 if (supplier is null)
                     throw new GeneralException("El proveedor es inválido");

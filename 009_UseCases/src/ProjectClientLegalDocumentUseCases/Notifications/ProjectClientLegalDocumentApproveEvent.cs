@@ -1,0 +1,7 @@
+using BELROREN.Domain.POCOEntities;
+using BELROREN.Domain.POCOEntities.Project;
+using MediatR;
+
+namespace UseCases.ProjectClientLegalDocumentUseCases.Notifications;
+
+public record ProjectClientLegalDocumentApproveEvent(ProjectClientLegalDocument ClientLegalDocument, User ApprovedBy) : INotification;

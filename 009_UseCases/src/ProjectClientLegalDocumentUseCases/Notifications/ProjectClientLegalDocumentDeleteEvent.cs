@@ -1,0 +1,6 @@
+using BELROREN.Domain.POCOEntities.Project;
+using MediatR;
+
+namespace UseCases.ProjectClientLegalDocumentUseCases.Notifications;
+
+public record ProjectClientLegalDocumentDeleteEvent(ProjectClientLegalDocument ClientLegalDocument, string DeletedBy) : INotification;

@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.ProjectClientLegalDocumentUseCases.Requests;
+
+public record ProjectClientLegalDocumentForApprovalInputPort(int ClientLegalDocumentId, int LoggedUserId) : IRequest;

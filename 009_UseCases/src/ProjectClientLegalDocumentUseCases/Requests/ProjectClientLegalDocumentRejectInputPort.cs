@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.ProjectClientLegalDocumentUseCases.Requests;
+
+public record ProjectClientLegalDocumentRejectInputPort(int DocumentId, int LoggedUserId) : IRequest;

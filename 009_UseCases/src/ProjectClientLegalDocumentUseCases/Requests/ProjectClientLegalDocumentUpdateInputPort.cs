@@ -1,0 +1,6 @@
+using MediatR;
+using UseCasesDTOs.ProjectClientLegalDocument;
+
+namespace UseCases.ProjectClientLegalDocumentUseCases.Requests;
+
+public record ProjectClientLegalDocumentUpdateInputPort(ProjectClientLegalDocumentUpdateData ClientLegalDocument, int LoggedUserId) : IRequest;

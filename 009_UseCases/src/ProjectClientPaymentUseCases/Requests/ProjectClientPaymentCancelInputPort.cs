@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.ProjectClientPaymentUseCases.Requests;
+
+public record ProjectClientPaymentCancelInputPort(int ClientPaymentId, int LoggedUserId) : IRequest;

@@ -1,0 +1,6 @@
+using MediatR;
+using UseCasesDTOs.ProjectSupplierLegalDocument;
+
+namespace UseCases.ProjectSupplierLegalDocumentUseCases.Requests;
+
+public record ProjectSupplierLegalDocumentCreateInputPort(ProjectSupplierLegalDocumentCreateData SupplierLegalDocument, int LoggedUserId) : IRequest;

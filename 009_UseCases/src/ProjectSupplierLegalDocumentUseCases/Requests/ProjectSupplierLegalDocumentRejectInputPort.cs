@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.ProjectSupplierLegalDocumentUseCases.Requests;
+
+public record ProjectSupplierLegalDocumentRejectInputPort(int DocumentId, int LoggedUserId) : IRequest;

@@ -1,0 +1,6 @@
+using MediatR;
+using UseCasesDTOs.ProjectSupplierLegalDocument;
+
+namespace UseCases.ProjectSupplierLegalDocumentUseCases.Requests;
+
+public record ProjectSupplierLegalDocumentUpdateInputPort(ProjectSupplierLegalDocumentUpdateData SupplierLegalDocument, int LoggedUserId) : IRequest;

@@ -1,0 +1,6 @@
+using BELROREN.Domain.POCOEntities.Project;
+using MediatR;
+
+namespace UseCases.ProjectSupplierPaymentUseCases.Notifications;
+
+public record ProjectSupplierPaymentCreatedEvent(ProjectSupplierPayment SupplierPayment, string CreatedBy) : INotification;
