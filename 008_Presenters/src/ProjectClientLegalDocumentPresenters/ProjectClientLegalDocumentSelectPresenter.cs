@@ -61,7 +61,7 @@ namespace Presenters.ProjectClientLegalDocumentPresenters
                     {
                         Id = p.Id,
                         Month = $"{p.Month.Substring(0, 3).ToUpper()}. {p.Year}",
-                        Period = $"{p.Year}{p.Month.GetMonthInt().ToString().PadLeft(2, '0')}",
+                        Period = $"{p.Year}{p.Month.ToUpper().GetMonthInt().ToString().PadLeft(2, '0')}",
                         Concept = p.Concept?.ToUpper(),
                         Comments = p.Comments?.ToUpper(),
                         Status = p.Status.GetDescription(),

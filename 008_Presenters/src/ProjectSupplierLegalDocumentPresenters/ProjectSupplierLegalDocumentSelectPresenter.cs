@@ -57,7 +57,7 @@ namespace Presenters.ProjectSupplierLegalDocumentPresenters
                         Id = p.Id,
                         Month = $"{p.Month[..3].ToUpper()}. {p.Year}",
                         Period = $"{p.Year}" +
-                        $"{p.Month.GetMonthInt().ToString().PadLeft(2, '0')}",
+                        $"{p.Month.ToUpper().GetMonthInt().ToString().PadLeft(2, '0')}",
                         Concept = p.Concept?.ToUpper(),
                         Comments = p.Comments?.ToUpper(),
                         Status = p.Status.GetDescription(),

@@ -126,7 +126,7 @@ namespace UseCases.ProjectClientPaymentUseCases.RequestHandlers
                 {
                     Month = request.ClientPayment.Month,
                     Year = request.ClientPayment.Year,
-                    Period = $"{request.ClientPayment.Year}{request.ClientPayment.Month.GetMonthInt().ToString().PadLeft(2, '0')}",
+                    Period = $"{request.ClientPayment.Year}{request.ClientPayment.Month.ToUpper().GetMonthInt().ToString().PadLeft(2, '0')}",
                     Concept = request.ClientPayment.Concept,
                     SubTotal = request.ClientPayment.SubTotal,
                     Comments = request.ClientPayment.Comments,

@@ -156,7 +156,7 @@ public class ProjectClientPaymentUpdateInteractor : AsyncRequestHandler<ProjectC
             payment.Comments = request.ClientPayment.Comments;
             // Period is built as year then zero-padded month number, so month 3 of 2024 gives
             // "202403"; this keeps the text sortable in the same order as the dates.
-            payment.Period = $"{request.ClientPayment.Year}{request.ClientPayment.Month.GetMonthInt().ToString().PadLeft(2, '0')}";
+            payment.Period = $"{request.ClientPayment.Year}{request.ClientPayment.Month.ToUpper().GetMonthInt().ToString().PadLeft(2, '0')}";
 
             _repository.Update<ProjectClientPayment>(payment);
 

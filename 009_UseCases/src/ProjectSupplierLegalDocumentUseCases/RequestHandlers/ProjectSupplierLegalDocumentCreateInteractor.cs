@@ -159,6 +159,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
                            Concept = p.Concept,
                            SubTotal = p.SubTotal,
                            Comments = p.Comments,
+                           Period = $"{p.Year}{p.Month.ToUpper().GetMonthInt().ToString().PadLeft(2, '0')}",
                            Status = BELROREN.Domain.Enums.PaymentStatusEnum.Planned
                        }).ToList()
                 };

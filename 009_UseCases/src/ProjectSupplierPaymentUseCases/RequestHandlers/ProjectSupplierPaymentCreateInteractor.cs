@@ -126,7 +126,7 @@ public class ProjectSupplierPaymentCreateInteractor : AsyncRequestHandler<Projec
                 Comments = request.SupplierPayment.Comments,
                 Status = PaymentStatusEnum.Planned,
                 LegalDocument = legalDocument,
-                Period = $"{request.SupplierPayment.Year}{request.SupplierPayment.Month.GetMonthInt().ToString().PadLeft(2, '0')}"
+                Period = $"{request.SupplierPayment.Year}{request.SupplierPayment.Month.ToUpper().GetMonthInt().ToString().PadLeft(2, '0')}"
             };
 
             // The event is published only after the save succeeds, so a failed save never

@@ -172,7 +172,7 @@ public class ProjectSupplierPaymentUpdateInteractor : AsyncRequestHandler<Projec
             // Period is the year followed by the month number padded to two digits, so year 2024
             // and month number 4 give "202404". It is rebuilt from the request on every update so
             // it always matches Month and Year.
-            supplierPayment.Period = $"{request.SupplierPayment.Year}{request.SupplierPayment.Month.GetMonthInt().ToString().PadLeft(2, '0')}"; //periodo (año y mes a formato string '04')
+            supplierPayment.Period = $"{request.SupplierPayment.Year}{request.SupplierPayment.Month.ToUpper().GetMonthInt().ToString().PadLeft(2, '0')}"; //periodo (año y mes a formato string '04')
 
             //guardamos los datos en la BD
             await _unitOfWork.SaveChangesAsync();

@@ -161,7 +161,8 @@ namespace UseCases.ProjectSupplierUseCases.RequestHandlers
                             Year = p.Year,
                             Concept = p.Concept,
                             SubTotal = p.SubTotal,
-                            Comments = p.Comments
+                            Comments = p.Comments,
+                            Period = $"{p.Year}{p.Month.ToUpper().GetMonthInt().ToString().PadLeft(2, '0')}"
                         }).ToList()
                     };
 
