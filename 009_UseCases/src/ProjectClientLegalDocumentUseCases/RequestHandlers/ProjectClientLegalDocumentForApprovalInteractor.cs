@@ -51,7 +51,7 @@ namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers
                     throw new GeneralException("El registro no existe");
                 }
 
-                // Users marked Eliminado are treated as missing.
+                // Users marked Deleted are treated as missing.
                 var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                                                         new IncludeSpecificationBase<User>[]
                                                              {
@@ -71,7 +71,7 @@ namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers
                 }
 
 
-                // Observacion and Restringido are accepted as well as Activo.
+                // Pending and Inactive are accepted as well as Active.
                 if (clientLegalDocument.ClientBusiness.EntityStatus != ClientStatusEnum.Active
                     && clientLegalDocument.ClientBusiness.EntityStatus != ClientStatusEnum.Pending
                     && clientLegalDocument.ClientBusiness.EntityStatus != ClientStatusEnum.Inactive)
@@ -95,7 +95,7 @@ namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers
                     throw new GeneralException($"El documento/contrato del cliente tiene discrepancias en la planificación de pagos");
                 }
 
-                // Only documents in Edicion or Rechazado move to Aprobacion. Any other status
+                // Only documents in Draft or Rejected move to Pending. Any other status
                 // passes every check and returns without saving, publishing or raising an error.
                 if (clientLegalDocument.Status == GenericFlowStatusEnum.Draft
                     || clientLegalDocument.Status == GenericFlowStatusEnum.Rejected)

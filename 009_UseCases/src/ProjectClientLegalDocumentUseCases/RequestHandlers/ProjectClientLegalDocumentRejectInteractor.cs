@@ -46,7 +46,7 @@ public class ProjectClientLegalDocumentRejectInteractor(
                                             "realizando el rechazo");
             }
                 
-            // A document not in Active state is left untouched and no event is published, with no
+            // A document not in Pending state is left untouched and no event is published, with no
             // error raised.
             if (clientLegalDocument.Status == GenericFlowStatusEnum.Pending)
             {

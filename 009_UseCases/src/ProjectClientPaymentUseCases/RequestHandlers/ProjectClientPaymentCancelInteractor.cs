@@ -77,7 +77,7 @@ namespace UseCases.ProjectClientPaymentUseCases.RequestHandlers
                     throw new GeneralException("El usuario registrado no existe");
                 }
 
-                // Non-admins may act only while the project is Inactive or Closed; any other
+                // Non-admins may act only while the project is Hold or Closed; any other
                 // status is rejected. Admins skip this check and the paid-payment check below.
                 // Employee and Profile are dereferenced without null checks, so a user without an
                 // employee record fails here.

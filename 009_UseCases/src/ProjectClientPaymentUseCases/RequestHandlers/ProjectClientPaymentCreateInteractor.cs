@@ -56,7 +56,7 @@ namespace UseCases.ProjectClientPaymentUseCases.RequestHandlers
                 if (projectCLD == null)
                     throw new GeneralException("El documento legal del cliente es inválido");
 
-                // Only the three registration stages and PendienteProyecto allow a new payment;
+                // Only Draft, ApprovedWithException, Approved and Rejected allow a new payment;
                 // any other status is rejected and its description is shown in the message.
                 if (projectCLD.Project.EntityStatus != ProjectStatusEnum.Draft &&
                     projectCLD.Project.EntityStatus != ProjectStatusEnum.ApprovedWithException &&

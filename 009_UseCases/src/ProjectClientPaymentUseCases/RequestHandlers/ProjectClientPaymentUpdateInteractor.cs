@@ -67,8 +67,8 @@ public class ProjectClientPaymentUpdateInteractor : AsyncRequestHandler<ProjectC
             if (payment is null)
                 throw new GeneralException("El registro no existe");
 
-            // Editing is allowed only while the project is in one of these closure or
-            // authorisation stages; every other status is refused.
+            // Editing is allowed only while the project is in one of these four statuses;
+            // every other status is refused.
             if (!new ProjectStatusEnum[] {
                 ProjectStatusEnum.Draft,
                 ProjectStatusEnum.Approved,

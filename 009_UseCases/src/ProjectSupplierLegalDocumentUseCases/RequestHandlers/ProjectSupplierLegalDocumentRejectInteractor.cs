@@ -99,7 +99,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
                     throw new GeneralException("No ha definido observaciones de la revisión por la que está realizando el rechazo");
                 }
 
-                // A document in any status other than Reviewed passes all the checks but is left
+                // A document in any status other than Pending passes all the checks but is left
                 // unchanged, with nothing saved and no event published; no error is raised.
                 if (supplierLegalDocument.Status == BELROREN.Domain.Enums.GenericFlowStatusEnum.Pending)
                 {

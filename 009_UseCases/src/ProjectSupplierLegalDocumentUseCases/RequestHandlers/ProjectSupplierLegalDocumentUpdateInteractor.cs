@@ -65,7 +65,7 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
                 throw new GeneralException($"El proyecto se encuentra en status {supplierLegalDocument.ProjectSupplier.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del proveedor");
             }
 
-            // Blocked users are treated as missing. The employee's profile, extension and extra
+            // Deleted users are treated as missing. The employee's profile, extension and extra
             // profiles are loaded for the role checks.
             var loggedUser = await _repository.SingleOrDefault(
                 p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, 
@@ -123,7 +123,7 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
                 
             if (supplierLegalDocument.LegalDocumentStatusId != request.SupplierLegalDocument.LegalDocumentStatusId)
             {
-                // Catalog values are accepted only if they exist and are not Blocked, and each is
+                // Catalog values are accepted only if they exist and are not Deleted, and each is
                 // looked up only when it differs from the stored one.
                 var newLegalDocumentStatus = await _repository.SingleOrDefault<LegalDocumentStatus>(t => t.Id == request.SupplierLegalDocument.LegalDocumentStatusId && t.Status != GeneralStatusEnum.Deleted);
                 if (newLegalDocumentStatus == null)
@@ -184,7 +184,7 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
 
                 if (supplierLegalDocument.CurrencyTypeId != request.SupplierLegalDocument.CurrencyTypeId)
                 {
-                    // Currency requires Active status, which is stricter than the not-Blocked rule
+                    // Currency requires Active status, which is stricter than the not-Deleted rule
                     // used for the other catalogs.
                     var newCurrencyType = await _repository.FirstOrDefault<CurrencyType>(c => c.Status == GeneralStatusEnum.Active && c.Id == request.SupplierLegalDocument.CurrencyTypeId);
                     if (newCurrencyType == null)

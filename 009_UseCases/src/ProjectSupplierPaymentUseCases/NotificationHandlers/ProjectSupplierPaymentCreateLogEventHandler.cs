@@ -28,7 +28,7 @@ public class ProjectSupplierPaymentCreateLogEventHandler : INotificationHandler<
         {
             EntityType = EntityTypeEnum.SupplierPayment,
             EntityId = notification.SupplierPayment.Id,
-            EventSummary = $"Se ha creado una planificación de pago del proveedor {notification.SupplierPayment.LegalDocument.ProjectSupplier.Supplier} en el proyecto {notification.SupplierPayment.LegalDocument.ProjectSupplier.Project.ProjectName} y documento {notification.SupplierPayment.LegalDocument.Folio??"-"}",
+            EventSummary = $"Se ha creado una planificación de pago del proveedor {notification.SupplierPayment.LegalDocument.ProjectSupplier.Supplier.Name} en el proyecto {notification.SupplierPayment.LegalDocument.ProjectSupplier.Project.ProjectName} y documento {notification.SupplierPayment.LegalDocument.Folio??"-"}",
             EventType = EventTypeEnum.Created,
             PayloadJson = JsonSerializer.Serialize(notification.SupplierPayment),
             RegisteredBy = notification.CreatedBy

@@ -81,10 +81,10 @@ public class ProjectSupplierPaymentUpdateInteractor : AsyncRequestHandler<Projec
             //comprobar que el pago del proveedor existe
             if (supplierPayment == null) { throw new GeneralException("El registro no existe"); }
 
-            //comprobamos que el proyecto esté en status de activo, pendiente, old o reactivado
+            //comprobamos que el proyecto esté en status de aprobado, borrador, rechazado o aprobado con excepción
             if (new[] { ProjectStatusEnum.Approved, ProjectStatusEnum.Draft, ProjectStatusEnum.Rejected, ProjectStatusEnum.ApprovedWithException }.All(a => a != supplierPayment.LegalDocument.ProjectSupplier.Project.EntityStatus))
             {
-                // Any status outside Active, Pending, Old and Reactivated stops the update before
+                // Any status outside Approved, Draft, Rejected and ApprovedWithException stops the update before
                 // the user is loaded, so status errors come before permission errors.
                 throw new GeneralException($"El proyecto se encuentra en status {supplierPayment.LegalDocument.ProjectSupplier.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del proveedor");
             }

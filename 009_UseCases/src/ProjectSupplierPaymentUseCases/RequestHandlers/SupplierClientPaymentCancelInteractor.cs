@@ -77,7 +77,7 @@ namespace UseCases.ProjectSupplierPaymentUseCases.RequestHandlers
                 if (loggedUser.Employee.Profile.ShortName != "Admin" && supplierClientPayment.LegalDocument.ProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Hold && supplierClientPayment.LegalDocument.ProjectSupplier.Project.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Closed)
                 {
                     // Only non-Admin profiles reach this, and only when the project is in neither
-                    // VoBoCFEProcess nor CSRDashboardProcess. Admins skip both this check and the
+                    // Hold nor Closed. Admins skip both this check and the
                     // paid check.
                     throw new GeneralException("El proyecto tiene un status que no permite la acción");
                 }
