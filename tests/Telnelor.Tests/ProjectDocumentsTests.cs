@@ -465,13 +465,41 @@ public class ProjectDocumentsTests(ApiFixture api)
     }
 
     [Fact]
-    public async Task ClientPaymentSimpleListsRefuseAnInvoiceThatDoesNotExist()
+    public async Task ClientPaymentSimpleListsOfferTheInvoicePeriodsFreePaymentsByRefundability()
     {
         var c = await SeedAsync();
         var projectId = await NewProject();
+        var plain = await CreateClientDocument(c, projectId);
+        var refundable = ClientDocument(c, projectId);
+        refundable.IsRefundable = true;
+        await Ok(api.Client.PostAsJsonAsync($"api/ProjectClientLegalDocumentCreate?loggedUserId={Admin}", refundable));
+        var refundableId = (await api.Client.GetFromJsonAsync<List<ProjectClientLegalDocumentAdvancedListItem>>($"api/ProjectClientLegalDocAdvancedList/{projectId}"))!
+            .Single(d => d.IsRefundable == "SI").Id;
+        foreach (var (documentId, month) in new[] { (plain.Id, "Marzo"), (plain.Id, "Abril"), (refundableId, "Marzo") })
+            await Ok(api.Client.PostAsJsonAsync($"api/ProjectClientPaymentCreate?clientLegalDocumentId={documentId}&loggedUserId={Admin}", Payment(month, 100m)));
+
+        int invoiceId;
+        await using (var db = Db())
+        {
+            var invoice = new BELROREN.Domain.POCOEntities.ClientInvoice.ClientInvoiceMaster
+            {
+                ClientBusinessId = c.ClientBusinessId, ClientName = "Constructora Norte", ClientRfc = "CNO010101AAA",
+                ClientLegalAddress = new() { Street = "Insurgentes", Ext = "100", Int = "1", District = "Roma", City = "CDMX", State = "CDMX", ZipCode = "06600", CountryId = (await db.Set<Country>().FirstAsync()).Id },
+                SatPaymentTypeId = (await db.Set<SatPaymentType>().FirstAsync()).Id, SatPaymentMethodId = (await db.Set<SatPaymentMethod>().FirstAsync()).Id,
+                SatCfdiUsageId = (await db.Set<SatCfdiUsage>().FirstAsync()).Id, CurrencyTypeId = Usd, IvaRate = 0.16m, Period = "202403",
+                RequestedByEmployeeId = 1, TelnelorIssuer = new TelnelorIssuer { Description = "Emisor", ShortName = "EM", Status = GeneralStatusEnum.Active }
+            };
+            db.Add(invoice);
+            await db.SaveChangesAsync();
+            invoiceId = invoice.Id;
+        }
+
+        var section1 = await api.Client.GetFromJsonAsync<List<GenericCatalog>>($"api/ProjectClientPaymentSimpleList?projectId={projectId}&period=202403&invoiceId={invoiceId}&section1Id=0");
+        Assert.StartsWith("MAR/2024 - ", Assert.Single(section1!).Description.ToUpper());
+        var section2 = await api.Client.GetFromJsonAsync<List<GenericCatalog>>($"api/ProjectClientPaymentRefundableSimpleList?projectId={projectId}&period=202403&invoiceId={invoiceId}&section2Id=0");
+        Assert.NotEqual(section1!.Single().Id, Assert.Single(section2!).Id);
+
         var refused = await Problem(await api.Client.GetAsync($"api/ProjectClientPaymentSimpleList?projectId={projectId}&period=202403&invoiceId=999999&section1Id=0"));
-        Assert.Equal("La factura no existe", refused.Detail);
-        refused = await Problem(await api.Client.GetAsync($"api/ProjectClientPaymentRefundableSimpleList?projectId={projectId}&period=202403&invoiceId=999999&section2Id=0"));
         Assert.Equal("La factura no existe", refused.Detail);
     }
 }
