@@ -57,14 +57,14 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
                     throw new GeneralException("El registro no es existe");
                 }
 
-                // Only WaitingApprove can move to Approved, so a repeated request for an already
+                // Only Pending can move to RequestApproved, so a repeated request for an already
                 // approved record fails here.
-                if (recognizance.Status != RecognizanceStatusEnum.WaitingApprove )
+                if (recognizance.Status != RecognizanceStatusEnum.Pending)
                 {
                     throw new GeneralException("El registro tiene un status que no permite la acción");
                 }
 
-                recognizance.Status = RecognizanceStatusEnum.Approved;
+                recognizance.Status = RecognizanceStatusEnum.RequestApproved;
 
                 await _unitOfWork.SaveChangesAsync();
 
