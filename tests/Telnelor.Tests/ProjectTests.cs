@@ -4,7 +4,6 @@ using System.Text.Json;
 using BELROREN.Domain.Enums;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.POCOEntities.HumanResources;
-using BELROREN.Domain.POCOEntities.Project;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Persistence.EFCore.DataContext;
@@ -15,14 +14,16 @@ using UseCasesDTOs.ClientDocument;
 using UseCasesDTOs.Employee;
 using UseCasesDTOs.Issue;
 using UseCasesDTOs.Project;
+using UseCasesDTOs.ProjectClientLegalDocument;
+using UseCasesDTOs.ProjectClientPayment;
 using UseCasesDTOs.ProjectExpense;
 
 namespace Telnelor.Tests;
 
 /// <summary>
-/// Projects, project issues and project expenses through HTTP. The catalogs a project references
-/// (client, region, types, currency, business unit of the admin's employee, expense concept) are
-/// stored first through the program's own context.
+/// Projects, project issues and project expenses through HTTP. The client, its business, the staff
+/// employee and the contracts go through their endpoints; the plain catalogs a project references
+/// (region, types, business unit, expense concept) are stored first through the program's context.
 /// </summary>
 [Collection("api")]
 public class ProjectTests(ApiFixture api)
@@ -225,19 +226,20 @@ public class ProjectTests(ApiFixture api)
     private async Task<ProjectSelectData> Select(int id) =>
         (await api.Client.GetFromJsonAsync<ProjectSelectData>($"api/ProjectSelectById/{id}?loggedUserId={Admin}"))!;
 
-    /// <summary>The contract (its own area, not in the build yet) with its payment plan, and an expense estimate.</summary>
+    /// <summary>A client contract with its payment plan, and an expense estimate.</summary>
     private async Task AddContractAndExpense(Catalogs c, int projectId)
     {
-        await using (var db = Context())
+        var contract = await api.Client.PostAsJsonAsync($"api/ProjectClientLegalDocumentCreate?loggedUserId={Admin}", new ProjectClientLegalDocumentCreateData
         {
-            db.Add(new ProjectClientLegalDocument
-            {
-                ProjectId = projectId, DocumentAmount = 1000, CurrencyTypeId = 1, LegalDocumentTypeId = 1, DocumentLegalStatusId = 1,
-                ClientBusinessId = c.ClientBusinessId, RegisterDate = DateTime.Today,
-                ClientPayments = { new ProjectClientPayment { Month = "Enero", Concept = "Anticipo", Year = (short)DateTime.Today.Year, SubTotal = 1000 } }
-            });
-            await db.SaveChangesAsync();
-        }
+            ProjectId = projectId, LegalDocumentTypeId = 1, LegalDocumentStatusId = 1, DocumentAmount = 1000, RegisterDate = DateTime.Today,
+            ClientBusinessId = c.ClientBusinessId, CurrencyTypeId = 1, IVARate = 0.16m,
+            ScopeStartDate = DateTime.Today, ScopeEndDate = DateTime.Today.AddMonths(6)
+        });
+        Assert.True(contract.IsSuccessStatusCode, await contract.Content.ReadAsStringAsync());
+        var contractId = (await api.Client.GetFromJsonAsync<List<ProjectClientLegalDocumentAdvancedListItem>>($"api/ProjectClientLegalDocAdvancedList/{projectId}"))!.Single().Id;
+        var payment = await api.Client.PostAsJsonAsync($"api/ProjectClientPaymentCreate?clientLegalDocumentId={contractId}&loggedUserId={Admin}",
+            new ProjectClientPaymentCreateData { Month = "Enero", Year = (short)DateTime.Today.Year, Concept = "Anticipo", SubTotal = 1000 });
+        Assert.True(payment.IsSuccessStatusCode, await payment.Content.ReadAsStringAsync());
         var expense = await api.Client.PostAsJsonAsync($"api/ProjectExpenseCreate?projectId={projectId}&loggedUserId={Admin}", new ProjectExpenseUpdateData
         {
             ExpenseId = c.ExpenseId, CurrencyTypeId = 1, EstimatedSupplierPayment = 300, ClientCost = 800,
