@@ -194,6 +194,7 @@ public class ProjectTests(ApiFixture api)
     {
         var c = await SeedAsync();
         var projectId = await CreateProject(c, "Planta Monterrey");
+        await AddContract(c, projectId);
         var data = new ProjectExpenseUpdateData
         {
             ExpenseId = c.ExpenseId, CurrencyTypeId = c.CurrencyTypeId, EstimatedSupplierPayment = 300, ClientCost = 500,
@@ -226,8 +227,8 @@ public class ProjectTests(ApiFixture api)
     private async Task<ProjectSelectData> Select(int id) =>
         (await api.Client.GetFromJsonAsync<ProjectSelectData>($"api/ProjectSelectById/{id}?loggedUserId={Admin}"))!;
 
-    /// <summary>A client contract with its payment plan, and an expense estimate.</summary>
-    private async Task AddContractAndExpense(Catalogs c, int projectId)
+    /// <summary>A client contract with its payment plan.</summary>
+    private async Task AddContract(Catalogs c, int projectId)
     {
         var contract = await api.Client.PostAsJsonAsync($"api/ProjectClientLegalDocumentCreate?loggedUserId={Admin}", new ProjectClientLegalDocumentCreateData
         {
@@ -240,13 +241,18 @@ public class ProjectTests(ApiFixture api)
         var payment = await api.Client.PostAsJsonAsync($"api/ProjectClientPaymentCreate?clientLegalDocumentId={contractId}&loggedUserId={Admin}",
             new ProjectClientPaymentCreateData { Month = "Enero", Year = (short)DateTime.Today.Year, Concept = "Anticipo", SubTotal = 1000 });
         Assert.True(payment.IsSuccessStatusCode, await payment.Content.ReadAsStringAsync());
+    }
+
+    /// <summary>A client contract with its payment plan, and an expense estimate.</summary>
+    private async Task AddContractAndExpense(Catalogs c, int projectId)
+    {
+        await AddContract(c, projectId);
         var expense = await api.Client.PostAsJsonAsync($"api/ProjectExpenseCreate?projectId={projectId}&loggedUserId={Admin}", new ProjectExpenseUpdateData
         {
             ExpenseId = c.ExpenseId, CurrencyTypeId = 1, EstimatedSupplierPayment = 300, ClientCost = 800,
             ExpenseTypeId = (byte)ExpenseTypeEnum.Estimated, RegisterDate = DateTime.Today
         });
         Assert.True(expense.IsSuccessStatusCode, await expense.Content.ReadAsStringAsync());
-
     }
 
     [Fact]

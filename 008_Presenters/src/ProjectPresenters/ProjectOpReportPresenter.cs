@@ -32,7 +32,7 @@ public class ProjectOpReportPresenter : IPresenter<IEnumerable<BELROREN.Domain.P
                 ProjectName = p.ProjectName.ToUpper(),
                 Region = p.Region.Description.ToUpper(),
                 ProjectType = p.ProjectType.Description.ToUpper(),
-                Location = $"{p.Location.Country?.Description?.ToUpper()}, {p.Location.State.ToUpper()}",
+                Location = $"{p.Location?.Country?.Description?.ToUpper()}, {p.Location?.State?.ToUpper()}",
                 ProcurementType = p.ProjectProcurementType.GetDescription(),
                 PmLeader = p.PmLeader?.Employee?.FullName.ToUpper() ?? p.SubDirector?.Employee?.FullName.ToUpper(),
                 AreaM2 = (decimal)p.SquareMeters,

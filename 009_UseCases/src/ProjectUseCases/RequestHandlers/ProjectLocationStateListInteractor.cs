@@ -20,7 +20,8 @@ public class ProjectLocationStateListInteractor(ITelnelorReadRepository reposito
         {
             var locationState = _repository.GetAllAsQueryable<Project>().Select(p => p.Location.State).Distinct().ToList();
 
-            request.OutputPort.Handle(locationState);
+            // Projects without a location state are left out, as in ProjectLoadCatalogsInteractor.
+            request.OutputPort.Handle(locationState.Where(p => !string.IsNullOrWhiteSpace(p)).ToList());
             return Task.CompletedTask;
         }
         catch (Exception ex)
