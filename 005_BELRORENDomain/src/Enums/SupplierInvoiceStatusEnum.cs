@@ -15,6 +15,7 @@ namespace BELROREN.Domain.Enums
         PaymentScheduled,
         Paid,
         Rejected,
-        PaymentRequestRejected
+        PaymentRequestRejected,
+        HistoricallyEdited
     }
 }

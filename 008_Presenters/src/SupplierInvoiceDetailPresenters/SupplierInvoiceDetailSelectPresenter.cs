@@ -2,7 +2,6 @@ using BELROREN.Domain._Common.Extensions;
 using BELROREN.Domain.POCOEntities.SupplierInvoice;
 using System.Globalization;
 using UseCases._Common.Ports;
-using UseCasesDTOs.ClientInvoice;
 using UseCasesDTOs.Project;
 using UseCasesDTOs.ProjectSupplierPayment;
 using UseCasesDTOs.SupplierInvoiceDetail;

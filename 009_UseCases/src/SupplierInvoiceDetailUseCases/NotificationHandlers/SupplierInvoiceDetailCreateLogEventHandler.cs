@@ -28,7 +28,7 @@ public class SupplierInvoiceDetailCreateLogEventHandler : INotificationHandler<S
         {
             EntityId = notification.SupplierInvoiceDetail.Id,
             EntityType = EntityTypeEnum.SupplierInvoice,
-            EventType = EventTypeEnum.Create,
+            EventType = EventTypeEnum.Created,
             EventSummary = $"Se ha registrado un nuevo concepto en la solicitud de pago al proveedor {notification.SupplierInvoiceDetail.SupplierInvoice.SupplierName} con fecha {notification.SupplierInvoiceDetail.SupplierInvoice.RequestedDate?.ToString("dd MMM yyyy", new System.Globalization.CultureInfo("es-US")) ?? "-"}",
             PayloadJson = JsonSerializer.Serialize(notification.SupplierInvoiceDetail),
             RegisteredBy = notification.CreatedBy

@@ -32,7 +32,7 @@ public class SupplierInvoiceDetailDeleteLogEventHandler : INotificationHandler<S
         {
             EntityId = notification.SupplierInvoiceDetail.Id,
             EntityType = EntityTypeEnum.SupplierInvoice,
-            EventType = EventTypeEnum.Delete,
+            EventType = EventTypeEnum.Deleted,
             EventSummary = $"Se ha eliminado un concepto en la solicitud de pago al proveedor {supplierInvoice.SupplierName} con fecha {supplierInvoice.RequestedDate?.ToString("dd MMM yyyy", new System.Globalization.CultureInfo("es-US")) ?? "-"}",
             PayloadJson = JsonSerializer.Serialize(notification.SupplierInvoiceDetail),
             RegisteredBy = notification.DeletedBy

@@ -31,7 +31,7 @@ public class SupplierInvoiceDetailUpdateLogEventHandler : INotificationHandler<S
         {
             EntityId = notification.SupplierInvoiceDetail.Id,
             EntityType = EntityTypeEnum.SupplierInvoice,
-            EventType = EventTypeEnum.Update,
+            EventType = EventTypeEnum.Updated,
             EventSummary = $"Se ha actualizado un concepto en la solicitud de pago al proveedor {supplierInvoice.SupplierName} con fecha {supplierInvoice.RequestedDate?.ToString("dd MMM yyyy", new System.Globalization.CultureInfo("es-US")) ?? "-"}",
             PayloadJson = JsonSerializer.Serialize(notification.SupplierInvoiceDetail),
             RegisteredBy = notification.UpdatedBy

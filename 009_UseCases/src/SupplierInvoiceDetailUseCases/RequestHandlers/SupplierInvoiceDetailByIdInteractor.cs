@@ -1,5 +1,4 @@
 using MediatR;
-using UseCases.Common.Bus;
 using UseCases.SupplierInvoiceDetailUseCases.Requests;
 using BELROREN.Domain.Interfaces;
 using Domain.Services;
@@ -112,7 +111,7 @@ namespace UseCases.SupplierInvoiceDetailUseCases.RequestHandlers
                 }
                 // Every currency history row whose status is not Remove is read without tracking.
                 // Both exchange calls below receive this same list.
-                var curr = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => (int)x.Status != (int)StatusBase.Remove);
+                var curr = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => (int)x.Status != (int)BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 // This dereferences Project with no null check. A line without a project throws
                 // here, and that exception ends up in the catch below.
                 res.Project.SetClientDocAndPaymentsExchange(curr);

@@ -30,7 +30,7 @@ namespace UseCases.SupplierInvoiceDetailUseCases.RequestHandlers
                 // Deleted users are excluded, and the employee profile is loaded here for the
                 // permission check.
                 var user = await this._repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId
-                                                                                                    && p.Status != BELROREN.Domain.Enums.UserStatusEnum.Deleted,
+                                                                                                    && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                                                                                             new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
                                                                                             {
                                                                                                 Include = p => p.Employee,
@@ -74,7 +74,7 @@ namespace UseCases.SupplierInvoiceDetailUseCases.RequestHandlers
                 // All non-deleted exchange history rows are loaded without tracking, and
                 // SetExchange derives the request's rate from them. The cap check further down
                 // relies on that rate.
-                var exchanges = await this._repository.SearchNoTracking<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyTypeHistory>(x => x.Status != BELROREN.Domain.Enums.CurrencyTypeHistoryStatusEnum.Deleted);
+                var exchanges = await this._repository.SearchNoTracking<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyTypeHistory>(x => x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 supplierInvoice.SetExchange(exchanges);
 
                 concept.SupplierInvoice = supplierInvoice;
@@ -88,9 +88,9 @@ namespace UseCases.SupplierInvoiceDetailUseCases.RequestHandlers
 
                 // Only projects that are Authorized, OnGoing or Finished accept cost lines. Every
                 // other status is rejected.
-                if (project.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Authorized
-                    || project.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.OnGoing
-                    || project.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Finished)
+                if (project.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Approved
+                    || project.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.UnderConstruction
+                    || project.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Closed)
                 {
                     //continúa
                 }
@@ -218,7 +218,7 @@ namespace UseCases.SupplierInvoiceDetailUseCases.RequestHandlers
                 }
 
                 var expense = await this._repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.Expense>(t => t.Id == request.CreateData.ExpenseId
-                                                                                                                    && t.Status != BELROREN.Domain.Enums.ExpenseStatusEnum.Deleted);
+                                                                                                                    && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                 if (expense == null)
                 {

@@ -46,13 +46,13 @@ public class SupplierInvoiceDetailUpdateInteractor : AsyncRequestHandler<Supplie
 
             // Loads every exchange rate that is not deleted, without tracking, so SetExchange can
             // work out the rates used for the limit check near the end.
-            List<CurrencyTypeHistory> exchange = await this._repository.SearchNoTracking<CurrencyTypeHistory>(x => (int) x.Status != (int) StatusEnum.Deleted);
+            List<CurrencyTypeHistory> exchange = await this._repository.SearchNoTracking<CurrencyTypeHistory>(x => (int) x.Status != (int) GeneralStatusEnum.Deleted);
             updateData.SupplierInvoice.SetExchange(exchange);
 
             User? loggedUser = await this._repository.SingleOrDefault<User>(
                 p =>
                     p.Id == request.LoggedUserId &&
-                    (int) p.Status != (int)StatusEnum.Deleted, 
+                    (int) p.Status != (int)GeneralStatusEnum.Deleted, 
                 new IncludeSpecificationBase<User>[]{
                     new IncludeSpecificationBase<User>{
                         Include = p => p.Employee,
@@ -76,8 +76,8 @@ public class SupplierInvoiceDetailUpdateInteractor : AsyncRequestHandler<Supplie
                 if (project == null) {
                     throw new GeneralException("El proyecto no es válido");
                 } else if(
-                    project.EntityStatus != ProjectStatusEnum.Ongoing
-                    && project.EntityStatus != ProjectStatusEnum.Suspended
+                    project.EntityStatus != ProjectStatusEnum.UnderConstruction
+                    && project.EntityStatus != ProjectStatusEnum.Hold
                     && project.EntityStatus != ProjectStatusEnum.Rejected) {
                     throw new GeneralException("El proyecto tiene un status que no permite la acción");
                 }
@@ -193,7 +193,7 @@ public class SupplierInvoiceDetailUpdateInteractor : AsyncRequestHandler<Supplie
 
             // The expense type is checked only when it changes. Deleted types are rejected.
             if (updateData.ExpenseId != request.UpdateData.ExpenseId) {
-                var expense = await this._repository.SingleOrDefault<Expense>(t => t.Id == request.UpdateData.ExpenseId && (int) t.Status != (int) StatusEnum.Deleted);
+                var expense = await this._repository.SingleOrDefault<Expense>(t => t.Id == request.UpdateData.ExpenseId && (int) t.Status != (int) GeneralStatusEnum.Deleted);
                 if (expense == null) {
                     throw new GeneralException("El tipo de gasto no es válido");
                 }

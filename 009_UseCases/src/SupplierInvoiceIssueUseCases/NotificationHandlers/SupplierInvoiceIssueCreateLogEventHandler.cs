@@ -27,10 +27,10 @@ public class SupplierInvoiceIssueCreateLogEventHandler : INotificationHandler<Su
         // SupplierInvoice must be loaded on the event's entity; a null navigation throws here.
         await _logService.Save(new LogEvent
         {
-            EntityType = EntityTypeEnum.SupplierInvoices,
+            EntityType = EntityTypeEnum.SupplierInvoice,
             EntityId = notification.SupplierInvoiceIssue.Id,
             EventSummary = $"Se ha registrado una observación de la solicitud de pago a proveedor {invoice.SupplierName} con fecha {invoice.RequestedDate?.ToString("MMM yyyy", new System.Globalization.CultureInfo("es-US")) ?? "-"}",
-            EventType = EventTypeEnum.Tagged,
+            EventType = EventTypeEnum.Created,
             PayloadJson = JsonSerializer.Serialize(notification.SupplierInvoiceIssue),
             RegisteredBy = notification.CreatedBy
         });

@@ -27,10 +27,10 @@ public class SupplierInvoiceIssueDeleteLogEventHandler : INotificationHandler<Su
         // throws.
         await _logService.Save(new LogEvent
         {
-            EntityType = EntityTypeEnum.SupplierInvoices,
+            EntityType = EntityTypeEnum.SupplierInvoice,
             EntityId = notification.SupplierInvoiceIssue.Id,
             EventSummary = $"Se ha eliminado una observación del pago de proveedor {invoice.SupplierName} con fecha {invoice.RequestedDate?.ToString("MMM yyyy", new System.Globalization.CultureInfo("es-US")) ?? "-"}",
-            EventType = EventTypeEnum.Deletion,
+            EventType = EventTypeEnum.Deleted,
             PayloadJson = JsonSerializer.Serialize(notification.SupplierInvoiceIssue),
             RegisteredBy = notification.DeletedBy
         });

@@ -26,10 +26,10 @@ public class SupplierInvoiceIssueSolveLogEventHandler : INotificationHandler<Sup
         // Runs after the solve handler has saved, so the snapshot shows Solved as true.
         await _logService.Save(new LogEvent
         {
-            EntityType = EntityTypeEnum.SupplierInvoices,
+            EntityType = EntityTypeEnum.SupplierInvoice,
             EntityId = notification.SupplierInvoiceIssue.Id,
             EventSummary = $"Se ha resuelto una observación de la solicitud de pago de proveedor {invoice.SupplierName} con fecha {invoice.RequestedDate?.ToString("MMM yyyy", new System.Globalization.CultureInfo("es-US")) ?? "-"}",
-            EventType = EventTypeEnum.Completed,
+            EventType = EventTypeEnum.Updated,
             PayloadJson = JsonSerializer.Serialize(notification.SupplierInvoiceIssue),
             RegisteredBy = notification.SolvedBy
         });

@@ -27,10 +27,10 @@ public class SupplierInvoiceIssueUpdateLogEventHandler : INotificationHandler<Su
         // The invoice must be loaded, since SupplierName is read without a null check.
         await _logService.Save(new LogEvent
         {
-            EntityType = EntityTypeEnum.SupplierInvoices,
+            EntityType = EntityTypeEnum.SupplierInvoice,
             EntityId = notification.SupplierInvoiceIssue.Id,
             EventSummary = $"Se ha actualizado una observación de la solicitud de pago de proveedor {invoice.SupplierName} con fecha {invoice.RequestedDate?.ToString("MMM yyyy", new System.Globalization.CultureInfo("es-US")) ?? "-"}",
-            EventType = EventTypeEnum.Completed,
+            EventType = EventTypeEnum.Updated,
             PayloadJson = JsonSerializer.Serialize(notification.SupplierInvoiceIssue),
             RegisteredBy = notification.UpdatedBy
         });

@@ -41,7 +41,7 @@ namespace UseCases.SupplierInvoiceIssueUseCases.RequestHandlers
                 // Users with Eliminado status are treated as absent; Employee is included because
                 // its FullName is read below.
                 User loggedUser = await _repository.SingleOrDefault<User>(
-                    spec: p => p.Id == request.LoggedUserId && p.Status != RecordStatus.Eliminado,
+                    specification: p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>(x => x.Employee));
                 if (loggedUser == null)
                 {

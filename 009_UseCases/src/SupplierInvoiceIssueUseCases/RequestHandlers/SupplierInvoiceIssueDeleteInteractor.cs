@@ -33,7 +33,7 @@ namespace UseCases.SupplierInvoiceIssueUseCases.RequestHandlers
                 // SupplierInvoice is included so the remark passed to the delete event still
                 // carries its parent invoice.
                 SupplierInvoiceIssue invoiceIssue = await _repository.SingleOrDefault<SupplierInvoiceIssue>(
-                    spec: p => p.Id == request.SupplierInvoiceIssueId,
+                    specification: p => p.Id == request.SupplierInvoiceIssueId,
                     new IncludeSpecificationBase<SupplierInvoiceIssue>(x => x.SupplierInvoice));
                 if (invoiceIssue == null)
                 {
@@ -43,7 +43,7 @@ namespace UseCases.SupplierInvoiceIssueUseCases.RequestHandlers
                 // Users with Eliminado status count as absent, so such a user cannot delete
                 // remarks.
                 var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(
-                    spec: p => p.Id == request.LoggedUserId && p.Status != RecordStatus.Eliminado,
+                    specification: p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>(x => x.Employee));
                 if (loggedUser == null)
                 {

@@ -39,7 +39,7 @@ public class SupplierInvoiceIssueSolveInteractor : AsyncRequestHandler<SupplierI
                 throw new GeneralException("El registro no existe");
             }
 
-            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != StatusEnum.Eliminated, new IncludeSpecificationBase<User>(x => x.Employee));
+            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
 
             if (loggedUser == null)
             {

@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities;
@@ -5,7 +6,6 @@ using BELROREN.Domain.POCOEntities.HumanResources;
 using BELROREN.Domain.POCOEntities.SupplierInvoice;
 using BELROREN.Domain.Specifications;
 using MediatR;
-using UseCases.Extensions;
 using UseCases.SupplierInvoiceUseCases.Requests;
 
 namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
@@ -21,7 +21,7 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                 // The Profile, ExtraProfiles and EmployeeExtension includes must stay, since the
                 // role names and BusinessUnitId below are read through them.
                 var loggedUser = await _repository.SingleOrDefault(
-                    p => p.Id == request.LoggedUserId && p.Status != (int)Commons.Enums.EntityStatus.Deleted,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } },
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).EmployeeExtension } }
@@ -53,12 +53,12 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                 // non-member staff position on a detail's project.
                 if (loggedUserRoles.Any(r => r is "Admin" or "NORVATEC_Admin_Manager" or "Acc_Rec_Payable" or "Operational_Admin" or "NORVATEC_Financial_Controller" or "Consulting"))
                     entities = await _repository.Search(
-                        p => p.Status != (int)Commons.Enums.EntityStatus.HistoricallyEdited || p.RequestedByEmployeeId == loggedUser.EmployeeId,
+                        p => p.Status != SupplierInvoiceStatusEnum.HistoricallyEdited || p.RequestedByEmployeeId == loggedUser.EmployeeId,
                        [.. includes]
                    );
                 else if (loggedUserRoles.Any(r => r is "SubDirector" or "PMLeader"))
                     entities = await _repository.Search(
-                        p => p.RequestedByEmployeeId == loggedUser.EmployeeId || p.Details.Any(d => d.Project.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId || d.Project.StaffList.Any(x => x.EmployeeId == loggedUser.EmployeeId && x.Position != (int)Commons.Enums.StaffPosition.Member)),
+                        p => p.RequestedByEmployeeId == loggedUser.EmployeeId || p.Details.Any(d => d.Project.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId || d.Project.StaffList.Any(x => x.EmployeeId == loggedUser.EmployeeId && x.Position != ProjectPositionEnum.PmSupport)),
                         [.. includes]
                    );
                 else

@@ -1,6 +1,5 @@
 using BELROREN.Domain.Enums;
 using BELROREN.Domain.Exceptions;
-using BELROREN.Domain.Extensions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities.HumanResources;

@@ -29,7 +29,7 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                 // Employee is loaded because it becomes the requester and its FullName goes into
                 // the event; deleted users count as not found.
                 var loggedUser = await _repository.SingleOrDefault<User>(
-                    p => p.Id == request.LoggedUserId && (int)p.Status != (int)RegisterStatusEnum.Deleted,
+                    p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>(x => x.Employee)
                 );
 
@@ -38,7 +38,7 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                     throw new GeneralException("El usuario autenticado no es válido");
                 }
 
-                var supplier = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Supplier.Supplier>(t => t.Id == request.CreateData.SupplierId && (int)t.Status != (int)RegisterStatusEnum.Deleted);
+                var supplier = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Supplier.Supplier>(t => t.Id == request.CreateData.SupplierId && (int)t.Status != (int)GeneralStatusEnum.Deleted);
 
                 if (supplier is null)
                 {
@@ -46,7 +46,7 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                 }
 
                 // Only active currencies are loaded, so an inactive currency id is rejected below.
-                var currencyTypeList = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyType>(t => t.Status == RegisterStatusEnum.Active);
+                var currencyTypeList = await _repository.Search<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyType>(t => t.Status == GeneralStatusEnum.Active);
 
                 var currencyType = currencyTypeList.FirstOrDefault(c => c.Id == request.CreateData.CurrencyTypeId);
 
@@ -79,7 +79,7 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                     IvaRate = request.CreateData.IvaRate,
                     OtherTaxesRate = request.CreateData.OtherTaxesRate,
                     RequestedByEmployee = loggedUser.Employee,
-                    Status = BELROREN.Domain.Enums.SupplierInvoiceStatusEnum.Captured,
+                    Status = BELROREN.Domain.Enums.SupplierInvoiceStatusEnum.Draft,
                     RequestedDate = DateTime.Now,
                     Comments = request.CreateData.Comments?.Trim(),
                     Period = request.CreateData.Period,

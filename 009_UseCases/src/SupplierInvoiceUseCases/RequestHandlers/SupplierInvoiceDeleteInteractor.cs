@@ -33,7 +33,7 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                 // Profile.ShortName. Users with Deleted status count as not found.
                 User user = await _repository.SingleOrDefault<User>(p =>
                     p.Id == request.LoggedUserId
-                    && p.Status != Status.Deleted,
+                    && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>[] { new IncludeSpecificationBase<User>
                     {
                         Include =  p => p.Employee,

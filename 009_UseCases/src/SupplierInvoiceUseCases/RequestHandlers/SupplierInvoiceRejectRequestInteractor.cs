@@ -27,15 +27,15 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                 // Only requests in either pending step can be rejected.
                 if ((new[]
                 {
-                    SupplierInvoiceStatusEnum.PENDING_1,
-                    SupplierInvoiceStatusEnum.PENDING_2
+                    SupplierInvoiceStatusEnum.Pending,
+                    SupplierInvoiceStatusEnum.ApprovedByOp
                 }).Any(s => s == entity.Status) == false)
                 {
                     throw new GeneralException("La solicitud tiene un status que no permite la acción");
                 }
                 // Users with status 3 count as not found. Both includes are needed because the
                 // profile checks below read Employee.Profile and each ExtraProfile.Profile.
-                var user = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != 3, [
+                var user = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3, [
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
                     {
                         Include = p => p.Employee,
@@ -69,7 +69,7 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
 
                 // Each pending step has its own allowed profiles, with Admin allowed at both
                 // steps.
-                if (entity.Status == SupplierInvoiceStatusEnum.PENDING_1)
+                if (entity.Status == SupplierInvoiceStatusEnum.Pending)
                 {
                     if (userProfiles.All(u => new[] { "Admin", "Operational_Admin" }.Any(w => u == w) == false))
                     {
@@ -77,7 +77,7 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                     }
                 }
 
-                if (entity.Status == SupplierInvoiceStatusEnum.PENDING_2)
+                if (entity.Status == SupplierInvoiceStatusEnum.ApprovedByOp)
                 {
                     if (userProfiles.All(u => new[] { "Admin", "NORVATEC_Admin_Manager" }.Any(w => u == w) == false))
                     {
@@ -85,7 +85,7 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                     }
                 }
 
-                entity.Status = SupplierInvoiceStatusEnum.REJECTED;
+                entity.Status = SupplierInvoiceStatusEnum.Rejected;
 
                 await _unitOfWork.SaveChangesAsync();
 

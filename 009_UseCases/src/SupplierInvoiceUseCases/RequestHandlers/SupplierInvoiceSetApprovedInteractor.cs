@@ -36,7 +36,7 @@ public class SupplierInvoiceSetApprovedInteractor : AsyncRequestHandler<Supplier
       if (supplierInvoice == null)
         throw new GeneralException("El registro no existe");
       // Only a registered request can be approved, so approving twice is rejected.
-      if (supplierInvoice.Status != BELROREN.Domain.Enums.SupplierInvoiceStatusEnum.Registered)
+      if (supplierInvoice.Status != BELROREN.Domain.Enums.SupplierInvoiceStatusEnum.ApprovedByOp)
         throw new GeneralException("La solicitud de factura tiene un status que no permite la acción");
 
       // Both include paths are needed so the main profile and every extra profile's profile are
@@ -73,7 +73,7 @@ public class SupplierInvoiceSetApprovedInteractor : AsyncRequestHandler<Supplier
       if (profiles.All(u => !(u == "Admin" || u == "NORVATEC_Admin_Manager")))
         throw new GeneralException("El usuario no tiene permiso para la acción solicitada");
 
-      supplierInvoice.Status = BELROREN.Domain.Enums.SupplierInvoiceStatusEnum.Approved;
+      supplierInvoice.Status = BELROREN.Domain.Enums.SupplierInvoiceStatusEnum.ApprovedByNorvatec;
       // Saving before publishing means a failed save publishes no approval notice.
       await _unitOfWork.SaveChangesAsync();
       await _mediator.Publish(new SupplierInvoiceSetApprovedEvent(supplierInvoice, loggedUser.Employee.FullName), cancellationToken);

@@ -4,6 +4,10 @@ using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.POCOEntities.SupplierInvoice;
+using BELROREN.Domain.POCOEntities.ClientInvoice;
+using BELROREN.Domain.POCOEntities.HumanResources;
+using BELROREN.Domain.POCOEntities.Project;
+using BELROREN.Domain.Specifications;
 using MediatR;
 using UseCases.SupplierInvoiceUseCases.Notifications;
 using UseCases.SupplierInvoiceUseCases.Requests;
@@ -33,26 +37,26 @@ public class SupplierInvoiceSetPendingInteractor : AsyncRequestHandler<SupplierI
         {
             // Later checks read all of these navigations, so the whole graph is loaded up front.
             // Supplier is used below without a null check.
-            var invoice = await _repository.SingleOrDefault(p => p.Id == request.SupplierInvoiceId, 
-                x => x.Supplier,
-                x => x.RequestedByEmployee.ThenInclude(e => e.EmployeeExtension), 
-                x => x.CurrencyType, 
-                d => d.Details.ThenInclude(p => p.Project)
-                    .ThenInclude(p => p.Expenses).ThenInclude(x => x.CurrencyType),
-                d => d.Details.ThenInclude(p => p.Project)
-                    .ThenInclude(p => p.ClientLegalDocuments).ThenInclude(p => p.CurrencyType),
-                d => d.Details.ThenInclude(p => p.Project)
-                    .ThenInclude(p => p.ClientLegalDocuments).ThenInclude(p => p.ClientPayments),
-                d => d.Details.ThenInclude(p => p.SupplierPayment)
-                    .ThenInclude(p => p.LegalDocument),
-                d => d.Details.ThenInclude(p => p.ClientInvoiceList).ThenInclude(p => p.ClientInvoice)
-                    .ThenInclude(p => p.CurrencyType),
-                d => d.Details.ThenInclude(p => p.ClientInvoiceList)
-                    .ThenInclude(p => p.ClientInvoice).ThenInclude(p => p.Details),
-                d => d.Details.ThenInclude(p => p.ClientInvoiceList)
-                    .ThenInclude(p => p.ClientInvoice).ThenInclude(p => p.SupplierInvoiceList)
-                    .ThenInclude(p => p.SupplierInvoiceDetail).ThenInclude(p => p.SupplierInvoice)
-                    .ThenInclude(p => p.CurrencyType));
+            var invoice = await _repository.SingleOrDefault<SupplierInvoice>(p => p.Id == request.SupplierInvoiceId, 
+                new(x => x.Supplier),
+                new() { Include = x => x.RequestedByEmployee, ThenIncludes = { e => (e as Employee).EmployeeExtension } }, 
+                new(x => x.CurrencyType), 
+                new() { Include = d => d.Details, ThenIncludes = { p => (p as SupplierInvoiceDetail).Project,
+                    p => (p as Project).Expenses, x => (x as ProjectExpense).CurrencyType } },
+                new() { Include = d => d.Details, ThenIncludes = { p => (p as SupplierInvoiceDetail).Project,
+                    p => (p as Project).ClientLegalDocuments, p => (p as ProjectClientLegalDocument).CurrencyType } },
+                new() { Include = d => d.Details, ThenIncludes = { p => (p as SupplierInvoiceDetail).Project,
+                    p => (p as Project).ClientLegalDocuments, p => (p as ProjectClientLegalDocument).ClientPayments } },
+                new() { Include = d => d.Details, ThenIncludes = { p => (p as SupplierInvoiceDetail).SupplierPayment,
+                    p => (p as ProjectSupplierPayment).LegalDocument } },
+                new() { Include = d => d.Details, ThenIncludes = { p => (p as SupplierInvoiceDetail).ClientInvoiceList, p => (p as SupplierInvoiceDetail_ClientInvoice).ClientInvoice,
+                    p => (p as ClientInvoiceMaster).CurrencyType } },
+                new() { Include = d => d.Details, ThenIncludes = { p => (p as SupplierInvoiceDetail).ClientInvoiceList,
+                    p => (p as SupplierInvoiceDetail_ClientInvoice).ClientInvoice, p => (p as ClientInvoiceMaster).Details } },
+                new() { Include = d => d.Details, ThenIncludes = { p => (p as SupplierInvoiceDetail).ClientInvoiceList,
+                    p => (p as SupplierInvoiceDetail_ClientInvoice).ClientInvoice, p => (p as ClientInvoiceMaster).SupplierInvoiceList,
+                    p => (p as SupplierInvoiceDetail_ClientInvoice).SupplierInvoiceDetail, p => (p as SupplierInvoiceDetail).SupplierInvoice,
+                    p => (p as SupplierInvoice).CurrencyType } });
 
             if (invoice == null)
                 throw new GeneralException("La solicitud de pago a proveedor no es válida");
@@ -71,8 +75,8 @@ public class SupplierInvoiceSetPendingInteractor : AsyncRequestHandler<SupplierI
 
             var user = await _repository.SingleOrDefault<User>(p =>
                     p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
-                p => p.Employee.Profile,
-                e => e.Employee.EmployeeExtension);
+                new() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
+                new() { Include = e => e.Employee, ThenIncludes = { e => (e as Employee).EmployeeExtension } });
             
             if(user == null)
                 throw new GeneralException("El usuario autenticado no es válido");
@@ -144,7 +148,7 @@ public class SupplierInvoiceSetPendingInteractor : AsyncRequestHandler<SupplierI
                     //Validar que el pago planificado del proveedor no esté vinculado a otra solicitud de pago a proveedor
                     var supplierInvoiceDetailList = await _repository.Search<SupplierInvoiceDetail>(p =>
                             p.SupplierPaymentId == invoiceDetail.SupplierPayment.Id,
-                        x => x.SupplierInvoice); 
+                        new IncludeSpecificationBase<SupplierInvoiceDetail>(x => x.SupplierInvoice)); 
                     
                     // The line being submitted is skipped. Other lines on the same planned payment
                     // block submission only when their request is in an approval status.

@@ -46,7 +46,7 @@ public class
 
             // Only invoices still in Requested may be approved; repeating the call on an approved
             // invoice fails.
-            if (data.Status != SupplierInvoiceStatusEnum.Requested)
+            if (data.Status != SupplierInvoiceStatusEnum.Pending)
                 throw new GeneralException("La solicitud de factura tiene un status que no permite la acción");
 
             // Users whose status casts to 3 are excluded, so they resolve to null and are rejected
@@ -82,7 +82,7 @@ public class
                 throw new GeneralException("El usuario no tiene permiso para la acción solicitada");
 
             //Actualiza estado
-            data.Status = SupplierInvoiceStatusEnum.Approved;
+            data.Status = SupplierInvoiceStatusEnum.ApprovedByOp;
             await _unitOfWork.SaveChangesAsync();
             // The event is published only after the save succeeds, so listeners never see an
             // approval that was not stored.

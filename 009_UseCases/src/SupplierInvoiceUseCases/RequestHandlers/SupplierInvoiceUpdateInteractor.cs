@@ -35,7 +35,7 @@ public class SupplierInvoiceUpdateInteractor : AsyncRequestHandler<SupplierInvoi
             if (result.IsApprovalStatus)
                 throw new GeneralException("El registro tiene un status que no permite la acción");
 
-            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BaseClass.DELETED_STATUS,
+            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>
                 {
                     Include = p => p.Employee,
@@ -55,7 +55,7 @@ public class SupplierInvoiceUpdateInteractor : AsyncRequestHandler<SupplierInvoi
             {
                 // The currency must be active; it is looked up only when the id changes, so an
                 // unchanged inactive currency is kept.
-                var activeCurrenTypes = await _repository.Search<CurrencyType>(t => t.Status == BaseClass.ACTIVE_STATUS);
+                var activeCurrenTypes = await _repository.Search<CurrencyType>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
                 var currencyType = activeCurrenTypes.FirstOrDefault(t => t.Id == request.UpdateData.CurrencyTypeId);
 
                 if (currencyType == null)
@@ -79,7 +79,7 @@ public class SupplierInvoiceUpdateInteractor : AsyncRequestHandler<SupplierInvoi
             //Si el proveedor es diferente, lo agrega
             if (result.SupplierId != request.UpdateData.SupplierId && !result.IsApprovalStatus)
             {
-                var supplier = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Supplier.Supplier>(t => t.Id == request.UpdateData.SupplierId && t.Status != BaseClass.DELETED_STATUS);
+                var supplier = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Supplier.Supplier>(t => t.Id == request.UpdateData.SupplierId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                 if (supplier == null)
                     throw new GeneralException("La razón social del cliente no es válida");

@@ -1,0 +1,5 @@
+namespace UseCasesDTOs.SupplierInvoice;
+
+public class SupplierInvoiceCreateData : SupplierInvoiceCommonEditData
+{
+}

@@ -1,0 +1,6 @@
+namespace UseCasesDTOs.SupplierInvoice;
+
+public class SupplierInvoiceUpdateData : SupplierInvoiceCommonEditData
+{
+    public int Id { get; set; }
+}

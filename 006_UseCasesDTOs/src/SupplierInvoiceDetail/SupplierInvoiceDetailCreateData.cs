@@ -1,0 +1,6 @@
+namespace UseCasesDTOs.SupplierInvoiceDetail;
+
+public class SupplierInvoiceDetailCreateData : SupplierInvoiceDetailCommonEditData
+{
+    public int SupplierInvoiceId { get; set; }
+}

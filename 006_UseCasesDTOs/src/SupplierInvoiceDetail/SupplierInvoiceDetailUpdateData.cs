@@ -1,0 +1,6 @@
+namespace UseCasesDTOs.SupplierInvoiceDetail;
+
+public class SupplierInvoiceDetailUpdateData : SupplierInvoiceDetailCommonEditData
+{
+    public int Id { get; set; }
+}

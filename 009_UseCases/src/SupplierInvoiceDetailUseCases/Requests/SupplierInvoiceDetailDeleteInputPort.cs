@@ -1,0 +1,5 @@
+using MediatR;
+
+namespace UseCases.SupplierInvoiceDetailUseCases.Requests;
+
+public record SupplierInvoiceDetailDeleteInputPort(int SupplierInvoiceDetailId, int LoggedUserId) : IRequest;
