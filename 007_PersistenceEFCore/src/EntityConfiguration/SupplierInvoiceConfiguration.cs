@@ -30,7 +30,10 @@ namespace Persistence.EFCore.EntityConfiguration
 				.IsRequired(true);
 
 			builder.Property(p => p.Status)
-				.HasDefaultValue(SupplierInvoiceStatusEnum.Pending);
+				.HasDefaultValue(SupplierInvoiceStatusEnum.Pending)
+				// Draft is 0, the CLR default: without this EF would leave it out of the INSERT and
+				// the column default (Pending) would be stored instead.
+				.ValueGeneratedNever();
 
 			builder.Property(p => p.RequestedDate)
 				.HasPrecision(0);

@@ -49,6 +49,7 @@ public class SupplierInvoiceSetPendingInteractor : AsyncRequestHandler<SupplierI
                     p => (p as Project).ClientLegalDocuments, p => (p as ProjectClientLegalDocument).ClientPayments } },
                 new() { Include = d => d.Details, ThenIncludes = { p => (p as SupplierInvoiceDetail).SupplierPayment,
                     p => (p as ProjectSupplierPayment).LegalDocument } },
+                new() { Include = d => d.Details, ThenIncludes = { p => (p as SupplierInvoiceDetail).Order } },
                 new() { Include = d => d.Details, ThenIncludes = { p => (p as SupplierInvoiceDetail).ClientInvoiceList, p => (p as SupplierInvoiceDetail_ClientInvoice).ClientInvoice,
                     p => (p as ClientInvoiceMaster).CurrencyType } },
                 new() { Include = d => d.Details, ThenIncludes = { p => (p as SupplierInvoiceDetail).ClientInvoiceList,
