@@ -1,4 +1,4 @@
-using BELROREN.Domain;
+using BELROREN.Domain.Enums;
 using BELROREN.Domain._Common.Extensions;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
@@ -9,7 +9,6 @@ using BELROREN.Domain.Specifications;
 using MediatR;
 using UseCases.ManHoursPeriodUseCases.Notifications;
 using UseCases.ManHoursPeriodUseCases.Requests;
-using UseCases.ManHoursPeriodUseCases.Response;
 
 namespace UseCases.ManHoursPeriodUseCases.RequestHandlers
 {
@@ -41,7 +40,7 @@ namespace UseCases.ManHoursPeriodUseCases.RequestHandlers
                 // The logged-in user's employee is loaded because its full name goes into the
                 // created event.
                 var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId
-                    && p.Status != DomainEnums.EntityStatus.Deleted,
+                    && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>(p => p.Employee));
 
                 if (user == null) throw new GeneralException($"El usuario autenticado no es válido");
@@ -55,7 +54,7 @@ namespace UseCases.ManHoursPeriodUseCases.RequestHandlers
                 // first of this month and the first of next, so a leave at exactly midnight on the
                 // first of this month is excluded.
                 var users = await _repository.Search<Employee>(p =>
-                p.EmployeeExtension != null && (p.Status == DomainEnums.EmployeeStatus.Active || p.Status == DomainEnums.EmployeeStatus.Inactive || (p.Status == DomainEnums.EmployeeStatus.Deregistered && p.DeregisteredEmployee.DeregisterDate > startDate && p.DeregisteredEmployee.DeregisterDate < endDate)),
+                p.EmployeeExtension != null && (p.Status == EmployeeStatusEnum.Active || p.Status == EmployeeStatusEnum.TemporalActive || (p.Status == EmployeeStatusEnum.Deregistered && p.DeregisteredEmployee.DeregisterDate > startDate && p.DeregisteredEmployee.DeregisterDate < endDate)),
                 new IncludeSpecificationBase<Employee>
                 {
                     Include = e => e.EmployeeExtension,

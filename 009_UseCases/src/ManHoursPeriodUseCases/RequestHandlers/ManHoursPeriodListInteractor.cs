@@ -1,11 +1,8 @@
-using BELROREN.Domain.Common;
 using BELROREN.Domain.POCOEntities.ManHours;
 using MediatR;
-using BELROREN.Domain.POCOEntities.Contractors;
 using UseCases.ManHoursPeriodUseCases.Requests;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
-using BELROREN.Domain.POCOEntities.Security;
 
 namespace UseCases.ManHoursPeriodUseCases.RequestHandlers;
 

@@ -1,11 +1,9 @@
-using BELROREN.Domain.Common;
 using BELROREN.Domain.POCOEntities.ManHours;
 using MediatR;
 using UseCases.ManHoursPeriodUseCases.Notifications;
 using UseCases.ManHoursPeriodUseCases.Requests;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
-using BELROREN.Domain.POCOEntities.Contractors;
 using BELROREN.Domain.Enums;
 using BELROREN.Domain.Specifications;
 

@@ -101,7 +101,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                         }
                     });
                 //Valida que ningún registro tenga un status que no permita la aprobación
-                if (hourslist.Any(p => p.ManHoursEmployee.CanRegisterHH && !(p.Status == ManHoursEnum.Pending || p.Status == ManHoursEnum.Accepted || p.Status == ManHoursEnum.Cancelled)))
+                if (hourslist.Any(p => p.ManHoursEmployee.CanRegisterHH && !(p.Status == ManHoursEnum.Pending || p.Status == ManHoursEnum.Approved || p.Status == ManHoursEnum.Rejected)))
                 {
                     throw new GeneralException("Existen registros con status que no permiten la acción");
                 }
@@ -111,7 +111,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                 {
                     // Entries that are already Accepted are set and updated again, so the event
                     // lists every entry found, not only those that changed.
-                    hours.Status = ManHoursEnum.Accepted;
+                    hours.Status = ManHoursEnum.Approved;
                     _repository.Update(hours);
                 }
 

@@ -40,7 +40,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                 var user = await _repository
                     .SingleOrDefault<User>(p =>
                         p.Id == request.LoggedUserId
-                        && p.Status != EntityStatusEnum.Deleted,
+                        && p.Status != GeneralStatusEnum.Deleted,
                         new IncludeSpecificationBase<User>
                         {
                             Include = p => p.Employee,
@@ -146,7 +146,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                 // This relies on the enum order: every record must be at PendingPmReview or later.
                 // One earlier record blocks the whole period. A period with no employees or no
                 // records passes this check.
-                if (manHoursPeriod.Employees.Any(employee => employee.ManHours.Any(p => p.Status < ManHoursEnum.PendingPmReview)))
+                if (manHoursPeriod.Employees.Any(employee => employee.ManHours.Any(p => p.Status < ManHoursEnum.ApprovedByManHoursLeader)))
                 {
                     throw new GeneralException("Existen registros con status que no permiten la acción");
                 }
@@ -167,7 +167,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                     {
                         // Every record in the period is moved to this status, whatever later stage
                         // it had already reached.
-                        hour.Status = ManHoursEnum.ViewOnlyApprovalByNORVATEC;
+                        hour.Status = ManHoursEnum.ApprovedByNorvatec;
 
                         // Project details are copied as text onto each record, so the approved
                         // record does not depend on the project staying unchanged.

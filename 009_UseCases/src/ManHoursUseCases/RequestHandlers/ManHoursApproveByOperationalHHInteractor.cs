@@ -59,17 +59,17 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
 
                 // Only the period's entries whose employee can register hours and which are not
                 // Closed are loaded.
-                var entities = await _repository.Search<ManHours>(p => (p.ManHoursEmployee.ManHoursPeriodId == request.PeriodId) && p.ManHoursEmployee.CanRegisterHH && p.Status != ManHoursEnum.Closed
+                var entities = await _repository.Search<ManHours>(p => (p.ManHoursEmployee.ManHoursPeriodId == request.PeriodId) && p.ManHoursEmployee.CanRegisterHH && p.Status != ManHoursEnum.ApprovedByNorvatec
                 , new IncludeSpecificationBase<ManHours> { Include = x => x.ManHoursEmployee, ThenIncludes = { x => (x as ManHoursEmployee).Employee } });
 
                 // Closed rows are already filtered out, so every loaded row must be Approved or
                 // the whole request fails. An empty period passes.
-                if (entities.Any(p => p.ManHoursEmployee.CanRegisterHH && !(p.Status == ManHoursEnum.Approved || p.Status == ManHoursEnum.Closed)))
+                if (entities.Any(p => p.ManHoursEmployee.CanRegisterHH && !(p.Status == ManHoursEnum.Approved || p.Status == ManHoursEnum.ApprovedByNorvatec)))
                     throw new GeneralException("Existen registros con status que no permiten la acción");
 
                 foreach (var entity in entities)
                 {
-                    entity.Status = ManHoursEnum.Recorrected;
+                    entity.Status = ManHoursEnum.ApprovedByManHoursLeader;
 
                     _repository.Update<ManHours>(entity);
                 }

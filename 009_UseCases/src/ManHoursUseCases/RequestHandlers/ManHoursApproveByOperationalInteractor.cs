@@ -33,7 +33,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
             {
                 // Users with status 3 count as not found; the profile includes are needed for the
                 // rights check below.
-                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != 3,
+                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
                                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } });
 
@@ -58,7 +58,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                 // Only records whose status is Registered, Pending or Review may be approved; if
                 // any one has another status, the whole batch is rejected before anything is
                 // changed.
-                if (reg.Any(p => p.ManHoursEmployee.CanRegisterHH && p.Status is not (ManHoursEnum.Registered or ManHoursEnum.Pending or ManHoursEnum.Review)))
+                if (reg.Any(p => p.ManHoursEmployee.CanRegisterHH && p.Status is not (ManHoursEnum.Draft or ManHoursEnum.Pending or ManHoursEnum.ApprovedByOperational)))
                     throw new GeneralException("Existen registros con status que no permiten la acción");
 
                 foreach (var reg1 in reg)

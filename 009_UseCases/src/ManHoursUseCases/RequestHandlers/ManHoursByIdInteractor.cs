@@ -1,4 +1,3 @@
-using BELROREN.Domain.ExceptionHelpers.DTO;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.ManHours;
 using BELROREN.Domain.POCOEntities.Project;
@@ -7,6 +6,7 @@ using BELROREN.Domain.Specifications;
 using FluentValidation;
 using MediatR;
 using UseCases.ManHoursUseCases.Requests;
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
 
@@ -105,7 +105,7 @@ public class ManHoursByIdInteractor : AsyncRequestHandler<ManHoursByIdInputPort>
             // Every non-deleted currency history row is read untracked, and the same list feeds
             // both the project expenses and the employee.
             var exchangeHistoryList = await _repository.SearchNoTracking<CurrencyTypeHistory>(
-                x => x.Status != Status.Deleted);
+                x => x.Status != GeneralStatusEnum.Deleted);
 
             // This runs after the null check, and it needs the Project navigation loaded by the
             // includes above.

@@ -1,3 +1,4 @@
+using BELROREN.Domain.Enums;
 using BELROREN.Domain.Exceptions;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
@@ -71,7 +72,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
 
                 // Every currency rate history entry that is not deleted is passed in, so the
                 // conversion can pick a rate from the full history.
-                var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != CatalogStatus.Deleted);
+                var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
 
                 manHours.ForEach(x => { x.Project.SetExpensesExchange(currencyTypeHistory); });
 

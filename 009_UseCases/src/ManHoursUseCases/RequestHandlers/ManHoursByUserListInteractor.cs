@@ -3,7 +3,7 @@ using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.ManHours;
 using MediatR;
 using UseCases.ManHoursUseCases.Requests;
-using UseCasesDTOs.ManHoursUseCasesDTOs;
+using UseCasesDTOs.ManHours;
 using BELROREN.Domain.Specifications;
 using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities.Project;

@@ -50,10 +50,10 @@ public class ManHoursDeleteInteractor : AsyncRequestHandler<ManHoursDeleteInputP
                 throw new GeneralException("El registro no existe");
             }
 
-            // A user whose status is EmployeeLeaved is treated the same as one that does not
+            // A user whose status is Deleted is treated the same as one that does not
             // exist.
             User? user = await _repository.SingleOrDefault<User>(
-                p => p.Id == request.LoggedUserId && p.Status != (int)BELROREN.Domain.Enums.Status.EmployeeLeaved,
+                p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>[]
                 {
                     new() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee)!.Profile } } ,
@@ -83,8 +83,8 @@ public class ManHoursDeleteInteractor : AsyncRequestHandler<ManHoursDeleteInputP
             }
 
             //Verifica que el Status del registro, si es uno de estos Revisado/Rechazado, y el periodo este en Abierto
-            if ((manHours.Status == BELROREN.Domain.Enums.ManHoursEnum.Revisado || manHours.Status == BELROREN.Domain.Enums.ManHoursEnum.Rechazado)
-                && manHours.ManHoursEmployee!.ManHoursPeriod!.StatusId == (int)BELROREN.Domain.Enums.Status.Open)
+            if ((manHours.Status == BELROREN.Domain.Enums.ManHoursEnum.ApprovedByOperational || manHours.Status == BELROREN.Domain.Enums.ManHoursEnum.Rejected)
+                && manHours.ManHoursEmployee!.ManHoursPeriod!.StatusId == (int)BELROREN.Domain.Enums.ManHoursStatusEnum.Opened)
             {
                 //Y el rol del login que esta realiando la petición es diferente a Direccion Operativa/Admin
                 if (roles.All(r => r != "Operational_Admin" && r != "SubDirector" && r != "Admin"))
@@ -95,7 +95,7 @@ public class ManHoursDeleteInteractor : AsyncRequestHandler<ManHoursDeleteInputP
             }
 
             //Verifica que el Status del registro sea Aprobado, y el periodo siga abierto
-            if (manHours.Status == BELROREN.Domain.Enums.ManHoursEnum.Aprobado && manHours.ManHoursEmployee!.ManHoursPeriod!.StatusId == (int)BELROREN.Domain.Enums.Status.Open)
+            if (manHours.Status == BELROREN.Domain.Enums.ManHoursEnum.Approved && manHours.ManHoursEmployee!.ManHoursPeriod!.StatusId == (int)BELROREN.Domain.Enums.ManHoursStatusEnum.Opened)
             {
                 //Y el rol del login que esta realizando la peticion es diferente a Operaciones/Admin
                 if (roles.All(r => r != "Operational_Admin_HH" && r != "Admin"))
@@ -105,7 +105,7 @@ public class ManHoursDeleteInteractor : AsyncRequestHandler<ManHoursDeleteInputP
             }
 
             //Verifica que el Status del registro sea Pendiente o Borrador, y el periodo siga abierto
-            if ((manHours.Status == BELROREN.Domain.Enums.ManHoursEnum.Pendiente || manHours.Status == BELROREN.Domain.Enums.ManHoursEnum.Borrador) && manHours.ManHoursEmployee!.ManHoursPeriod!.StatusId == (int)BELROREN.Domain.Enums.Status.Open)
+            if ((manHours.Status == BELROREN.Domain.Enums.ManHoursEnum.Pending || manHours.Status == BELROREN.Domain.Enums.ManHoursEnum.Draft) && manHours.ManHoursEmployee!.ManHoursPeriod!.StatusId == (int)BELROREN.Domain.Enums.ManHoursStatusEnum.Opened)
             {
                 //Y el rol del login que esta realizando la peticion es diferente a NORVATEC/Admin
                 if (roles.All(r => r != "NORVATEC_Admin_Manager" && r != "Admin"))
@@ -118,7 +118,7 @@ public class ManHoursDeleteInteractor : AsyncRequestHandler<ManHoursDeleteInputP
             await _unitOfWork.SaveChangesAsync();
             // The event is published only after the save succeeds. Handlers get the deleted entity
             // with the includes loaded above.
-            await _mediator.Publish(new ManHoursDeletedEvent(ManHours: manHours, LoggedEmployee: user.Employee), cancellationToken);
+            await _mediator.Publish(new ManHoursDeletedEvent(ManHours: manHours, DeletedBy: user.Employee), cancellationToken);
         }
         catch (Exception ex)
         {

@@ -76,17 +76,17 @@ public class ManHoursExtendedListInteractor : AsyncRequestHandler<ManHoursExtend
                     }
                 );
 
-            // Any entry ranked below Wait, or every entry at Approve, empties the whole list
+            // Any entry ranked below Pending, or every entry at Approved, empties the whole list
             // rather than filtering single rows.
-            if (listResult.Any(p => p.Status < ManHoursEnum.Wait) ||
-                listResult.All(p => p.Status == ManHoursEnum.Approve)
+            if (listResult.Any(p => p.Status < ManHoursEnum.Pending) ||
+                listResult.All(p => p.Status == ManHoursEnum.Approved)
             ) {
                 listResult = new();
             }
 
             // Inactive rate history rows are left out, and none of the loaded rows are tracked.
             var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(
-                x => x.Status != MasterTables.MasterTableStatusEnum.Status_Inactive
+                x => x.Status != GeneralStatusEnum.Inactive
             );
 
             // Project and ManHoursEmployee are loaded by the includes above, so both can be

@@ -74,7 +74,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                 }
                 // Obtener el colaborador que hace la operación
                 User user = await _repository.SingleOrDefault(
-                    p => p.Id == request.LoggedUserId && p.Status != 3,
+                    p => p.Id == request.LoggedUserId && (int)p.Status != 3,
                     new IncludeSpecificationBase<User>[]
                     {
                         // Incluir los datos de los perfiles del colaborador
@@ -101,8 +101,8 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                     select e.Profile.ShortName
                     );
                 // Si el periodo se encuentra aprobado por el lider de unidad                 
-                if (manHours.ManHoursEmployee.ManHoursPeriod.ReviewStep == (int)ManHoursReviewStepEnum.SECOND_STEP_CLOSED &&
-                    manHours.Status == ManHoursEnum.APPROVED)
+                if (manHours.ManHoursEmployee.ManHoursPeriod.ReviewStep == (int)ManHoursEnum.ApprovedByLeader &&
+                    manHours.Status == ManHoursEnum.Approved)
                 {
                     // Un usuario con el perfil de administrador operativo no puede modificarlo
                     if (profiles.Any(p => p == "Operational_Admin"))
@@ -123,7 +123,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                 if (manHours.Hours != request.ManHours.Hours)
                 {
                     // Obtener todos los proyectos que el colaborador ha registrado en este periodo 
-                    List<ManHours> employeePeriodList = await _repository.Search(
+                    List<ManHours> employeePeriodList = await _repository.Search<ManHours>(
                     p =>
                         p.ManHoursEmployee.EmployeeId == manHours.ManHoursEmployee.EmployeeId &&
                         p.ManHoursEmployee.ManHoursPeriodId == manHours.ManHoursEmployee.ManHoursPeriodId

@@ -1,7 +1,6 @@
 using BELROREN.Domain.Interfaces;
 using FluentValidation;
 using UseCases.ManHoursUseCases.Requests;
-using UseCases.Tools;
 
 namespace UseCases.ManHoursUseCases.Validators
 {

@@ -1,6 +1,5 @@
 using FluentValidation;
 using UseCases.ManHoursUseCases.Requests;
-using UseCases.Tools;
 
 namespace UseCases.ManHoursUseCases.Validators
 {
