@@ -48,7 +48,7 @@ public class ManHoursTests(ApiFixture api)
                 var jobTitle = new EmployeeJobTitle { Description = "HH Analyst", Status = GeneralStatusEnum.Active };
                 var currency = new CurrencyType { Description = "HH Peso", ShortDescription = "hhp", Status = GeneralStatusEnum.Active };
                 var country = new Country { Description = "HH Country", Abbrev = "HC", Status = GeneralStatusEnum.Active };
-                var region = new Region { Description = "HH Region", Status = GeneralStatusEnum.Active };
+                var region = new Region { Description = "HH Region", ShortDescription = "HHR", Status = GeneralStatusEnum.Active };
                 var profile = await db.Set<Profile>().SingleOrDefaultAsync(p => p.ShortName == "Register_HH")
                               ?? new Profile { Description = "Registro de HH", ShortName = "Register_HH" };
                 db.AddRange(unit, businessUnit, jobTitle, currency, country, region);
@@ -268,7 +268,7 @@ public class ManHoursTests(ApiFixture api)
 
         var pending = await api.Client.GetFromJsonAsync<List<ManHoursPending>>("api/ManHoursPending");
         // Step 1: the admin of the employee's business unit approves next.
-        Assert.Equal("SYS ADMIN", pending!.Single(p => p.Id == id).Approver[..9]);
+        Assert.StartsWith("SYSTEM ADMINISTRATOR", pending!.Single(p => p.Id == id).Approver);
 
         // The HH admin pushes what waits at step 1 on to the next status.
         await Ok(await api.Client.PatchAsync($"api/ManHoursApprovePending?loggedUserId={Admin}", null));
