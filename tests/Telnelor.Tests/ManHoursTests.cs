@@ -287,6 +287,16 @@ public class ManHoursTests(ApiFixture api)
         reviewer = await api.Client.GetFromJsonAsync<List<ManHoursListItem>>($"api/ManHoursByReviewerList?loggedUserId={Admin}&periodId={periodId}");
         Assert.Equal("Aprobado", Status(reviewer!));
 
+        // The HH responsible's list stays empty until the period reaches review step 3.
+        Assert.Empty((await api.Client.GetFromJsonAsync<List<ManHoursListItem>>($"api/ManHoursByResponsibleList?periodId={periodId}"))!);
+        using (var db = Context())
+        {
+            var stored = await db.Set<BELROREN.Domain.POCOEntities.ManHours.ManHoursPeriod>().SingleAsync(p => p.Id == periodId);
+            stored.ReviewStep = 3;
+            await db.SaveChangesAsync();
+        }
+        Assert.Equal(id, (await api.Client.GetFromJsonAsync<List<ManHoursListItem>>($"api/ManHoursByResponsibleList?periodId={periodId}"))!.Single().Id);
+
         await Ok(await api.Client.PatchAsync($"api/ManHoursApproveByOperationalHH?periodId={periodId}&loggedUserId={Admin}", null));
         reviewer = await api.Client.GetFromJsonAsync<List<ManHoursListItem>>($"api/ManHoursByReviewerList?loggedUserId={Admin}&periodId={periodId}");
         Assert.Equal("Revisado por Resp. HH", Status(reviewer!));
