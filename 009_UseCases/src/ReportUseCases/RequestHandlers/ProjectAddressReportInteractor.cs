@@ -1,6 +1,5 @@
 using MediatR;
 using UseCases.ReportUseCases.Requests;
-using UseCasesDTOs.ReportUseCases.Output;
 using BELROREN.Domain.Enums;
 using System;
 using System.Threading;
@@ -13,8 +12,6 @@ using BELROREN.Domain.Interfaces;
 using System.Linq.Expressions;
 using BELROREN.Domain.Specifications;
 using BELROREN.Domain.POCOEntities.Project;
-using BELROREN.Domain.Enums.Ocupation;
-using BELROREN.Domain.POCOEntities.Administrative;
 using BELROREN.Domain.Exceptions;
 
 namespace UseCases.ReportUseCases.RequestHandlers;
@@ -33,7 +30,7 @@ public class ProjectAddressReportInteractor : AsyncRequestHandler<ProjectAddress
         try
         {
              // Se consulta el usuario en la bd y lanza excepcion si no es valido
-            var loggedUser = await this._repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != StatusEnum.Deleted,
+            var loggedUser = await this._repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>[]
                 {
                     new IncludeSpecificationBase<User>()
@@ -80,7 +77,7 @@ public class ProjectAddressReportInteractor : AsyncRequestHandler<ProjectAddress
 
             // Se filtran por estado activo si no es admin o lider de proyecto
             if (rolesToFilter.All(r => r is not ("Admin" or "PMLeader")))
-                projects = projects.Where(p => p.EntityStatus != ProjectStatusEnum.Inactive).ToList();
+                projects = projects.Where(p => p.EntityStatus != ProjectStatusEnum.Canceled).ToList();
 
             // Procesa los resultados
             request.OutputPort.Handle(projects);

@@ -29,7 +29,7 @@ namespace UseCases.ReportUseCases.RequestHandlers
                 // Users with Status 3 are treated as not found. The projection loads only the
                 // employee id, business unit, main profile and extra profile short names, which is
                 // all the filters below read.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != 3,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                             x => new User
                             {
                                 EmployeeId = x.EmployeeId,
@@ -111,7 +111,7 @@ namespace UseCases.ReportUseCases.RequestHandlers
                 // profile still gets the staffed or business-unit subset, cancelled ones included.
                 if (userProfiles.All(r => r != "Admin" && r != "PMLeader"))
                 {
-                    entities = entities.Where(p => p.EntityStatus != ProjectStatusEnum.Cancelled).ToList();
+                    entities = entities.Where(p => p.EntityStatus != ProjectStatusEnum.Canceled).ToList();
                 }
 
                 // The report hands the projects to the output port and returns nothing itself.

@@ -18,7 +18,7 @@ namespace UseCases.ReportUseCases.RequestHandlers
                 // Extrae el usuario
                 var loggedUser = (await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>
                     (
-                        p => p.Id == request.LoggedUserId && p.Status != 3,
+                        p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                         new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
                         {
                             Include = p => p.Employee,
@@ -74,7 +74,7 @@ namespace UseCases.ReportUseCases.RequestHandlers
                 // Initiation-stage projects are removed after fetching, so this also applies to
                 // the broad-access roles above; only Admin or PMLeader in any profile keeps them.
                 if (loggedUserProfiles.All(r => r != "Admin" && r != "PMLeader"))
-                    projects = projects.Where(p => p.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.PSInitiation).ToList();
+                    projects = projects.Where(p => p.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Draft).ToList();
 
                 request.OutputPort.Handle(projects);
             }

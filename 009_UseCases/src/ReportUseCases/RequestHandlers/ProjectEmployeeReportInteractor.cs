@@ -28,7 +28,7 @@ namespace UseCases.ReportUseCases.RequestHandlers
                 // Loads only the employee link, business unit and profile short names needed for
                 // the role checks below; a missing or deleted user stops the report.
                 var loggedUser = await _repository.SingleOrDefault<User>(
-                            p => p.Id == request.LoggedUserId && p.Status != EntityStatusEnum.Deleted,
+                            p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                             x => new User
                             {
                                 EmployeeId = x.EmployeeId,
@@ -143,7 +143,7 @@ namespace UseCases.ReportUseCases.RequestHandlers
                 if (roles.All(r => r is not "Admin"
                              and not "PMLeader"))
                 {
-                    projectList = projectList!.Where(p => p.EntityStatus != ProjectStatusEnum.Open).ToList();
+                    projectList = projectList!.Where(p => p.EntityStatus != ProjectStatusEnum.Draft).ToList();
                 }
 
                 request.OutputPort.Handle(projectList!);

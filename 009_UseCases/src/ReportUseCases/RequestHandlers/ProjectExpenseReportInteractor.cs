@@ -1,7 +1,6 @@
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities.Project;
-using BELROREN.Domain.POCOEntities.ProjectClient;
 using BELROREN.Domain.Services;
 using BELROREN.Domain.Specifications;
 using MediatR;
@@ -134,7 +133,7 @@ public class ProjectExpenseReportInteractor : AsyncRequestHandler<ProjectExpense
             // completed ones removed.
             if (profiles.All(r => r is not ("Admin" or "PMLeader")))
             {
-                response = response.Where(p => p.EntityStatus != ProjectStatusEnum.Completed).ToList();
+                response = response.Where(p => p.EntityStatus != ProjectStatusEnum.Closed).ToList();
             }
 
             // Rate history with status 3 is left out, so only the remaining rates are used for

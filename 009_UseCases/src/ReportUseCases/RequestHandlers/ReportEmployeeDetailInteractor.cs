@@ -27,7 +27,7 @@ public class ReportEmployeeDetailInteractor : AsyncRequestHandler<ReportEmployee
         {
             // Employees without an extension record are excluded, since every include below walks
             // through EmployeeExtension.
-            var employee = await _repository.Search<BELROREN.Domain.POCOEntities.HumanResources.Employee>(p => p.EmployeeExtension != null && (p.Status == BELROREN.Domain.POCOEnums.EmployeeStatus.Active || p.Status == BELROREN.Domain.POCOEnums.EmployeeStatus.OnLeave || p.Status == BELROREN.Domain.POCOEnums.EmployeeStatus.Pending),
+            var employee = await _repository.Search<BELROREN.Domain.POCOEntities.HumanResources.Employee>(p => p.EmployeeExtension != null && (p.Status == BELROREN.Domain.Enums.EmployeeStatusEnum.Active || p.Status == BELROREN.Domain.Enums.EmployeeStatusEnum.Deregistered || p.Status == BELROREN.Domain.Enums.EmployeeStatusEnum.TemporalActive),
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.HumanResources.Employee>[]
                 {
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.HumanResources.Employee>

@@ -27,7 +27,7 @@ public class ReportEmployeeListInteractor : AsyncRequestHandler<ReportEmployeeLi
         {
             // The status filter excludes only Terminated, so any status other than Terminated is
             // reported, unlike the detail handler's fixed list of three.
-            var employee = await _repository.Search<BELROREN.Domain.POCOEntities.HumanResources.Employee>(p => p.EmployeeExtension != null && p.Status != BELROREN.Domain.POCOEnums.EmployeeStatus.Terminated,
+            var employee = await _repository.Search<BELROREN.Domain.POCOEntities.HumanResources.Employee>(p => p.EmployeeExtension != null && p.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Deleted,
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.HumanResources.Employee>[]
                 {
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.HumanResources.Employee>

@@ -28,8 +28,8 @@ namespace UseCases.ReportUseCases.RequestHandlers
                 List<Employee> employees = await _repository.Search
                     (
                         x
-                        => x.Status != StatusGeneral.CANCELLED
-                        && x.Status != StatusGeneral.DONE
+                        => x.Status != EmployeeStatusEnum.Deleted
+                        && x.Status != EmployeeStatusEnum.Deregistered
                         && x.EmployeeExtension != null
                     , new IncludeSpecificationBase<Employee>
                     {

@@ -27,7 +27,7 @@ namespace UseCases.ReportUseCases.RequestHandlers
                     (
                         p =>
                         p.EmployeeExtension != null
-                        && (p.Status == StatusGeneral.NEW || p.Status == StatusGeneral.INPROGRESS || p.Status == StatusGeneral.PENDING)
+                        && (p.Status == EmployeeStatusEnum.Draft || p.Status == EmployeeStatusEnum.Active || p.Status == EmployeeStatusEnum.TemporalActive)
                     , new IncludeSpecificationBase<Employee>
                     {
                         Include = e => e.EmployeeExtension!,

@@ -24,7 +24,7 @@ public class ReportProjectGeneralInteractor : AsyncRequestHandler<ReportProjectG
     {
         try
         {
-            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != EntityStatusEnum.Deleted,
+            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new List<IncludeSpecificationBase<User>>()
                 {
                     new IncludeSpecificationBase<User>()
@@ -89,12 +89,12 @@ public class ReportProjectGeneralInteractor : AsyncRequestHandler<ReportProjectG
             if(loggedUserRoles.All(r => r != "Admin" && r != "PMLeader"))
             {
                 //SI NO ES ADMIN O LIDER DE PM, SOLO PUEDEN VER PROYECTOS QUE NO ESTEN CANCELADOS
-                projects = projects.Where(p => p.EntityStatus != ProjectStatusEnum.Cancelado).ToList();
+                projects = projects.Where(p => p.EntityStatus != ProjectStatusEnum.Canceled).ToList();
             }
 
             // History is loaded once and shared by every project, so the exchange step adds no
             // per-project query.
-            var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != EntityStatusEnum.Deleted);
+            var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
 
             // Exchange data is set before output, so the output port receives converted projects.
             projects.ForEach(x => x.SetProjectExchange(currencyTypeHistory));

@@ -5,7 +5,6 @@ using MediatR;
 using UseCases.ReportUseCases.Requests;
 using BELROREN.Domain.Specifications;
 using System;
-using BELROREN.Domain.POCOEntities.Quality;
 
 namespace UseCases.ReportUseCases.RequestHandlers
 {
@@ -28,7 +27,7 @@ namespace UseCases.ReportUseCases.RequestHandlers
             {
                 // A CategoryId of 0 disables the category filter, so every non-deleted supplier is
                 // listed; evaluations, category and address country are loaded with each supplier.
-                var list = await _repository.Search<Supplier>(predicate: p => p.Status != Domain.Enums.Property.Status.Deleted &&
+                var list = await _repository.Search<Supplier>(specification: p => p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted &&
                 (request.CategoryId == 0 || p.SupplierCategoryId == request.CategoryId
                 ), new IncludeSpecificationBase<Supplier>(x => x.Evaluations), new IncludeSpecificationBase<Supplier>(x => x.SupplierCategory), new IncludeSpecificationBase<Supplier>(x => x.Address.Country));
 

@@ -1,11 +1,6 @@
-using BELROREN.Domain.DomainServices.ExtensionMethodsForEntity;
-using BELROREN.Domain.POCOEntities.MainEntity;
-using BELROREN.Domain.SharedMethods;
 using MediatR;
 using UseCases._Common.Ports;
-using UseCases._Common.Request;
-using UseCases._Common.Response;
-using CWBase = BELROREN.Domain.POCOEntities.MainEntity;
+using CWBase = BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.Interfaces;
 using BELROREN.Domain.POCOEntities.Project;
 

@@ -1,8 +1,7 @@
 using MediatR;
 using UseCases._Common.Ports;
-using CWBase = BELROREN.Domain.POCOEntities.MainEntity;
+using CWBase = BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities.HumanResources;
-using UseCases._Common.Request;
 using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.Interfaces;
 
