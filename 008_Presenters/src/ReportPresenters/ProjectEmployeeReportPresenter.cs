@@ -37,7 +37,7 @@ public class ProjectEmployeeReportPresenter : IPresenter<IEnumerable<Project>, L
                 DateAwardedFormatted = project.DateAwarded?.ToString("yyy-MM-dd"),
                 Employee = p.Employee.FullName.ToUpper(),
                 Scheme = p.Employee.EmployeeExtension?.TelnelorUnit?.SimpleViewName?.ToUpper(),
-                Relocation = p.ProjectWorkModality == WorkModalityEnum.FromAbroad
+                Relocation = p.ProjectWorkModality == WorkModalityEnum.Relocated
                     ? p.Employee.EmployeeExtension?.Relocation?.ToUpper()
                     : "",
                 EmployeeStatus = p.Employee.Status.GetDescription(),
