@@ -20,7 +20,7 @@ namespace Presenters.ProjectSupplierPaymentPresenters
                 {
                     Id = p.Id,
                     Month = $"{p.Month.Substring(0, 3).ToUpper()}. {p.Year}",
-                    Period = $"{p.Year}{p.Month.GetMonthInt().ToString().PadLeft(2, '0')}",
+                    Period = $"{p.Year}{p.Month.ToUpper().GetMonthInt().ToString().PadLeft(2, '0')}",
                     Concept = p.Concept?.ToUpper(),
                     Comments = p.Comments?.ToUpper(),
                     Status = p.Status.GetDescription(),
@@ -30,7 +30,7 @@ namespace Presenters.ProjectSupplierPaymentPresenters
                     OtherTaxes = p.SubTotal * response.OtherTaxesRate,
                     InvoiceStatus = p.InvoiceDetail?.SupplierInvoice?.Status.GetDescriptionForPayment().ToUpper() ?? "SIN FACTURA"
                 }).ToList(),
-                PendingBalance = (response.SubTotal - response.SupplierPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Rechazado).Sum(p => p.SubTotal)) > 0 ? $"Saldo pendiente por programar: <span style='font-weight: 500;'>{response.SubTotal - response.SupplierPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Rechazado).Sum(p => p.SubTotal):C}</span>" : (response.SubTotal - response.SupplierPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Rechazado).Sum(p => p.SubTotal)) < 0 ? $"Saldo pendiente por programar: <span style='font-weight: 500;'>{response.SubTotal - response.SupplierPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Rechazado).Sum(p => p.SubTotal):C}</span> Ha excedido el monto del contrato." : "Saldo pendiente por programar: <span style='font-weight: 500;'>$0.00</span>"
+                PendingBalance = (response.SubTotal - response.SupplierPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Canceled).Sum(p => p.SubTotal)) > 0 ? $"Saldo pendiente por programar: <span style='font-weight: 500;'>{response.SubTotal - response.SupplierPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Canceled).Sum(p => p.SubTotal):C}</span>" : (response.SubTotal - response.SupplierPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Canceled).Sum(p => p.SubTotal)) < 0 ? $"Saldo pendiente por programar: <span style='font-weight: 500;'>{response.SubTotal - response.SupplierPayments.Where(x => x.Status != BELROREN.Domain.Enums.PaymentStatusEnum.Canceled).Sum(p => p.SubTotal):C}</span> Ha excedido el monto del contrato." : "Saldo pendiente por programar: <span style='font-weight: 500;'>$0.00</span>"
             };
         }
 
