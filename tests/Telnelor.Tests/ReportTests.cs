@@ -119,7 +119,7 @@ public class ReportTests(ApiFixture api)
             });
             var constructora = NewSupplier("Constructora R", categoryA, GeneralStatusEnum.Active);
             constructora.Evaluations.Add(new SupplierEvaluation { ProjectName = "Previo", Location = "CDMX", ProjectClosedDate = DateTime.Today.AddMonths(-2), Availability = 9, Quality = 9, DeliverTime = 9, Price = 9, Flexibility = 9, PolicyCompliance = 9, FinancialEvaluation = 9 });
-            NewSupplier("Diseñadora R", categoryB, GeneralStatusEnum.Active);
+            NewSupplier("Diseñadora R", categoryB, GeneralStatusEnum.Active).Contact = null!; // the contact is optional
             NewSupplier("Borrada R", categoryA, GeneralStatusEnum.Deleted);
 
             var torre = Add(NewProject("Torre Norte", client, region, unit, norte, type, assignment, delivery, realEstate, agency, country, ProjectStatusEnum.Approved));
@@ -241,7 +241,7 @@ public class ReportTests(ApiFixture api)
 
         var all = (await Report<SupplierReportDto>("api/SupplierListReport?categoryId=0")).Select(s => s.Name).ToList();
         Assert.Contains("CONSTRUCTORA R", all);
-        Assert.Contains("DISEÑADORA R", all);
+        Assert.Contains("DISEÑADORA R", all); // a supplier without a contact still lists
         Assert.DoesNotContain("BORRADA R", all);
 
         var categoryA = await Report<SupplierReportDto>($"api/SupplierListReport?categoryId={seeded.CategoryA}");

@@ -37,8 +37,8 @@ public class SupplierListReportPresenter : IPresenter<IEnumerable<Supplier>, Lis
             LastEvaluationResult = p.Evaluations.Any() ? p.Evaluations.MaxBy(x => x.ProjectClosedDate).Result : null,
             Last3YearsEvaluationAvg = p.Evaluations.Where(x => x.ProjectClosedDate > DateTime.Today.AddYears(-3))
                 .DefaultIfEmpty(new SupplierEvaluation()).Average(x => x.Score),
-            Contact = p.Contact.FullContact?.ToUpper(),
-            LegalRepresentative = p.LegalRepresentative.FullContact?.ToUpper()
+            Contact = p.Contact?.FullContact?.ToUpper(),
+            LegalRepresentative = p.LegalRepresentative?.FullContact?.ToUpper()
         }).ToList();
     }
 
