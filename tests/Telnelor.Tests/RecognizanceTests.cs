@@ -271,6 +271,21 @@ public class RecognizanceTests(ApiFixture api)
     }
 
     [Fact]
+    public async Task Cancellation_update_counts_the_other_recognizances_on_the_invoice()
+    {
+        var (projectId, clientBusinessId) = await Project();
+        var first = await Approved(projectId, clientBusinessId, 10000);
+        var second = await Approved(projectId, clientBusinessId, 10000);
+        var invoiceId = await Invoice(clientBusinessId, projectId, 50000);
+        foreach (var id in new[] { first, second })
+            Assert.Equal(HttpStatusCode.OK, (await api.Client.PostAsJsonAsync($"api/RecognizanceCancellationCreate?{User}",
+                new { invoiceId, recognizanceId = id, amount = 2000 })).StatusCode);
+
+        Assert.Equal(HttpStatusCode.OK, (await api.Client.PutAsJsonAsync($"api/RecognizanceCancellationUpdate?{User}",
+            new { invoiceId, recognizanceId = first, amount = 2500 })).StatusCode);
+    }
+
+    [Fact]
     public async Task Cancellation_delete_and_its_amount_limits()
     {
         var (projectId, clientBusinessId) = await Project();

@@ -65,7 +65,7 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
                 // Reloaded by invoice so the invoice-total check sees every cancellation applied
                 // to it; the current one is filtered out below by RecognizanceId and counted
                 // through its tracked entity instead.
-                var currentfinancialReportRecognizanceCancellations = await _repository.Search<RecognizanceCancellation>(p => p.ClientInvoiceId == request.UpdateData.InvoiceId);
+                var currentfinancialReportRecognizanceCancellations = await _repository.Search<RecognizanceCancellation>(p => p.ClientInvoiceId == request.UpdateData.InvoiceId, new IncludeSpecificationBase<RecognizanceCancellation>(p => p.Recognizance));
                 // All cancellations on the invoice must carry recognizances of currency 1 to
                 // compare in MXN; a single one in another currency switches the whole check to
                 // USD. An invoice with no other cancellations satisfies All and takes the MXN
