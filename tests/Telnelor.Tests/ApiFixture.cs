@@ -21,9 +21,7 @@ public class ApiFixture : IDisposable
 
     public ApiFixture()
     {
-        var options = new DbContextOptionsBuilder<TelnelorContext>()
-            .UseMySql(ConnectionString, ServerVersion.AutoDetect(ConnectionString)).Options;
-        using (var context = new TelnelorContext(options))
+        using (var context = NewContext())
         {
             context.Database.EnsureDeleted();
             context.Database.Migrate();
@@ -37,6 +35,10 @@ public class ApiFixture : IDisposable
         _factory = new WebApplicationFactory<Program>();
         Client = _factory.CreateClient();
     }
+
+    /// <summary>A context of the program's own model over the test database, for seeding rows.</summary>
+    public static TelnelorContext NewContext() => new(new DbContextOptionsBuilder<TelnelorContext>()
+        .UseMySql(ConnectionString, ServerVersion.AutoDetect(ConnectionString)).Options);
 
     public void Dispose() => _factory.Dispose();
 }

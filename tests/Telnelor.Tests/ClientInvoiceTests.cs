@@ -32,9 +32,7 @@ public class ClientInvoiceTests(ApiFixture api)
         try
         {
             if (_template != null) return _template;
-            var options = new DbContextOptionsBuilder<TelnelorContext>()
-                .UseMySql(ApiFixture.ConnectionString, ServerVersion.AutoDetect(ApiFixture.ConnectionString)).Options;
-            using var db = new TelnelorContext(options);
+            using var db = ApiFixture.NewContext();
             var country = await db.Set<Country>().OrderBy(c => c.Id).FirstAsync();
             var client = new BELROREN.Domain.POCOEntities.Client.Client { Name = "Cliente factura", Notes = "-", Status = GeneralStatusEnum.Active };
             var business = new ClientBusiness

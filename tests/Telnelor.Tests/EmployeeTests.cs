@@ -27,8 +27,7 @@ public class EmployeeTests(ApiFixture api)
     private record Catalogs(int UnitId, int BusinessUnitId, int JobTitleId, int CurrencyTypeId, int CountryId,
         int DeregisterTypeId, int DocumentTypeId, int ProfileId);
 
-    private static TelnelorContext Context() => new(new DbContextOptionsBuilder<TelnelorContext>()
-        .UseMySql(ApiFixture.ConnectionString, ServerVersion.AutoDetect(ApiFixture.ConnectionString)).Options);
+    private static TelnelorContext Context() => ApiFixture.NewContext();
 
     /// <summary>The catalogs an employee points to (other areas own their endpoints).</summary>
     private static async Task<Catalogs> Seed()

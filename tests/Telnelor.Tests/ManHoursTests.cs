@@ -30,8 +30,7 @@ public class ManHoursTests(ApiFixture api)
     private record World(int RegistrantEmployeeId, int RegistrantUserId, int ProvidedEmployeeId, int ManagerUserId,
         int ProjectA, int ProjectB, int CurrencyTypeId);
 
-    private static TelnelorContext Context() => new(new DbContextOptionsBuilder<TelnelorContext>()
-        .UseMySql(ApiFixture.ConnectionString, ServerVersion.AutoDetect(ApiFixture.ConnectionString)).Options);
+    private static TelnelorContext Context() => ApiFixture.NewContext();
 
     private async Task<World> Seed()
     {

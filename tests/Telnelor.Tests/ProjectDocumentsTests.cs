@@ -35,8 +35,7 @@ public class ProjectDocumentsTests(ApiFixture api)
     private record Catalogs(int ClientId, int RegionId, int ProjectTypeId, int AssignmentId, int DeliveryId,
         int RealEstateTypeId, int AgencyId, int UnitId, int BusinessUnitId, int ClientBusinessId, int SupplierId);
 
-    private static TelnelorContext Db() => new(new DbContextOptionsBuilder<TelnelorContext>()
-        .UseMySql(ApiFixture.ConnectionString, ServerVersion.AutoDetect(ApiFixture.ConnectionString)).Options);
+    private static TelnelorContext Db() => ApiFixture.NewContext();
 
     private static BELROREN.Domain.POCOEntities._OwnedEntities.Address Place() =>
         new() { Street = "Insurgentes", Ext = "100", City = "CDMX", State = "Ciudad de México", ZipCode = "06600" };

@@ -42,8 +42,7 @@ public class ProjectTests(ApiFixture api)
         return (await response.Content.ReadFromJsonAsync<Dictionary<string, JsonElement>>())!["Id"].GetInt32();
     }
 
-    private static TelnelorContext Context() => new(new DbContextOptionsBuilder<TelnelorContext>()
-        .UseMySql(ApiFixture.ConnectionString, ServerVersion.AutoDetect(ApiFixture.ConnectionString)).Options);
+    private static TelnelorContext Context() => ApiFixture.NewContext();
 
     /// <summary>
     /// The client, its approved business and a staff employee through their endpoints; the other

@@ -34,8 +34,7 @@ public class RecognizanceTests(ApiFixture api)
         return (await response.Content.ReadFromJsonAsync<ProblemDetails>())!;
     }
 
-    private static TelnelorContext Context() => new(new DbContextOptionsBuilder<TelnelorContext>()
-        .UseMySql(ApiFixture.ConnectionString, ServerVersion.AutoDetect(ApiFixture.ConnectionString)).Options);
+    private static TelnelorContext Context() => ApiFixture.NewContext();
 
     /// <summary>
     /// A client business and a project with one approved MXN client legal document of 100,000, so

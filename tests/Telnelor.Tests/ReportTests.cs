@@ -29,8 +29,7 @@ public class ReportTests(ApiFixture api)
 
     private record Seeded(int StaffUserId, int CategoryA, int CategoryB);
 
-    private static TelnelorContext Context() => new(new DbContextOptionsBuilder<TelnelorContext>()
-        .UseMySql(ApiFixture.ConnectionString, ServerVersion.AutoDetect(ApiFixture.ConnectionString)).Options);
+    private static TelnelorContext Context() => ApiFixture.NewContext();
 
     private static Employee NewEmployee(string name, EmployeeStatusEnum status, TelnelorUnit unit, TelnelorBusinessUnit bu,
         EmployeeJobTitle jobTitle, Country country) => new()

@@ -33,9 +33,7 @@ public class SupplierInvoiceTests(ApiFixture api)
         try
         {
             if (_seed != null) return _seed;
-            var options = new DbContextOptionsBuilder<TelnelorContext>()
-                .UseMySql(ApiFixture.ConnectionString, ServerVersion.AutoDetect(ApiFixture.ConnectionString)).Options;
-            using var db = new TelnelorContext(options);
+            using var db = ApiFixture.NewContext();
             var supplier = new Supplier
             {
                 Name = "Proveedor pagos", BusinessName = "Proveedor pagos SA", RFC = "PPA010101AAA", InternalId = "PRV-PAGOS",
