@@ -38,7 +38,7 @@ public class ManHoursTests(ApiFixture api)
         try
         {
             if (_world != null) return _world;
-            int adminEmployeeId, unitId, businessUnitId, jobTitleId, currencyId, countryId, regionId, registerProfileId;
+            int adminEmployeeId, unitId, businessUnitId, jobTitleId, currencyId, countryId, regionId;
             using (var db = Context())
             {
                 adminEmployeeId = (await db.Users.SingleAsync(u => u.Id == Admin)).EmployeeId;
@@ -48,25 +48,22 @@ public class ManHoursTests(ApiFixture api)
                 var currency = new CurrencyType { Description = "HH Peso", ShortDescription = "hhp", Status = GeneralStatusEnum.Active };
                 var country = new Country { Description = "HH Country", Abbrev = "HC", Status = GeneralStatusEnum.Active };
                 var region = new Region { Description = "HH Region", ShortDescription = "HHR", Status = GeneralStatusEnum.Active };
-                var profile = await db.Set<Profile>().SingleOrDefaultAsync(p => p.ShortName == "Register_HH")
-                              ?? new Profile { Description = "Registro de HH", ShortName = "Register_HH" };
                 db.AddRange(unit, businessUnit, jobTitle, currency, country, region);
-                if (profile.Id == 0) db.Add(profile);
                 await db.SaveChangesAsync();
-                (unitId, businessUnitId, jobTitleId, currencyId, countryId, regionId, registerProfileId) =
-                    (unit.Id, businessUnit.Id, jobTitle.Id, currency.Id, country.Id, region.Id, profile.Id);
+                (unitId, businessUnitId, jobTitleId, currencyId, countryId, regionId) =
+                    (unit.Id, businessUnit.Id, jobTitle.Id, currency.Id, country.Id, region.Id);
             }
+            var registerProfileId = await ProfileId("Register_HH");
             var managerProfileId = await ProfileId("NORVATEC_Admin_Manager");
             int NewEmp(string name, string? user, int? profileId) => CreateEmployee(name, user, profileId, unitId, businessUnitId, jobTitleId, currencyId, countryId).Result;
             var registrant = NewEmp("Hilda", "hilda.hh", registerProfileId);
             var provided = NewEmp("Pablo", null, null);
             var manager = NewEmp("Marta", "marta.hh", managerProfileId);
+            foreach (var id in new[] { registrant, provided, manager })
+                await Ok(await api.Client.PatchAsync($"api/EmployeSetTempActive/{id}?loggedUserId={Admin}", null));
 
             using (var db = Context())
             {
-                foreach (var e in await db.Set<Employee>().Where(e => e.Id == registrant || e.Id == provided || e.Id == manager).ToListAsync())
-                    e.Status = EmployeeStatusEnum.Active;
-                await db.SaveChangesAsync();
                 var projectA = await InsertProject(db, "HH Proyecto A", unitId, businessUnitId, regionId);
                 var projectB = await InsertProject(db, "HH Proyecto B", unitId, businessUnitId, regionId);
                 var from = new DateTime(2020, 1, 1);
@@ -257,48 +254,56 @@ public class ManHoursTests(ApiFixture api)
         Assert.Contains("Debe especificar una cantidad de horas válidas", problem.Detail);
     }
 
+    private async Task<string> ReviewerStatus(int periodId, int id) =>
+        (await api.Client.GetFromJsonAsync<List<ManHoursListItem>>($"api/ManHoursByReviewerList?loggedUserId={Admin}&periodId={periodId}"))!.Single(h => h.Id == id).Status;
+
+    private Task<List<ManHoursListItem>?> ResponsibleList(int periodId) =>
+        api.Client.GetFromJsonAsync<List<ManHoursListItem>>($"api/ManHoursByResponsibleList?periodId={periodId}");
+
     [Fact]
-    public async Task Review_StepsUpToNorvatecCloseThePeriod()
+    public async Task Review_ThePeriodStepFollowsItsHoursUpToTheResponsibleList()
+    {
+        var w = await Seed();
+        var periodId = await CreatePeriod(2032, 2);
+        var id = await CreateHours(w, periodId, w.ProjectA, 40, w.RegistrantUserId, statusId: 0);
+
+        // The operational admin sends the hours on; the admin of the employee's business unit approves next.
+        await Ok(await api.Client.PatchAsync($"api/ManHoursApproveByOperational?periodId={periodId}&loggedUserId={Admin}", null));
+        var pending = await api.Client.GetFromJsonAsync<List<ManHoursPending>>("api/ManHoursPending");
+        Assert.StartsWith("SYSTEM ADMINISTRATOR", pending!.Single(p => p.Id == id).Approver);
+        Assert.Equal("Pendiente", await ReviewerStatus(periodId, id));
+
+        // Each pending approval moves the hours one status on, and the period's step follows them.
+        await Ok(await api.Client.PatchAsync($"api/ManHoursApprovePending?loggedUserId={Admin}", null));
+        Assert.Equal("Revisado por Op. Admin", await ReviewerStatus(periodId, id));
+        Assert.Empty((await ResponsibleList(periodId))!);
+
+        await Ok(await api.Client.PatchAsync($"api/ManHoursApprovePending?loggedUserId={Admin}", null));
+        Assert.Equal("Revisado por el Líder", await ReviewerStatus(periodId, id));
+        Assert.Equal(id, (await ResponsibleList(periodId))!.Single().Id);
+
+        // The leader approves only pending, approved or rejected hours.
+        var refused = await Refused(await api.Client.PatchAsync($"api/ManHoursApproveByLeader?periodId={periodId}&loggedUserId={Admin}", null));
+        Assert.Equal("Existen registros con status que no permiten la acción", refused.Detail);
+    }
+
+    [Fact]
+    public async Task Review_LeaderThenHHResponsibleThenNorvatecCloseThePeriod()
     {
         var w = await Seed();
         var periodId = await CreatePeriod(2032, 1);
-        var id = await CreateHours(w, periodId, w.ProjectA, 40, w.RegistrantUserId, statusId: 1);
-        string Status(List<ManHoursListItem> l) => l.Single(h => h.Id == id).Status;
-
-        var pending = await api.Client.GetFromJsonAsync<List<ManHoursPending>>("api/ManHoursPending");
-        // Step 1: the admin of the employee's business unit approves next.
-        Assert.StartsWith("SYSTEM ADMINISTRATOR", pending!.Single(p => p.Id == id).Approver);
-
-        // The HH admin pushes what waits at step 1 on to the next status.
-        await Ok(await api.Client.PatchAsync($"api/ManHoursApprovePending?loggedUserId={Admin}", null));
-        var reviewer = await api.Client.GetFromJsonAsync<List<ManHoursListItem>>($"api/ManHoursByReviewerList?loggedUserId={Admin}&periodId={periodId}");
-        Assert.Equal("Revisado por Op. Admin", Status(reviewer!));
+        var id = await CreateHours(w, periodId, w.ProjectA, 40, w.RegistrantUserId, statusId: 0);
 
         await Ok(await api.Client.PatchAsync($"api/ManHoursApproveByOperational?periodId={periodId}&loggedUserId={Admin}", null));
-        reviewer = await api.Client.GetFromJsonAsync<List<ManHoursListItem>>($"api/ManHoursByReviewerList?loggedUserId={Admin}&periodId={periodId}");
-        Assert.Equal("Pendiente", Status(reviewer!));
-
         // Someone without a reviewer profile cannot approve as leader.
         var denied = await Refused(await api.Client.PatchAsync($"api/ManHoursApproveByLeader?periodId={periodId}&loggedUserId={w.RegistrantUserId}", null));
         Assert.Equal("El usuario autenticado no tiene los permisos para la acción", denied.Detail);
 
         await Ok(await api.Client.PatchAsync($"api/ManHoursApproveByLeader?periodId={periodId}&loggedUserId={Admin}", null));
-        reviewer = await api.Client.GetFromJsonAsync<List<ManHoursListItem>>($"api/ManHoursByReviewerList?loggedUserId={Admin}&periodId={periodId}");
-        Assert.Equal("Aprobado", Status(reviewer!));
-
-        // The HH responsible's list stays empty until the period reaches review step 3.
-        Assert.Empty((await api.Client.GetFromJsonAsync<List<ManHoursListItem>>($"api/ManHoursByResponsibleList?periodId={periodId}"))!);
-        using (var db = Context())
-        {
-            var stored = await db.Set<BELROREN.Domain.POCOEntities.ManHours.ManHoursPeriod>().SingleAsync(p => p.Id == periodId);
-            stored.ReviewStep = 3;
-            await db.SaveChangesAsync();
-        }
-        Assert.Equal(id, (await api.Client.GetFromJsonAsync<List<ManHoursListItem>>($"api/ManHoursByResponsibleList?periodId={periodId}"))!.Single().Id);
+        Assert.Equal("Aprobado", await ReviewerStatus(periodId, id));
 
         await Ok(await api.Client.PatchAsync($"api/ManHoursApproveByOperationalHH?periodId={periodId}&loggedUserId={Admin}", null));
-        reviewer = await api.Client.GetFromJsonAsync<List<ManHoursListItem>>($"api/ManHoursByReviewerList?loggedUserId={Admin}&periodId={periodId}");
-        Assert.Equal("Revisado por Resp. HH", Status(reviewer!));
+        Assert.Equal("Revisado por Resp. HH", await ReviewerStatus(periodId, id));
 
         var report = await api.Client.GetFromJsonAsync<List<ManHoursReportListItem>>($"api/ManHoursReportList?manHoursPeriodId={periodId}");
         Assert.Single(report!);

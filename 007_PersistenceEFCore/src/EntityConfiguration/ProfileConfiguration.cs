@@ -95,6 +95,24 @@ namespace Persistence.EFCore.EntityConfiguration
                     Id = 11,
                     Description = "Operational Administrative Responsable de HH",
                     ShortName = "Operational_Admin_HH"
+                },
+                new Profile()
+                {
+                    Id = 12,
+                    Description = "Registro de Horas Hombre",
+                    ShortName = "Register_HH"
+                },
+                new Profile()
+                {
+                    Id = 13,
+                    Description = "NORVATEC Financial Controller",
+                    ShortName = "NORVATEC_Financial_Controller"
+                },
+                new Profile()
+                {
+                    Id = 14,
+                    Description = "Consulting",
+                    ShortName = "Consulting"
                 }
             });
         }

@@ -1704,6 +1704,24 @@ namespace Persistence.EFCore.Migrations
                             Id = 11,
                             Description = "Operational Administrative Responsable de HH",
                             ShortName = "Operational_Admin_HH"
+                        },
+                        new
+                        {
+                            Id = 12,
+                            Description = "Registro de Horas Hombre",
+                            ShortName = "Register_HH"
+                        },
+                        new
+                        {
+                            Id = 13,
+                            Description = "NORVATEC Financial Controller",
+                            ShortName = "NORVATEC_Financial_Controller"
+                        },
+                        new
+                        {
+                            Id = 14,
+                            Description = "Consulting",
+                            ShortName = "Consulting"
                         });
                 });
 
