@@ -1,5 +1,9 @@
+using System.Globalization;
 using InversionOfControl;
 using WebApi;
+
+// The code formats dates with es-US; amounts (":C") follow the same culture.
+CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("es-US");
 
 var builder = WebApplication.CreateBuilder(args);
 

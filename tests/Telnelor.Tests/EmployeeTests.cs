@@ -290,13 +290,21 @@ public class EmployeeTests(ApiFixture api)
     }
 
     [Fact]
-    public async Task ComputerSupplyLog_ListsTheEmployeesEntries()
+    public async Task ComputerSupplyLog_ListsEachSupplierSetOnCreateAndUpdate()
     {
         var c = await Seed();
-        var id = await Create(NewEmployee(c, "Ivan"));
-        // No endpoint writes this log; an employee without entries lists none.
+        // Seeded computer suppliers: 1 "Oficial Lorlera", 2 "APT".
+        var data = NewEmployee(c, "Ivan");
+        data.ComputerSupplierId = 1;
+        var id = await Create(data);
+        var other = await Create(NewEmployee(c, "Iris"));
+        var update = ToUpdate(data, id);
+        update.ComputerSupplierId = 2;
+        Assert.Equal(HttpStatusCode.OK, (await api.Client.PutAsJsonAsync($"api/EmployeeUpdate?loggedUserId={Admin}", update)).StatusCode);
+
         var log = await api.Client.GetFromJsonAsync<List<EmployeeComputerSupplyLogListItem>>($"api/EmployeeComputerSupplyLogAdvancedList?employeeId={id}");
-        Assert.Empty(log!);
+        Assert.Equal(["APT", "OFICIAL LORLERA"], log!.Select(l => l.ComputerSupplier).Order());
+        Assert.Empty((await api.Client.GetFromJsonAsync<List<EmployeeComputerSupplyLogListItem>>($"api/EmployeeComputerSupplyLogAdvancedList?employeeId={other}"))!);
     }
 
     [Fact]

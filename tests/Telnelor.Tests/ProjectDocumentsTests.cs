@@ -208,6 +208,8 @@ public class ProjectDocumentsTests(ApiFixture api)
         var selected = await api.Client.GetFromJsonAsync<ProjectClientPaymentSelect>($"api/ProjectClientPaymentById/{march.Id}");
         Assert.Equal(400m, selected!.SubTotal);
         Assert.Equal("SIN FACTURA", selected.InvoiceStatus);
+        // Amounts read in the program's culture, es-US.
+        Assert.Equal("$464.00", selected.Total);
 
         await Ok(api.Client.PutAsJsonAsync($"api/ProjectClientPaymentUpdate?loggedUserId={Admin}",
             new ProjectClientPaymentUpdateData { Id = march.Id, Month = "Mayo", Year = 2024, Concept = "Estimación 1", SubTotal = 300m, Comments = "Ajuste" }));

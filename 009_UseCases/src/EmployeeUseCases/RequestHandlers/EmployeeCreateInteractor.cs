@@ -5,6 +5,7 @@ using BELROREN.Domain.POCOEntities;
 using BELROREN.Domain.POCOEntities.HumanResources;
 using BELROREN.Domain.Specifications;
 using MediatR;
+using UseCases.EmployeeComputerSupplyLogUseCases.Requests;
 using UseCases.EmployeeUseCases.Notifications;
 using UseCases.EmployeeUseCases.Requests;
 
@@ -264,6 +265,8 @@ public class EmployeeCreateInteractor : AsyncRequestHandler<EmployeeCreateInputP
 
             // Notificar
             await _mediator.Publish(new EmployeeCreateEvent(newEmployee, loggedUser.Employee.FullName), cancellationToken);
+            if (newEmployee.EmployeeExtension.ComputerSupplier != null)
+                await _mediator.Send(new EmployeeComputerSupplyLogCreateInputPort(newEmployee.Id, newEmployee.EmployeeExtension.ComputerSupplier.Description, request.LoggedUserId), cancellationToken);
 
             // *** Llamar el output port ***
             request.OutputPort.Handle(newEmployee);

@@ -12,6 +12,7 @@ using BELROREN.Domain.POCOEntities.CatalogEntities;
 using BELROREN.Domain.POCOEntities.HumanResources;
 using BELROREN.Domain.Specifications;
 using MediatR;
+using UseCases.EmployeeComputerSupplyLogUseCases.Requests;
 using UseCases.EmployeeUseCases.Notifications;
 using UseCases.EmployeeUseCases.Requests;
 
@@ -174,11 +175,12 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 }
 
                 // proveedor de computadoras
+                ComputerSupplier? computerSupplier = null;
                 if (request.Employee.ComputerSupplierId != instance.EmployeeExtension.ComputerSupplierId)
                 {
                     if (request.Employee.ComputerSupplierId != null && request.Employee.ComputerSupplierId != 0)
                     {
-                        var computerSupplier = await _repository.SingleOrDefault<ComputerSupplier>(t => t.Id == (request.Employee.ComputerSupplierId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
+                        computerSupplier = await _repository.SingleOrDefault<ComputerSupplier>(t => t.Id == (request.Employee.ComputerSupplierId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
 
                         if (computerSupplier == null)
                             throw new GeneralException("El proveedor de la computadora no es válido");
@@ -375,6 +377,8 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 _unitOfWork.ClearTracking();
 
                 await _mediator.Publish(new EmployeeUpdateEvent(instance, loggedUser.Employee.FullName, hasChangedBusinessUnit), cancellationToken);
+                if (computerSupplier != null)
+                    await _mediator.Send(new EmployeeComputerSupplyLogCreateInputPort(instance.Id, computerSupplier.Description, request.LoggedUserId), cancellationToken);
             }
             catch (Exception exception)
             {
