@@ -57,40 +57,9 @@ public class EmployeeTests(ApiFixture api)
         }
     }
 
-    private static EmployeeCreateData NewEmployee(Catalogs c, string name, string? userName = null) => new()
-    {
-        Name = name,
-        FatherLastName = "Tester",
-        MotherLastName = "Uno",
-        ShortName = name,
-        IdRH = "RH-" + name,
-        HasUserAccount = userName != null,
-        UserName = userName,
-        Password = userName != null ? "Secret#2025" : null,
-        ProfileId = userName != null ? c.ProfileId : null,
-        ExtraProfiles = [],
-        PersonalContactInfo = new Contact { CellPhone = "5512345678", Email = "personal@example.com" },
-        TelnelorContactInfo = new Contact { CellPhone = "5587654321", Email = "" },
-        TemporalEmail = "temp@example.com",
-        TelnelorUnitId = c.UnitId,
-        BusinessUnitId = c.BusinessUnitId,
-        EmployeeJobTitleId = c.JobTitleId,
-        CurrencyTypeId = c.CurrencyTypeId,
-        EntryDate = new DateTime(2024, 1, 15),
-        DateOfBirth = new DateTime(1990, 5, 10),
-        Sex = "M",
-        MaritalStatusId = 1,
-        RFC = "GODE561231GR8",
-        SocialSecurityNumber = "12345678901",
-        CURP = "GODE561231HDFRRN09",
-        Location = "CDMX",
-        FirstEmergencyContactName = "Ana",
-        FirstEmergencyContactRelationship = "Madre",
-        FirstEmergencyContactPhone = "5500000000",
-        Nationality = "Mexicana",
-        PlaceOfBirth = "CDMX",
-        Address = new Address { Street = "Reforma", State = "Estado " + name, CountryId = c.CountryId }
-    };
+    private static EmployeeCreateData NewEmployee(Catalogs c, string name, string? userName = null) =>
+        ApiFixture.NewEmployee(name, "Tester", c.UnitId, c.BusinessUnitId, c.JobTitleId, c.CurrencyTypeId, c.CountryId,
+            userName, userName != null ? c.ProfileId : null);
 
     private async Task<int> Create(EmployeeCreateData employee)
     {

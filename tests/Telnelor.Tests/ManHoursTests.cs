@@ -113,21 +113,7 @@ public class ManHoursTests(ApiFixture api)
 
     private async Task<int> CreateEmployee(string name, string? userName, int? profileId, int unitId, int businessUnitId, int jobTitleId, int currencyId, int countryId)
     {
-        var employee = new EmployeeCreateData
-        {
-            Name = name, FatherLastName = "Horas", MotherLastName = "Hombre", ShortName = name, IdRH = "RH-HH-" + name,
-            HasUserAccount = userName != null, UserName = userName, Password = userName != null ? "Secret#2025" : null,
-            ProfileId = profileId, ExtraProfiles = [],
-            PersonalContactInfo = new Contact { CellPhone = "5512345678", Email = "personal@example.com" },
-            TelnelorContactInfo = new Contact { CellPhone = "5587654321", Email = "" },
-            TemporalEmail = "temp@example.com", TelnelorUnitId = unitId, BusinessUnitId = businessUnitId,
-            EmployeeJobTitleId = jobTitleId, CurrencyTypeId = currencyId, EntryDate = new DateTime(2024, 1, 15),
-            DateOfBirth = new DateTime(1990, 5, 10), Sex = "F", MaritalStatusId = 1, RFC = "GODE561231GR8",
-            SocialSecurityNumber = "12345678901", CURP = "GODE561231HDFRRN09", Location = "CDMX",
-            FirstEmergencyContactName = "Ana", FirstEmergencyContactRelationship = "Madre", FirstEmergencyContactPhone = "5500000000",
-            Nationality = "Mexicana", PlaceOfBirth = "CDMX",
-            Address = new Address { Street = "Reforma", State = "Estado HH", CountryId = countryId }
-        };
+        var employee = ApiFixture.NewEmployee(name, "Horas", unitId, businessUnitId, jobTitleId, currencyId, countryId, userName, profileId);
         var response = await api.Client.PostAsJsonAsync($"api/EmployeeCreate?loggedUserId={Admin}", employee);
         Assert.True(response.StatusCode == HttpStatusCode.OK, await response.Content.ReadAsStringAsync());
         var body = await response.Content.ReadFromJsonAsync<Dictionary<string, object>>();

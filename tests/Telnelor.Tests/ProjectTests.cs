@@ -83,18 +83,8 @@ public class ProjectTests(ApiFixture api)
             Assert.True((await api.Client.PatchAsync($"api/ClientBusinessForApproval/{businessId}?loggedUserId={Admin}", null)).IsSuccessStatusCode);
             Assert.True((await api.Client.PatchAsync($"api/ClientBusinessApprove/{businessId}?loggedUserId={Admin}", null)).IsSuccessStatusCode);
 
-            var employeeId = await PostId($"api/EmployeeCreate?loggedUserId={Admin}", new EmployeeCreateData
-            {
-                Name = "Pablo", FatherLastName = "Proyectos", MotherLastName = "Uno", ShortName = "Pablo", IdRH = "RH-PROY",
-                HasUserAccount = false, ExtraProfiles = [],
-                PersonalContactInfo = new Contact { CellPhone = "5512345678", Email = "pablo@example.com" },
-                TelnelorContactInfo = new Contact { CellPhone = "5587654321", Email = "" }, TemporalEmail = "temp@example.com",
-                TelnelorUnitId = unit.Id, BusinessUnitId = businessUnit.Id, EmployeeJobTitleId = jobTitle.Id, CurrencyTypeId = 1,
-                EntryDate = DateTime.Today.AddYears(-2), DateOfBirth = new DateTime(1980, 1, 1), Sex = "M", MaritalStatusId = 1,
-                RFC = "PAPU801231GR8", SocialSecurityNumber = "12345678901", CURP = "PAPU801231HDFRRN09", Location = "CDMX",
-                FirstEmergencyContactName = "Ana", FirstEmergencyContactRelationship = "Madre", FirstEmergencyContactPhone = "5500000000",
-                Nationality = "Mexicana", PlaceOfBirth = "CDMX", Address = new Address { Street = "Reforma", State = "CDMX", CountryId = country.Id }
-            });
+            var employeeId = await PostId($"api/EmployeeCreate?loggedUserId={Admin}",
+                ApiFixture.NewEmployee("Pablo", "Proyectos", unit.Id, businessUnit.Id, jobTitle.Id, 1, country.Id));
             return _catalogs = new Catalogs(clientId, businessId, region.Id, type.Id, assignment.Id, country.Id, 1,
                 delivery.Id, realEstate.Id, agency.Id, employeeId, expense.Id);
         }

@@ -178,20 +178,7 @@ public class RecognizanceTests(ApiFixture api)
         await using (var db = Context())
             profileId = (await db.Set<Profile>().SingleAsync(p => p.ShortName == "NORVATEC_Financial_Controller")).Id;
         // An employee with that profile and a user, on the seeded catalogs.
-        var employee = new JsonObject
-        {
-            ["name"] = "Fina", ["fatherLastName"] = "Control", ["motherLastName"] = "Uno", ["shortName"] = "Fina", ["idRH"] = "RH-REC",
-            ["hasUserAccount"] = true, ["userName"] = "fina.rec", ["password"] = "Secret#2025", ["profileId"] = profileId,
-            ["extraProfiles"] = new JsonArray(), ["temporalEmail"] = "temp@example.com",
-            ["personalContactInfo"] = new JsonObject { ["cellPhone"] = "5512345678", ["email"] = "fina@example.com" },
-            ["telnelorContactInfo"] = new JsonObject { ["cellPhone"] = "5587654321", ["email"] = "" },
-            ["telnelorUnitId"] = 1, ["businessUnitId"] = 1, ["employeeJobTitleId"] = 1, ["currencyTypeId"] = 1,
-            ["entryDate"] = "2024-01-15T00:00:00", ["dateOfBirth"] = "1990-05-10T00:00:00", ["sex"] = "F", ["maritalStatusId"] = 1,
-            ["rfc"] = "GODE561231GR8", ["socialSecurityNumber"] = "12345678901", ["curp"] = "GODE561231HDFRRN09", ["location"] = "CDMX",
-            ["firstEmergencyContactName"] = "Ana", ["firstEmergencyContactRelationship"] = "Madre", ["firstEmergencyContactPhone"] = "5500000000",
-            ["nationality"] = "Mexicana", ["placeOfBirth"] = "CDMX",
-            ["address"] = new JsonObject { ["street"] = "Reforma", ["state"] = "CDMX", ["countryId"] = 1 }
-        };
+        var employee = ApiFixture.NewEmployee("Fina", "Control", 1, 1, 1, 1, 1, "fina.rec", profileId);
         await Ok<JsonObject>(api.Client.PostAsJsonAsync($"api/EmployeeCreate?{User}", employee));
         int userId;
         await using (var db = Context())
