@@ -32,11 +32,12 @@ namespace App.Services
                     email.Body = null;
                     // Local time, not UTC.
                     email.SentDate = DateTime.Now;
+                    await _unitOfWork.SaveChangesAsync();
                 }
                
             }
-            // Changes are saved once, after the loop, so a failure partway leaves nothing marked
-            // sent and every e-mail is picked up again on the next run.
+            // Changes are saved after each delivered e-mail, so a failure partway leaves the
+            // delivered ones marked sent and only the rest are picked up again on the next run.
             await _unitOfWork.SaveChangesAsync();
         }
        
