@@ -22,6 +22,7 @@ public class LegalDocumentTypeConfiguration : IEntityTypeConfiguration<LegalDocu
         builder
             .Property(p => p.Required)
             .HasDefaultValue(true)
+            .ValueGeneratedNever()
             .IsRequired();
 
         builder
