@@ -32,15 +32,14 @@ namespace Persistence.EFCore.Migrations
                 name: "TelnelorIssuer",
                 newName: "TelnelorIssuers");
 
-            // Every existing project gets 0 here. The foreign key added at the end of Up then
-            // needs a CurrencyTypes row with Id 0 whenever Projects is not empty, or adding that
-            // key fails.
+            // Every existing project gets 1 here, the first seeded CurrencyTypes row, so the
+            // foreign key added at the end of Up holds for rows already in Projects.
             migrationBuilder.AddColumn<int>(
                 name: "CurrencyTypeId",
                 table: "Projects",
                 type: "int",
                 nullable: false,
-                defaultValue: 0);
+                defaultValue: 1);
 
             // The default of 1 gives existing projects a neutral rate, so a converted amount
             // equals the stored amount. decimal(18,8) keeps 10 integer and 8 fractional digits,
@@ -150,7 +149,7 @@ namespace Persistence.EFCore.Migrations
                 table: "TelnelorIssuers");
 
             // Dropping these columns discards each project's currency and rates. Running Up again
-            // restores only the defaults 0 and 1.
+            // restores only the default of 1 for each.
             migrationBuilder.DropColumn(
                 name: "CurrencyTypeId",
                 table: "Projects");
