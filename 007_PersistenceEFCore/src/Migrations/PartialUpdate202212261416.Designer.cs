@@ -1684,7 +1684,7 @@ namespace Persistence.EFCore.Migrations
                     b.ToTable("Employees");
 
                     b.HasData(
-                        new { Id = 1, FatherLastName = "Administrator", HasUserAccount = false, MotherLastName = "System", ProfileId = 1, ShortName = "Sys Admin", Status = (byte)2 }
+                        new { Id = 1, FatherLastName = "Administrator", HasUserAccount = false, MotherLastName = "System", Name = "System", ProfileId = 1, ShortName = "Sys Admin", Status = (byte)2 }
 
                         );
                 });
