@@ -16,13 +16,13 @@ namespace Persistence.EFCore.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // Rows that already exist receive 0 here, and 0 is none of the seeded Ids.
+            // Rows that already exist receive 1 here, which is one of the seeded Ids.
             migrationBuilder.AddColumn<int>(
                 name: "DeliveryTypeId",
                 table: "ProjectSupplierLegalDocuments",
                 type: "int",
                 nullable: false,
-                defaultValue: 0);
+                defaultValue: 1);
 
             // The table is created and seeded before the foreign key at the end of Up, so the key
             // has a principal table to point at.
