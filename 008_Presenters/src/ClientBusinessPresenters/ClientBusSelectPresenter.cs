@@ -46,7 +46,7 @@ namespace Presenters.ClientBusinessPresenters
                     ZipCode = clientBusiness.Address?.ZipCode?.ToUpper()
                 },
                 Description = clientBusiness.Description?.ToUpper(),
-                Notes = clientBusiness.Notes?.ToUpper(),
+                Notes = clientBusiness.ClientBusinessIssues.Any() ? System.Net.WebUtility.HtmlEncode(clientBusiness.Notes?.ToUpper()) : clientBusiness.Notes?.ToUpper(),
                 ClientIndustryId = clientBusiness.ClientIndustryId,
                 ClientIndustry = clientBusiness.ClientIndustry?.Description.ToUpper(),
                 ClientTypeId = clientBusiness.ClientTypeId,
