@@ -40,16 +40,16 @@ namespace Presenters.EmployeeSalaryPresenters
             if (previousSalary is null)
                 return;
             // Result is a fraction, not a percent: 1100 over a previous 1000 gives 0.1. A previous
-            // salary of zero makes the divisor zero.
-            Content.PreviousSalaryTelnelorPct = (Content.SalaryTelnelor - previousSalary.SalaryTelnelor) / previousSalary.SalaryTelnelor;
-            Content.PreviousSalaryNorvatecPct = (Content.SalaryNorvatec - previousSalary.SalaryNorvatec) / previousSalary.SalaryNorvatec;
+            // salary of zero gives 0.
+            Content.PreviousSalaryTelnelorPct = previousSalary.SalaryTelnelor == 0 ? 0 : (Content.SalaryTelnelor - previousSalary.SalaryTelnelor) / previousSalary.SalaryTelnelor;
+            Content.PreviousSalaryNorvatecPct = previousSalary.SalaryNorvatec == 0 ? 0 : (Content.SalaryNorvatec - previousSalary.SalaryNorvatec) / previousSalary.SalaryNorvatec;
             // Example: selected on 2020-03-10 takes the newest record dated 2019-03-10 or earlier;
             // without one, the year-over-year fields stay unset.
             var lastYearSalary = salaries.FirstOrDefault(x => x.Updated <= Content.Updated.AddYears(-1));
             if (lastYearSalary is null)
                 return;
-            Content.LastYearSalaryTelnelorPct = (Content.SalaryTelnelor - lastYearSalary.SalaryTelnelor) / lastYearSalary.SalaryTelnelor;
-            Content.LastYearSalaryNorvatecPct = (Content.SalaryNorvatec - lastYearSalary.SalaryNorvatec) / lastYearSalary.SalaryNorvatec;
+            Content.LastYearSalaryTelnelorPct = lastYearSalary.SalaryTelnelor == 0 ? 0 : (Content.SalaryTelnelor - lastYearSalary.SalaryTelnelor) / lastYearSalary.SalaryTelnelor;
+            Content.LastYearSalaryNorvatecPct = lastYearSalary.SalaryNorvatec == 0 ? 0 : (Content.SalaryNorvatec - lastYearSalary.SalaryNorvatec) / lastYearSalary.SalaryNorvatec;
         }
 
         public EmployeeSalaryDto Content { get; private set; }
