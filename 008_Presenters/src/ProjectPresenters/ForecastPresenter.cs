@@ -164,7 +164,7 @@ public class ForecastPresenter : IPresenter<IDictionary<string, object>, ForeCas
                     ProjectName = g.First().Project.ProjectName.ToUpper(),
                     Region = g.First().Project.Region?.Description.ToUpper(),
                     ProjectType = g.First().Project.ProjectType?.Description.ToUpper(),
-                    SubDirectorId = g.First().Project.SubDirector?.Employee.Id ?? 0,
+                    SubDirectorId = g.First().Project.SubDirector?.Employee?.Id ?? 0,
                     SubDirector = g.First().Project.SubDirector?.Employee?.FullName.ToUpper(),
                     PmLeader = g.First().Project.PmLeader?.Employee?.FullName.ToUpper() ?? g.First().Project.SubDirector?.Employee?.FullName.ToUpper(),
                     JanRecognized = g.Where(p => p.Period.Substring(4, p.Period.Length - 4) == "01").Sum(p => p.AmountUsd),
