@@ -39,7 +39,7 @@ namespace Presenters.ProjectSupplierLegalDocumentPresenters
                 CurrencyType = response.CurrencyType.ShortDescription?.ToUpper(),
                 CurrencyTypeId = response.CurrencyTypeId,
                 DocumentAmount = response.DocumentAmount,
-                Subtotal = $"{response.DocumentAmount:C}",
+                Subtotal = $"{response.SubTotal:C}",
                 SubtotalUsd = $"{response.SubTotalUsd:C}",
                 SubtotalMxn = $"{response.SubTotalMxn:C}",
                 Status = response.Status.GetDescription(),
