@@ -38,7 +38,7 @@ public class RecognizanceSimpleListPresenter : IPresenter<IEnumerable<Recognizan
             if (_recognizanceId != d.Id)
                 available -= d.Cancellations.Sum(p => p.Amount);
             else
-                available -= d.Cancellations.Where(p => p.ClientInvoiceId != _invoiceId && p.RecognizanceId != _recognizanceId).Sum(p => p.Amount);
+                available -= d.Cancellations.Where(p => p.ClientInvoiceId != _invoiceId).Sum(p => p.Amount);
             // The amount uses the current culture's currency format, not the Spanish culture used
             // for the period.
             simple.Description = $"{period} - {available:C} {d.CurrencyType.ShortDescription.ToUpper()}";
