@@ -32,10 +32,10 @@ namespace UseCases.ClientBusinessUseCases.RequestHandlers
                 }
 
                 // The duplicate check runs across all clients, not only this one. Name matching
-                // ignores case and surrounding spaces. RFC matching ignores case but not spaces,
-                // so a stored RFC with padding will not match here.
+                // ignores case and surrounding spaces. RFC matching ignores case and trims only the
+                // incoming value, so a stored RFC with padding will not match here.
                 var clientBusinesses = await _repository.Search<ClientBusiness>(p => (p.CommercialName.Trim().ToLower() == request.ClientBusData.Name.Trim().ToLower() 
-                                || p.RFC.ToLower() == request.ClientBusData.RFC.ToLower()) 
+                                || p.RFC.ToLower() == request.ClientBusData.RFC.Trim().ToLower()) 
                                 && p.EntityStatus != BELROREN.Domain.Enums.ClientStatusEnum.Inactive);
                 if (clientBusinesses.Any())
                 {
