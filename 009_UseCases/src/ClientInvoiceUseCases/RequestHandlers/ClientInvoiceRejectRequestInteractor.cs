@@ -31,7 +31,8 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
             {
                 var clientInvoice = await _repository.SingleOrDefault<ClientInvoiceMaster>
                 (
-                    p => p.Id == request.ClientInvoiceId
+                    p => p.Id == request.ClientInvoiceId,
+                    new IncludeSpecificationBase<ClientInvoiceMaster>() { Include = p => p.Recognizances }
                 );
 
                 if (clientInvoice is null)
