@@ -72,9 +72,10 @@ public class CurrencyTypeHistoryUpdateInteractor(ITelnelorRepository repository,
             var currentCurrencyTypeHistory = currentHistory is not null && currentHistory.LastUpdate.Date > currencyTypeHist.LastUpdate.Date ? currentHistory : 
                 currencyTypeHist;
 
-            // Days are compared, not rates: if the current entry's day already matches the
-            // currency's, a changed rate on that day is not copied.
-            if (currentCurrencyTypeHistory.LastUpdate.Date != currencyType.LastUpdate.Date)
+            // Days and rates are compared: a changed rate on the currency's current day is
+            // copied as well.
+            if (currentCurrencyTypeHistory.LastUpdate.Date != currencyType.LastUpdate.Date ||
+                currentCurrencyTypeHistory.UsdExchange != currencyType.UsdExchange)
             {
                 currencyType.UsdExchange = currentCurrencyTypeHistory.UsdExchange;
                 currencyType.LastUpdate = currentCurrencyTypeHistory.LastUpdate;
