@@ -251,7 +251,7 @@ public class EmployeeCreateInteractor : AsyncRequestHandler<EmployeeCreateInputP
             newEmployee.EmployeeExtension.Nationality = request.Employee.Nationality?.Trim(); // Nationality
             newEmployee.EmployeeExtension.PlaceOfBirth = request.Employee.PlaceOfBirth?.Trim(); // PlaceOfBirth
             newEmployee.EmployeeExtension.InterbankAccount = request.Employee.InterbankAccount?.Trim(); // InterbankAccount
-            newEmployee.HasUserAccount = request.Employee.HasUserAccount; // HasUserAccount
+            newEmployee.HasUserAccount = canUpdateDifferentialScheme && request.Employee.HasUserAccount; // HasUserAccount
 
 
 
