@@ -108,7 +108,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 // The employee is added to the hours sheet only when this month's period exists,
                 // is not closed and does not already list the employee, so repeating the request
                 // never adds a second row for the same period.
-                if (manHoursPeriod is not null && !manHoursPeriod.Closed && manHoursPeriod.Employees.All(p => p.Id != employee.Id))
+                if (manHoursPeriod is not null && !manHoursPeriod.Closed && manHoursPeriod.Employees.All(p => p.EmployeeId != employee.Id))
                 {
                     //6.1 Si el periodo está abierto y el empleado no fue creado con anterioridad, se crea.
                     await _repository.Create(new ManHoursEmployee()
