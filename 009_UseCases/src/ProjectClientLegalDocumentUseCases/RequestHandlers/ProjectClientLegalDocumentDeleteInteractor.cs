@@ -114,7 +114,7 @@ namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers
                 }
 
                 if (authenticatedUserRoles.Any(r => r == "SubDirector" || r == "PMLeader")
-                    && entityFromDb.Project.TelnelorBusinessUnitId == authenticatedUser.Employee.EmployeeExtension.BusinessUnitId
+                    && entityFromDb.Project.TelnelorBusinessUnitId == authenticatedUser.Employee.EmployeeExtension?.BusinessUnitId
                 )
                 {
                     hasPermission = true;
