@@ -31,7 +31,7 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
         try
         {
             bool isUpdated = false;
-            // The includes load the project with its staff and business unit, plus the supplier.
+            // The includes load the project with its staff and business unit, plus the supplier and the payments.
             // The status and permission checks below read those navigations.
             var supplierLegalDocument = await _repository.SingleOrDefault(
                 p => p.Id == request.SupplierLegalDocument.Id, 
@@ -50,6 +50,8 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
                     ThenIncludes = { 
                         s => (s as ProjectSupplier).Supplier
                     } 
+                }, new IncludeSpecificationBase<ProjectSupplierLegalDocument>() { 
+                    Include = d => d.SupplierPayments
                 }
             );
             if (supplierLegalDocument == null)
