@@ -69,6 +69,10 @@ namespace UseCases.ProjectSupplierPaymentUseCases.RequestHandlers
                                 d => (d as ProjectSupplierLegalDocument).ProjectSupplier,
                                 p => (p as ProjectSupplier).Supplier,
                             }
+                    },
+                    new IncludeSpecificationBase<ProjectSupplierPayment>
+                    {
+                        Include = p => p.InvoiceDetail.SupplierInvoice
                     });
 
                 // The includes above load the project's staff, business unit and supplier. The
