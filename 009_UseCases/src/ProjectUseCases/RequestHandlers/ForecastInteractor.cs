@@ -33,6 +33,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
             var employees = _repository
                     .Where<EmployeeExtraProfile>(p => ForecastConstants.SpecialEmployees.Contains(p.Employee.Profile.ShortName ?? string.Empty)
                                                       && p.Employee.Profile.ShortName == loggedUserShortName)
+                    .Include(p => p.Profile)
                     .ToList()
                     .Select(e => e.Profile.ShortName)
                     .Distinct()
@@ -201,6 +202,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 .Include(p => p.Recognizance.Project.TelnelorBusinessUnit.EmployeeLeader.Profile)
                 .Include(p => p.Recognizance.Project.SubDirector.Profile)
                 .Include(p => p.Recognizance.Project.Director.Profile)
+                .Include(p => p.ClientInvoice)
                 .ToListAsync(cancellationToken);
 
             recognizanceCancellations.ForEach(x => x.ClientInvoice.SetExchange(currencyTypeHistory));
