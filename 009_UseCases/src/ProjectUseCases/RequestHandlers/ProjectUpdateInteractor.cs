@@ -837,7 +837,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // The operational data is replaced only when some field differs. Restrictions and
                 // EHS are compared as their JSON serialization.
                 if (
-                    project.ProjectOperationalData.Phase != request.ProjectData.OperationalData.Phase.Trim() ||
+                    project.ProjectOperationalData.Phase != request.ProjectData.OperationalData.Phase?.Trim() ||
                     project.ProjectOperationalData.CurrentCondition != request.ProjectData.OperationalData.CurrentCondition ||
                     project.ProjectOperationalData.ProgrammedPct != request.ProjectData.OperationalData.ProgrammedPct ||
                     project.ProjectOperationalData.ReProgrammedPct != request.ProjectData.OperationalData.ReProgrammedPct ||
