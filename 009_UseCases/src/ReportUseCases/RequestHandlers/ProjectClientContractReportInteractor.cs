@@ -104,7 +104,8 @@ namespace UseCases.ReportUseCases.RequestHandlers
                     // assignment has not ended yet or the project's estimated end date has already
                     // passed, so staff on finished projects keep access. They also see every
                     // project of their own business unit.
-                    entities = await _repository.SearchNoTracking<Project>(p => (p.StaffList.Any(x => x.EmployeeId == loggedUser.EmployeeId && (x.ToDate.Date >= DateTime.Today || p.EstimatedEndDate.Date < DateTime.Today))) || (p.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId), includes.ToArray());
+                    var businessUnitId = loggedUser.Employee.EmployeeExtension?.BusinessUnitId;
+                    entities = await _repository.SearchNoTracking<Project>(p => (p.StaffList.Any(x => x.EmployeeId == loggedUser.EmployeeId && (x.ToDate.Date >= DateTime.Today || p.EstimatedEndDate.Date < DateTime.Today))) || (businessUnitId != null && p.TelnelorBusinessUnitId == businessUnitId), includes.ToArray());
                 }
 
                 // Only Admin and PMLeader keep cancelled projects. A PMLeader without a privileged
