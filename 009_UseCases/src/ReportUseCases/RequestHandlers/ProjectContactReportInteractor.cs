@@ -63,12 +63,13 @@ namespace UseCases.ReportUseCases.RequestHandlers
                 }
                 else
                 {
+                    var businessUnitId = loggedUser.Employee.EmployeeExtension?.BusinessUnitId;
                     projects = await _repository.Search(
                         p => p.StaffList.Any(x =>
                                  x.EmployeeId == loggedUser.EmployeeId &&
                                  ((x.ToDate.Date >= DateTime.Today ||
                                  p.EstimatedEndDate.Date < DateTime.Today)))
-                            || p.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId, includeSpecifications.ToArray());
+                            || (businessUnitId != null && p.TelnelorBusinessUnitId == businessUnitId), includeSpecifications.ToArray());
                 }
 
                 // Initiation-stage projects are removed after fetching, so this also applies to
