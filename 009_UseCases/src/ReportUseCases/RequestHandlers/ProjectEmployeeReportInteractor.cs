@@ -119,9 +119,10 @@ namespace UseCases.ReportUseCases.RequestHandlers
                     // A user sees a project if assigned to it with an assignment ending today or
                     // later, or with any assignment once the project's estimated end has passed,
                     // or if the project belongs to the user's business unit.
+                    var businessUnitId = loggedUser.Employee.EmployeeExtension?.BusinessUnitId;
                     projectList = await _repository.Search(p => p.StaffList.Any(x => x.EmployeeId == loggedUser.EmployeeId
                                                                         && (x.ToDate.Date >= DateTime.Today || p.EstimatedEndDate.Date < DateTime.Today))
-                                                            || p.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId
+                                                            || (businessUnitId != null && p.TelnelorBusinessUnitId == businessUnitId)
                                                                 , expression);
                     
                 }
