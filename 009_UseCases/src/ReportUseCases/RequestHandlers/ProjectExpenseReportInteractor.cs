@@ -122,9 +122,10 @@ public class ProjectExpenseReportInteractor : AsyncRequestHandler<ProjectExpense
                 // unless the project's estimated end has already passed, in which case any past
                 // assignment still grants access. Matching the user's business unit is a separate
                 // way in, and it does not depend on staffing dates.
+                var businessUnitId = loggedUser.Employee.EmployeeExtension?.BusinessUnitId;
                 response = await _repository.SearchNoTracking(p => p.StaffList.Any(x => x.EmployeeId == loggedUser.EmployeeId && 
                                                             (x.ToDate.Date >= DateTime.Today || p.EstimatedEndDate.Date < DateTime.Today) ) 
-                                            || p.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId,
+                                            || (businessUnitId != null && p.TelnelorBusinessUnitId == businessUnitId),
                                             includes.ToArray());
             }
 
