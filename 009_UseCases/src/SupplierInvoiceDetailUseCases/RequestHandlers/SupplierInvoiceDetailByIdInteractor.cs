@@ -24,9 +24,9 @@ namespace UseCases.SupplierInvoiceDetailUseCases.RequestHandlers
         }
 
         /// <summary>
-        /// Every failure surfaces to the caller as a GeneralException with an empty message. This
-        /// includes the not-found case, a missing project and repository errors. The catch does not
-        /// rethrow the original exception.
+        /// Every failure surfaces to the caller as a GeneralException carrying the original message. This
+        /// includes the not-found case, a missing project and repository errors. A GeneralException is
+        /// rethrown as it is; any other exception is wrapped with its message.
         /// </summary>
         protected async override Task Handle(SupplierInvoiceDetailByIdInputPort request, CancellationToken cancellationToken)
         {
@@ -120,10 +120,14 @@ namespace UseCases.SupplierInvoiceDetailUseCases.RequestHandlers
                 // applied, and only on success.
                 request.OutputPort.Handle(res);
             }
-            catch (Exception)
+            catch (GeneralException)
+            {
+                throw;
+            }
+            catch (Exception ex)
             {
                 // The caught exception is not kept as an inner exception.
-                throw new GeneralException("");
+                throw new GeneralException(ex.Message);
             }
         }
     }
