@@ -42,7 +42,7 @@ public class ClientBusUpdateInteractor(ITelnelorRepository repository, IUnitOfWo
 
             // Same duplicate rule as on creation, leaving this business itself out.
             if (await _repository.Any<ClientBusiness>(p => p.Id != data.Id
-                    && (p.CommercialName.Trim().ToLower() == data.Name.Trim().ToLower() || p.RFC.ToLower() == data.RFC.ToLower())
+                    && (p.CommercialName.Trim().ToLower() == data.Name.Trim().ToLower() || p.RFC.ToLower() == data.RFC.Trim().ToLower())
                     && p.EntityStatus != ClientStatusEnum.Inactive))
             {
                 throw new GeneralException("Existe un registro previo con el nombre o RFC proporcionado.");
