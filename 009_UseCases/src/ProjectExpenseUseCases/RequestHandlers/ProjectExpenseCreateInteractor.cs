@@ -59,7 +59,7 @@ public class ProjectExpenseCreateInteractor(ITelnelorRepository repository, IUni
             bool hasAccess = user.Employee.Profile.ShortName == "Admin";
             if (profiles.Any(r => r == "SubDirector" || r == "PMLeader") && project.IsMember(user.EmployeeId))
                 hasAccess = true;
-            if (profiles.Any(r => r == "SubDirector" || r == "PMLeader") && project.TelnelorBusinessUnitId == user.Employee.EmployeeExtension.BusinessUnitId)
+            if (profiles.Any(r => r == "SubDirector" || r == "PMLeader") && project.TelnelorBusinessUnitId == user.Employee.EmployeeExtension?.BusinessUnitId)
                 hasAccess = true;
             if (profiles.Any(r => r == "Operational_Admin") && project.TelnelorBusinessUnit.EmployeeAdminId == user.EmployeeId)
                 hasAccess = true;

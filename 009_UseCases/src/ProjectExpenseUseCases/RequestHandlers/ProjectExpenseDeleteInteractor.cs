@@ -50,7 +50,7 @@ public class ProjectExpenseDeleteInteractor(ITelnelorRepository repository, IUni
             bool hasAccess = user.Employee.Profile.ShortName == "Admin";
             if (profiles.Any(r => r == "SubDirector" || r == "PMLeader") && projectExpense.Project.IsMember(user.EmployeeId))
                 hasAccess = true;
-            if (profiles.Any(r => r == "SubDirector" || r == "PMLeader") && projectExpense.Project.TelnelorBusinessUnitId == user.Employee.EmployeeExtension.BusinessUnitId)
+            if (profiles.Any(r => r == "SubDirector" || r == "PMLeader") && projectExpense.Project.TelnelorBusinessUnitId == user.Employee.EmployeeExtension?.BusinessUnitId)
                 hasAccess = true;
             if (profiles.Any(r => r == "Operational_Admin") && projectExpense.Project.TelnelorBusinessUnit.EmployeeAdminId == user.EmployeeId)
                 hasAccess = true;

@@ -130,7 +130,7 @@ namespace UseCases.ProjectExpenseUseCases.RequestHandlers
 
                 //Para Subdirector de PM o PM Leader donde sea parte de su buisness unit
                 if (profiles.Any(r => r == "SubDirector" || r == "PMLeader") 
-                    && projectExpense.Project.TelnelorBusinessUnitId == user.Employee.EmployeeExtension.BusinessUnitId)
+                    && projectExpense.Project.TelnelorBusinessUnitId == user.Employee.EmployeeExtension?.BusinessUnitId)
                 {
                     // Business unit match is a separate route from project membership. Either one
                     // grants SubDirector or PMLeader access.

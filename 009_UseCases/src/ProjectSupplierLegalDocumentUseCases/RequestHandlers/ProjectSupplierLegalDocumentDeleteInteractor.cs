@@ -122,7 +122,7 @@ public class ProjectSupplierLegalDocumentDeleteInteractor
             if (userProfiles.Any(r => r is "SubDirector" or "PMLeader") && projectSupplierLegalDocument.ProjectSupplier.Project.IsMember(authenticatedUser.EmployeeId))
                 isAuthorized = true;
 
-            if (userProfiles.Any(r => r is "SubDirector" or "PMLeader") && projectSupplierLegalDocument.ProjectSupplier.Project.TelnelorBusinessUnitId == authenticatedUser.Employee.EmployeeExtension.BusinessUnitId)
+            if (userProfiles.Any(r => r is "SubDirector" or "PMLeader") && projectSupplierLegalDocument.ProjectSupplier.Project.TelnelorBusinessUnitId == authenticatedUser.Employee.EmployeeExtension?.BusinessUnitId)
                 isAuthorized = true;
 
             // Operational_Admin is allowed only when this employee is set as the admin of the

@@ -106,7 +106,7 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
             }
 
             // This reads EmployeeExtension, which is loaded by the include above.
-            if (roles.Any(r => r == "SubDirector" || r == "PMLeader") && supplierLegalDocument.ProjectSupplier.Project.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId)
+            if (roles.Any(r => r == "SubDirector" || r == "PMLeader") && supplierLegalDocument.ProjectSupplier.Project.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension?.BusinessUnitId)
             {
                 isFromWrongBusinessGroup = true;
             }            
