@@ -80,7 +80,8 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
                 {
                     // A record qualifies if its project's business unit or its own business unit
                     // matches the employee's, or if the employee requested it.
-                    filter = p => (int)p.Status != 0 && (p.Recognizance.Project.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId || p.Recognizance.BusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId || p.Recognizance.RequestedByEmployeeId == loggedUser.EmployeeId);
+                    var businessUnitId = loggedUser.Employee.EmployeeExtension?.BusinessUnitId;
+                    filter = p => (int)p.Status != 0 && ((businessUnitId != null && p.Recognizance.Project.TelnelorBusinessUnitId == businessUnitId) || (businessUnitId != null && p.Recognizance.BusinessUnitId == businessUnitId) || p.Recognizance.RequestedByEmployeeId == loggedUser.EmployeeId);
                 }
                 else
                 {

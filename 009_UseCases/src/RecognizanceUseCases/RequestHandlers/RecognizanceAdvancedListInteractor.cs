@@ -70,8 +70,11 @@ public class RecognizanceAdvancedListInteractor : AsyncRequestHandler<Recognizan
             if (profiles.Any(r => r == "Admin" || r == "NORVATEC_Admin_Manager" || r == "Operational_Admin" || r == "NORVATEC_Financial_Controller" || r == "Consulting"))
                 filter = p => p.Status != default || p.RequestedByEmployeeId == loggedUser.EmployeeId;
             else if (profiles.Any(r => r == "SubDirector"))
-                filter = p => p.Project.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId
-                || p.BusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId || p.RequestedByEmployeeId == loggedUser.EmployeeId;
+            {
+                var businessUnitId = loggedUser.Employee.EmployeeExtension?.BusinessUnitId;
+                filter = p => (businessUnitId != null && p.Project.TelnelorBusinessUnitId == businessUnitId)
+                || (businessUnitId != null && p.BusinessUnitId == businessUnitId) || p.RequestedByEmployeeId == loggedUser.EmployeeId;
+            }
             else
                 throw new GeneralException("No tiene permisos para visualizar reconocimientos");
 

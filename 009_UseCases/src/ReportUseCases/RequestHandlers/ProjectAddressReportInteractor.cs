@@ -72,8 +72,11 @@ public class ProjectAddressReportInteractor : AsyncRequestHandler<ProjectAddress
                 projects = await this._repository.GetAll(projectIncludes.ToArray());
             // Se trata de otro tipo de usuario
             else
+            {
+                var businessUnitId = loggedUser.Employee.EmployeeExtension?.BusinessUnitId;
                 projects = await this._repository.Search<Project>(p => p.StaffList.Any(x => x.EmployeeId == loggedUser.EmployeeId &&
-                    (x.ToDate.Date >= DateTime.Today || p.EstimatedEndDate.Date < DateTime.Today)) || p.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId, projectIncludes.ToArray());
+                    (x.ToDate.Date >= DateTime.Today || p.EstimatedEndDate.Date < DateTime.Today)) || (businessUnitId != null && p.TelnelorBusinessUnitId == businessUnitId), projectIncludes.ToArray());
+            }
 
             // Se filtran por estado activo si no es admin o lider de proyecto
             if (rolesToFilter.All(r => r is not ("Admin" or "PMLeader")))

@@ -82,7 +82,8 @@ namespace UseCases.ReportUseCases.RequestHandlers
                 }
                 else
                 {
-                    entities = await _repository.SearchNoTracking<Project>(p => (p.StaffList.Any(x => x.EmployeeId == loggedUser.EmployeeId && (x.ToDate.Date >= DateTime.Today || p.EstimatedEndDate.Date < DateTime.Today))) || (p.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId), includes.ToArray());
+                    var businessUnitId = loggedUser.Employee.EmployeeExtension?.BusinessUnitId;
+                    entities = await _repository.SearchNoTracking<Project>(p => (p.StaffList.Any(x => x.EmployeeId == loggedUser.EmployeeId && (x.ToDate.Date >= DateTime.Today || p.EstimatedEndDate.Date < DateTime.Today))) || (businessUnitId != null && p.TelnelorBusinessUnitId == businessUnitId), includes.ToArray());
                 }
 
                 // Only Admin and PMLeader keep cancelled projects.

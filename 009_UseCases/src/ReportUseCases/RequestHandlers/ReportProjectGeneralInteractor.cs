@@ -79,9 +79,10 @@ public class ReportProjectGeneralInteractor : AsyncRequestHandler<ReportProjectG
             else
             {
                 //VALIDAR SI EL USUARIO ES UN EJECUTIVO
+                var businessUnitId = loggedUser.Employee.EmployeeExtension?.BusinessUnitId;
                 projects = await _repository.Search<Project>(p => 
                     p.StaffList.Any(x => x.EmployeeId == loggedUser.EmployeeId && (x.ToDate.Date >= DateTime.Today || p.EstimatedEndDate.Date < DateTime.Today))
-                    || p.TelnelorBusinessUnitId == loggedUser.Employee.EmployeeExtension.BusinessUnitId, includes.ToArray());
+                    || (businessUnitId != null && p.TelnelorBusinessUnitId == businessUnitId), includes.ToArray());
             }
 
             // All() on roles means holding either Admin or PMLeader in any profile keeps cancelled
