@@ -160,6 +160,10 @@ public class CatalogsOneTests(ApiFixture api)
         await Message(api.Client.PostAsJsonAsync($"api/CurrencyTypeHistoryUpdate?{User}",
             new CurrencyTypeHistoryUpdateData { Id = first.Id, CurrencyTypeId = currency.Id, LastUpdated = DateTime.Today, UsdExchange = 50m }));
         Assert.Equal(0.02m, (await Ok<CurrencyTypeSelectData>(api.Client.GetAsync($"api/CurrencyTypeHistoryById/{first.Id}"))).UsdExchange);
+        // A new rate on the current entry's own day becomes the currency's rate as well.
+        await Message(api.Client.PostAsJsonAsync($"api/CurrencyTypeHistoryUpdate?{User}",
+            new CurrencyTypeHistoryUpdateData { Id = history[0].Id, CurrencyTypeId = currency.Id, LastUpdated = DateTime.Today.AddDays(1), UsdExchange = 40m }));
+        Assert.Equal(0.025m, (await Ok<CurrencyTypeSelectData>(api.Client.GetAsync($"api/CurrencyTypeById/{currency.Id}"))).UsdExchange);
 
         await Message(api.Client.DeleteAsync($"api/CurrencyTypeHistoryDelete/{first.Id}?{User}"));
         var last = Assert.Single(await Ok<List<CurrencyTypeAdvancedListItem>>(api.Client.GetAsync($"api/CurrencyTypeHistoryList?currencyCode={code}")));

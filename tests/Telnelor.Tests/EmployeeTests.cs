@@ -2,6 +2,7 @@ using System.Net;
 using System.Net.Http.Json;
 using BELROREN.Domain.Enums;
 using BELROREN.Domain.POCOEntities.CatalogEntities;
+using BELROREN.Domain.POCOEntities.ManHours;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Persistence.EFCore.DataContext;
@@ -166,6 +167,29 @@ public class EmployeeTests(ApiFixture api)
         patch = await api.Client.PatchAsync($"api/EmployeSetActive/{id}?loggedUserId={Admin}", null);
         Assert.Equal(HttpStatusCode.OK, patch.StatusCode);
         Assert.Equal("Activo", (await Select(id))!.Status);
+    }
+
+    [Fact]
+    public async Task RepeatedTemporaryActivation_AddsOneRowToTheOpenPeriod()
+    {
+        var c = await Seed();
+        var id = await Create(NewEmployee(c, "Irene"));
+        using var db = Context();
+        var period = new ManHoursPeriod
+            { Year = (short)DateTime.Today.Year, Month = (byte)DateTime.Today.Month, Hours = 160, DueDate = DateTime.Today.AddDays(20) };
+        db.Add(period);
+        await db.SaveChangesAsync();
+        try
+        {
+            for (var i = 0; i < 2; i++)
+                Assert.Equal(HttpStatusCode.OK, (await api.Client.PatchAsync($"api/EmployeSetTempActive/{id}?loggedUserId={Admin}", null)).StatusCode);
+            Assert.Equal(1, await db.Set<ManHoursEmployee>().CountAsync(m => m.ManHoursPeriodId == period.Id && m.EmployeeId == id));
+        }
+        finally
+        {
+            await db.Set<ManHoursEmployee>().Where(m => m.ManHoursPeriodId == period.Id).ExecuteDeleteAsync();
+            await db.Set<ManHoursPeriod>().Where(m => m.Id == period.Id).ExecuteDeleteAsync();
+        }
     }
 
     [Fact]

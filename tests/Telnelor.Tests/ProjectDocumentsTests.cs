@@ -7,6 +7,7 @@ using BELROREN.Domain.POCOEntities.Client;
 using BELROREN.Domain.POCOEntities.HumanResources;
 using BELROREN.Domain.POCOEntities.Project;
 using BELROREN.Domain.POCOEntities.Supplier;
+using BELROREN.Domain.POCOEntities.SupplierInvoice;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Persistence.EFCore.DataContext;
@@ -463,6 +464,34 @@ public class ProjectDocumentsTests(ApiFixture api)
         await Ok(api.Client.DeleteAsync($"api/ProjectSupplierPaymentDelete/{june.Id}?loggedUserId={Admin}"));
         list = await api.Client.GetFromJsonAsync<ProjectSupplierPaymentAdvancedList>($"api/ProjectSupplierPaymentAdvancedList/{document.Id}");
         Assert.Single(list!.SupplierPayments);
+    }
+
+    [Fact]
+    public async Task SupplierPaymentOnARequestInApprovalIsNotDeleted()
+    {
+        var c = await SeedAsync();
+        var (projectId, projectSupplierId) = await NewProjectSupplier(c);
+        var document = await CreateSupplierDocument(projectSupplierId, 1000m);
+        var paymentId = (await api.Client.GetFromJsonAsync<ProjectSupplierPaymentAdvancedList>($"api/ProjectSupplierPaymentAdvancedList/{document.Id}"))!.SupplierPayments.Single().Id;
+        using (var db = Db())
+        {
+            var request = new SupplierInvoice
+            {
+                SupplierId = c.SupplierId, SupplierName = "-", SupplierRfc = "-", IvaRate = 0.16m, CurrencyTypeId = Usd, RequestedByEmployeeId = 1,
+                Comments = "-", Period = "202403", Status = SupplierInvoiceStatusEnum.Pending,
+                SupplierLegalAddress = new BELROREN.Domain.POCOEntities._OwnedEntities.Address { Street = "Calle", Ext = "1", City = "Ciudad", State = "Estado", ZipCode = "01000", CountryId = 1 }
+            };
+            request.Details.Add(new SupplierInvoiceDetail
+            {
+                Description = "Pago 1", ProjectId = projectId, SupplierPaymentId = paymentId, Amount = 1000m, ContractFile = "-",
+                ExpenseId = (await db.Set<Expense>().FirstAsync()).Id
+            });
+            db.Add(request);
+            await db.SaveChangesAsync();
+        }
+
+        var refused = await Problem(await api.Client.DeleteAsync($"api/ProjectSupplierPaymentDelete/{paymentId}?loggedUserId={Admin}"));
+        Assert.Equal("El pago está vinvulado a una factura o solicitud de factura, no puede ser eliminado", refused.Detail);
     }
 
     [Fact]

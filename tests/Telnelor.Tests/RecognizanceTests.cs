@@ -257,6 +257,9 @@ public class RecognizanceTests(ApiFixture api)
         var (projectId, clientBusinessId) = await Project();
         var id = await Approved(projectId, clientBusinessId, 10000);
         var invoiceId = await Invoice(clientBusinessId, projectId, 50000);
+        // The recognizance list takes the project id as the invoice whose cancellation it leaves out.
+        if (invoiceId == projectId)
+            invoiceId = await Invoice(clientBusinessId, projectId, 50000);
         var key = $"invoiceId={invoiceId}&recognizanceId={id}";
 
         Assert.Equal(HttpStatusCode.OK, (await api.Client.PostAsJsonAsync($"api/RecognizanceCancellationCreate?{User}",
@@ -269,6 +272,9 @@ public class RecognizanceTests(ApiFixture api)
         Assert.Equal(invoiceId, (int)byRecognizance.Single()["invoiceId"]!);
         var all = await Ok<List<JsonObject>>(api.Client.GetAsync($"api/RecognizanceCancellationAdvancedList?{User}"));
         Assert.Contains(all, c => (int)c["invoiceId"]! == invoiceId && (int)c["recognizanceId"]! == id);
+        // Picked again, the recognizance offers what its cancellations on other invoices leave free.
+        var offered = await Ok<List<JsonObject>>(api.Client.GetAsync($"api/RecognizanceSimpleList?projectId={projectId}&recognizanceId={id}"));
+        Assert.Equal("MAY 2024 - $6,000.00 MXN", (string?)offered.Single(r => (int)r["id"]! == id)["description"]);
 
         Assert.Equal(HttpStatusCode.OK, (await api.Client.PutAsJsonAsync($"api/RecognizanceCancellationUpdate?{User}",
             new { invoiceId, recognizanceId = id, amount = 10000, comments = "total" })).StatusCode);
@@ -285,6 +291,23 @@ public class RecognizanceTests(ApiFixture api)
 
         var refused = await Refused(api.Client.DeleteAsync($"api/RecognizanceCancellationDelete?{key}&{User}"));
         Assert.Equal("El registro tiene un status que no permite la acción", refused.Detail);
+    }
+
+    [Fact]
+    public async Task Rejecting_the_invoice_request_rejects_its_cancellations()
+    {
+        var (projectId, clientBusinessId) = await Project();
+        var id = await Approved(projectId, clientBusinessId, 10000);
+        var invoiceId = await Invoice(clientBusinessId, projectId, 50000);
+        Assert.Equal(HttpStatusCode.OK, (await api.Client.PostAsJsonAsync($"api/RecognizanceCancellationCreate?{User}",
+            new { invoiceId, recognizanceId = id, amount = 3000 })).StatusCode);
+        await using var db = Context();
+        await db.Set<ClientInvoiceMaster>().Where(i => i.Id == invoiceId).ExecuteUpdateAsync(i => i.SetProperty(x => x.Status, InvoiceStatusEnum.Pending));
+        Assert.Equal(HttpStatusCode.OK, (await api.Client.PostAsJsonAsync($"api/ClientInvoiceIssueCreate?clientInvoiceId={invoiceId}&{User}",
+            new { description = "Periodo incorrecto" })).StatusCode);
+
+        Assert.Equal(HttpStatusCode.OK, (await api.Client.PatchAsync($"api/ClientInvoiceRejectRequest/{invoiceId}?{User}", null)).StatusCode);
+        Assert.Equal(GenericFlowStatusEnum.Rejected, (await db.Set<RecognizanceCancellation>().SingleAsync(c => c.ClientInvoiceId == invoiceId)).Status);
     }
 
     [Fact]
