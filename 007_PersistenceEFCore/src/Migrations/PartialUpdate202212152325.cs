@@ -10,6 +10,7 @@ namespace Persistence.EFCore.Migrations
 {
     [DbContext(typeof(TelnelorContext))]
     [Migration("20221216042540_PartialUpdate202212152325")]
+    /// <inheritdoc />
     public partial class PartialUpdate202212152325 : Migration
     {
         /// <summary>

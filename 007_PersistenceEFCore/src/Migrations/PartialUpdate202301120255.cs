@@ -2,6 +2,7 @@ using System;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
+using Microsoft.EntityFrameworkCore;
 
 #nullable disable
 

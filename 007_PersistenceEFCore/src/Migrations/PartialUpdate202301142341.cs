@@ -9,6 +9,7 @@ namespace Persistence.EFCore.Migrations
 {
     [DbContext(typeof(TelnelorContext))]
     [Migration("20230115044135_PartialUpdate202301142341")]
+    /// <inheritdoc />
     public partial class PartialUpdate202301142341 : Migration
     {
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
 using Persistence.EFCore.Migrations;
+#nullable disable
 
 namespace Persistence.EFCore.Migrations
 {

@@ -2,6 +2,8 @@ using System;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
+using Microsoft.EntityFrameworkCore.Metadata;
+#pragma warning disable CS8618
 
 #nullable disable
 

@@ -3,6 +3,8 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
+using Pomelo.EntityFrameworkCore.MySql.Metadata;
+#pragma warning disable CA1814
 
 #nullable disable
 

@@ -3,6 +3,7 @@ using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore;
 using Persistence.EFCore.DataContext;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 
 #region

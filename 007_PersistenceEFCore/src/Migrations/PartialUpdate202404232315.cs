@@ -2,6 +2,8 @@ using System;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
+using Pomelo.EntityFrameworkCore.MySql.Metadata;
+using Microsoft.EntityFrameworkCore;
 
 #nullable disable
 

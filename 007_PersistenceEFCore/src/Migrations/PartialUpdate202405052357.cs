@@ -2,6 +2,7 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
 using System;
+#nullable disable
 
 namespace Persistence.EFCore.Migrations;
 /// <inheritdoc />

@@ -8,6 +8,7 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
+#nullable disable
 
 /// <inheritdoc />
 [DbContext(typeof(TelnelorContext))]

@@ -3,6 +3,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
+using Microsoft.EntityFrameworkCore.Metadata;
 
 #nullable disable
 

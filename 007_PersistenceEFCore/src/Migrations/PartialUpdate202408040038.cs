@@ -2,6 +2,7 @@ using System;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Persistence.EFCore.DataContext;
+using Microsoft.EntityFrameworkCore.Metadata;
 
 #nullable disable
 

@@ -2,11 +2,13 @@ using System;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Persistence.EFCore.DataContext;
+#nullable disable
 
 namespace Persistence.EFCore.Migrations
 {
     [DbContext(typeof(TelnelorContext))]
     [Migration("20250425011239_PartialUpdate202504242112")]
+    /// <inheritdoc />
     public partial class PartialUpdate202504242112 : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -1,8 +1,0 @@
-using Microsoft.EntityFrameworkCore.Migrations;
-
-#nullable disable
-
-namespace Persistence.EFCore.Migrations;
-
-public partial class PartialUpdate202302120054 : Migration {
-}

@@ -1,9 +1,0 @@
-using Microsoft.EntityFrameworkCore.Migrations;
-
-#nullable disable
-namespace Persistence.EFCore.Migrations
-{
-    public partial class PartialUpdate202402292250 : Migration
-    {
-    }
-}
