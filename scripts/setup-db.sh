@@ -27,6 +27,6 @@ SQL
 
 if [ "${1:-}" = "--migrate" ]; then
   dotnet tool restore
-  dotnet ef database update --project 007_PersistenceEFCore/Persistence.EFCore.csproj
+  dotnet ef database update --project Persistence.EFCore/Persistence.EFCore.csproj
   mariadb TelnelorDevDB < first-admin.sql
 fi
