@@ -80,7 +80,7 @@ public class EmployeeTests(ApiFixture api)
     private async Task AddRequiredDocuments(int employeeId)
     {
         using var db = Context();
-        foreach (var required in await db.Set<EmployeeDocumentType>().Where(t => t.Required && (int)t.Status == 1).ToListAsync())
+        foreach (var required in await db.Set<EmployeeDocumentType>().Where(t => t.Required && t.Status == GeneralStatusEnum.Active).ToListAsync())
             await api.Client.PostAsJsonAsync($"api/EmployeeDocumentCreate?loggedUserId={Admin}",
                 new EmployeeDocumentCreateData { EmployeeId = employeeId, DocumentTypeId = required.Id, FileName = "doc.pdf", FilePath = "/docs/doc.pdf" });
     }

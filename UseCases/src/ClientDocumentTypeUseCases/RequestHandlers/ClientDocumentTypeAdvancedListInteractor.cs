@@ -23,7 +23,7 @@ namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
         {
             try
             {
-                List<ClientDocumentType> lista = await _repository.Search<ClientDocumentType>(t => (int)t.Status != 3);
+                List<ClientDocumentType> lista = await _repository.Search<ClientDocumentType>(t => t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 request.OutputPort.Handle(lista);
             }
             catch (Exception ex)

@@ -33,7 +33,7 @@ namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
                 // The user must exist with a status other than 3, and Employee is loaded so its
                 // full name can go into the event.
                 User? loggedUser = await _repository.SingleOrDefault<User>(
-                    (p => p.Id == request.LoggedUserId && (int)p.Status != 3),
+                    (p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted),
                         new IncludeSpecificationBase<User>(x => x.Employee));
 
                 if (loggedUser == null)

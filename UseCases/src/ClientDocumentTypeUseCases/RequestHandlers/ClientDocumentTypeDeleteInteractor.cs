@@ -30,10 +30,10 @@ namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
         {
             try
             {
-                // An entry that is already deleted (status 3) counts as missing, so deleting it a
+                // An entry that is already deleted (status Deleted) counts as missing, so deleting it a
                 // second time fails with "El registro no existe".
                 ClientDocumentType? clientDocumentType = await _repository.SingleOrDefault<ClientDocumentType>(
-                    t => t.Id == request.ClientDocumentTypeId && (int)t.Status != 3);
+                    t => t.Id == request.ClientDocumentTypeId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                 if (clientDocumentType == null)
                 {
@@ -43,7 +43,7 @@ namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
                 // The record is looked up before the user, so an unknown id is reported even when
                 // the user is also invalid.
                 User? loggedUser = await _repository.SingleOrDefault<User>(
-                    (p => p.Id == request.LoggedUserId && (int)p.Status != 3),
+                    (p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted),
                         new IncludeSpecificationBase<User>(x => x.Employee));
 
                 if (loggedUser == null)

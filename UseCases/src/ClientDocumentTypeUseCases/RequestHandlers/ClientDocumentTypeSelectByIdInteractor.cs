@@ -7,7 +7,7 @@ using BELROREN.Domain.POCOEntities.CatalogEntities;
 namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
 {
     /// <summary>
-    /// Fetches one client document type by id, treating soft-deleted entries (status 3) as not
+    /// Fetches one client document type by id, treating soft-deleted entries (status Deleted) as not
     /// found.
     /// </summary>
     public class ClientDocumentTypeSelectByIdInteractor : AsyncRequestHandler<ClientDocumentTypeSelectByIdInputPort>
@@ -24,7 +24,7 @@ namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
             try
             {
                 ClientDocumentType? clientDocumentType = await _repository.SingleOrDefault<ClientDocumentType>(
-                    t => t.Id == request.Id && (int)t.Status != 3);
+                    t => t.Id == request.Id && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                 if (clientDocumentType == null)
                 {

@@ -8,7 +8,7 @@ namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
 {
     /// <summary>
     /// Lists only entries whose status is exactly 1, a narrower filter than the advanced list,
-    /// which excludes only status 3.
+    /// which excludes only status Deleted.
     /// </summary>
     public class ClientDocumentTypeSimpleListInteractor : AsyncRequestHandler<ClientDocumentTypeSimpleListInputPort>
     {
@@ -23,7 +23,7 @@ namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
         {
             try
             {
-                List<ClientDocumentType> lista = await _repository.Search<ClientDocumentType>(t => (int)t.Status == 1);
+                List<ClientDocumentType> lista = await _repository.Search<ClientDocumentType>(t => t.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active);
                 request.OutputPort.Handle(lista);
             }
             catch (Exception ex)

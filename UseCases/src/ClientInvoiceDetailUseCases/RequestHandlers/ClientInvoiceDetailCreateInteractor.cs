@@ -35,7 +35,7 @@ namespace UseCases.ClientInvoiceDetailUseCases.RequestHandlers
             {
                 // Profile and EmployeeExtension are loaded because the permission check reads
                 // them.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3, new IncludeSpecificationBase<User>
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>
                 {
                     Include = p => p.Employee,
                     ThenIncludes = 

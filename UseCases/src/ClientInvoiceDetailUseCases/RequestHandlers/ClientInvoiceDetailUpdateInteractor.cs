@@ -58,10 +58,10 @@ public class ClientInvoiceDetailUpdateInteractor : AsyncRequestHandler<ClientInv
             if (dbRec is null)
                 throw new GeneralException("El registro no existe"
                 );
-            // Users with status 3 are treated as missing. Employee with Profile and
+            // Users with status Deleted are treated as missing. Employee with Profile and
             // EmployeeExtension is loaded because the access check reads both.
             var loggedUser = await _repository.SingleOrDefault(
-                    p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User> {
                         Include = p => p.Employee,
                         ThenIncludes = {

@@ -39,7 +39,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
                 if (section1.InvoiceMaster.Status != InvoiceStatusEnum.Requested && section1.InvoiceMaster.Status != InvoiceStatusEnum.RequestRejected && section1.InvoiceMaster.Status != InvoiceStatusEnum.Draft)
                     throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción");
 
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).EmployeeExtension } });
                 if (loggedUser == null)

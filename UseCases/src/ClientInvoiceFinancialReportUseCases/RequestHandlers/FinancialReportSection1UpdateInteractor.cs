@@ -52,9 +52,9 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 					throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción");
 				}
 
-				// Users whose status value is 3 are treated as not found. Profile and
+				// Users whose status is Deleted are treated as not found. Profile and
 				// EmployeeExtension are loaded because the permission check below reads them.
-				var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+				var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
 					new IncludeSpecificationBase<User>
 					{
 						Include = p => p.Employee,
@@ -128,7 +128,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 				if (section1.BusinessUnitId != request.Section1.BusinessUnitId)
 				{
 					var telnelorBusinessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(
-						t => t.Id == request.Section1.BusinessUnitId && (int)t.Status != 3);
+						t => t.Id == request.Section1.BusinessUnitId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
 					if (telnelorBusinessUnit == null)
 					{

@@ -40,7 +40,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
                 {
                     throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción");
                 }
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).EmployeeExtension } }
                     );

@@ -46,10 +46,10 @@ public class FinancialReportSection2UpdateInteractor : AsyncRequestHandler<Finan
                 and not InvoiceStatusEnum.RequestRejected
                 and not InvoiceStatusEnum.Draft)
                 throw new GeneralException("La solicitud de la factura tiene un status que no permite la acción");
-            // Users with Status 3 are treated as not found. Profile and EmployeeExtension are
+            // Users with status Deleted are treated as not found. Profile and EmployeeExtension are
             // loaded because the permission check reads both.
             User? loggedUser = await _repository.SingleOrDefault<User>(
-                p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>
                 {
                     Include = x => x.Employee!,
@@ -107,11 +107,11 @@ public class FinancialReportSection2UpdateInteractor : AsyncRequestHandler<Finan
                 throw new GeneralException("No tiene permiso para agregar el registro");
             }
             // The supplier is looked up only when it changes, so an unchanged supplier is not
-            // revalidated. Suppliers with Status 3 are rejected.
+            // revalidated. Suppliers with status Deleted are rejected.
             if (section2.SupplierId != request.Section2.SupplierId)
             {
                 Supplier? supplier = await _repository.SingleOrDefault<Supplier>(
-                    p => p.Id == request.Section2.SupplierId && (int)p.Status != 3);
+                    p => p.Id == request.Section2.SupplierId && p.Status != GeneralStatusEnum.Deleted);
                 if (supplier == null)
                     throw new GeneralException("El proveedor no es válido");
                 section2.SupplierId = supplier.Id;

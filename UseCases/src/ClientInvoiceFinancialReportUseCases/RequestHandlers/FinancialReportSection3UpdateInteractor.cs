@@ -36,7 +36,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
                 if (invoice.Status != InvoiceStatusEnum.Requested && invoice.Status != InvoiceStatusEnum.RequestRejected && invoice.Status != InvoiceStatusEnum.Draft) 
                     throw new GeneralException("El registro tiene un status que no permite la acción");
 
-                User loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                User loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                     new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).EmployeeExtension } });
                 if (loggedUser == null) throw new GeneralException("El usuario autenticado no es válido");

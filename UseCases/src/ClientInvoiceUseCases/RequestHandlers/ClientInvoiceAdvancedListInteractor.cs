@@ -23,9 +23,9 @@ public class ClientInvoiceAdvancedListInteractor : AsyncRequestHandler<ClientInv
     {
         try
         {
-            // Users whose status is 3 are treated as not found and end in the invalid-user error.
+            // Users whose status is Deleted are treated as not found and end in the invalid-user error.
             var loggedUser = await _repository.SingleOrDefault<User>(
-                            x => x.Id == request.LoggedUserId && (int)x.Status != 3,
+                            x => x.Id == request.LoggedUserId && x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                                 new IncludeSpecificationBase<User>[]
                                 {
                                     new IncludeSpecificationBase<User>
@@ -100,7 +100,7 @@ ProfileShortNames.AddRange(loggedUser.Employee.ExtraProfiles.Select(e => e.Profi
                                     || r == "Consulting"))
             {
                 var result = await _repository.SearchNoTracking(
-                    p => (int)p.Status != 0 || p.RequestedByEmployeeId == loggedUser.EmployeeId,
+                    p => p.Status != BELROREN.Domain.Enums.InvoiceStatusEnum.Draft || p.RequestedByEmployeeId == loggedUser.EmployeeId,
                     includes);
 
                 request.OutputPort.Handle(result);

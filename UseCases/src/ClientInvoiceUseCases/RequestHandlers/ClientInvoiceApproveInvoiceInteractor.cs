@@ -64,10 +64,10 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     throw new GeneralException("La factura tiene un status que no permite la acción");
 
                 }
-                // The user must exist and not have status 3. Both profiles are loaded because the
+                // The user must exist and not have status Deleted. Both profiles are loaded because the
                 // permission check below reads them.
                 User? loggerUser = await _repository.SingleOrDefault<User>(
-                  p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                  p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                    new IncludeSpecificationBase<User>()
                    {
                        Include = p => p.Employee,

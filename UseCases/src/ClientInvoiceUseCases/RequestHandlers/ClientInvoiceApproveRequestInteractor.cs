@@ -41,8 +41,8 @@ public class ClientInvoiceApproveRequestInteractor : AsyncRequestHandler<ClientI
             {
                 throw new GeneralException("La solicitud de factura tiene un status que no permite la acción");
             }
-            // Users whose status casts to 3 are treated as not found.
-            var user = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+            // Users whose status is Deleted are treated as not found.
+            var user = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                 [
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>()
                     {

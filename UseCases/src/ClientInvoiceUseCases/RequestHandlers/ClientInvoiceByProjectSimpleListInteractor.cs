@@ -13,7 +13,7 @@ using POCOEntities = BELROREN.Domain.POCOEntities;
 namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 {
     /// <summary>
-    /// Lists one project's client invoices in statuses 3, 4 or 5 with sections, supplier invoices
+    /// Lists one project's client invoices in statuses Issued, Approved or Paid with sections, supplier invoices
     /// and currency, and applies exchange rates before output.
     /// </summary>
     public class ClientInvoiceByProjectSimpleListInteractor : 
@@ -37,9 +37,9 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     specification: (
                         p => (p.Section1.Any(s => s.ProjectId == request.ProjectId) ||
                         p.Section2.Any(s => s.ProjectId == request.ProjectId)) &&
-                        ((int)p.Status == 3 ||
-                        (int)p.Status == 4 ||
-                        (int)p.Status == 5)),
+                        (p.Status == BELROREN.Domain.Enums.InvoiceStatusEnum.Issued ||
+                        p.Status == BELROREN.Domain.Enums.InvoiceStatusEnum.Approved ||
+                        p.Status == BELROREN.Domain.Enums.InvoiceStatusEnum.Paid)),
                     includes: new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceMaster>[] {
                         new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceMaster>(p => p.Section1),
                         new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceMaster>(p => p.Section2),
@@ -54,9 +54,9 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                         new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceMaster>(x => x.CurrencyType),
                     });
 
-                // History rows with status 3 are left out, so SetExchange only ever sees the
+                // History rows with status Deleted are left out, so SetExchange only ever sees the
                 // remaining rates.
-                var currencyTypeHistory = await _repository.SearchNoTracking<POCOEntities.CatalogEntities.CurrencyTypeHistory>(x => (int)x.Status != 3);
+                var currencyTypeHistory = await _repository.SearchNoTracking<POCOEntities.CatalogEntities.CurrencyTypeHistory>(x => x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 // Rates are applied in memory after loading, so every returned invoice needs its
                 // CurrencyType included above.
                 results.ForEach(x => x.SetExchange(currencyTypeHistory));

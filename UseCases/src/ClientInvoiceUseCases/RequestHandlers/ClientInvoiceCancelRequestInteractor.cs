@@ -47,7 +47,7 @@ public class ClientInvoiceCancelRequestInteractor : AsyncRequestHandler<ClientIn
                 invoice.Status != InvoiceStatusEnum.Delivered)
                 throw new GeneralException("El registro tiene un status que no permite la acción");
             //Validamos que es usuario que ejecuto la operación sea válido
-            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+            var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>
                 {
                     Include = p => p.Employee,
@@ -62,7 +62,7 @@ public class ClientInvoiceCancelRequestInteractor : AsyncRequestHandler<ClientIn
                         p => (p as EmployeeExtraProfile)!.Profile!
                     }
                 });
-            // The user is also null when its status is 3.
+            // The user is also null when its status is Deleted.
             if (loggedUser is null)
                 throw new GeneralException("El usuario autenticado no es válido");
             //Nos ocupamos que para realizar esta acción solo el jefe de la unidad de negocios y el director tengan permisos

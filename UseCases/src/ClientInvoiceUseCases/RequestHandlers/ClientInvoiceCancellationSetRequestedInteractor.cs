@@ -75,7 +75,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
 
                 //Validando que el usuario esté facultado para eliminar facturas
-                var user = await _readRepository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Inactive,
+                var user = await _readRepository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Inactive,
                 new IncludeSpecificationBase<User>
                 {
                     Include = p => p.Employee,

@@ -72,9 +72,9 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 {
                     throw new GeneralException("Debe especificar comentarios para taza de IVA 0% en un cliente de Costa Rica");
                 }
-                // Users with status 3 are treated as missing. Employee profile and extension are
+                // Users with status Deleted are treated as missing. Employee profile and extension are
                 // loaded for the permission check.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,
@@ -107,10 +107,10 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 // Each catalog lookup runs only when the value differs from the stored one. An
                 // unchanged id is kept even if its catalog row has since become inactive. Rows
-                // with status 3 are treated as not valid.
+                // with status Deleted are treated as not valid.
                 if (clientInvoice.SatPaymentTypeId != request.ClientInvoice.SatPaymentTypeId)
                 {
-                    var paymentType = await _repository.SingleOrDefault<SatPaymentType>(t => t.Id == request.ClientInvoice.SatPaymentTypeId && (int)t.Status != 3);
+                    var paymentType = await _repository.SingleOrDefault<SatPaymentType>(t => t.Id == request.ClientInvoice.SatPaymentTypeId && t.Status != GeneralStatusEnum.Deleted);
                     if (paymentType == null)
                     {
                         throw new GeneralException("El tipo de pago no es válido");
@@ -119,7 +119,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 if (clientInvoice.SatPaymentMethodId != request.ClientInvoice.SatPaymentMethodId)
                 {
-                    var paymentMethod = await _repository.SingleOrDefault<SatPaymentMethod>(t => t.Id == request.ClientInvoice.SatPaymentMethodId && (int)t.Status != 3);
+                    var paymentMethod = await _repository.SingleOrDefault<SatPaymentMethod>(t => t.Id == request.ClientInvoice.SatPaymentMethodId && t.Status != GeneralStatusEnum.Deleted);
                     if (paymentMethod == null)
                     {
                         throw new GeneralException("El método de pago no es válido");
@@ -128,7 +128,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 if (clientInvoice.SatCfdiUsageId != request.ClientInvoice.SatCfdiUsageId)
                 {
-                    var usage = await _repository.SingleOrDefault<SatCfdiUsage>(t => t.Id == request.ClientInvoice.SatCfdiUsageId && (int)t.Status != 3);
+                    var usage = await _repository.SingleOrDefault<SatCfdiUsage>(t => t.Id == request.ClientInvoice.SatCfdiUsageId && t.Status != GeneralStatusEnum.Deleted);
                     if (usage == null)
                     {
                         throw new GeneralException("El uso de CFDi no es válido");
@@ -137,10 +137,10 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 if (clientInvoice.CurrencyTypeId != request.ClientInvoice.CurrencyTypeId)
                 {
-                    // Currency is stricter than the other catalogs: only status 1 is accepted, not
+                    // Currency is stricter than the other catalogs: only status Active is accepted, not
                     // merely "not 3".
                     var currency = await _repository.FirstOrDefault<CurrencyType>(
-                        p => (int)p.Status == 1 && p.Id == request.ClientInvoice.CurrencyTypeId);
+                        p => p.Status == GeneralStatusEnum.Active && p.Id == request.ClientInvoice.CurrencyTypeId);
                     if (currency == null)
                     {
                         throw new GeneralException("El tipo de moneda no es válido");
@@ -160,7 +160,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 if (clientInvoice.TelnelorIssuerId != request.ClientInvoice.TelnelorIssuerId)
                 {
-                    var issuer = await _repository.SingleOrDefault<TelnelorIssuer>(t => t.Id == request.ClientInvoice.TelnelorIssuerId && (int)t.Status != 3);
+                    var issuer = await _repository.SingleOrDefault<TelnelorIssuer>(t => t.Id == request.ClientInvoice.TelnelorIssuerId && t.Status != GeneralStatusEnum.Deleted);
                     if (issuer == null)
                     {
                         throw new GeneralException("El emisor no es válido");

@@ -60,7 +60,7 @@ public class ClientInvoiceReInvoiceFromCanceledInteractor : AsyncRequestHandler<
             if (dbInvoice.CanceledInfo.ClientReInvoice != null)
                 throw new GeneralException("La factura ya ha sido re-facturada previamente");
 
-            var dbUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+            var dbUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>(p => p.Employee)
                 {
                     ThenIncludes =

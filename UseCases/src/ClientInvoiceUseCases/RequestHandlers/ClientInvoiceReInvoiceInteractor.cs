@@ -44,10 +44,10 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 if (!new[] { InvoiceStatusEnum.Approved, InvoiceStatusEnum.Delivered }.Contains(clientInvoice.Status))
                     throw new GeneralException("La factura tiene un status que no permite la acción");
 
-                // Users with status 3 are treated as nonexistent. Both include paths are needed so
+                // Users with status Deleted are treated as nonexistent. Both include paths are needed so
                 // that the primary profile and every extra profile are loaded for the role check.
                 var user = await _repository.SingleOrDefault<User>(p =>
-                    p.Id == request.LoggedUserId && (int)p.Status != 3,
+                    p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,

@@ -44,7 +44,7 @@ public class ClientInvoiceRejectInvoiceInteractor : AsyncRequestHandler<ClientIn
             if (p is null) throw new GeneralException("El registro no existe");
             if (!(p.Status == InvoiceStatusEnum.Delivered || p.Status == InvoiceStatusEnum.Issued)) throw new GeneralException("La factura tiene un status que no permite la acción");
             // Deactivated users are treated as not found.
-            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Inactive,
+            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Inactive,
                 new IncludeSpecificationBase<User>()
                 {
                     Include = p => p.Employee,

@@ -42,10 +42,10 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 if (!(clientInvoice.Status == InvoiceStatusEnum.Issued || clientInvoice.Status == InvoiceStatusEnum.Pending || clientInvoice.Status == InvoiceStatusEnum.RequestApproved))
                     throw new GeneralException("La solicitud de factura tiene un status que no permite la acción");
 
-                // A user whose status casts to 3 counts as not found.
+                // A user whose status is Deleted counts as not found.
                 var logged = await _repository.SingleOrDefault<User>
                 (
-                    p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } }, 
                     new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } }
                 );

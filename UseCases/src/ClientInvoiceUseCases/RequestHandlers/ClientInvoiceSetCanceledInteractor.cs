@@ -40,7 +40,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 
                 // Both includes load Employee.Profile and each ExtraProfiles.Profile, which the
                 // permission check below reads.
-                var user = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                var user = await _repository.SingleOrDefault(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                         new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>[]
                         {
                         new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User> { Include = p => p.Employee, ThenIncludes = { e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee)!.Profile }},

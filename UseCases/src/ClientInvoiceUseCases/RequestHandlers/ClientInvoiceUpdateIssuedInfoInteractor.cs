@@ -53,7 +53,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                     }
                 }
                 //Checando que el usuario tiene permiso
-                User? user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                User? user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                                                 new IncludeSpecificationBase<User>
                                                 {
                                                     Include = p => p.Employee,

@@ -33,7 +33,7 @@ public class ClientInvoiceUpdatePaymentInfoInteractor : AsyncRequestHandler<Clie
             }
 
             // Se valida el usuario que está solicitando la operación
-            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 // Con "Employee" tenemos después acceso a su perfil
                 new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                 // Con "ExtraProfiles" tenemos después acceso a la información de los perfiles extra

@@ -24,11 +24,11 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
         {
             try
             {
-                // Status 4 is compared as a raw integer, so employees in that status are treated
+                // Employees with status Deleted are treated
                 // as absent and end in the same not-found error. SingleOrDefault returns null when
                 // nothing matches.
                 var employees = await _repository.SingleOrDefault<Employee>(e => e.UserAccount.Id == request.UserId
-                 && (int)e.Status != 4,
+                 && e.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>[]
                     {
                         new IncludeSpecificationBase<Employee>(x => x.Profile),

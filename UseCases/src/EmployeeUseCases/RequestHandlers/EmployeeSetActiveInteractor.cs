@@ -40,8 +40,8 @@ public class EmployeeSetActiveInteractor(ITelnelorRepository repository, IUnitOf
                 throw new GeneralException("El registro no existe");
 
             // Validar documentos obligatorios
-            var requireDocs = await _repository.Search<EmployeeDocumentType>(t => (int)t.Status == 1);
-            // Only document types with status 1 that are marked Required are enforced. If there
+            var requireDocs = await _repository.Search<EmployeeDocumentType>(t => t.Status == GeneralStatusEnum.Active);
+            // Only document types with status Active that are marked Required are enforced. If there
             // are no such types, this check passes.
             foreach (var documentType in requireDocs.Where(d => d.Required))
             {

@@ -49,7 +49,7 @@ namespace UseCases.ManHoursPeriodUseCases.RequestHandlers
 
                 var user = await _repository.SingleOrDefault<User>
                      (i => i.Id == request.LoggedUserId
-                     && (int)i.Status != (int)GeneralStatusEnum.Deleted,
+                     && i.Status != GeneralStatusEnum.Deleted,
                      new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                      new IncludeSpecificationBase<User> { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } }
                      );

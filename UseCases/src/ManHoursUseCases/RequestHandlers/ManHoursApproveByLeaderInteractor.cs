@@ -48,7 +48,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
             {
                 //Valida que el usuario autenticado tenga los permisos necesarios
                 var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(
-                    p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new[]
                     {
                         new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>()

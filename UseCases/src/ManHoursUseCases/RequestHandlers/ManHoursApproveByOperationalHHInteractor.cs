@@ -36,9 +36,9 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
 
             try
             {
-                // A user whose status is 3 counts as not found. Both include specs are needed so
+                // A user whose status is Deleted counts as not found. Both include specs are needed so
                 // the primary profile and every extra profile are loaded for the role check.
-                User logged = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3, new IncludeSpecificationBase<User>
+                User logged = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>
                 {
                     Include = p => p.Employee,
                     ThenIncludes = { e => (e as Employee).Profile }

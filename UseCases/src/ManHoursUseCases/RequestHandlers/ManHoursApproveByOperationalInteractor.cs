@@ -31,9 +31,9 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
         {
             try
             {
-                // Users with status 3 count as not found; the profile includes are needed for the
+                // Users with status Deleted count as not found; the profile includes are needed for the
                 // rights check below.
-                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
                                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } });
 

@@ -30,8 +30,8 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
             try
             {
                 // Loads the caller with the main profile and the extra profiles, which the role
-                // check needs. Users with status 3 are treated as not found.
-                User loggerdUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                // check needs. Users with status Deleted are treated as not found.
+                User loggerdUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,

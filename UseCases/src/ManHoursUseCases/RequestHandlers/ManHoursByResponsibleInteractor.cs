@@ -28,7 +28,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                 var manHours = await _repository.Search<ManHours>(p =>
                     p.ManHoursEmployee.ManHoursPeriodId == request.PeriodId &&
                     p.ManHoursEmployee.CanRegisterHH == true &&
-                    (int)p.Status != 5, new IncludeSpecificationBase<ManHours>[]
+                    p.Status != ManHoursEnum.ApprovedByNorvatec, new IncludeSpecificationBase<ManHours>[]
                     {
                         new IncludeSpecificationBase<ManHours>
                         {

@@ -29,7 +29,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
         {
             try
             {
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3);
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted);
 
                 if (loggedUser == null)
                 {

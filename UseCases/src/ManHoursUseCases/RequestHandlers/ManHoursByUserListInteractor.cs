@@ -29,7 +29,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
             {
                 // Status value 3 is excluded here, so a user in that state is treated the same as
                 // a missing one and is rejected.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3);
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                 if (loggedUser == null)
                 {

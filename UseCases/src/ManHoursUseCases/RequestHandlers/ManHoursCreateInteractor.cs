@@ -36,7 +36,7 @@ public class ManHoursCreateInteractor : AsyncRequestHandler<ManHoursCreateInputP
             if (hh.Any())
                 throw new GeneralException("Ya existe un registro de horas para este proyecto");
             
-            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3, new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } });
+            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } });
                 
             if (user is null)
                 throw new GeneralException("El usuario autenticado no es válido");
@@ -49,7 +49,7 @@ public class ManHoursCreateInteractor : AsyncRequestHandler<ManHoursCreateInputP
             if (period.Closed && user.Employee.Profile.ShortName != "Admin")
                 throw new GeneralException("El periodo se encuentra cerrado y no se puede registrar más HH");
             
-            var employee = await _repository.SingleOrDefault(e => e.Id == request.ManHours.EmployeeId && (int)e.Status != 4, new IncludeSpecificationBase<Employee>[]
+            var employee = await _repository.SingleOrDefault(e => e.Id == request.ManHours.EmployeeId && e.Status != EmployeeStatusEnum.Deleted, new IncludeSpecificationBase<Employee>[]
             {
                 new() {Include = e => e.EmployeeExtension, ThenIncludes = { e => (e as EmployeeExtension).BusinessUnit } },
                 new() {Include = e => e.EmployeeExtension, ThenIncludes = { e => (e as EmployeeExtension).EmployeeJobTitle } },
@@ -104,7 +104,7 @@ public class ManHoursCreateInteractor : AsyncRequestHandler<ManHoursCreateInputP
                 Director = project.Director?.Employee?.FullName,
                 BusinessUnit = project.TelnelorBusinessUnit.Description,
                 ProjectStatus = project.EntityStatus.GetDescription(),
-                Status = user.Employee.Profile.ShortName == "Admin" ? (ManHoursEnum)5 : (ManHoursEnum)request.ManHours.StatusId
+                Status = user.Employee.Profile.ShortName == "Admin" ? ManHoursEnum.ApprovedByNorvatec : (ManHoursEnum)request.ManHours.StatusId
             };
 
             await _repository.Create(hours);

@@ -56,7 +56,7 @@ public class ManHoursEmployeeByIdInteractor : AsyncRequestHandler<ManHoursEmploy
 
             // All exchange rates are obtained to calculate the exchange in the current period.
             var currencyTypes = await _repository.SearchNoTracking<CurrencyTypeHistory>(
-                x => (int)x.Status != 3
+                x => x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted
             );
 
             // The expenses and their currency types must already be loaded by the query above

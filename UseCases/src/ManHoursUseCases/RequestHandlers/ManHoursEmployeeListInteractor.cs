@@ -23,8 +23,8 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
             try
             {
                 // Loads the employee's main profile and each extra profile's Profile so their
-                // short names can be read below. Users with status 3 count as not found.
-                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,                    
+                // short names can be read below. Users with status Deleted count as not found.
+                var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,                    
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User> { Include = p => p.Employee,            
                         ThenIncludes = { e => (e as Employee)!.Profile} },                    
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User> { Include = p => p.Employee,               

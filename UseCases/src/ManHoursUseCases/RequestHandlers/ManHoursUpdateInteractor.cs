@@ -74,7 +74,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                 }
                 // Obtener el colaborador que hace la operación
                 User user = await _repository.SingleOrDefault(
-                    p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>[]
                     {
                         // Incluir los datos de los perfiles del colaborador

@@ -50,10 +50,10 @@ public class ManHoursUpdateSalaryInteractor :
         throw new GeneralException("El registro no existe");
       }
 
-      // Users with status 3 count as not found, so they cannot act.
+      // Users with status Deleted count as not found, so they cannot act.
       User? dbUser = await _repository
         .SingleOrDefault(
-          p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+          p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
           new IncludeSpecificationBase<User>[]
           {
             new () { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },
@@ -82,7 +82,7 @@ public class ManHoursUpdateSalaryInteractor :
 
       CurrencyType? dbCurrencyType = await _repository
         .SingleOrDefault(
-          t => t.Id == request.UpdateData.CurrencyTypeId && (int)t.Status != 3,
+          t => t.Id == request.UpdateData.CurrencyTypeId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
           Array.Empty<IncludeSpecificationBase<CurrencyType>>());
 
       if (dbCurrencyType is null)

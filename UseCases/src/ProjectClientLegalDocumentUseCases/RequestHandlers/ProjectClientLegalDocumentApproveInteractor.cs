@@ -44,9 +44,9 @@ public class ProjectClientLegalDocumentApproveInteractor : AsyncRequestHandler<P
             {
                 throw new GeneralException("El registro no existe");
             }
-            // Users with status 3 count as nonexistent.
+            // Users with status Deleted count as nonexistent.
             User? loggedUser = await _repository.SingleOrDefault<User>(
-                p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>(x => x.Employee!)
             );
           

@@ -70,7 +70,7 @@ public class ProjectClientLegalDocumentCreateInteractor : AsyncRequestHandler<Pr
             }
 
             //Get logged user
-            var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Deleted,
+            var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 x => new BELROREN.Domain.POCOEntities.User
                 {
                     EmployeeId = x.EmployeeId,
@@ -134,13 +134,13 @@ public class ProjectClientLegalDocumentCreateInteractor : AsyncRequestHandler<Pr
                 throw new GeneralException($"El usuario no es colaborador o no pertenece a la unidad de negocio del proyecto");
             }
 
-            var legalDocumentType = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.LegalDocumentType>(t => t.Id == request.ProjectClientLegalDocumentData.LegalDocumentTypeId && (int)t.Status != (int)GeneralStatusEnum.Deleted);
+            var legalDocumentType = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.LegalDocumentType>(t => t.Id == request.ProjectClientLegalDocumentData.LegalDocumentTypeId && t.Status != GeneralStatusEnum.Deleted);
             if (legalDocumentType is null)
             {
                 throw new GeneralException($"El tipo de documento es inválido");
             }
 
-            var legalDocumentStatus = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.LegalDocumentStatus>(t => t.Id == request.ProjectClientLegalDocumentData.LegalDocumentStatusId && (int)t.Status != (int)GeneralStatusEnum.Deleted);
+            var legalDocumentStatus = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.LegalDocumentStatus>(t => t.Id == request.ProjectClientLegalDocumentData.LegalDocumentStatusId && t.Status != GeneralStatusEnum.Deleted);
             if (legalDocumentStatus is null)
             {
                 throw new GeneralException($"El status del documento legal es inválido");
@@ -165,7 +165,7 @@ public class ProjectClientLegalDocumentCreateInteractor : AsyncRequestHandler<Pr
             // The currency must be Active. The document type and status above only need to be not
             // Deleted, and the client business has no status filter.
             var currencyType = await _repository.FirstOrDefault<BELROREN.Domain.POCOEntities.CatalogEntities.CurrencyType>(
-                c => (int)c.Status == (int)GeneralStatusEnum.Active && c.Id == request.ProjectClientLegalDocumentData.CurrencyTypeId);
+                c => c.Status == GeneralStatusEnum.Active && c.Id == request.ProjectClientLegalDocumentData.CurrencyTypeId);
 
             if (currencyType == null)
             {

@@ -43,12 +43,12 @@ public class ProjectExpenseAdvancedListInteractor : AsyncRequestHandler<ProjectE
         throw new GeneralException("El identificador del proyecto no es válido");
       }
 
-      // An expense with status 3 is still listed if any of its project expenses has a positive
+      // An expense with status Deleted is still listed if any of its project expenses has a positive
       // estimated or real supplier payment.
       var expenses =
           await _repository
             .Search<Expense>(
-              e => (int)e.Status != 3 
+              e => e.Status != GeneralStatusEnum.Deleted 
                    || (e.ProjectExpenses != null && e.ProjectExpenses.Any(t => t.EstimatedSupplierPayment > 0 || t.RealSupplierPayment > 0)),
               new IncludeSpecificationBase<Expense>(e => e.GlobalExpense),
               new IncludeSpecificationBase<Expense>
@@ -67,7 +67,7 @@ public class ProjectExpenseAdvancedListInteractor : AsyncRequestHandler<ProjectE
 
       // Rate history is read without tracking and shared by every conversion below, so all amounts
       // use the same set of rates.
-      var currenciesTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => (int)x.Status != 3);
+      var currenciesTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
 
       foreach (var e in expenses.SelectMany(x => x.ProjectExpenses))
       {

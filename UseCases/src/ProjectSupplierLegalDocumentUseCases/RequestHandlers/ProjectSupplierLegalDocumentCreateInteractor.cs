@@ -68,25 +68,25 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
 
                 //See if the logged user is active
                 User currentLoggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId
-                                                                                                && (int)p.Status != 3,
+                                                                                                && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>(x => x.Employee)
                 );
-                // The user lookup and the three catalog lookups below skip rows whose status value
-                // is 3, while the currency lookup accepts only status 1.
+                // The user lookup and the three catalog lookups below skip rows whose status is
+                // Deleted, while the currency lookup accepts only status Active.
                 if (currentLoggedUser == null)
                     throw new GeneralException("El usuario autenticado no es válido");                
 
                 //Validate Values of LegalDocumentType
                 var legalDocumentTypeToAssign = await _repository.SingleOrDefault<LegalDocumentType>(p => 
                                                                                         p.Id == request.SupplierLegalDocument.LegalDocumentTypeId
-                                                                                        && (int)p.Status != 3);
+                                                                                        && p.Status != GeneralStatusEnum.Deleted);
                 if (legalDocumentTypeToAssign == null)
                     throw new GeneralException("El tipo de documento no es válido.");
 
                 //Validate LegalDocumentStatus
                 var legalDocumentStatus = await _repository.SingleOrDefault<LegalDocumentStatus>(p => 
                                                                                         p.Id == request.SupplierLegalDocument.LegalDocumentStatusId
-                                                                                        && (int)p.Status != 3);
+                                                                                        && p.Status != GeneralStatusEnum.Deleted);
                 if (legalDocumentStatus == null)
                     throw new GeneralException("El status del documento legal no es válido.");
 
@@ -94,7 +94,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
                 //Validate DeliveryType
                 var deliveryType = await _repository.SingleOrDefault<SupplierDeliveryType>(x => 
                                                                                         x.Id == (int?)request.SupplierLegalDocument.DeliveryTypeId
-                                                                                        && (int)x.Status != 3);
+                                                                                        && x.Status != GeneralStatusEnum.Deleted);
                 if (deliveryType == null)
                     throw new GeneralException("El tipo de entrega del documento legal no es válido.");
 
@@ -106,7 +106,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
                     throw new GeneralException("La taza de IVA no es válida.");
 
                 //Validate Status of CurrencyType
-                CurrencyType currencyTyleToAssign = await _repository.FirstOrDefault<CurrencyType>(c => (int)c.Status == 1 &&
+                CurrencyType currencyTyleToAssign = await _repository.FirstOrDefault<CurrencyType>(c => c.Status == GeneralStatusEnum.Active &&
                                                                                         c.Id == request.SupplierLegalDocument.CurrencyTypeId);
                 // FirstOrDefault is used here, so duplicate currency rows do not fail the lookup,
                 // while the SingleOrDefault lookups above depend on the repository's handling of

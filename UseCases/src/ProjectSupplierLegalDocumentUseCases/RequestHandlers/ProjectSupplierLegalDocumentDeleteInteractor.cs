@@ -69,12 +69,12 @@ public class ProjectSupplierLegalDocumentDeleteInteractor
             if (projectSupplierLegalDocument is null)
                 throw new GeneralException("El registro no existe");
 
-            // Users with status 3 are treated as missing, so they fail with the invalid-user
+            // Users with status Deleted are treated as missing, so they fail with the invalid-user
             // message. Employee and its Profile, EmployeeExtension and ExtraProfiles are loaded
             // here because the checks below read them without null checks.
             var authenticatedUser = (await _repository.SingleOrDefault<User>(
                 specification: p => p.Id == request.LoggedUserId &&
-                                (int)p.Status != 3,
+                                p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                 includes: new IncludeSpecificationBase<User>[]
                 {
                     new()

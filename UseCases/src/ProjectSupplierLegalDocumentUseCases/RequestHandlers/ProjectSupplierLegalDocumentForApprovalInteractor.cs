@@ -43,8 +43,8 @@ public class ProjectSupplierLegalDocumentForApprovalInteractor : AsyncRequestHan
                 new IncludeSpecificationBase<ProjectSupplierLegalDocument>(d => d.SupplierPayments));
             if (projectSupplierLegalDocument is null) { throw new GeneralException("El registro no existe"); }
 
-            // Users whose status is 3 are treated as not found, so they cannot submit.
-            var currentEmployee = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3, new IncludeSpecificationBase<User>(x => x.Employee));
+            // Users whose status is Deleted are treated as not found, so they cannot submit.
+            var currentEmployee = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>(x => x.Employee));
             if (currentEmployee is null) { throw new GeneralException("El usuario autenticado no es válido"); }
 
             if (projectSupplierLegalDocument.ProjectSupplier.Supplier.Status != GeneralStatusEnum.Active) { throw new GeneralException($"El proveedor asignado {projectSupplierLegalDocument.ProjectSupplier.Supplier.Name} no está activo"); }

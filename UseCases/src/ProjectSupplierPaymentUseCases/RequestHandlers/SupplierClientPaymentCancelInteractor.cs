@@ -53,11 +53,11 @@ namespace UseCases.ProjectSupplierPaymentUseCases.RequestHandlers
                     throw new GeneralException("El registro no existe");
                 }
 
-                // Users whose Status casts to 3 are treated as not found. Employee and Profile are
+                // Users whose status is Deleted are treated as not found. Employee and Profile are
                 // loaded because the Admin checks read Profile.ShortName and the event reads
                 // Employee.FullName.
                 var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p =>
-                    p.Id == request.LoggedUserId && (int)p.Status != 3, 
+                    p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, 
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>()
                     {
                         Include = p => p.Employee,

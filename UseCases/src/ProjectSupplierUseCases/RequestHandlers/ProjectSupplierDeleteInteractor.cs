@@ -54,8 +54,8 @@ namespace UseCases.ProjectSupplierUseCases.RequestHandlers
                     throw new GeneralException($"El proyecto se encuentra en status {projectSupplier.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del cliente");
                 }
 
-                // Users whose Status is 3 are treated as not found and rejected below.
-                User user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                // Users whose status is Deleted are treated as not found and rejected below.
+                User user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                                                               new IncludeSpecificationBase<User>[]
                                                             {
                                                                 new IncludeSpecificationBase<User>() { Include = p => p.Employee,

@@ -84,8 +84,8 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // Only planned payments that are not yet invoiced are kept. The invoice XML must
                 // be null on both the section 1 and the section 2 invoice, so a payment drops out
                 // of the plan once either section is billed. The legal document must also be in
-                // status 2 and not refundable.
-                List<ProjectClientPayment> planningList = await _repository.Search<ProjectClientPayment>(p => p.Year == request.Year && (int)p.LegalDocument.Status == 2 && p.Status != PaymentStatusEnum.Canceled
+                // status Approved and not refundable.
+                List<ProjectClientPayment> planningList = await _repository.Search<ProjectClientPayment>(p => p.Year == request.Year && p.LegalDocument.Status == GenericFlowStatusEnum.Approved && p.Status != PaymentStatusEnum.Canceled
                     && p.LegalDocument.IsRefundable == false
                     && p.FinancialReportSection1.InvoiceMaster.InvoiceXml == null
                     && p.FinancialReportSection2.InvoiceMaster.InvoiceXml == null, paymentIncludes.ToArray());
@@ -206,11 +206,11 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                         new IncludeSpecificationBase<ClientInvoiceMaster>(x => x.CurrencyType)
                     };
                 AddStaffIncludes(canceledInvoiceIncludes, loggedUser);
-                // Cancelled invoices are those in status 8 or 11. They count toward the year of
+                // Cancelled invoices are those in status Canceled or CancelRequested. They count toward the year of
                 // their cancellation date, or, when that date is missing, toward the year of their
                 // set-requested date.
                 var canceledInvoiceList = await _repository.Search<ClientInvoiceMaster>(p =>
-                ((int)p.Status == 8 || (int)p.Status == 11)
+                (p.Status == InvoiceStatusEnum.Canceled || p.Status == InvoiceStatusEnum.CancelRequested)
                 && (
                     (p.CanceledInfo.CanceledDate != null
                     && p.CanceledInfo.CanceledDate.Value.Year == request.Year)
@@ -285,10 +285,10 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                             p => (p as ProjectStaff).Employee }});
                 }
                 // Recognitions are matched by the year prefix of their period and must be in
-                // status 4 or 7.
+                // status Approved or Canceled.
                 var recognizanceList = await _repository.Search<Recognizance>(p =>
                     Convert.ToInt32(p.Period.Substring(0, 4)) == request.Year
-                    && ((int)p.Status == 4 || (int)p.Status == 7), recognizanceIncludes.ToArray());
+                    && (p.Status == RecognizanceStatusEnum.Approved || p.Status == RecognizanceStatusEnum.Canceled), recognizanceIncludes.ToArray());
                 recognizanceList.ForEach(r =>
                 {
                     r.SetExchange(currencyTypeHistory);
@@ -339,10 +339,10 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                             p => (p as ProjectStaff).Employee }});
                 }
                 // A recognition cancellation is placed in the year of the period of its client
-                // invoice, not the year of the recognition. Only status 2 cancellations are
+                // invoice, not the year of the recognition. Only Approved cancellations are
                 // included.
                 var recognizanceCancellationList = await _repository.Search<RecognizanceCancellation>(p => Convert.ToInt32(p.ClientInvoice.Period.Substring(0, 4)) == request.Year
-                    && (int)p.Status == 2, recognizanceCancellationIncludes.ToArray());
+                    && p.Status == GenericFlowStatusEnum.Approved, recognizanceCancellationIncludes.ToArray());
                 recognizanceCancellationList.ForEach(c =>
                 {
                     c.ClientInvoice.SetExchange(currencyTypeHistory);

@@ -14,7 +14,7 @@ using UseCases.ProjectUseCases.Requests;
 namespace UseCases.ProjectUseCases.RequestHandlers
 {
     /// <summary>
-    /// Lists the projects with status 3 or 5 that have a legal document for the requested client
+    /// Lists the projects with status Approved or ApprovedWithException that have a legal document for the requested client
     /// company, with their related data loaded, and passes them to the request's output port.
     /// </summary>
     public class ProjectAdvancedListByClientBusinessInteractor : AsyncRequestHandler<ProjectAdvancedListByClientBusinessInputPort>
@@ -45,12 +45,12 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     new IncludeSpecificationBase<Project>(x => x.ProjectIssues),                    
                 };
 
-                // Only projects in status 3 or 5 are returned. A project matches when any one of
+                // Only projects in status Approved or ApprovedWithException are returned. A project matches when any one of
                 // its legal documents belongs to the client company, so all its documents load,
                 // including those of other companies.
                 var p = await _repository.Search(
                         (Expression<Func<Project, bool>>)(p => p.ClientLegalDocuments.Any(d => d.ClientBusinessId == request.ClientBusinessId)
-                                                          && ((int)p.EntityStatus == 3 || (int)p.EntityStatus == 5)),
+                                                          && (p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Approved || p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.ApprovedWithException)),
                         spec.ToArray());
 
                 request.OutputPort.Handle(p);

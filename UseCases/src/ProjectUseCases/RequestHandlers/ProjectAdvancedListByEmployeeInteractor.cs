@@ -12,7 +12,7 @@ using UseCases.ProjectUseCases.Requests;
 namespace UseCases.ProjectUseCases.RequestHandlers
 {
     /// <summary>
-    /// Lists the projects with status 3 or 5 that have the requested employee on staff, and passes
+    /// Lists the projects with status Approved or ApprovedWithException that have the requested employee on staff, and passes
     /// them to the request's output port.
     /// </summary>
     public class ProjectAdvancedListByEmployeeInteractor : AsyncRequestHandler<ProjectAdvancedListByEmployeeInputPort>
@@ -28,7 +28,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
         {
             try
             {
-                var p = await _repository.Search((Expression<Func<Project, bool>>)(p => ((int)p.EntityStatus == 3 || (int)p.EntityStatus == 5) 
+                var p = await _repository.Search((Expression<Func<Project, bool>>)(p => (p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Approved || p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.ApprovedWithException) 
                                                                                         && p.StaffList.Any(x => x.EmployeeId == request.EmployeeId)),
                         new IncludeSpecificationBase<Project>(p => p.TelnelorBusinessUnit),
                         new IncludeSpecificationBase<Project>(p => p.Client),

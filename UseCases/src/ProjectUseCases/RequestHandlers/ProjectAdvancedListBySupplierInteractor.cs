@@ -26,7 +26,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // section 2 payment paths are separate specs sharing the same ClientLegalDocuments
                 // root.
                 var projects = await _repository.Search<Project>(
-                p => (((int)p.EntityStatus != 1) && ((int)p.EntityStatus != 6)) && (p.Suppliers.Any(s => s.SupplierId == request.SupplierId)),
+                p => ((p.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Draft) && (p.EntityStatus != BELROREN.Domain.Enums.ProjectStatusEnum.Rejected)) && (p.Suppliers.Any(s => s.SupplierId == request.SupplierId)),
                 new IncludeSpecificationBase<Project>(x => x.TelnelorBusinessUnit),
                 new IncludeSpecificationBase<Project>(x => x.Client),
                 new IncludeSpecificationBase<Project>(x => x.Region),

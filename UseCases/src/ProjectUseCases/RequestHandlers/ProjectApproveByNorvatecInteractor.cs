@@ -43,7 +43,7 @@ public class ProjectApproveByNorvatecInteractor : AsyncRequestHandler<ProjectApp
 			// Obtenemos el usuario que registra la petición
 			var user = await _repository.SingleOrDefault<User>
 			(
-				p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Deleted,
+				p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
 				new IncludeSpecificationBase<User>[]
 				{
 					new() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee)!.Profile } },

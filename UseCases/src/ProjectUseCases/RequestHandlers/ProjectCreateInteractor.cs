@@ -51,11 +51,11 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
             if (isExistingProject != null)
                 throw new GeneralException("Existe un proyecto con el nombre especificado");
 
-            // The logged user must exist, must not have status 3, and has Employee loaded so its
+            // The logged user must exist, must not have status Deleted, and has Employee loaded so its
             // full name can go into the creation event.
             var loggedUser = await _repository.SingleOrDefault<User>(p =>
                 p.Id == request.LoggedUserId &&
-                (int)p.Status != 3,
+                p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>(x => x.Employee));
 
             if (loggedUser == null)
@@ -63,7 +63,7 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
 
             var client = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Client.Client>(t =>
                 t.Id == request.ProjectData.ClientId &&
-                (int)t.Status != 3);
+                t.Status != GeneralStatusEnum.Deleted);
 
             if (client == null)
                 throw new GeneralException("El identificador del cliente no es válido");
@@ -131,7 +131,7 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
                 // business unit. Each role entry hits the repository once, so duplicates in a list
                 // are loaded again.
                 var dbEmployee = await _repository.SingleOrDefault<Employee>(
-                    x => x.Id == employee.EmployeeId && (int)x.Status != 4,
+                    x => x.Id == employee.EmployeeId && x.Status != EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>
                     {
                         Include = x => x.EmployeeExtension,
@@ -219,7 +219,7 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
                 }
 
                 var dbEmployee = await _repository.SingleOrDefault<Employee>(
-                    x => x.Id == employee.EmployeeId && (int)x.Status != 4,
+                    x => x.Id == employee.EmployeeId && x.Status != EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>
                     {
                         Include = x => x.EmployeeExtension,
@@ -303,7 +303,7 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
                 }
 
                 var dbEmployee = await _repository.SingleOrDefault<Employee>(
-                    x => x.Id == employee.EmployeeId && (int)x.Status != 4,
+                    x => x.Id == employee.EmployeeId && x.Status != EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>
                     {
                         Include = x => x.EmployeeExtension,
@@ -383,7 +383,7 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
                 }
 
                 var dbEmployee = await _repository.SingleOrDefault<Employee>(
-                    x => x.Id == employee.EmployeeId && (int)x.Status != 4,
+                    x => x.Id == employee.EmployeeId && x.Status != EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>
                     {
                         Include = x => x.EmployeeExtension,
@@ -424,14 +424,14 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
 
             var projectType = await _repository.SingleOrDefault<ProjectType>(t =>
                 t.Id == request.ProjectData.ProjectTypeId &&
-                (int)t.Status != 3);
+                t.Status != GeneralStatusEnum.Deleted);
 
             if (projectType == null)
                 throw new GeneralException("El identificador del tipo de proyecto no es válido");
 
             var projectAssignment = await _repository.SingleOrDefault<ProjectAssignment>(t =>
                 t.Id == request.ProjectData.AssignmentId &&
-                (int)t.Status != 3);
+                t.Status != GeneralStatusEnum.Deleted);
 
             if (projectAssignment == null)
                 throw new GeneralException("El identificador de la asignación del proyecto no es válido");
@@ -441,14 +441,14 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
             var countryId = request.ProjectData.Location.CountryId ?? 0;
             var country = await _repository.SingleOrDefault<Country>(t =>
                 t.Id == countryId &&
-                (int)t.Status != 3);
+                t.Status != GeneralStatusEnum.Deleted);
 
             if (country == null)
                 throw new GeneralException("El país de la ubicación del proyecto no es válido");
 
             var region = await _repository.SingleOrDefault<Region>(t =>
                 t.Id == request.ProjectData.RegionId &&
-                (int)t.Status != 3);
+                t.Status != GeneralStatusEnum.Deleted);
 
             if (region == null)
                 throw new GeneralException("El identificador de la región no es válido");
@@ -460,7 +460,7 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
 
             var projectDelivery = await _repository.SingleOrDefault<ProjectDelivery>(t =>
                 t.Id == request.ProjectData.ProjectDeliveryId &&
-                (int)t.Status != 3);
+                t.Status != GeneralStatusEnum.Deleted);
 
             if (projectDelivery == null)
                 throw new GeneralException("El dato de Project delivery no es válido");
@@ -472,7 +472,7 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
 
             var realEstateType = await _repository.SingleOrDefault<RealEstateType>(t =>
                 t.Id == request.ProjectData.RealEstateTypeId &&
-                (int)t.Status != 3);
+                t.Status != GeneralStatusEnum.Deleted);
 
             if (realEstateType == null)
                 throw new GeneralException("El dato de Real estate type no es válido");
@@ -484,15 +484,15 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
 
             var principalOrAdvisoryAgency = await _repository.SingleOrDefault<PrincipalOrAdvisoryAgency>(t =>
                 t.Id == request.ProjectData.PrincipalOrAdvisoryAgencyId &&
-                (int)t.Status != 3);
+                t.Status != GeneralStatusEnum.Deleted);
 
             if (principalOrAdvisoryAgency == null)
                 throw new GeneralException("El dato de Principal/Advisory agency no es válido");
 
-            // Currency uses a positive match on status 1, while the other catalogs exclude status
-            // 3.
+            // Currency uses a positive match on status Active, while the other catalogs exclude status
+            // Deleted.
             var currency = await _repository.FirstOrDefault<CurrencyType>(c =>
-                (int)c.Status == 1 && c.Id == request.ProjectData.CurrencyTypeId);
+                c.Status == GeneralStatusEnum.Active && c.Id == request.ProjectData.CurrencyTypeId);
 
             if(currency == null)
                 throw new GeneralException("El tipo de moneda no es válido");

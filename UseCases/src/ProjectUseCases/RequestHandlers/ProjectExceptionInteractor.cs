@@ -48,9 +48,9 @@ public class ProjectExceptionInteractor : AsyncRequestHandler<ProjectExceptionIn
             extraProfilesInclude.ThenIncludes.Add(e => (e as Employee).ExtraProfiles);
             extraProfilesInclude.ThenIncludes.Add(p => (p as EmployeeExtraProfile).Profile);
 
-            // Users whose status value is 3 are treated as not found.
+            // Users whose status is Deleted are treated as not found.
             var userSearch = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(
-                p => p.Id == request.LoggedUserId && ((int)p.Status != 3),
+                p => p.Id == request.LoggedUserId && (p.Status != GeneralStatusEnum.Deleted),
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>[] {
                     profileInclude,
                     extraProfilesInclude

@@ -29,10 +29,10 @@ namespace UseCases.ProjectUseCases.RequestHandlers
         {
             try
             {
-                // Users whose Status casts to 3 are excluded, so they fail the same way as an
+                // Users whose status is Deleted are excluded, so they fail the same way as an
                 // unknown id. Both include specifications are needed so the primary profile and
                 // every extra profile arrive loaded for the role check.
-                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                                                                     new IncludeSpecificationBase<User> 
                                                                     { 
                                                                         Include = p => p.Employee, 

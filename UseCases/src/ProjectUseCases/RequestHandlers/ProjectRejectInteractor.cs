@@ -39,7 +39,7 @@ public class ProjectRejectInteractor : AsyncRequestHandler<ProjectRejectInputPor
 
             // An inactive user is treated as if the user did not exist.
             var u = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId
-                && (int)p.Status != (int)GeneralStatusEnum.Inactive,
+                && p.Status != GeneralStatusEnum.Inactive,
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User> { Include = p => p.Employee, ThenIncludes = { e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee).Profile } },
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User> { Include = p => p.Employee, ThenIncludes = { e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee).ExtraProfiles,
                 p => (p as BELROREN.Domain.POCOEntities.HumanResources.EmployeeExtraProfile).Profile } });

@@ -74,7 +74,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 ////  OBTENER EL USUARIO AUTENTICADO  ////
 
                 User loggedUser = await _repository.SingleOrDefault<User>(
-                       specification: p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                       specification: p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                        new IncludeSpecificationBase<User>
                        {
                            Include = p => p.Employee,
@@ -152,7 +152,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si el cliente es diferente, actualizar y validar que el cliente exista ////
 
                     project.Client = await _repository.SingleOrDefault<Client>(
-                        specification: t => t.Id == request.ProjectData.ClientId && (int)t.Status != 3)
+                        specification: t => t.Id == request.ProjectData.ClientId && t.Status != GeneralStatusEnum.Deleted)
                         ?? throw new GeneralException("El identificador del cliente no es válido");
 
                     ////  Si el cliente es diferente la carga de asociar los documentos legales a algún cliente pierde relevancia  ////
@@ -281,9 +281,9 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                         }
                     }
 
-                    // Employees with status 4 are rejected. The extension and its business unit
+                    // Employees with status Deleted are rejected. The extension and its business unit
                     // are loaded because both are required below.
-                    Employee? e = await _repository.SingleOrDefault<Employee>(x => x.Id == employee.EmployeeId && (int)x.Status != 4,
+                    Employee? e = await _repository.SingleOrDefault<Employee>(x => x.Id == employee.EmployeeId && x.Status != EmployeeStatusEnum.Deleted,
                         new IncludeSpecificationBase<Employee>
                         {
                             Include = x => x.EmployeeExtension,
@@ -390,9 +390,9 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                         }
                     }
 
-                    // Same employee checks as for Directors. Status 4 is excluded.
+                    // Same employee checks as for Directors. Status Deleted is excluded.
                     Employee? e = await _repository.SingleOrDefault<Employee>(
-                        specification: x => x.Id == employee.EmployeeId && (int)x.Status != 4,
+                        specification: x => x.Id == employee.EmployeeId && x.Status != EmployeeStatusEnum.Deleted,
                         new IncludeSpecificationBase<Employee>
                         {
                             Include = x => x.EmployeeExtension,
@@ -494,7 +494,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                         }
                     }
 
-                    Employee? e = await _repository.SingleOrDefault<Employee>(x => x.Id == employee.EmployeeId && (int)x.Status != 4
+                    Employee? e = await _repository.SingleOrDefault<Employee>(x => x.Id == employee.EmployeeId && x.Status != EmployeeStatusEnum.Deleted
                         , new IncludeSpecificationBase<Employee>
                         {
                             Include = x => x.EmployeeExtension,
@@ -583,7 +583,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                         }
                     }
 
-                    Employee? e = await _repository.SingleOrDefault<Employee>(x => x.Id == employee.EmployeeId && (int)x.Status != 4
+                    Employee? e = await _repository.SingleOrDefault<Employee>(x => x.Id == employee.EmployeeId && x.Status != EmployeeStatusEnum.Deleted
                         , new IncludeSpecificationBase<Employee>
                         {
                             Include = x => x.EmployeeExtension,
@@ -625,11 +625,11 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 }
 
                 // Catalog references are looked up only when they differ from the stored value.
-                // Records with status 3 are rejected.
+                // Records with status Deleted are rejected.
                 if (project.ProjectTypeId != request.ProjectData.ProjectTypeId)
                 {
                     ProjectType? pt = await _repository.SingleOrDefault<ProjectType>(
-                        specification: t => t.Id == request.ProjectData.ProjectTypeId && (int)t.Status != 3)
+                        specification: t => t.Id == request.ProjectData.ProjectTypeId && t.Status != GeneralStatusEnum.Deleted)
                         ?? throw new GeneralException("El identificador del tipo de proyecto no es válido");
 
                     project.ProjectTypeId = pt.Id;
@@ -640,7 +640,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si la asignación es diferente, actualizar y validar que la asignación exista ////
 
                     ProjectAssignment? pa = await _repository.SingleOrDefault<ProjectAssignment>(
-                        specification: t => t.Id == request.ProjectData.AssignmentId && (int)t.Status != 3
+                        specification: t => t.Id == request.ProjectData.AssignmentId && t.Status != GeneralStatusEnum.Deleted
                     ) ?? throw new GeneralException("El identificador de la asignación del proyecto no es válido");
 
                     project.AssignmentId = pa.Id;
@@ -652,7 +652,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si el country es diferente, actualizar y validar que el country exista ////
 
                     Country? c = await _repository.SingleOrDefault<Country>(
-                        specification: t => t.Id == (request.ProjectData.Location.CountryId ?? 0) && (int)t.Status != 3
+                        specification: t => t.Id == (request.ProjectData.Location.CountryId ?? 0) && t.Status != GeneralStatusEnum.Deleted
                     ) ?? throw new GeneralException("El país de la ubicación del proyecto no es válido");
 
                     project.Location.CountryId = c.Id;
@@ -663,7 +663,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si la región es diferente, actualizar y validar que la región exista ////
 
                     Region? r = await _repository.SingleOrDefault<Region>(
-                        specification: t => t.Id == request.ProjectData.RegionId && (int)t.Status != 3
+                        specification: t => t.Id == request.ProjectData.RegionId && t.Status != GeneralStatusEnum.Deleted
                     ) ?? throw new GeneralException("El identificador de la región no es válido");
 
                     project.RegionId = r.Id;
@@ -674,7 +674,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si el moneda es diferente, actualizar y validar que la moneda exista  ////
 
                     CurrencyType? ct = await _repository.FirstOrDefault<CurrencyType>(
-                        specification: c => (int)c.Status == 1 && c.Id == request.ProjectData.CurrencyTypeId
+                        specification: c => c.Status == GeneralStatusEnum.Active && c.Id == request.ProjectData.CurrencyTypeId
                     ) ?? throw new GeneralException("El tipo de moneda no es válido");
 
                     project.CurrencyTypeId = ct.Id;
@@ -683,7 +683,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // This looks up the project's creation event. If none exists, today's date is
                 // used, so the project counts as new and the required fields below apply.
                 LogEvent? le = await _repository.SingleOrDefault<LogEvent>(
-                    specification: p => (int)p.EntityType == 3 && p.EntityId == project.Id && (int)p.EventType == 1);
+                    specification: p => p.EntityType == EntityTypeEnum.Project && p.EntityId == project.Id && p.EventType == EventTypeEnum.Created);
 
                 var createdDate = le?.CreatedDate ?? DateTime.Today;
 
@@ -701,7 +701,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si el project delivery es diferente, actualizar y validar que exista  ////
 
                     ProjectDelivery? p = await _repository.SingleOrDefault<ProjectDelivery>(
-                        specification: t => t.Id == request.ProjectData.ProjectDeliveryId && (int)t.Status != 3
+                        specification: t => t.Id == request.ProjectData.ProjectDeliveryId && t.Status != GeneralStatusEnum.Deleted
                     ) ?? throw new GeneralException("El dato de Project delivery no es válido");
 
                     project.ProjectDeliveryId = p.Id;
@@ -715,7 +715,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si el real estate type es diferente, actualizar y validar que exista  ////
 
                     RealEstateType? r = await _repository.SingleOrDefault<RealEstateType>(
-                        specification: t => t.Id == request.ProjectData.RealEstateTypeId && (int)t.Status != 3
+                        specification: t => t.Id == request.ProjectData.RealEstateTypeId && t.Status != GeneralStatusEnum.Deleted
                     ) ?? throw new GeneralException("El dato de real estate type no es válido");
 
                     project.RealEstateTypeId = r.Id;
@@ -729,7 +729,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     ////  Si el principal/advisory agency es diferente, actualizar y validar que exista  ////
 
                     PrincipalOrAdvisoryAgency? p = await _repository.SingleOrDefault<PrincipalOrAdvisoryAgency>(
-                        specification: t => t.Id == request.ProjectData.PrincipalOrAdvisoryAgencyId && (int)t.Status != 3
+                        specification: t => t.Id == request.ProjectData.PrincipalOrAdvisoryAgencyId && t.Status != GeneralStatusEnum.Deleted
                     ) ?? throw new GeneralException("El dato de Principal/Advisory agency no es válido");
 
                     project.PrincipalOrAdvisoryAgencyId = p.Id;

@@ -37,10 +37,10 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
         {
             try
             {
-                // Users with status 3 count as not found. All three includes go through Employee,
+                // Users with status Deleted count as not found. All three includes go through Employee,
                 // because the profile checks and the business-unit filter below read Profile, each
                 // extra profile's Profile and EmployeeExtension.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                         new IncludeSpecificationBase<User>()
                         {
                             Include = p => p.Employee,
@@ -73,15 +73,15 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
                 // SubDirector sees every record.
                 if (loggedUserProfiles.Any(r => r == "Admin" || r == "NORVATEC_Admin_Manager" || r == "Operational_Admin" || r == "NORVATEC_Financial_Controller" || r == "Consulting"))
                 {
-                    // Records with status 0 are left out here and in the SubDirector filter.
-                    filter = p => (int)p.Status != 0;
+                    // Records with status Draft are left out here and in the SubDirector filter.
+                    filter = p => p.Status != BELROREN.Domain.Enums.GenericFlowStatusEnum.Draft;
                 }
                 else if (loggedUserProfiles.Any(r => r == "SubDirector"))
                 {
                     // A record qualifies if its project's business unit or its own business unit
                     // matches the employee's, or if the employee requested it.
                     var businessUnitId = loggedUser.Employee.EmployeeExtension?.BusinessUnitId;
-                    filter = p => (int)p.Status != 0 && ((businessUnitId != null && p.Recognizance.Project.TelnelorBusinessUnitId == businessUnitId) || (businessUnitId != null && p.Recognizance.BusinessUnitId == businessUnitId) || p.Recognizance.RequestedByEmployeeId == loggedUser.EmployeeId);
+                    filter = p => p.Status != BELROREN.Domain.Enums.GenericFlowStatusEnum.Draft && ((businessUnitId != null && p.Recognizance.Project.TelnelorBusinessUnitId == businessUnitId) || (businessUnitId != null && p.Recognizance.BusinessUnitId == businessUnitId) || p.Recognizance.RequestedByEmployeeId == loggedUser.EmployeeId);
                 }
                 else
                 {

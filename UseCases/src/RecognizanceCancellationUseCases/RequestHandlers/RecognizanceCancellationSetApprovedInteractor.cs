@@ -61,7 +61,7 @@ public class RecognizanceCancellationSetApprovedInteractor : AsyncRequestHandler
             
             // Deleted users are excluded; both profile paths are included because the permission
             // check reads them.
-            var users = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Deleted,
+            var users = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>[2]
                 {
                     new()

@@ -25,12 +25,12 @@ public class RecognizanceByProjectSimpleListInteractor : AsyncRequestHandler<Rec
     {
         try
         {
-            // Status 4 rows qualify only while cancellations total less than the amount, e.g. 100
+            // Approved rows qualify only while cancellations total less than the amount, e.g. 100
             // with 60 cancelled stays, with 100 cancelled drops out; the requested Id is included
             // whatever its status, but only within the same project.
             var registers = await _repository.Search<Recognizance>(
                 r => r.ProjectId == request.ProjectId &&
-                    (((int)r.Status == 4 &&
+                    ((r.Status == BELROREN.Domain.Enums.RecognizanceStatusEnum.Approved &&
                       r.Cancellations.Sum(p => p.Amount) < r.Amount) ||
                     r.Id == request.RecognizanceId),
                     new IncludeSpecificationBase<Recognizance>[]

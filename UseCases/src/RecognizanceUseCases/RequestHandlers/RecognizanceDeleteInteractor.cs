@@ -48,8 +48,8 @@ public class RecognizanceDeleteInteractor : AsyncRequestHandler<RecognizanceDele
                 throw new GeneralException("El registro tiene un status que no permite la acción");
             }
 
-            // Users whose status casts to 3 are treated as not found.
-            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+            // Users whose status is Deleted are treated as not found.
+            var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>[]
                 {
                     new() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } },

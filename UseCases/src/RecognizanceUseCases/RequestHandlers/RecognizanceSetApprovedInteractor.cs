@@ -37,7 +37,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
             try
             {
                 //Validaciones genericas
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id.Equals(request.LoggedUserId) && (int)p.Status != 3, new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } }, new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } });
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id.Equals(request.LoggedUserId) && p.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).Profile } }, new IncludeSpecificationBase<User>() { Include = p => p.Employee, ThenIncludes = { e => (e as Employee).ExtraProfiles, p => (p as EmployeeExtraProfile).Profile } });
 
                 if (loggedUser == null) throw new GeneralException("El usuario autenticado no es válido");
 

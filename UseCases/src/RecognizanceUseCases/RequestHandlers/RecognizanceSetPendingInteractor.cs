@@ -46,7 +46,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
             {
                 // Employee profiles and extra profiles are loaded eagerly because the permission
                 // check below reads them.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>()
                     {
                         Include = p => p.Employee,

@@ -37,7 +37,7 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
             {
                 // Inactive users count as not found. Both include specifications are needed so
                 // that the main profile and the extra profiles are loaded for the check below.
-                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Inactive,
+                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Inactive,
                         new IncludeSpecificationBase<User>
                         {
                             Include = p => p.Employee,

@@ -26,10 +26,10 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
         {
             try
             {
-                // Users whose status casts to 3 are treated as missing. Employee, Profile,
+                // Users whose status is Deleted are treated as missing. Employee, Profile,
                 // ExtraProfiles and each extra profile's Profile are loaded because the permission
                 // check below dereferences all of them.
-                var user = await ((ITelnelorReadRepository)_repository).SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3 ,
+                var user = await ((ITelnelorReadRepository)_repository).SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted ,
                                                                   new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User> { Include = p => p.Employee, ThenIncludes = { e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee)!.Profile } },
                                                                   new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User> { Include = p => p.Employee, ThenIncludes = { e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee)!.ExtraProfiles, p => (p as BELROREN.Domain.POCOEntities.HumanResources.EmployeeExtraProfile)!.Profile } });
 

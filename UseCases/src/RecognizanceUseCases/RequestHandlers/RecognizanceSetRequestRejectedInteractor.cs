@@ -37,9 +37,9 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
         {
             try
             {
-                // Users whose status value is 3 are treated as not found. Both include chains are
+                // Users whose status is Deleted are treated as not found. Both include chains are
                 // needed because the main profile and the extra profiles are read below.
-                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3, new IncludeSpecificationBase<User>[]
+                var user = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, new IncludeSpecificationBase<User>[]
                     {
                     new IncludeSpecificationBase<User>
                     {

@@ -25,12 +25,12 @@ namespace UseCases.RecognizanceUseCases.RequestHandlers
         {
             try
             {
-                // Users whose numeric Status is 3 are treated as not found. Both include chains
+                // Users whose status is Deleted are treated as not found. Both include chains
                 // are needed because the profile check reads the primary Profile and every
                 // ExtraProfile's Profile.
                 var requestLog = await _repository.SingleOrDefault<User>(
                                                     p => p.Id == request.LoggedUserId
-                                                    && (int)p.Status != 3,
+                                                    && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                                                     new IncludeSpecificationBase<User>
                                                     {
                                                         Include = p => p.Employee,

@@ -25,11 +25,11 @@ public class ProjectExpenseReportInteractor : AsyncRequestHandler<ProjectExpense
     {
         try
         {
-            // Users with status 3 are treated as not found. The projection loads only the employee
+            // Users with status Deleted are treated as not found. The projection loads only the employee
             // id, business unit and profile short names that the role and scope checks need.
             var loggedUser = await _repository.SingleOrDefault<User>(p =>
                                                 p.Id == request.LoggedUserId &&
-                                                (int)p.Status != 3,
+                                                p.Status != GeneralStatusEnum.Deleted,
                                             x => new User
                                             {
                                                 EmployeeId = x.EmployeeId,
@@ -137,9 +137,9 @@ public class ProjectExpenseReportInteractor : AsyncRequestHandler<ProjectExpense
                 response = response.Where(p => p.EntityStatus != ProjectStatusEnum.Closed).ToList();
             }
 
-            // Rate history with status 3 is left out, so only the remaining rates are used for
+            // Rate history with status Deleted is left out, so only the remaining rates are used for
             // conversion.
-            var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(ct => (int)ct.Status != 3);
+            var currencyTypeHistory = await _repository.SearchNoTracking<CurrencyTypeHistory>(ct => ct.Status != GeneralStatusEnum.Deleted);
 
             // Expenses are converted before client documents and payments, and every project gets
             // the same rate history.

@@ -111,7 +111,7 @@ namespace UseCases.SupplierInvoiceDetailUseCases.RequestHandlers
                 }
                 // Every currency history row whose status is not Remove is read without tracking.
                 // Both exchange calls below receive this same list.
-                var curr = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => (int)x.Status != (int)BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
+                var curr = await _repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
                 // This dereferences Project with no null check. A line without a project throws
                 // here, and that exception ends up in the catch below.
                 res.Project.SetClientDocAndPaymentsExchange(curr);

@@ -42,9 +42,9 @@ namespace UseCases.SupplierInvoiceDetailUseCases.RequestHandlers
                     throw new GeneralException("El registro no existe");
                 }
 
-                // Users whose Status casts to 3 are treated as not found; Employee and its Profile
+                // Users whose status is Deleted are treated as not found; Employee and its Profile
                 // are loaded for the admin check and the event.
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>
                 {
                     Include = p=>p.Employee, 

@@ -46,13 +46,13 @@ public class SupplierInvoiceDetailUpdateInteractor : AsyncRequestHandler<Supplie
 
             // Loads every exchange rate that is not deleted, without tracking, so SetExchange can
             // work out the rates used for the limit check near the end.
-            List<CurrencyTypeHistory> exchange = await this._repository.SearchNoTracking<CurrencyTypeHistory>(x => (int) x.Status != (int) GeneralStatusEnum.Deleted);
+            List<CurrencyTypeHistory> exchange = await this._repository.SearchNoTracking<CurrencyTypeHistory>(x => x.Status != GeneralStatusEnum.Deleted);
             updateData.SupplierInvoice.SetExchange(exchange);
 
             User? loggedUser = await this._repository.SingleOrDefault<User>(
                 p =>
                     p.Id == request.LoggedUserId &&
-                    (int) p.Status != (int)GeneralStatusEnum.Deleted, 
+                    p.Status != GeneralStatusEnum.Deleted, 
                 new IncludeSpecificationBase<User>[]{
                     new IncludeSpecificationBase<User>{
                         Include = p => p.Employee,
@@ -193,7 +193,7 @@ public class SupplierInvoiceDetailUpdateInteractor : AsyncRequestHandler<Supplie
 
             // The expense type is checked only when it changes. Deleted types are rejected.
             if (updateData.ExpenseId != request.UpdateData.ExpenseId) {
-                var expense = await this._repository.SingleOrDefault<Expense>(t => t.Id == request.UpdateData.ExpenseId && (int) t.Status != (int) GeneralStatusEnum.Deleted);
+                var expense = await this._repository.SingleOrDefault<Expense>(t => t.Id == request.UpdateData.ExpenseId && t.Status != GeneralStatusEnum.Deleted);
                 if (expense == null) {
                     throw new GeneralException("El tipo de gasto no es válido");
                 }

@@ -61,10 +61,10 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                     new IncludeSpecificationBase<SupplierInvoice>(p => p.Issues)))
                     ?? throw new GeneralException("El registro no existe");
 
-                // Users whose status is 3 are excluded and fail like an unknown user.
+                // Users whose status is Deleted are excluded and fail like an unknown user.
                 User loggedUser = await _repository.SingleOrDefault<User>(
                     p => p.Id == request.LoggedUserId &&
-                    (int)p.Status != 3,
+                    p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,

@@ -29,7 +29,7 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                 // Employee is loaded because it becomes the requester and its FullName goes into
                 // the event; deleted users count as not found.
                 var loggedUser = await _repository.SingleOrDefault<User>(
-                    p => p.Id == request.LoggedUserId && (int)p.Status != (int)GeneralStatusEnum.Deleted,
+                    p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>(x => x.Employee)
                 );
 
@@ -38,7 +38,7 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                     throw new GeneralException("El usuario autenticado no es válido");
                 }
 
-                var supplier = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Supplier.Supplier>(t => t.Id == request.CreateData.SupplierId && (int)t.Status != (int)GeneralStatusEnum.Deleted);
+                var supplier = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Supplier.Supplier>(t => t.Id == request.CreateData.SupplierId && t.Status != GeneralStatusEnum.Deleted);
 
                 if (supplier is null)
                 {

@@ -33,9 +33,9 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                 {
                     throw new GeneralException("La solicitud tiene un status que no permite la acción");
                 }
-                // Users with status 3 count as not found. Both includes are needed because the
+                // Users with status Deleted count as not found. Both includes are needed because the
                 // profile checks below read Employee.Profile and each ExtraProfile.Profile.
-                var user = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3, [
+                var user = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted, [
                     new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
                     {
                         Include = p => p.Employee,

@@ -61,7 +61,7 @@ public class SupplierInvoiceSetApprovedInteractor : AsyncRequestHandler<Supplier
         }
       };
 
-      var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3, spec);
+      var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, spec);
 
       if (loggedUser == null)
         throw new GeneralException("El usuario autenticado no es válido");

@@ -49,10 +49,10 @@ public class
             if (data.Status != SupplierInvoiceStatusEnum.Pending)
                 throw new GeneralException("La solicitud de factura tiene un status que no permite la acción");
 
-            // Users whose status casts to 3 are excluded, so they resolve to null and are rejected
+            // Users whose status is Deleted are excluded, so they resolve to null and are rejected
             // below. Both include paths are needed for the profile check.
             var dataAuthorizer = await _repository.SingleOrDefault<User>(
-                p => p.Id == request.LoggedUserId && (int)p.Status != 3,
+                p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<User>
                 {
                     Include = p => p.Employee,

@@ -27,7 +27,7 @@ public class SupplierCreateInteractor(ITelnelorRepository repository, IUnitOfWor
         {
             // busca usuario que está registrando al proveedor
             var user = await _repository
-                .SingleOrDefault<User>(p => p.Id == request.LoggedUserId && (int)p.Status != 3, 
+                .SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, 
                     new IncludeSpecificationBase<User>(x => x.Employee));
             if (user is null)
             {
@@ -36,7 +36,7 @@ public class SupplierCreateInteractor(ITelnelorRepository repository, IUnitOfWor
 
             // Si existe el proveedor, error
             var supplierId = await _repository
-                .SingleOrDefault<Supplier>(s => s.InternalId.ToUpper() == request.Supplier.InternalId.ToUpper() && (int)s.Status != 3);
+                .SingleOrDefault<Supplier>(s => s.InternalId.ToUpper() == request.Supplier.InternalId.ToUpper() && s.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
             if (supplierId is not null)
             {
                 throw new GeneralException("Existe un proveedor con el identificador especificado");
@@ -44,7 +44,7 @@ public class SupplierCreateInteractor(ITelnelorRepository repository, IUnitOfWor
 
             // Si existe el RFC, error
             var rfc = await _repository
-                .SingleOrDefault<Supplier>(s => s.RFC.ToUpper() == request.Supplier.RFC.ToUpper() && (int)s.Status != 3);
+                .SingleOrDefault<Supplier>(s => s.RFC.ToUpper() == request.Supplier.RFC.ToUpper() && s.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
             if (rfc is not null)
             {
                 throw new GeneralException("Existe un proveedor con el registro fiscal especificado");
@@ -113,12 +113,12 @@ public class SupplierCreateInteractor(ITelnelorRepository repository, IUnitOfWor
             // row and throws. The country and category checks run only after the whole record is
             // built, but before anything is written.
             supplier.Address.Country = await _repository
-                .SingleOrDefault<Country>(t => t.Id == countryId && (int)t.Status != 3) ?? 
+                .SingleOrDefault<Country>(t => t.Id == countryId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted) ?? 
                     throw new GeneralException("El país en la dirección no es válido");
 
             // si la categoría del proveedor no es válida, error
             supplier.SupplierCategory = await _repository
-                .SingleOrDefault<SupplierCategory>(t => t.Id == request.Supplier.SupplierCategoryId && (int)t.Status != 3) ?? 
+                .SingleOrDefault<SupplierCategory>(t => t.Id == request.Supplier.SupplierCategoryId && t.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted) ?? 
                     throw new GeneralException("La categoría del proveedor no es válida");
 
             // registro

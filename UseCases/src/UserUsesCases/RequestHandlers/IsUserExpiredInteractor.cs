@@ -19,7 +19,7 @@ namespace UseCases.UserUsesCases.RequestHandlers
             try
             {
                 User? user = await this._repository.SingleOrDefault<User>(p => p.Id == request.Id 
-                    && (int)p.Status != (int)BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
+                    && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                 return (user is null || user.PasswordExpiryUtc is null || user.PasswordExpiryUtc < DateTime.UtcNow);
             }

@@ -27,7 +27,7 @@ namespace UseCases.UserUsesCases.RequestHandlers
                     },
                 };
 
-                List<User> results = await this._repository.Search<User>(p => (int)p.Status != (int)BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, includes);
+                List<User> results = await this._repository.Search<User>(p => p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted, includes);
 
                 request.OutputPort.Handle(results);
             }

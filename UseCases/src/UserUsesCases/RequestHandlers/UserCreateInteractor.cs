@@ -23,14 +23,14 @@ namespace UseCases.UserUsesCases.RequestHandlers
         {
             try
             {
-                User? userExists = await this._repository.SingleOrDefault<User>(p => p.Username.ToUpper() == request.UserData.Username.ToUpper() && (int)p.Status != (int)BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
+                User? userExists = await this._repository.SingleOrDefault<User>(p => p.Username.ToUpper() == request.UserData.Username.ToUpper() && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 
                 if (userExists is not null)
                 {
                     throw new BELROREN.Domain.Exceptions.GeneralException("Existe un colaborador con la cuenta de usuario especificada");
                 }
 
-                BELROREN.Domain.POCOEntities.HumanResources.Employee? employee = await this._repository.SingleOrDefault<BELROREN.Domain.POCOEntities.HumanResources.Employee>(e => e.Id == request.UserData.EmployeeId && (int)e.Status != 4);
+                BELROREN.Domain.POCOEntities.HumanResources.Employee? employee = await this._repository.SingleOrDefault<BELROREN.Domain.POCOEntities.HumanResources.Employee>(e => e.Id == request.UserData.EmployeeId && e.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Deleted);
 
                 if (employee is null)
                 {

@@ -20,7 +20,7 @@ namespace UseCases.UserUsesCases.RequestHandlers
             try
             {
                 User? user = await this._repository.SingleOrDefault<User>(
-                    p => p.Id == request.Id && (int)p.Status != (int)BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
+                    p => p.Id == request.Id && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee!,

@@ -20,7 +20,7 @@ namespace UseCases.UserUsesCases.RequestHandlers
             try
             {
                 List<User> users = await this._repository.Search<User>(
-                    p => (int)p.Status == (int)BELROREN.Domain.Enums.GeneralStatusEnum.Active, 
+                    p => p.Status == BELROREN.Domain.Enums.GeneralStatusEnum.Active, 
                         new IncludeSpecificationBase<User>(x => x.Employee!)
                 );
 
