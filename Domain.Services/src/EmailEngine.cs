@@ -71,7 +71,7 @@ public class EmailEngine : IEmailEngine
                     // seeing the others.
                     message.To.Clear();
                     message.To.Add(recipient);
-                    var response = await smtp.SendAsync(message);
+                    await smtp.SendAsync(message);
                 }
                 catch (Exception ex)
                 {

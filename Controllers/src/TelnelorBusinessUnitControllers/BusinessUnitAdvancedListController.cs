@@ -16,7 +16,6 @@ public class BusinessUnitAdvancedListController(IMediator mediator) : Controller
     var presenter = new BusinessUnitAdvancedListPresenter();
     var inputPort = new BusinessUnitAdvancedListInputPort(presenter);
     await _mediator.Send(inputPort);
-    var businessUnits = presenter.Content;
-    return businessUnits;
+    return presenter.Content;
   }
 }

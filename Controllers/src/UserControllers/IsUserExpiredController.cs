@@ -19,8 +19,7 @@ namespace Controllers.UserControllers
         public async Task<bool> Get(int id)
         {
             var input = new IsUserExpiredInputPort(id);
-            var result = await _mediator.Send(input);
-            return result;
+            return await _mediator.Send(input);
         }
     }
 }

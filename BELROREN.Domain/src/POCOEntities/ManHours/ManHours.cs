@@ -58,6 +58,6 @@ public class ManHours
     /// Month abbreviation in the es-US culture, upper-cased, or "-" when no period is loaded.
     /// </summary>
     public string Period => ManHoursEmployee?.ManHoursPeriod != null ? new DateTime(
-        (int)ManHoursEmployee!.ManHoursPeriod!.Year, (int)ManHoursEmployee!.ManHoursPeriod!.Month, 1).ToString("MMM yyyy", new CultureInfo("es-US")).ToUpper() : "-";
+        ManHoursEmployee!.ManHoursPeriod!.Year, ManHoursEmployee!.ManHoursPeriod!.Month, 1).ToString("MMM yyyy", new CultureInfo("es-US")).ToUpper() : "-";
 
 }

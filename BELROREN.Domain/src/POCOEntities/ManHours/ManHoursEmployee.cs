@@ -38,7 +38,7 @@ public class ManHoursEmployee
     /// "yyyyMM", for example 202403, and the second rate is discarded.
     /// </summary>
     public void SetExchange(List<CurrencyTypeHistory> currencyTypeHistory) => (this.UsdExchange, _) = _Common.Utils.Utils.GetExchange(currencyTypeHistory, Employee?.EmployeeExtension?.CurrencyType?.ShortDescription, new DateTime(
-    (int)this.ManHoursPeriod!.Year, (int)this.ManHoursPeriod!.Month, 1).ToString("yyyyMM"));
+    this.ManHoursPeriod!.Year, this.ManHoursPeriod!.Month, 1).ToString("yyyyMM"));
 
     [JsonIgnore]
     public ICollection<ManHours> ManHours { get; set; } = [];

@@ -19,7 +19,7 @@ public class ManHoursPeriod
     [JsonIgnore]
     public ICollection<ManHoursEmployee> Employees { get; set; } = [];
 
-    public string Period => new DateTime((int)Year, Month, 1).ToString("MMM yyyy", new CultureInfo("es-US")).ToUpper();
+    public string Period => new DateTime(Year, Month, 1).ToString("MMM yyyy", new CultureInfo("es-US")).ToUpper();
     public byte StatusId
     {
         get

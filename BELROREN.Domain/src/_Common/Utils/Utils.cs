@@ -30,8 +30,6 @@ public static class Utils
 
     internal static (decimal usd, decimal mxn) GetExchange(List<CurrencyTypeHistory> currencyTypeList, string currencyCode, DateTime period)
     {
-        var exchanges = GetExchange(currencyTypeList, currencyCode, period.ToString("yyyyMM"));
-
-        return exchanges;
+        return GetExchange(currencyTypeList, currencyCode, period.ToString("yyyyMM"));
     }
 }

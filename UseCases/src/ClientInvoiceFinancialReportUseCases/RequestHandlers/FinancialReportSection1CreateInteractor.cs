@@ -144,7 +144,7 @@ public class FinancialReportSection1CreateInteractor : AsyncRequestHandler<Finan
 
             // Finds every line already tied to this payment, across all invoice requests, before
             // it is reused.
-            var section1s = await _repository.Search<FinancialReportSection1>(p => p.ClientPaymentId == (int?)request.Section1!.ClientPaymentId,
+            var section1s = await _repository.Search<FinancialReportSection1>(p => p.ClientPaymentId == request.Section1!.ClientPaymentId,
                                                                               new IncludeSpecificationBase<FinancialReportSection1>(p => p.InvoiceMaster), 
                                                                               new IncludeSpecificationBase<FinancialReportSection1>(p => p.ClientPayment));
             foreach (var item in section1s)

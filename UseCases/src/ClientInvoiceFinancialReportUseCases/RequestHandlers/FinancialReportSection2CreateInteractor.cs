@@ -191,7 +191,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
                 // payment, on any invoice.
                 var usedClientPayments = await _repository
                     .Search<FinancialReportSection2>(
-                        specification: x => x.ClientPaymentId == (int?)request.Section2.ClientPaymentId,
+                        specification: x => x.ClientPaymentId == request.Section2.ClientPaymentId,
                         new IncludeSpecificationBase<FinancialReportSection2>(x => x.InvoiceMaster),
                         new IncludeSpecificationBase<FinancialReportSection2>(x => x.ClientPayment)
                     );

@@ -27,11 +27,11 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
         {
             try
             {
-                // The cast lets the id compare against the nullable column; rows with no re-bill
+                // The id is compared against the nullable column; rows with no re-bill
                 // id never match.
                 var results = await _repository.Search<POCOEntities.ClientInvoice.ClientInvoiceCanceled>(
                     specification: (
-                    p => p.ClientReInvoiceId == (int?)request.InvoiceId),
+                    p => p.ClientReInvoiceId == request.InvoiceId),
                     includes: new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceCanceled>[] {
                         new IncludeSpecificationBase<POCOEntities.ClientInvoice.ClientInvoiceCanceled>
                         {

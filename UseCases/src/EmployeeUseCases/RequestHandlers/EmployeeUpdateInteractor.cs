@@ -76,7 +76,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 if (instance.EmployeeExtension.Address == null) instance.EmployeeExtension.Address = new();
 
                 // validaciones con base al usuario loggeado
-                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted,
+                var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = x => x.Employee,
@@ -110,7 +110,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 // tipo de moneda
                 if ((!isUserFromRH || instance.Status == EmployeeStatusEnum.Draft) && instance.EmployeeExtension.CurrencyTypeId != request.Employee.CurrencyTypeId)
                 {
-                    var currencyType = await _repository.SingleOrDefault<CurrencyType>(t => t.Id == request.Employee.CurrencyTypeId && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
+                    var currencyType = await _repository.SingleOrDefault<CurrencyType>(t => t.Id == request.Employee.CurrencyTypeId && t.Status != GeneralStatusEnum.Deleted);
 
                     if (currencyType == null)
                         throw new GeneralException("El tipo de moneda no es válido");
@@ -119,7 +119,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 }
 
                 // nomina de telnelor
-                var telnelorUnitSearch = await _repository.Search<TelnelorUnit>(t => t.Status == (GeneralStatusEnum)GeneralStatusEnum.Active);
+                var telnelorUnitSearch = await _repository.Search<TelnelorUnit>(t => t.Status == GeneralStatusEnum.Active);
 
                 // esquemas
                 if (telnelorUnitSearch == null || telnelorUnitSearch.All(p => p.Id != request.Employee.TelnelorUnitId))
@@ -139,7 +139,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 {
                     hasChangedBusinessUnit = true;
 
-                    var businessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.Employee.BusinessUnitId && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
+                    var businessUnit = await _repository.SingleOrDefault<TelnelorBusinessUnit>(t => t.Id == request.Employee.BusinessUnitId && t.Status != GeneralStatusEnum.Deleted);
 
                     if (businessUnit == null)
                         throw new GeneralException("La unidad de negocio no es válida");
@@ -150,7 +150,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 // título
                 if (request.Employee.EmployeeJobTitleId != instance.EmployeeExtension.EmployeeJobTitleId)
                 {
-                    var employeeJobTitle = await _repository.SingleOrDefault<EmployeeJobTitle>(t => t.Id == request.Employee.EmployeeJobTitleId && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
+                    var employeeJobTitle = await _repository.SingleOrDefault<EmployeeJobTitle>(t => t.Id == request.Employee.EmployeeJobTitleId && t.Status != GeneralStatusEnum.Deleted);
 
                     if (employeeJobTitle == null)
                         throw new GeneralException("El título del colaborador no es válido");
@@ -163,7 +163,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 {
                     if (request.Employee.EmployeeJobLevelId != 0)
                     {
-                        var employeeJobLevel = await _repository.SingleOrDefault<EmployeeJobLevel>(t => t.Id == request.Employee.EmployeeJobLevelId && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
+                        var employeeJobLevel = await _repository.SingleOrDefault<EmployeeJobLevel>(t => t.Id == request.Employee.EmployeeJobLevelId && t.Status != GeneralStatusEnum.Deleted);
 
                         if (employeeJobLevel == null)
                             throw new GeneralException("El puesto del colaborador no existe");
@@ -180,7 +180,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 {
                     if (request.Employee.ComputerSupplierId != null && request.Employee.ComputerSupplierId != 0)
                     {
-                        computerSupplier = await _repository.SingleOrDefault<ComputerSupplier>(t => t.Id == (request.Employee.ComputerSupplierId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
+                        computerSupplier = await _repository.SingleOrDefault<ComputerSupplier>(t => t.Id == (request.Employee.ComputerSupplierId ?? 0) && t.Status != GeneralStatusEnum.Deleted);
 
                         if (computerSupplier == null)
                             throw new GeneralException("El proveedor de la computadora no es válido");
@@ -196,7 +196,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 {
                     if (request.Employee.ContractTypeId != null && request.Employee.ContractTypeId != 0)
                     {
-                        var contractType = await _repository.SingleOrDefault<EmployeeContractType>(t => t.Id == (request.Employee.ContractTypeId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
+                        var contractType = await _repository.SingleOrDefault<EmployeeContractType>(t => t.Id == (request.Employee.ContractTypeId ?? 0) && t.Status != GeneralStatusEnum.Deleted);
 
                         if (contractType == null)
                             throw new GeneralException("El tipo de contrato no es válido");
@@ -212,7 +212,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 {
                     if (request.Employee.BenefitId != null && request.Employee.BenefitId != 0)
                     {
-                        var benefit = await _repository.SingleOrDefault<EmployeeBenefit>(t => t.Id == (request.Employee.BenefitId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
+                        var benefit = await _repository.SingleOrDefault<EmployeeBenefit>(t => t.Id == (request.Employee.BenefitId ?? 0) && t.Status != GeneralStatusEnum.Deleted);
 
                         if (benefit == null)
                             throw new GeneralException("El beneficio no es válido");
@@ -228,7 +228,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 {
                     if (request.Employee.Address is { CountryId: not null and not 0 })
                     {
-                        var country = await _repository.SingleOrDefault<Country>(t => t.Id == (request.Employee.Address.CountryId ?? 0) && t.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
+                        var country = await _repository.SingleOrDefault<Country>(t => t.Id == (request.Employee.Address.CountryId ?? 0) && t.Status != GeneralStatusEnum.Deleted);
 
                         if (country == null)
                             throw new GeneralException("El país no es válido");
@@ -245,7 +245,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                     if (instance.UserAccount?.Username != request.Employee.UserName)
                     {
                         // checamos si ese usuario ya existe
-                        var users = await _repository.Search<User>(p => p.Username.ToUpper() == request.Employee.UserName.ToUpper() && p.Status != (GeneralStatusEnum)GeneralStatusEnum.Deleted);
+                        var users = await _repository.Search<User>(p => p.Username.ToUpper() == request.Employee.UserName.ToUpper() && p.Status != GeneralStatusEnum.Deleted);
 
                         if (users.Any())
                             throw new GeneralException("El nombre de usuario ya está en uso, especifique otro nombre de usuario");

@@ -93,7 +93,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
 
                 //Validate DeliveryType
                 var deliveryType = await _repository.SingleOrDefault<SupplierDeliveryType>(x => 
-                                                                                        x.Id == (int?)request.SupplierLegalDocument.DeliveryTypeId
+                                                                                        x.Id == request.SupplierLegalDocument.DeliveryTypeId
                                                                                         && x.Status != GeneralStatusEnum.Deleted);
                 if (deliveryType == null)
                     throw new GeneralException("El tipo de entrega del documento legal no es válido.");

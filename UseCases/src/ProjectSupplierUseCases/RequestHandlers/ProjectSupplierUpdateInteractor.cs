@@ -130,7 +130,7 @@ public class ProjectSupplierUpdateInteractor : AsyncRequestHandler<ProjectSuppli
 
             // Captured before PaymentDays is overwritten, since afterwards the two values would
             // always match. Example: stored 30, requested 45 gives true; requested 30 gives false.
-            var eventIsSuppliers = request.Supplier.PaymentDays != projectSupplier.PaymentDays ? true : false;
+            var eventIsSuppliers = request.Supplier.PaymentDays != projectSupplier.PaymentDays;
 
             projectSupplier.PaymentDays = request.Supplier.PaymentDays;
             projectSupplier.Service = request.Supplier.Service;
