@@ -34,11 +34,11 @@ public class TestController : ControllerBase
     [HttpPost("employees")]
     public async Task<string> Update()
     {
-        var employess = await _repository.GetAll<Employee>(new IncludeSpecificationBase<Employee>(x => x.EmployeeExtension));
+        var employees = await _repository.GetAll<Employee>(new IncludeSpecificationBase<Employee>(x => x.EmployeeExtension));
 
         List<Employee> employeesAffected = new List<Employee>();
 
-        foreach (var employee in employess)
+        foreach (var employee in employees)
         {
             var lastLog = (await _repository.Search<LogEvent>(x =>
                     x.EntityId == employee.Id

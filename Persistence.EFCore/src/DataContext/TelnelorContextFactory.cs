@@ -12,13 +12,13 @@ public class TelnelorContextFactory : IDesignTimeDbContextFactory<TelnelorContex
     {
         var optionsBuilder = new DbContextOptionsBuilder<TelnelorContext>();
         // OldGuids=true makes the MySQL connector map BINARY(16) columns to Guid.
-        const string serverVersion = "server=localhost;user id=dev_user;password=<password>;port=3306;database=TelnelorDevDB;OldGuids=true;";
+        const string connectionString = "server=localhost;user id=dev_user;password=<password>;port=3306;database=TelnelorDevDB;OldGuids=true;";
         // AutoDetect opens a connection to the server to read its version, so the server must be
         // reachable.
-        var version = ServerVersion.AutoDetect(serverVersion);
+        var version = ServerVersion.AutoDetect(connectionString);
 
         optionsBuilder.UseMySql(
-            serverVersion,
+            connectionString,
             version
         );
 

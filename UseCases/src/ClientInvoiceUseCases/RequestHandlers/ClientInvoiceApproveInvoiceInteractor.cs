@@ -66,7 +66,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 }
                 // The user must exist and not have status Deleted. Both profiles are loaded because the
                 // permission check below reads them.
-                User? loggerUser = await _repository.SingleOrDefault<User>(
+                User? loggedUser = await _repository.SingleOrDefault<User>(
                   p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                    new IncludeSpecificationBase<User>()
                    {
@@ -88,7 +88,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                    }
 
                );
-                if (loggerUser == null)
+                if (loggedUser == null)
                 {
                     throw new GeneralException("El usuario autenticado no es válido");
                 }
@@ -96,8 +96,8 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
 
                 // Permissions are the main profile's short name plus every extra profile's, so
                 // matching either kind grants the role.
-                var permissions = new List<string> { loggerUser.Employee.Profile.ShortName };
-                permissions.AddRange(loggerUser.Employee.ExtraProfiles.Select(e => (e.Profile.ShortName)));
+                var permissions = new List<string> { loggedUser.Employee.Profile.ShortName };
+                permissions.AddRange(loggedUser.Employee.ExtraProfiles.Select(e => (e.Profile.ShortName)));
 
                 // The RequestApproved branch is checked first, so an Admin, who matches both branches,
                 // gets whichever move fits the current status.
@@ -138,10 +138,10 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 // approval that was not stored.
                 await _unitOfWork.SaveChangesAsync();
 
-                await _mediator.Publish(new ClientInvoiceApproveInvoiceEvent(entity, loggerUser.Employee.FullName), cancellationToken);
+                await _mediator.Publish(new ClientInvoiceApproveInvoiceEvent(entity, loggedUser.Employee.FullName), cancellationToken);
 
                 entity = null;
-                loggerUser = null;
+                loggedUser = null;
 
             }
             catch (Exception e)

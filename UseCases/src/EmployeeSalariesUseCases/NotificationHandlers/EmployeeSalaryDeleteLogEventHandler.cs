@@ -24,14 +24,14 @@ namespace UseCases.EmployeeSalariesUseCases.NotificationHandlers
         {
             // The employee may be missing; the summary then ends with an empty name instead of
             // throwing.
-            var employeel = await _repository.SingleOrDefault<Employee>( u=> u.Id == notification.Model.EmployeeId );
+            var employee = await _repository.SingleOrDefault<Employee>( u=> u.Id == notification.Model.EmployeeId );
 
             LogEvent newLogEvent = new()
             {
                 EntityId = notification.Model.Id,
                 EntityType = EntityTypeEnum.EmployeeSalary,
                 EventType = EventTypeEnum.Deleted,
-                EventSummary = $"Se ha eliminado registro de salarios al colaborador {employeel?.FullName}",
+                EventSummary = $"Se ha eliminado registro de salarios al colaborador {employee?.FullName}",
                 PayloadJson = JsonSerializer.Serialize(notification.Model),
                 RegisteredBy = notification.RegisteredBy
             };

@@ -28,7 +28,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 // Each ThenInclude needs its own specification repeating the EmployeeExtension
                 // include, because one specification carries one include chain; dropping one
                 // leaves that navigation unloaded.
-                var qr = await _repository.SingleOrDefault<Employee>(e => e.Id == request.EmployeeId && e.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Deleted,
+                var employee = await _repository.SingleOrDefault<Employee>(e => e.Id == request.EmployeeId && e.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>(x => x.Profile),
                     new IncludeSpecificationBase<Employee> { Include = e => e.EmployeeExtension, ThenIncludes = { ee => (ee as EmployeeExtension)!.CurrencyType } },
                     new IncludeSpecificationBase<Employee> { Include = e => e.EmployeeExtension, ThenIncludes = { ee => (ee as EmployeeExtension)!.BusinessUnit } },
@@ -47,13 +47,13 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
 
                 // A missing id and an excluded Deleted employee both end here and give the same
                 // error.
-                if (qr == null)
+                if (employee == null)
                 {
                     throw new GeneralException("El registro no existe");
                 }
 
                 // The presenter is called only with a loaded employee, never with null.
-                request.OutputPort.Handle(qr!);
+                request.OutputPort.Handle(employee!);
             }
             catch (Exception ex)
             {

@@ -27,7 +27,7 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                 // Employees with status Deleted are treated
                 // as absent and end in the same not-found error. SingleOrDefault returns null when
                 // nothing matches.
-                var employees = await _repository.SingleOrDefault<Employee>(e => e.UserAccount.Id == request.UserId
+                var employee = await _repository.SingleOrDefault<Employee>(e => e.UserAccount.Id == request.UserId
                  && e.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>[]
                     {
@@ -49,14 +49,14 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
                     }
                 );
 
-                if (employees == null)
+                if (employee == null)
                 {
                     throw new GeneralException("El registro no existe");
                 }
 
                 // The output port gets the record only after the null check, so it never receives
                 // null from this handler.
-                request.OutputPort.Handle(employees);
+                request.OutputPort.Handle(employee);
 
             }
             catch (Exception ex)

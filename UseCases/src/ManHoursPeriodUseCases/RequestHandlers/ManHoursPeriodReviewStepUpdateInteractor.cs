@@ -44,29 +44,29 @@ public class ManHoursPeriodReviewStepUpdateInteractor : AsyncRequestHandler<ManH
                 throw new GeneralException("El periodo no es válido");
             }
 
-            var langListManHours = new List<ManHours>();
+            var registeringManHours = new List<ManHours>();
             period.Employees.Where(x => x.CanRegisterHH)
                 .ToList()
-                .ForEach(x => langListManHours.AddRange(x.ManHours));
+                .ForEach(x => registeringManHours.AddRange(x.ManHours));
 
-            var langProvidedListManHours = new List<ManHours>();
+            var providedManHours = new List<ManHours>();
             period.Employees.Where(x => !x.CanRegisterHH)
                 .ToList()
-                .ForEach(x => langProvidedListManHours.AddRange(x.ManHours));
+                .ForEach(x => providedManHours.AddRange(x.ManHours));
 
             // The first non-approved status becomes the candidate step; if all hours are approved,
             // or there are none, it is null and nothing changes.
-            byte? statusId = (byte?)langListManHours.FirstOrDefault(p => p.Status != ManHoursEnum.Approved)?.Status;
+            byte? statusId = (byte?)registeringManHours.FirstOrDefault(p => p.Status != ManHoursEnum.Approved)?.Status;
 
             // Example: statuses {2, Approved, 2} pass with step 2, while {2, 3} fail and leave the
             // period untouched.
-            if (statusId.HasValue && langListManHours.All(p => (int)p.Status == statusId || p.Status == ManHoursEnum.Approved))
+            if (statusId.HasValue && registeringManHours.All(p => (int)p.Status == statusId || p.Status == ManHoursEnum.Approved))
             {
                 _repository.Update(period);
 
                 // Hours of staff who cannot record their own are approved so they do not hold the
                 // period back.
-                langProvidedListManHours.Where(p => p.Status != ManHoursEnum.Approved)
+                providedManHours.Where(p => p.Status != ManHoursEnum.Approved)
                     .ToList()
                     .ForEach(p => p.Status = ManHoursEnum.Approved);
                 

@@ -31,7 +31,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
             {
                 // Loads the caller with the main profile and the extra profiles, which the role
                 // check needs. Users with status Deleted are treated as not found.
-                User loggerdUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
+                User loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>
                     {
                         Include = p => p.Employee,
@@ -47,11 +47,11 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                         }
                     });
 
-                if (loggerdUser is null)
+                if (loggedUser is null)
                     throw new GeneralException("El usuario autenticado no es válido");
 
-                List<string> roles = [loggerdUser.Employee.Profile.ShortName];
-                roles.AddRange(loggerdUser.Employee.ExtraProfiles.Select(e => e.Profile.ShortName));
+                List<string> roles = [loggedUser.Employee.Profile.ShortName];
+                roles.AddRange(loggedUser.Employee.ExtraProfiles.Select(e => e.Profile.ShortName));
 
                 // Rejects the user unless the main profile or an extra profile is
                 // "Operational_Admin_HH" or "Admin".
@@ -77,7 +77,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
                 // stored.
                 await _unitOfWork.SaveChangesAsync();
 
-                await _mediator.Publish(new ManHoursApprovePendingEvent(pending, loggerdUser.Employee.FullName), cancellationToken);
+                await _mediator.Publish(new ManHoursApprovePendingEvent(pending, loggedUser.Employee.FullName), cancellationToken);
             }
             catch (Exception e)
             {

@@ -63,9 +63,9 @@ public class ManHoursCreateInteractor : AsyncRequestHandler<ManHoursCreateInputP
             if (employee is null)
                 throw new GeneralException("El colaborador no es válido");
 
-            var thour = await _repository.Search<ManHours>(p => p.ManHoursEmployee.EmployeeId == employee.Id && p.ManHoursEmployee.ManHoursPeriodId == period.Id);
+            var periodManHours = await _repository.Search<ManHours>(p => p.ManHoursEmployee.EmployeeId == employee.Id && p.ManHoursEmployee.ManHoursPeriodId == period.Id);
             
-            if (thour.Sum(t => t.Hours) + request.ManHours.Hours > period.Hours)
+            if (periodManHours.Sum(t => t.Hours) + request.ManHours.Hours > period.Hours)
                 throw new GeneralException("El total de horas es mayor a las horas hábiles");
 
             var humanResources = await _repository.SingleOrDefault<ManHoursEmployee>(p => p.EmployeeId == request.ManHours.EmployeeId && p.ManHoursPeriodId == request.ManHours.ManHoursPeriodId,

@@ -81,14 +81,14 @@ namespace UseCases.ProjectExpenseUseCases.RequestHandlers
                 var realSum =
                     expenses.Where(p => p.ExpenseId == expense.Id && p.ExpenseType == BELROREN.Domain.Enums.ExpenseTypeEnum.Real).Sum(p => p.RealSupplierPaymentUsd);
 
-                var estimadeSum =
+                var estimatedSum =
                     expenses.Where(p => p.ExpenseId == expense.Id && p.ExpenseType == BELROREN.Domain.Enums.ExpenseTypeEnum.Estimated).Sum(p => p.EstimatedSupplierPaymentUsd);
 
                 // Compares the accumulated real USD spend, including this new entry, against the
                 // estimated USD total for the same expense. For example, a prior real spend of
                 // 300, this entry at 250 and an estimate of 500 gives 550 > 500, so the flag is
                 // true.
-                var estimatedExceeded = realSum + data.RealSupplierPaymentUsd > estimadeSum;
+                var estimatedExceeded = realSum + data.RealSupplierPaymentUsd > estimatedSum;
 
                 await _repository.Create(data);
                 await _unitOfWork.SaveChangesAsync();

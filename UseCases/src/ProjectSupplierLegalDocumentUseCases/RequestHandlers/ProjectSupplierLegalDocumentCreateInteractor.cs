@@ -106,12 +106,12 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
                     throw new GeneralException("La taza de IVA no es válida.");
 
                 //Validate Status of CurrencyType
-                CurrencyType currencyTyleToAssign = await _repository.FirstOrDefault<CurrencyType>(c => c.Status == GeneralStatusEnum.Active &&
+                CurrencyType currencyTypeToAssign = await _repository.FirstOrDefault<CurrencyType>(c => c.Status == GeneralStatusEnum.Active &&
                                                                                         c.Id == request.SupplierLegalDocument.CurrencyTypeId);
                 // FirstOrDefault is used here, so duplicate currency rows do not fail the lookup,
                 // while the SingleOrDefault lookups above depend on the repository's handling of
                 // duplicates.
-                if (currencyTyleToAssign == null)
+                if (currencyTypeToAssign == null)
                     throw new GeneralException("El tipo de moneda no es válido.");
                 
                 //Validate EstimatedStartDate
@@ -145,7 +145,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
                     IVARate = request.SupplierLegalDocument.IVARate,
                     OtherTaxesRate = request.SupplierLegalDocument.OtherTaxesRate,
                     DocumentAmount = request.SupplierLegalDocument.DocumentAmount,
-                    CurrencyType = currencyTyleToAssign,
+                    CurrencyType = currencyTypeToAssign,
                     Status = BELROREN.Domain.Enums.GenericFlowStatusEnum.Draft,
                     IsRefundable = request.SupplierLegalDocument.IsRefundable,
                     EstimatedStartDate = request.SupplierLegalDocument.EstimatedStartDate?.Date,

@@ -228,9 +228,9 @@ public class ProjectSupplierLegalDocumentUpdateInteractor : AsyncRequestHandler<
                 // Start and end may fall on the same day; only a start after the end is rejected.
                 if (request.SupplierLegalDocument.EstimatedStartDate.HasValue && request.SupplierLegalDocument.EstimatedEndDate.HasValue)
                 {
-                    DateTime? forIinitDate = request.SupplierLegalDocument.EstimatedStartDate?.Date;
+                    DateTime? forStartDate = request.SupplierLegalDocument.EstimatedStartDate?.Date;
                     DateTime? forEndDate = request.SupplierLegalDocument.EstimatedEndDate?.Date;
-                    if (forIinitDate > forEndDate)
+                    if (forStartDate > forEndDate)
                         throw new GeneralException("La fecha fin del contrato debe ser mayor a la de inicio del contrato");
                 }
 

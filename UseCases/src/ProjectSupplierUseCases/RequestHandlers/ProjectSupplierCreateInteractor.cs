@@ -130,7 +130,7 @@ namespace UseCases.ProjectSupplierUseCases.RequestHandlers
                     var legalDocumentType = await _repository.SingleOrDefault<LegalDocumentType>(t => t.Id == legalDocument.LegalDocumentTypeId && t.Status != GeneralStatusEnum.Deleted) 
                         ?? throw new GeneralException($"El tipo de documento es inválido. Folio: {legalDocument.Folio}");
 
-                    var legalDocumentStaus = await _repository.SingleOrDefault<LegalDocumentStatus>(t => t.Id == legalDocument.LegalDocumentStatusId && t.Status != GeneralStatusEnum.Deleted) 
+                    var legalDocumentStatus = await _repository.SingleOrDefault<LegalDocumentStatus>(t => t.Id == legalDocument.LegalDocumentStatusId && t.Status != GeneralStatusEnum.Deleted) 
                         ?? throw new GeneralException($"El status del documento legal es inválido. Folio: {legalDocument.Folio}");
 
                     // The rate is matched by its value rather than by id, and it is only checked
@@ -147,7 +147,7 @@ namespace UseCases.ProjectSupplierUseCases.RequestHandlers
                     {
                         LegalDocumentTypeId = legalDocumentType.Id,
                         Folio = legalDocument.Folio,
-                        LegalDocumentStatusId = legalDocumentStaus.Id,
+                        LegalDocumentStatusId = legalDocumentStatus.Id,
                         Notes = legalDocument.Notes,
                         RegisterDate = legalDocument.RegisterDate,
                         IVARate = legalDocument.IVARate,

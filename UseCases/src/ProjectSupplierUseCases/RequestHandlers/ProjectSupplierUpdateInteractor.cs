@@ -130,7 +130,7 @@ public class ProjectSupplierUpdateInteractor : AsyncRequestHandler<ProjectSuppli
 
             // Captured before PaymentDays is overwritten, since afterwards the two values would
             // always match. Example: stored 30, requested 45 gives true; requested 30 gives false.
-            var eventIsSuppliers = request.Supplier.PaymentDays != projectSupplier.PaymentDays;
+            var paymentDaysChanged = request.Supplier.PaymentDays != projectSupplier.PaymentDays;
 
             projectSupplier.PaymentDays = request.Supplier.PaymentDays;
             projectSupplier.Service = request.Supplier.Service;
@@ -141,7 +141,7 @@ public class ProjectSupplierUpdateInteractor : AsyncRequestHandler<ProjectSuppli
 
             // The event gets the entity as saved, the acting employee's full name and whether
             // payment days changed.
-            await _mediator.Publish(new ProjectSupplierUpdateEvent(projectSupplier, user.Employee.FullName, eventIsSuppliers), cancellationToken);
+            await _mediator.Publish(new ProjectSupplierUpdateEvent(projectSupplier, user.Employee.FullName, paymentDaysChanged), cancellationToken);
         }
         catch (Exception e)
         {

@@ -48,12 +48,12 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 // Only projects in status Approved or ApprovedWithException are returned. A project matches when any one of
                 // its legal documents belongs to the client company, so all its documents load,
                 // including those of other companies.
-                var p = await _repository.Search(
+                var projects = await _repository.Search(
                         (Expression<Func<Project, bool>>)(p => p.ClientLegalDocuments.Any(d => d.ClientBusinessId == request.ClientBusinessId)
                                                           && (p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Approved || p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.ApprovedWithException)),
                         spec.ToArray());
 
-                request.OutputPort.Handle(p);
+                request.OutputPort.Handle(projects);
 
             }
             catch (Exception ex)

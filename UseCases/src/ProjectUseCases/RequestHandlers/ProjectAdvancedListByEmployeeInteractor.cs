@@ -28,7 +28,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
         {
             try
             {
-                var p = await _repository.Search((Expression<Func<Project, bool>>)(p => (p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Approved || p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.ApprovedWithException) 
+                var projects = await _repository.Search((Expression<Func<Project, bool>>)(p => (p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.Approved || p.EntityStatus == BELROREN.Domain.Enums.ProjectStatusEnum.ApprovedWithException) 
                                                                                         && p.StaffList.Any(x => x.EmployeeId == request.EmployeeId)),
                         new IncludeSpecificationBase<Project>(p => p.TelnelorBusinessUnit),
                         new IncludeSpecificationBase<Project>(p => p.Client),
@@ -36,7 +36,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                         new IncludeSpecificationBase<Project>(p => p.StaffList.Where(x => x.EmployeeId == request.EmployeeId))
                     );
 
-                request.OutputPort.Handle(p);
+                request.OutputPort.Handle(projects);
             }
             catch (Exception ex)
             {

@@ -45,10 +45,10 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
             // The name comparison ignores case by upper-casing both sides, so "Torre A" and "TORRE
             // A" collide. The stored name is trimmed later but not compared trimmed here, so
             // surrounding spaces can slip past this check.
-            var isExistingProject = await _repository.SingleOrDefault<Project>(p =>
+            var existingProject = await _repository.SingleOrDefault<Project>(p =>
                     p.ProjectName.ToUpper() == request.ProjectData.ProjectName.ToUpper());
 
-            if (isExistingProject != null)
+            if (existingProject != null)
                 throw new GeneralException("Existe un proyecto con el nombre especificado");
 
             // The logged user must exist, must not have status Deleted, and has Employee loaded so its

@@ -65,7 +65,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                 var subDirectors = await _repository.Search<Employee>(p => (p.ProfileId == 3 || p.ExtraProfiles.Any(ep => ep.ProfileId == 3)) && (p.Status == EmployeeStatusEnum.Active || p.Status == EmployeeStatusEnum.Deregistered || p.Status == EmployeeStatusEnum.TemporalActive));
                 var pmLeaders = await _repository.Search<Employee>(p => (p.ProfileId == 4 || p.ExtraProfiles.Any(ep => ep.ProfileId == 4)) && (p.Status == EmployeeStatusEnum.Active || p.Status == EmployeeStatusEnum.Deregistered || p.Status == EmployeeStatusEnum.TemporalActive));
                 var clientAcceptances = await _repository.Search<ClientAcceptanceBy>(t => t.Status == GeneralStatusEnum.Active);
-                var omb = await _repository.Search<Region>(t => t.Status == GeneralStatusEnum.Active);
+                var regions = await _repository.Search<Region>(t => t.Status == GeneralStatusEnum.Active);
 
                 //Estados de locación
                 var locationState = _repository.GetAllAsQueryable<Project>().Select(p => p.Location.State).Distinct().ToList();
@@ -144,7 +144,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                         Id = p.Id,
                         Description = p.Description,
                     }).OrderBy(p => p.Description).ToList(),
-                    Regions = omb.Select(p => new GenericCatalog
+                    Regions = regions.Select(p => new GenericCatalog
                     {
                         Id = p.Id,
                         Description = p.Description,

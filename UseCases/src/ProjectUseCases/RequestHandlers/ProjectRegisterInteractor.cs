@@ -236,19 +236,19 @@ namespace UseCases.ProjectUseCases.RequestHandlers{
                 userProfiles.AddRange(user.Employee.ExtraProfiles.Select(e => e.Profile.ShortName));
 
                 // Only the primary profile grants Admin; an extra profile named Admin does not.
-                var isEmployee = user.Employee.Profile.ShortName == "Admin";
+                var hasAccess = user.Employee.Profile.ShortName == "Admin";
 
                 // SubDirector or PMLeader qualifies by membership in the project.
                 if (userProfiles.Any(r => r == "SubDirector" || r == "PMLeader") && project.IsMember(user.EmployeeId))
                 {
-                    isEmployee = true;
+                    hasAccess = true;
                 }
 
                 // SubDirector or PMLeader also qualifies when the project belongs to the caller's
                 // business unit.
                 if (userProfiles.Any(r => r == "SubDirector" || r == "PMLeader") && project.TelnelorBusinessUnitId == user.Employee.EmployeeExtension.BusinessUnitId)
                 {
-                    isEmployee = true;
+                    hasAccess = true;
                 }
 
 
@@ -256,10 +256,10 @@ namespace UseCases.ProjectUseCases.RequestHandlers{
                 // business unit.
                 if (userProfiles.Any(r => r == "Operational_Admin") && project.TelnelorBusinessUnit.EmployeeAdminId == user.EmployeeId)
                 {
-                    isEmployee = true;
+                    hasAccess = true;
                 }
 
-                if (!isEmployee)
+                if (!hasAccess)
                 {
                     throw new GeneralException("El usuario no es colaborador o no pertenece a la unidad de negocio del proyecto");
                 }

@@ -27,44 +27,44 @@ public class ProjectRejectInteractor : AsyncRequestHandler<ProjectRejectInputPor
         {
             // Client documents and suppliers with their documents are loaded here because the
             // loops below mark every one of them rejected.
-            var p = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Project.Project>(p => p.Id == request.ProjectId, new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project>(x => x.ClientLegalDocuments), new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project>(x => x.Client), new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project>(x => x.TelnelorBusinessUnit), new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project> { Include = p => p.Suppliers, ThenIncludes = { s => (s as BELROREN.Domain.POCOEntities.Project.ProjectSupplier).LegalDocuments } });
-            if (p == null) throw new GeneralException("El registro no existe");
+            var project = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.Project.Project>(p => p.Id == request.ProjectId, new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project>(x => x.ClientLegalDocuments), new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project>(x => x.Client), new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project>(x => x.TelnelorBusinessUnit), new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.Project.Project> { Include = p => p.Suppliers, ThenIncludes = { s => (s as BELROREN.Domain.POCOEntities.Project.ProjectSupplier).LegalDocuments } });
+            if (project == null) throw new GeneralException("El registro no existe");
 
-            if (p.EntityStatus != ProjectStatusEnum.PendingForApproval &&
-                p.EntityStatus != ProjectStatusEnum.ApprovedByOp &&
-                p.EntityStatus != ProjectStatusEnum.Exception)
+            if (project.EntityStatus != ProjectStatusEnum.PendingForApproval &&
+                project.EntityStatus != ProjectStatusEnum.ApprovedByOp &&
+                project.EntityStatus != ProjectStatusEnum.Exception)
             {
                 throw new GeneralException("Operación inválida. El proyecto tiene un status que no permite la acción");
             }
 
             // An inactive user is treated as if the user did not exist.
-            var u = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId
+            var loggedUser = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId
                 && p.Status != GeneralStatusEnum.Inactive,
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User> { Include = p => p.Employee, ThenIncludes = { e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee).Profile } },
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User> { Include = p => p.Employee, ThenIncludes = { e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee).ExtraProfiles,
                 p => (p as BELROREN.Domain.POCOEntities.HumanResources.EmployeeExtraProfile).Profile } });
-            if (u == null) throw new GeneralException("El usuario no existe");
+            if (loggedUser == null) throw new GeneralException("El usuario no existe");
 
             // The user's roles are the main profile plus every extra profile, and one matching
             // role is enough.
-            var logged_user_roles = new List<string> { u.Employee.Profile.ShortName };
-            logged_user_roles.AddRange(u.Employee.ExtraProfiles.Select(e => e.Profile.ShortName));
-            if (logged_user_roles.All(r => r != "Admin" && r != "Operational_Admin" && r != "NORVATEC_Admin_Manager"))
+            var loggedUserRoles = new List<string> { loggedUser.Employee.Profile.ShortName };
+            loggedUserRoles.AddRange(loggedUser.Employee.ExtraProfiles.Select(e => e.Profile.ShortName));
+            if (loggedUserRoles.All(r => r != "Admin" && r != "Operational_Admin" && r != "NORVATEC_Admin_Manager"))
             {
                 throw new GeneralException("El usuario no tiene permiso para realizar la operación");
             }
             // The general check above admits any of the three roles; each review state then
             // narrows it, and SAP_In_Process keeps all three.
-            if (p.EntityStatus == ProjectStatusEnum.PendingForApproval)
+            if (project.EntityStatus == ProjectStatusEnum.PendingForApproval)
             {
-                if (logged_user_roles.All(r => r != "Admin" && r != "Operational_Admin"))
+                if (loggedUserRoles.All(r => r != "Admin" && r != "Operational_Admin"))
                 {
                     throw new GeneralException("El usuario no tiene permiso para realizar la operación");
                 }
             }
-            if (p.EntityStatus == ProjectStatusEnum.ApprovedByOp)
+            if (project.EntityStatus == ProjectStatusEnum.ApprovedByOp)
             {
-                if (logged_user_roles.All(r => r != "Admin" && r != "NORVATEC_Admin_Manager"))
+                if (loggedUserRoles.All(r => r != "Admin" && r != "NORVATEC_Admin_Manager"))
                 {
                     throw new GeneralException("El usuario no tiene permiso para realizar la operación");
                 }
@@ -78,12 +78,12 @@ public class ProjectRejectInteractor : AsyncRequestHandler<ProjectRejectInputPor
                 throw new GeneralException("Debe especificar las observaciones antes de rechazar el alta de proyecto");
             }
 
-            p.EntityStatus = ProjectStatusEnum.Rejected;
-            foreach (var a in p.ClientLegalDocuments)
+            project.EntityStatus = ProjectStatusEnum.Rejected;
+            foreach (var a in project.ClientLegalDocuments)
             {
                 a.Status = BELROREN.Domain.Enums.GenericFlowStatusEnum.Rejected;
             }
-            foreach (var a in p.Suppliers)
+            foreach (var a in project.Suppliers)
             {
                 foreach (var b in a.LegalDocuments)
                 {
@@ -94,7 +94,7 @@ public class ProjectRejectInteractor : AsyncRequestHandler<ProjectRejectInputPor
 
             // Published only after the save, so handlers see the rejection already stored; a null
             // full name is sent as an empty string.
-            await _mediator.Publish(new ProjectRejectEvent(p, u.Employee.FullName ?? ""), cancellationToken);
+            await _mediator.Publish(new ProjectRejectEvent(project, loggedUser.Employee.FullName ?? ""), cancellationToken);
         }
         catch (Exception ex) { throw new GeneralException("Error al rechazar le proyecto", ex.Message); }
     }

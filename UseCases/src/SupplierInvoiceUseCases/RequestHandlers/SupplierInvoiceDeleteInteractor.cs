@@ -48,35 +48,35 @@ namespace UseCases.SupplierInvoiceUseCases.RequestHandlers
                     throw new GeneralException("El usuario autenticado no es válido");
                 }
 
-                SupplierInvoice pTBSO = await _repository.SingleOrDefault<SupplierInvoice>(p => p.Id == request.SupplierInvoiceId);
+                SupplierInvoice supplierInvoice = await _repository.SingleOrDefault<SupplierInvoice>(p => p.Id == request.SupplierInvoiceId);
 
-                if (pTBSO == null)
+                if (supplierInvoice == null)
                 {
                     throw new GeneralException("El registro no existe");
                 }
 
                 // Approved records stop everyone except the exact ShortName "Admin".
-                if (pTBSO.IsApprovalStatus && user.Employee.Profile.ShortName != "Admin")
+                if (supplierInvoice.IsApprovalStatus && user.Employee.Profile.ShortName != "Admin")
                 { 
                     throw new GeneralException("El registro tiene un status que no permite la acción"); 
                 }
 
                 // Admins pass this check, so they can delete any record.
-                if (pTBSO.RequestedByEmployeeId != user.EmployeeId && user.Employee.Profile.ShortName != "Admin")
+                if (supplierInvoice.RequestedByEmployeeId != user.EmployeeId && user.Employee.Profile.ShortName != "Admin")
                 {
                     throw new GeneralException("No tiene permiso para eliminar el registro");
                 }
 
-                _repository.Delete(pTBSO);
+                _repository.Delete(supplierInvoice);
 
                 await _unitOfWork.SaveChangesAsync();
 
                 // This is published only after SaveChangesAsync completes, so a failed save never
                 // announces a deletion.
-                await _mediator.Publish(new SupplierInvoiceDeleteEvent(pTBSO, user.Employee.FullName), cancellationToken);
+                await _mediator.Publish(new SupplierInvoiceDeleteEvent(supplierInvoice, user.Employee.FullName), cancellationToken);
 
                 user = null;
-                pTBSO = null;
+                supplierInvoice = null;
 
             }
             catch (Exception ex)
