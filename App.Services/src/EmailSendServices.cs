@@ -32,13 +32,12 @@ namespace App.Services
                     email.Body = null;
                     // Local time, not UTC.
                     email.SentDate = DateTime.Now;
+                    // Saved after each delivered e-mail, so a failure partway leaves the delivered
+                    // ones marked sent and only the rest are picked up again on the next run.
                     await _unitOfWork.SaveChangesAsync();
                 }
                
             }
-            // Changes are saved after each delivered e-mail, so a failure partway leaves the
-            // delivered ones marked sent and only the rest are picked up again on the next run.
-            await _unitOfWork.SaveChangesAsync();
         }
        
     }
