@@ -81,7 +81,7 @@ namespace UseCases.RecognizanceCancellationUseCases.RequestHandlers
                     // A record qualifies if its project's business unit or its own business unit
                     // matches the employee's, or if the employee requested it.
                     var businessUnitId = loggedUser.Employee.EmployeeExtension?.BusinessUnitId;
-                    filter = p => p.Status != BELROREN.Domain.Enums.GenericFlowStatusEnum.Draft && ((businessUnitId != null && p.Recognizance.Project.TelnelorBusinessUnitId == businessUnitId) || (businessUnitId != null && p.Recognizance.BusinessUnitId == businessUnitId) || p.Recognizance.RequestedByEmployeeId == loggedUser.EmployeeId);
+                    filter = p => p.Status != BELROREN.Domain.Enums.GenericFlowStatusEnum.Draft && ((businessUnitId != null && (p.Recognizance.Project.TelnelorBusinessUnitId == businessUnitId || p.Recognizance.BusinessUnitId == businessUnitId)) || p.Recognizance.RequestedByEmployeeId == loggedUser.EmployeeId);
                 }
                 else
                 {

@@ -72,8 +72,8 @@ public class RecognizanceAdvancedListInteractor : AsyncRequestHandler<Recognizan
             else if (profiles.Any(r => r == "SubDirector"))
             {
                 var businessUnitId = loggedUser.Employee.EmployeeExtension?.BusinessUnitId;
-                filter = p => (businessUnitId != null && p.Project.TelnelorBusinessUnitId == businessUnitId)
-                || (businessUnitId != null && p.BusinessUnitId == businessUnitId) || p.RequestedByEmployeeId == loggedUser.EmployeeId;
+                filter = p => (businessUnitId != null && (p.Project.TelnelorBusinessUnitId == businessUnitId
+                || p.BusinessUnitId == businessUnitId)) || p.RequestedByEmployeeId == loggedUser.EmployeeId;
             }
             else
                 throw new GeneralException("No tiene permisos para visualizar reconocimientos");
