@@ -26,7 +26,7 @@ public class ManHoursExtendedListInteractor : AsyncRequestHandler<ManHoursExtend
             // loads only expenses with ExpenseId 1.
             var listResult = await _repository
                 .Search<ManHours>(
-                    p => p.ManHoursEmployee.ManHoursPeriodId == request.ManHoursPeriodId && p.Status != 0,
+                    p => p.ManHoursEmployee.ManHoursPeriodId == request.ManHoursPeriodId && p.Status != ManHoursEnum.Draft,
                     new IncludeSpecificationBase<ManHours>()
                     {
                         Include = d => d.Project,
