@@ -7,7 +7,7 @@ using BELROREN.Domain.POCOEntities.CatalogEntities;
 namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
 {
     /// <summary>
-    /// Lists every client document type whose status is not 3, so soft-deleted entries are left out
+    /// Lists every client document type whose status is not Deleted, so soft-deleted entries are left out
     /// while both active and inactive ones are returned.
     /// </summary>
     public class ClientDocumentTypeAdvancedListInteractor : AsyncRequestHandler<ClientDocumentTypeAdvancedListInputPort>

@@ -30,7 +30,7 @@ namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
         {
             try
             {
-                // The user must exist with a status other than 3, and Employee is loaded so its
+                // The user must exist with a status other than Deleted, and Employee is loaded so its
                 // full name can go into the event.
                 User? loggedUser = await _repository.SingleOrDefault<User>(
                     (p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted),

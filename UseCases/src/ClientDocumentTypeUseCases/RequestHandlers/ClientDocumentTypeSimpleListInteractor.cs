@@ -7,7 +7,7 @@ using BELROREN.Domain.POCOEntities.CatalogEntities;
 namespace UseCases.ClientDocumentTypeUseCases.RequestHandlers
 {
     /// <summary>
-    /// Lists only entries whose status is exactly 1, a narrower filter than the advanced list,
+    /// Lists only entries whose status is exactly Active, a narrower filter than the advanced list,
     /// which excludes only status Deleted.
     /// </summary>
     public class ClientDocumentTypeSimpleListInteractor : AsyncRequestHandler<ClientDocumentTypeSimpleListInputPort>

@@ -123,7 +123,7 @@ namespace UseCases.ClientInvoiceFinancialReportUseCases.RequestHandlers
 					throw new GeneralException("No tiene permiso para agregar el registro");
 				}
 
-				// A new business unit must exist and not have status value 3. Its description is
+				// A new business unit must exist and not have status Deleted. Its description is
 				// copied onto the line as the stored name.
 				if (section1.BusinessUnitId != request.Section1.BusinessUnitId)
 				{

@@ -138,7 +138,7 @@ namespace UseCases.ClientInvoiceUseCases.RequestHandlers
                 if (clientInvoice.CurrencyTypeId != request.ClientInvoice.CurrencyTypeId)
                 {
                     // Currency is stricter than the other catalogs: only status Active is accepted, not
-                    // merely "not 3".
+                    // merely not Deleted.
                     var currency = await _repository.FirstOrDefault<CurrencyType>(
                         p => p.Status == GeneralStatusEnum.Active && p.Id == request.ClientInvoice.CurrencyTypeId);
                     if (currency == null)

@@ -24,9 +24,8 @@ namespace UseCases.EmployeeUseCases.RequestHandlers
         {
             try
             {
-                // Employees with status Deleted are treated
-                // as absent and end in the same not-found error. SingleOrDefault returns null when
-                // nothing matches.
+                // Employees with status Deleted are treated as absent and end in the same not-found
+                // error. SingleOrDefault returns null when nothing matches.
                 var employee = await _repository.SingleOrDefault<Employee>(e => e.UserAccount.Id == request.UserId
                  && e.Status != BELROREN.Domain.Enums.EmployeeStatusEnum.Deleted,
                     new IncludeSpecificationBase<Employee>[]

@@ -24,7 +24,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
             try
             {
                 // Only hours in the requested period are returned, only for employees with
-                // CanRegisterHH set, and never rows whose status value is 5.
+                // CanRegisterHH set, and never rows whose status is ApprovedByNorvatec.
                 var manHours = await _repository.Search<ManHours>(p =>
                     p.ManHoursEmployee.ManHoursPeriodId == request.PeriodId &&
                     p.ManHoursEmployee.CanRegisterHH == true &&

@@ -27,7 +27,7 @@ namespace UseCases.ManHoursUseCases.RequestHandlers
         {
             try
             {
-                // Status value 3 is excluded here, so a user in that state is treated the same as
+                // Status Deleted is excluded here, so a user in that state is treated the same as
                 // a missing one and is rejected.
                 var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
 

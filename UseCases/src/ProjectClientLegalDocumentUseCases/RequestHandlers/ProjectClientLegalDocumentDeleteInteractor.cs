@@ -57,7 +57,7 @@ namespace UseCases.ProjectClientLegalDocumentUseCases.RequestHandlers
                         })
                 ) ?? throw new GeneralException($"El registro no existe");
 
-                // Users with Status 3 are not matched, so they fail as an invalid user below.
+                // Users with status Deleted are not matched, so they fail as an invalid user below.
                 var authenticatedUser = await _repository.SingleOrDefault<User>(
                     p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                     new IncludeSpecificationBase<User>[]

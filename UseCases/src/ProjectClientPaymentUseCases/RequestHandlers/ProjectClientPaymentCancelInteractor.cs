@@ -62,7 +62,7 @@ namespace UseCases.ProjectClientPaymentUseCases.RequestHandlers
 
                 #region Validaciones del usuario
 
-                // Users with status 3 are treated as nonexistent. Employee and Profile are loaded
+                // Users with status Deleted are treated as nonexistent. Employee and Profile are loaded
                 // for the admin checks and for the name sent with the event.
                 var loggedUser = await _repository.SingleOrDefault<User>
                     (p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,

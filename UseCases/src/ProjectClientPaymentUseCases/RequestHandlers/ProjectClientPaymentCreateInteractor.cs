@@ -64,7 +64,7 @@ namespace UseCases.ProjectClientPaymentUseCases.RequestHandlers
                     projectCLD.Project.EntityStatus != ProjectStatusEnum.Rejected)
                     throw new GeneralException($"El proyecto se encuentra en status {projectCLD.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del cliente");
 
-                // Users with Status 3 are excluded, so they fail as an invalid authenticated user.
+                // Users with status Deleted are excluded, so they fail as an invalid authenticated user.
                 User? user = await _repository.SingleOrDefault<User>
                 (
                     p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,

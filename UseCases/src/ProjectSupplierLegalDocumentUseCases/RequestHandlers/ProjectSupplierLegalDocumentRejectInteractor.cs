@@ -77,7 +77,7 @@ namespace UseCases.ProjectSupplierLegalDocumentUseCases.RequestHandlers
                     throw new GeneralException("El registro no existe");
                 }
 
-                // Users with status 3 are excluded, so they count as not found. Employee is loaded
+                // Users with status Deleted are excluded, so they count as not found. Employee is loaded
                 // because its FullName goes into the rejection event.
                 var user = await _repository
                     .SingleOrDefault<BELROREN.Domain.POCOEntities.User>(u => u.Id == request.LoggedUserId &&

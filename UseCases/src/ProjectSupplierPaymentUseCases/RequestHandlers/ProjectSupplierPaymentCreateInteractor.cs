@@ -64,7 +64,7 @@ public class ProjectSupplierPaymentCreateInteractor : AsyncRequestHandler<Projec
                 throw new GeneralException($"El proyecto se encuentra en status {legalDocument.ProjectSupplier.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del proveedor");
             }
 
-            // A user with Status 3 is treated the same as one not found.
+            // A user with status Deleted is treated the same as one not found.
             var user = await _repository.SingleOrDefault<BELROREN.Domain.POCOEntities.User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,
                 new IncludeSpecificationBase<BELROREN.Domain.POCOEntities.User>
                 {

@@ -107,7 +107,7 @@ namespace UseCases.ProjectSupplierPaymentUseCases.RequestHandlers
                                 p => (p as EmployeeExtraProfile).Profile,
                             }
                     });
-                // Users with Status 3 are filtered out by the query, so they land here as invalid.
+                // Users with status Deleted are filtered out by the query, so they land here as invalid.
                 if (itemUser == null) throw new GeneralException("El usuario autenticado no es válido");
 
                 // The main profile and all extra profiles are pooled for the role checks below.

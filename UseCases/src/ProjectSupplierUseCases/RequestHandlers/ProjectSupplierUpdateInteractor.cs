@@ -60,7 +60,7 @@ public class ProjectSupplierUpdateInteractor : AsyncRequestHandler<ProjectSuppli
                 .Contains(projectSupplier.Project.EntityStatus))
                 throw new GeneralException($"El proyecto se encuentra en status {projectSupplier.Project.EntityStatus.GetDescription()} y no se le puede actualizar información del cliente");
 
-            // A user whose Status is 3 is treated as not found, so that login is rejected below.
+            // A user whose status is Deleted is treated as not found, so that login is rejected below.
             var user = await _repository.SingleOrDefault<User>(specification: p => p.Id == request.LoggedUserId
                                                                          && p.Status != GeneralStatusEnum.Deleted,
                 includes: new IncludeSpecificationBase<User>[]
@@ -115,7 +115,7 @@ public class ProjectSupplierUpdateInteractor : AsyncRequestHandler<ProjectSuppli
                 throw new GeneralException("El usuario no es colaborador o no pertenece a la unidad de negocio del proyecto");
 
             // The supplier is looked up only when it changes; an unchanged SupplierId skips the
-            // lookup, so an already-assigned supplier whose Status is now 3 still passes.
+            // lookup, so an already-assigned supplier whose status is now Deleted still passes.
             if (projectSupplier.SupplierId != request.Supplier.SupplierId)
             {
                 var supplier = await _repository.SingleOrDefault<Supplier>(specification: s =>  s.Id == request.Supplier.SupplierId && s.Status != GeneralStatusEnum.Deleted);

@@ -21,7 +21,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
         {
             try
             {
-                // Keeps only projects whose status is neither 1 nor 6 and that list the requested
+                // Keeps only projects whose status is neither Draft nor Rejected and that list the requested
                 // supplier. Each ThenIncludes chain loads one path in order, so the section 1 and
                 // section 2 payment paths are separate specs sharing the same ClientLegalDocuments
                 // root.

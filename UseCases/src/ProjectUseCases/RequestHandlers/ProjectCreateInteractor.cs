@@ -127,7 +127,7 @@ public class ProjectCreateInteractor : AsyncRequestHandler<ProjectCreateInputPor
                     }
                 }
 
-                // This is a tracked load of a non-status-4 employee with its extension and
+                // This is a tracked load of a non-Deleted employee with its extension and
                 // business unit. Each role entry hits the repository once, so duplicates in a list
                 // are loaded again.
                 var dbEmployee = await _repository.SingleOrDefault<Employee>(

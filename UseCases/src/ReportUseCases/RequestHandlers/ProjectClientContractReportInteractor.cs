@@ -26,7 +26,7 @@ namespace UseCases.ReportUseCases.RequestHandlers
         {
             try
             {
-                // Users with Status 3 are treated as not found. The projection loads only the
+                // Users with status Deleted are treated as not found. The projection loads only the
                 // employee id, business unit, main profile and extra profile short names, which is
                 // all the filters below read.
                 var loggedUser = await _repository.SingleOrDefault<User>(p => p.Id == request.LoggedUserId && p.Status != GeneralStatusEnum.Deleted,

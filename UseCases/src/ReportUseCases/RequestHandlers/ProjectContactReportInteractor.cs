@@ -36,7 +36,7 @@ namespace UseCases.ReportUseCases.RequestHandlers
                             ThenIncludes = { e => (e as BELROREN.Domain.POCOEntities.HumanResources.Employee).EmployeeExtension }
                         }))!;
 
-                // A user with status 3 is filtered out by the query and lands here as invalid.
+                // A user with status Deleted is filtered out by the query and lands here as invalid.
                 if (loggedUser == null)
                     throw new GeneralException("El usuario autenticado no es válido");
 
