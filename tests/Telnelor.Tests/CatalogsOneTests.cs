@@ -160,6 +160,9 @@ public class CatalogsOneTests(ApiFixture api)
         await Message(api.Client.PostAsJsonAsync($"api/CurrencyTypeHistoryUpdate?{User}",
             new CurrencyTypeHistoryUpdateData { Id = first.Id, CurrencyTypeId = currency.Id, LastUpdated = DateTime.Today, UsdExchange = 50m }));
         Assert.Equal(0.02m, (await Ok<CurrencyTypeSelectData>(api.Client.GetAsync($"api/CurrencyTypeHistoryById/{first.Id}"))).UsdExchange);
+        var logs = await Ok<UseCasesDTOs.LogEvent.LogEventPageItem>(api.Client.GetAsync(
+            $"api/LogEventListFilteredPaged?entityType=41&entityId={first.Id}&startDate={DateTime.Now:yyyy-MM-dd}&endDate={DateTime.Now:yyyy-MM-dd}&currentPage=1&pageSize=50"));
+        Assert.Equal("Modificado", logs.Logs.Single(l => l.EventSummary == "Se ha actualizado un histórico de tipo de moneda").EventType);
         // A new rate on the current entry's own day becomes the currency's rate as well.
         await Message(api.Client.PostAsJsonAsync($"api/CurrencyTypeHistoryUpdate?{User}",
             new CurrencyTypeHistoryUpdateData { Id = history[0].Id, CurrencyTypeId = currency.Id, LastUpdated = DateTime.Today.AddDays(1), UsdExchange = 40m }));

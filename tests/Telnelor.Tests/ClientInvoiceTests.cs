@@ -61,12 +61,12 @@ public class ClientInvoiceTests(ApiFixture api)
         finally { Lock.Release(); }
     }
 
-    async Task<int> CreateInvoice(decimal amount = 100m)
+    async Task<int> CreateInvoice(decimal amount = 100m, decimal quantity = 1)
     {
         var response = await Client.PostAsJsonAsync($"api/ClientInvoiceMasterCreate?loggedUserId={Admin}", await Template());
         var id = (await Ok<Dictionary<string, JsonElement>>(response))["Id"].GetInt32();
         await Ok<Dictionary<string, JsonElement>>(await Client.PostAsJsonAsync($"api/ClientInvoiceDetailCreate?loggedUserId={Admin}",
-            new ClientInvoiceDetailCreateData { ClientInvoiceMasterId = id, Description = "Servicio", Amount = amount, Quantity = 1 }));
+            new ClientInvoiceDetailCreateData { ClientInvoiceMasterId = id, Description = "Servicio", Amount = amount, Quantity = quantity }));
         return id;
     }
 
@@ -89,9 +89,9 @@ public class ClientInvoiceTests(ApiFixture api)
         (InvoiceStatusEnum)(await Client.GetFromJsonAsync<ClientInvoiceShortView>($"api/ClientInvoiceShortViewById/{id}?returnOriginalInvoice=true"))!.StatusId;
 
     // Request approved -> issue data -> issued by the financial controller -> approved by operations.
-    async Task<int> ApprovedInvoice()
+    async Task<int> ApprovedInvoice(decimal quantity = 1)
     {
-        var id = await CreateInvoice();
+        var id = await CreateInvoice(quantity: quantity);
         await Patch($"api/ClientInvoicePendingRequest/{id}?loggedUserId={Admin}");
         await Patch($"api/ClientInvoiceApproveRequest/{id}?loggedUserId={Admin}");
         await Ok<string>(await Client.PatchAsJsonAsync($"api/ClientInvoiceUpdateIssuedInfo?loggedUserId={Admin}", new ClientInvoiceMasterIssuedData
@@ -141,6 +141,7 @@ public class ClientInvoiceTests(ApiFixture api)
             new ClientInvoiceDetailUpdateData { Id = line.Id, Description = "Servicio b", Amount = 50, Quantity = 3 }));
         var selected = await Client.GetFromJsonAsync<ClientInvoiceDetailSelectData>($"api/ClientInvoiceDetailById/{line.Id}");
         Assert.Equal(("SERVICIO B", 50m, 3m), (selected!.Description, selected.Amount, selected.Quantity));
+        Assert.Equal(150m, (await Client.GetFromJsonAsync<ClientInvoiceMasterSelectData>($"api/ClientInvoiceMasterById/{id}?loggedUserId={Admin}"))!.TotalDetails);
 
         await Ok<string>(await Client.DeleteAsync($"api/ClientInvoiceDetailDelete/{line.Id}?loggedUserId={Admin}"));
         Assert.Empty((await Client.GetFromJsonAsync<List<ClientInvoiceDetailListItem>>($"api/ClientInvoiceDetailList?clientInvoiceMasterId={id}"))!);
@@ -240,7 +241,7 @@ public class ClientInvoiceTests(ApiFixture api)
     [Fact]
     public async Task CancellationIsRequestedApprovedAndTheInvoiceReissued()
     {
-        var id = await ApprovedInvoice();
+        var id = await ApprovedInvoice(quantity: 2);
         await Ok<string>(await Client.PatchAsJsonAsync($"api/ClientInvoiceCancelRequest?loggedUserId={Admin}", new ClientInvoiceCancelRequestData { InvoiceId = id, Comments = "Monto incorrecto" }));
         Assert.Equal(InvoiceStatusEnum.CancelPending, await Status(id));
         await Ok<string>(await Client.PatchAsJsonAsync($"api/ClientInvoiceCancellationSetRequested?loggedUserId={Admin}", new ClientInvoiceCancellationSetRequestedData { ClientInvoiceId = id, SupportEmailFile = "m.eml", SupportEmailFilePath = "x/m.eml" }));
@@ -253,7 +254,7 @@ public class ClientInvoiceTests(ApiFixture api)
         var reInvoice = await Ok<Dictionary<string, JsonElement>>(await Client.PatchAsync($"api/ClientInvoiceReInvoiceFromCanceled?canceledInvoiceId={id}&loggedUserId={Admin}", null));
         var newId = reInvoice["Id"].GetInt32();
         Assert.Equal(InvoiceStatusEnum.Draft, await Status(newId));
-        Assert.Contains((await Client.GetFromJsonAsync<List<ClientInvoiceCanceledListItem>>($"api/ClientInvoiceCanceledList/{newId}"))!, c => c.Id == id);
+        Assert.Contains((await Client.GetFromJsonAsync<List<ClientInvoiceCanceledListItem>>($"api/ClientInvoiceCanceledList/{newId}"))!, c => c.Id == id && c.Amount == 200m);
         var again = await Refused(await Client.PatchAsync($"api/ClientInvoiceReInvoiceFromCanceled?canceledInvoiceId={id}&loggedUserId={Admin}", null));
         Assert.Equal("La factura ya ha sido re-facturada previamente", again.Detail);
 

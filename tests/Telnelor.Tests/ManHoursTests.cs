@@ -229,6 +229,14 @@ public class ManHoursTests(ApiFixture api)
 
         await Ok(await api.Client.DeleteAsync($"api/ManHoursDelete/{id}?loggedUserId={w.RegistrantUserId}"));
         Assert.Empty((await EmployeeDetail(w.RegistrantEmployeeId, periodId))!);
+
+        // Once the due date has passed, pending hours of the open period are deleted only by NORVATEC or Admin.
+        id = await CreateHours(w, periodId, w.ProjectA, 10, w.RegistrantUserId);
+        await Ok(await api.Client.PutAsJsonAsync($"api/ManHoursPeriodUpdate?loggedUserId={Admin}",
+            new ManHoursPeriodUpdateData { Id = periodId, Hours = 160, DueDate = DateTime.Today.AddDays(-1) }));
+        var late = await Refused(await api.Client.DeleteAsync($"api/ManHoursDelete/{id}?loggedUserId={w.RegistrantUserId}"));
+        Assert.Equal("El registro tiene un status que no permite la acción", late.Detail);
+        await Ok(await api.Client.DeleteAsync($"api/ManHoursDelete/{id}?loggedUserId={Admin}"));
     }
 
     [Fact]

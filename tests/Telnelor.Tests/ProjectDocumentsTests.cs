@@ -216,6 +216,11 @@ public class ProjectDocumentsTests(ApiFixture api)
             new ProjectClientPaymentUpdateData { Id = march.Id, Month = "Mayo", Year = 2024, Concept = "Estimación 1", SubTotal = 300m, Comments = "Ajuste" }));
         selected = await api.Client.GetFromJsonAsync<ProjectClientPaymentSelect>($"api/ProjectClientPaymentById/{march.Id}");
         Assert.Equal(("MAYO", 300m, "ESTIMACIÓN 1"), (selected!.Month, selected.SubTotal, selected.Concept));
+        using (var db = ApiFixture.NewContext())
+        {
+            var logs = await db.Logs.Where(l => l.EntityType == EntityTypeEnum.ClientPayment && l.EntityId == march.Id).ToListAsync();
+            Assert.Equal(logs.Single(l => l.EventType == EventTypeEnum.Created).RegisteredBy, logs.Single(l => l.EventType == EventTypeEnum.Updated).RegisteredBy);
+        }
 
         await Ok(api.Client.PatchAsync($"api/ProjectClientPaymentCancel/{march.Id}?loggedUserId={Admin}", null));
         selected = await api.Client.GetFromJsonAsync<ProjectClientPaymentSelect>($"api/ProjectClientPaymentById/{march.Id}");

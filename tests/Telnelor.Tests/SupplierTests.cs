@@ -141,6 +141,8 @@ public class SupplierTests(ApiFixture api)
     {
         var pending = await CreateSupplier($"Proveedor {Number()}", documentsId: 1);
         var complete = await CreateSupplier($"Proveedor {Number()}", documentsId: 3);
+        var deleted = await CreateSupplier($"Proveedor {Number()}", documentsId: 1);
+        await Message(api.Client.DeleteAsync($"api/SupplierDelete/{deleted}?{User}"));
 
         Assert.Equal("Se ha actualizado el registro correctamente",
             await Message(api.Client.PatchAsync($"api/SupplierRequestDocumentsUpdate?{User}", null)));
@@ -150,6 +152,8 @@ public class SupplierTests(ApiFixture api)
         Assert.Equal("ACTUALIZAR EXPEDIENTE CON NUEVOS REQUERIMIENTOS", (string?)flagged["documentsIncompleteNotes"]);
         var untouched = await Ok<JsonObject>(api.Client.GetAsync($"api/SupplierById/{complete}"));
         Assert.Equal("SI", (string?)untouched["documents"]);
+        using var db = ApiFixture.NewContext();
+        Assert.Null(db.Suppliers.Single(s => s.Id == deleted).IncompleteDocumentsNotes);
     }
 
     [Fact]
@@ -240,9 +244,21 @@ public class SupplierTests(ApiFixture api)
 
         await Ok<JsonObject>(api.Client.PostAsJsonAsync($"api/SupplierCreate?{User}", body));
         var twin = SupplierBody($"Proveedor {Number()}");
-        twin["internalId"] = body["internalId"]!.GetValue<string>().ToLower();
+        twin["internalId"] = $" {body["internalId"]!.GetValue<string>().ToLower()} ";
         var taken = await Refused(api.Client.PostAsJsonAsync($"api/SupplierCreate?{User}", twin));
         Assert.Equal("Existe un proveedor con el identificador especificado", taken.Detail);
+
+        // An update to another supplier's code or RFC, with spaces around it, is refused too.
+        var other = await Ok<JsonObject>(api.Client.PostAsJsonAsync($"api/SupplierCreate?{User}", SupplierBody($"Proveedor {Number()}")));
+        var update = SupplierBody($"Proveedor {Number()}", id: (int)other["Id"]!);
+        update["internalId"] = $" {body["internalId"]} ";
+        taken = await Refused(api.Client.PutAsJsonAsync($"api/SupplierUpdate?{User}", update));
+        Assert.Equal("Existe un proveedor con el identificador especificado", taken.Detail);
+        update = SupplierBody($"Proveedor {Number()}", id: (int)other["Id"]!);
+        update["address"]!["countryId"] = 2;
+        update["rfc"] = $" {body["rfc"]} ";
+        taken = await Refused(api.Client.PutAsJsonAsync($"api/SupplierUpdate?{User}", update));
+        Assert.Equal("Existe un proveedor con el registro fiscal especificado", taken.Detail);
     }
 
     [Fact]

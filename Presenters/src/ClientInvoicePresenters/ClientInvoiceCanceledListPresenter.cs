@@ -17,7 +17,7 @@ namespace Presenters.ClientInvoicePresenters
         public void Handle(IEnumerable<ClientInvoiceCanceled> response)
         {
             // Dates use "dd MMM yyyy" under es-US and are upper-cased, so month abbreviations come
-            // out in Spanish capitals. Amount is the sum of the invoice's detail amounts, 0 when
+            // out in Spanish capitals. Amount is the sum of the invoice's detail subtotals, 0 when
             // it has no details.
             Content = response.OrderByDescending(p => p.CanceledDate).Select(p => new ClientInvoiceCanceledListItem
             {
@@ -26,7 +26,7 @@ namespace Presenters.ClientInvoicePresenters
                 IssuedDate = p.ClientInvoice.IssuedDate?.ToString("dd MMM yyyy", new System.Globalization.CultureInfo("es-US")).ToUpper() ?? "-",
                 CanceledDate = p.CanceledDate?.ToString("dd MMM yyyy", new System.Globalization.CultureInfo("es-US")).ToUpper() ?? "-",
                 InvoiceNumber = p.ClientInvoice.InvoiceNumber,
-                Amount = p.ClientInvoice.Details.Sum(i => i.Amount),
+                Amount = p.ClientInvoice.Details.Sum(i => i.Subtotal),
                 Comments = p.Comments?.ToUpper()
             }).ToList();
         }

@@ -72,7 +72,7 @@ namespace Presenters.ClientInvoicePresenters
                 CanceledDocumentFilePath = response.CanceledInfo?.CanceledDocumentFilePath,
                 CanceledComments = response.CanceledInfo?.Comments?.ToUpper(),
                 CanceledDate = response.CanceledInfo?.CanceledDate,
-                TotalDetails = response.Details.Sum(p => p.Amount),
+                TotalDetails = response.Details.Sum(p => p.Subtotal),
                 TotalSection1 = response.Section1.Sum(p => p.Amount),
                 TotalSection2 = response.Section2.Sum(p => p.Amount),
                 Period = response.Period,

@@ -24,15 +24,15 @@ public class ManHoursPeriod
     {
         get
         {
-            // While the due date is today or later the period reports Summary. After that, Closed
-            // picks Opened and open picks InProgress.
+            // While the due date is today or later the period reports Summary. After that, an open
+            // period reports Opened and a closed one InProgress.
             if (DueDate >= DateTime.Today)
             {
                 return (byte)Enums.ManHoursStatusEnum.Summary;
             }
             else
             {
-                return Closed ? (byte)Enums.ManHoursStatusEnum.Opened : (byte)Enums.ManHoursStatusEnum.InProgress;
+                return Closed ? (byte)Enums.ManHoursStatusEnum.InProgress : (byte)Enums.ManHoursStatusEnum.Opened;
             }
         }
     }

@@ -28,7 +28,7 @@ public class CurrencyTypeHistoryUpdateLogEventHandler : INotificationHandler<Cur
     {
       EntityId = notification.CurrencyType.Id,
       EntityType = EntityTypeEnum.CurrencyType,
-      EventType = EventTypeEnum.Created,
+      EventType = EventTypeEnum.Updated,
       EventSummary = "Se ha actualizado un histórico de tipo de moneda",
       PayloadJson = JsonSerializer.Serialize(notification.CurrencyType),
       RegisteredBy = notification.CreatedBy

@@ -25,16 +25,14 @@ namespace UseCases.ProjectClientPaymentUseCases.NotificationHandlers
 
         public async Task Handle(ProjectClientPaymentUpdatedEvent notification, CancellationToken cancellationToken)
         {
-
-            // RegisteredBy is not set here, so this entry holds whatever default LogEvent gives
-            // that property.
             var log = new LogEvent
             {
                 EntityType = EntityTypeEnum.ClientPayment,
                 EntityId = notification.ClientPayment.Id,
                 EventSummary = $"Se ha actualizado un pago del cliente en el proyecto {notification.ClientPayment.LegalDocument.Project.ProjectName} y documento {notification.ClientPayment.LegalDocument.Folio}",
                 EventType = EventTypeEnum.Updated,
-                PayloadJson = JsonSerializer.Serialize(notification.ClientPayment)
+                PayloadJson = JsonSerializer.Serialize(notification.ClientPayment),
+                RegisteredBy = notification.RegisteredBy
             };
 
             await _logService.Save(log);

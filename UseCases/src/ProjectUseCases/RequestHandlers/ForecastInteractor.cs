@@ -165,7 +165,7 @@ namespace UseCases.ProjectUseCases.RequestHandlers
                     {
                         Project = p.Project,
                         ProjectId = p.ProjectId,
-                        Amount = p.Amount * invoice.FinancialReportSection3MarkupValue,
+                        Amount = p.Amount,
                         InvoiceMaster = p.InvoiceMaster
                     }));
             }

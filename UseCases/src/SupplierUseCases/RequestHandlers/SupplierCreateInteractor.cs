@@ -36,7 +36,7 @@ public class SupplierCreateInteractor(ITelnelorRepository repository, IUnitOfWor
 
             // Si existe el proveedor, error
             var supplierId = await _repository
-                .SingleOrDefault<Supplier>(s => s.InternalId.ToUpper() == request.Supplier.InternalId.ToUpper() && s.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
+                .SingleOrDefault<Supplier>(s => s.InternalId.ToUpper() == request.Supplier.InternalId.Trim().ToUpper() && s.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
             if (supplierId is not null)
             {
                 throw new GeneralException("Existe un proveedor con el identificador especificado");
@@ -44,7 +44,7 @@ public class SupplierCreateInteractor(ITelnelorRepository repository, IUnitOfWor
 
             // Si existe el RFC, error
             var rfc = await _repository
-                .SingleOrDefault<Supplier>(s => s.RFC.ToUpper() == request.Supplier.RFC.ToUpper() && s.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
+                .SingleOrDefault<Supplier>(s => s.RFC.ToUpper() == request.Supplier.RFC.Trim().ToUpper() && s.Status != BELROREN.Domain.Enums.GeneralStatusEnum.Deleted);
             if (rfc is not null)
             {
                 throw new GeneralException("Existe un proveedor con el registro fiscal especificado");

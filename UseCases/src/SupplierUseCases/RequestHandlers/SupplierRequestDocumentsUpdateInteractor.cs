@@ -42,9 +42,8 @@ public class SupplierRequestDocumentsUpdateInteractor : AsyncRequestHandler<Supp
             );
             if (loggedUser == null) throw new GeneralException("El usuario autenticado no es válido");
 
-            // This search applies no status filter, so soft-deleted and inactive suppliers are
-            // updated too.
-            var suppliers = await _repository.Search<BELROREN.Domain.POCOEntities.Supplier.Supplier>(s => s.Documents != SupplierDocumentsEnum.Yes);
+            // Deleted suppliers are left out; inactive suppliers are updated too.
+            var suppliers = await _repository.Search<BELROREN.Domain.POCOEntities.Supplier.Supplier>(s => s.Documents != SupplierDocumentsEnum.Yes && s.Status != GeneralStatusEnum.Deleted);
 
             foreach (var supplier in suppliers)
             {

@@ -75,7 +75,7 @@ namespace UseCases.SupplierUseCases.RequestHandlers
                     // untouched.
                     var supplierWithDuplicateInternalId = 
                         await _repository.SingleOrDefault<Supplier>(
-                            s => s.InternalId.ToUpper() == request.Supplier.InternalId.ToUpper() && s.Status != GeneralStatusEnum.Inactive);
+                            s => s.InternalId.ToUpper() == request.Supplier.InternalId.Trim().ToUpper() && s.Status != GeneralStatusEnum.Inactive);
 
                     // Any other supplier that is not inactive and holds this code counts as a
                     // conflict. Inactive suppliers do not block reuse of a code.
@@ -95,7 +95,7 @@ namespace UseCases.SupplierUseCases.RequestHandlers
                     // not saved, and only suppliers that are not inactive count as duplicates.
                     var supplierWithDuplicateRFC = 
                         await _repository.SingleOrDefault<Supplier>(
-                            s => s.RFC.ToUpper() == request.Supplier.RFC.ToUpper() && s.Status != GeneralStatusEnum.Inactive);
+                            s => s.RFC.ToUpper() == request.Supplier.RFC.Trim().ToUpper() && s.Status != GeneralStatusEnum.Inactive);
 
                     if(supplierWithDuplicateRFC != null)
                     {
