@@ -249,12 +249,12 @@ public class SupplierTests(ApiFixture api)
         Assert.Equal("Existe un proveedor con el identificador especificado", taken.Detail);
 
         // An update to another supplier's code or RFC, with spaces around it, is refused too.
-        var other = await Ok<JsonObject>(api.Client.PostAsJsonAsync($"api/SupplierCreate?{User}", SupplierBody($"Proveedor {Number()}")));
-        var update = SupplierBody($"Proveedor {Number()}", id: (int)other["Id"]!);
+        var other = await CreateSupplier($"Proveedor {Number()}");
+        var update = SupplierBody($"Proveedor {Number()}", id: other);
         update["internalId"] = $" {body["internalId"]} ";
         taken = await Refused(api.Client.PutAsJsonAsync($"api/SupplierUpdate?{User}", update));
         Assert.Equal("Existe un proveedor con el identificador especificado", taken.Detail);
-        update = SupplierBody($"Proveedor {Number()}", id: (int)other["Id"]!);
+        update = SupplierBody($"Proveedor {Number()}", id: other);
         update["address"]!["countryId"] = 2;
         update["rfc"] = $" {body["rfc"]} ";
         taken = await Refused(api.Client.PutAsJsonAsync($"api/SupplierUpdate?{User}", update));
