@@ -22,7 +22,7 @@ namespace UseCases.DeregisterTypeUseCases.RequestHandlers
         {
             try
             {
-                // Every status except Cancelled is returned, so inactive types still appear in the
+                // Every status except Deleted is returned, so inactive types still appear in the
                 // list.
                 var output = await _repository.Search<DeregisterType>(t => t.Status != GeneralStatusEnum.Deleted);
                 // The result is delivered through the output port, not returned.
